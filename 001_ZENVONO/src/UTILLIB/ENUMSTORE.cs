@@ -1,0 +1,9 @@
+namespace ZENVONO.UTILLIB
+{
+	/// <summary>
+	/// Storesm Defined Reusable Enumerations
+	/// </summary>
+	public class ENUMSTORE
+	{
+	}
+}
