@@ -162,9 +162,8 @@ namespace RenviNix.Geometry
         // the three defining points, so the mid-point also holds for arcs that are not flat in XY.
         Point3d[] midPoints = { new Point3d(arcCentre.MovePolar(Radius, StartAngle.BisectTo(EndAngle))) };
         Plane arcPlane = new Plane(_from, _to, _centre);
-        // Offset that takes the From point to the origin, used as the projection displacement for
-        // the plane.
-        Vector3d dispChange = Point3d.Origin - _from;
+        // The 2d point is carried vertically onto the plane.
+        Vector3d dispChange = new Vector3d(0, 0, 1);
         Point3d[] projectedPoints;
         arcPlane.projectPoints(midPoints, dispChange, out projectedPoints);
         return projectedPoints[0];

@@ -164,25 +164,21 @@ namespace RenviNix.Geometry
 
 			Plane p = new Plane(p1,p2,p3);
 
-			// Project points down onto the XY plane.
-			Vector3d displacement = p1 - Point3d.Origin;
-
-			Point3d[] points = {p1,p2,p3};
-			Point3d[] transPoints;
-
-			Plane.XYPlane.projectPoints(points, displacement, out transPoints);
+			// Map the points into the frame of that plane (origin p1, z along its normal), where
+			// they lie on the XY plane.
+			Point3dCollection transPoints = new Point3dCollection(new Point3d[] {p1,p2,p3});
+			TransformationMatrix planeTransform = transPoints.PlaneTransform;
+			transPoints.TransformBy(planeTransform.Inverse());
 
 			Circle xyplaneCircle = Circle.CircleFrom3Points(new Point2d(transPoints[0]), 
 				new  Point2d(transPoints[1]),
 				new Point2d(transPoints[2]));
 
-			Point3d[] cncs = {xyplaneCircle.Centre,xyplaneCircle.Normal};
+			Point3dCollection retPts = new Point3dCollection(new Point3d[] {xyplaneCircle.Centre,xyplaneCircle.Normal});
 
-			Point3d[] retPts;
-
-			// Centre and normal point are projected back onto the points' plane and shifted by the
-			// same displacement, reversing the earlier move.
-			p.projectPoints(cncs, -displacement, out retPts);
+			// Centre and normal point are mapped back onto the points' plane, reversing the
+			// earlier move.
+			retPts.TransformBy(planeTransform);
 
 			return new Circle(retPts[0], retPts[1], xyplaneCircle.Radius);
 

@@ -180,13 +180,13 @@ namespace RenviNix.Geometry
             /// <returns>returns devided polygon(s), this polygon if it is not self-intersecting, or an empty array if it has fewer than three segments.</returns>
             private APolygon[] SelfIntersecting()
             {
-                // Starting i at 1 skips segment 0, and j at i + 2 skips neighbours that always
-                // share an end point.
+                // j starts at i + 2 and, for segment 0, stops before the last segment, which skips
+                // neighbours that always share an end point.
                 int segCount = _segments.Length;
-                for (int i = 1; i < segCount; ++i)
+                for (int i = 0; i < segCount; ++i)
                 {
                     ASegment seg_i = _segments[i]; // Target segment (i)
-                    for (int j = i + 2; j < segCount; ++j)
+                    for (int j = i + 2; j < (i == 0 ? segCount - 1 : segCount); ++j)
                     {
                         ASegment seg_j = _segments[j]; // Target segment (j)
                         APoint p;

@@ -410,9 +410,9 @@ namespace RenviNix.Geometry
 				if (overlap != null)
 				{
 	                // Parallel segments that overlap are joined at the middle of the overlap,
-	                // converted to a parameter on each segment. This assumes the other segment's X
-	                // increases from Start to End.
-	                return (new LineSeg3d (GetPointOnLine(overlap.MidPoint / Length), other.GetPointOnLine((overlap.MidPoint - testSegment.Start.X) / other.Length)));
+	                // converted to a parameter on each segment. The other segment's X may run either
+	                // way, so its parameter is taken over its own X span.
+	                return (new LineSeg3d (GetPointOnLine(overlap.MidPoint / Length), other.GetPointOnLine((overlap.MidPoint - testSegment.Start.X) / (testSegment.End.X - testSegment.Start.X))));
 				}
 #endregion
 			}
@@ -626,12 +626,15 @@ namespace RenviNix.Geometry
 
 			// A zero cross product of the directions means the lines are parallel or coincident.
 			Vector3d dirCross = Direction().CrossProduct(line.Direction());
-			Vector3d ptCross = line.PointOnLine() - PointOnLine();
+			Point3d basePoint = PointOnLine();
+			Vector3d ptCross = line.PointOnLine() - basePoint;
 			// When the two start points coincide, the other end of this line is used instead,
-			// because a zero vector gives no usable cross product.
+			// because a zero vector gives no usable cross product. The parameter found below is
+			// then measured from that end.
 			if (ptCross.IsZeroLength())
 			{
-				ptCross = line.PointOnLine() - PointOnLine().Add(Direction());
+				basePoint = PointOnLine().Add(Direction());
+				ptCross = line.PointOnLine() - basePoint;
 				if (ptCross.IsZeroLength())
 				{
 					throw new ArgumentException(Resource.UndefinedLineVectorZeroLength, "line");
@@ -644,11 +647,12 @@ namespace RenviNix.Geometry
 				return (false);  // lines are parallel - no intersect
 			}
 
-			// A zero ptCross here, with non-parallel directions, means the start of this line lies
-			// on the other line. It is still reported as false.
+			// A zero ptCross here, with non-parallel directions, means the base point of this line
+			// lies on the other line, so it is the intersection if it lies on the other segment.
 			if (ptCross.IsZeroLength())
 			{
-				return (false);  // infinitely long lines (and segments) intersect
+				point = basePoint;
+				return (IsOn(point) && line.IsOn(point));
 			} 
 
 			if (dirCross.IsParallelTo(ptCross))
@@ -668,7 +672,7 @@ namespace RenviNix.Geometry
 					scale = -scale;
 				}
 
-				point = PointOnLine() + (scale * Direction());
+				point = basePoint + (scale * Direction());
 
 				// Intersection point must lie on both segments to include endpoints 
 				// else the lines intersect but do not overlap.

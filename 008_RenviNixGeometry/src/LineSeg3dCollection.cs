@@ -92,9 +92,10 @@ namespace RenviNix.Geometry
             {
                 if (result == null)
                 {
-                    // The first segment is taken as is, so if it runs backwards its Start is not
-                    // the minimum corner until another segment updates it.
-                    result = new LineSeg3d(seg.Start, seg.End);
+                    // The first segment is ordered into its minimum and maximum corners.
+                    result = new LineSeg3d(
+                        new Point3d(Math.Min(seg.Start.X, seg.End.X), Math.Min(seg.Start.Y, seg.End.Y), Math.Min(seg.Start.Z, seg.End.Z)),
+                        new Point3d(Math.Max(seg.Start.X, seg.End.X), Math.Max(seg.Start.Y, seg.End.Y), Math.Max(seg.Start.Z, seg.End.Z)));
                 }
                 else
                 {

@@ -510,8 +510,10 @@ namespace RenviNix.Geometry
       double tcos = Math.Cos(angle);
       double tsin = Math.Sin(angle);
       double rootAPlusB = Math.Sqrt(_a * _a + _b * _b);
-      double x = _b / rootAPlusB;
-      double y = -(_a / rootAPlusB);
+      // A horizontal plane meets the XY plane nowhere, so any horizontal axis will do: X is used.
+      bool horizontal = Tolerance.IsNormalNearZero(rootAPlusB);
+      double x = horizontal ? 1.0 : _b / rootAPlusB;
+      double y = horizontal ? 0.0 : -(_a / rootAPlusB);
 
       double cross = x * y * (1 - tcos);
       double tsinx = y * tsin;

@@ -154,7 +154,9 @@ namespace RenviNix.Geometry
           // Returns null rather than reading past the end of the points.
           if (_points.Count > index + 2)
           {
-            retVal = new Arc(_points[index], _points[index + 1], _points[index + 2]);
+            // The points are stored as From, MidPoint, To: the arc is rebuilt through its midpoint.
+            bool valid;
+            retVal = new Arc(_points[index], _points[index + 2], _points[index + 1], out valid);
           }
         }
       }
