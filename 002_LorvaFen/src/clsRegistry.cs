@@ -6,7 +6,7 @@ namespace LorvaFen
 {
     /// <summary>
     /// Reads string settings for the companion applications from the registry. Only the names
-    /// LUXUPDATER, OSE, QG and DESIGNTOOLS are recognised, case-insensitively; any other name
+    /// LUXUPDATER, MILAFEN, OSE, QG and DESIGNTOOLS are recognised, case-insensitively; any other name
     /// returns an empty string.
     /// </summary>
     public class clsRegistry
@@ -75,6 +75,50 @@ namespace LorvaFen
                             // The local machine key is checked last, so a per-user value always
                             // takes precedence over a machine-wide one.
                             objRegistry = Registry.LocalMachine.OpenSubKey("Software\\Zenvono\\LuxUpdater", false);
+
+                            if (objRegistry != null)
+                            {
+                                returnValue = (string)objRegistry.GetValue(keyName);
+                                if (String.IsNullOrEmpty(returnValue))
+                                {
+                                    returnValue = "";
+                                }
+                            }
+                        }
+
+                        break;
+
+                    case "MILAFEN":
+
+                        objRegistry = Registry.CurrentUser.OpenSubKey("Software\\Zenvono\\MilaFen", false);
+
+                        if (objRegistry != null)
+                        {
+                            returnValue = (string)objRegistry.GetValue(keyName);
+                            if (String.IsNullOrEmpty(returnValue))
+                            {
+                                returnValue = "";
+                            }
+                        }
+
+                        // Check for Registry Key on a 64-bit OS
+                        if (String.IsNullOrEmpty(returnValue))
+                        {
+                            objRegistry = Registry.CurrentUser.OpenSubKey("Software\\Wow6432Node\\Zenvono\\MilaFen", false);
+
+                            if (objRegistry != null)
+                            {
+                                returnValue = (string)objRegistry.GetValue(keyName);
+                                if (String.IsNullOrEmpty(returnValue))
+                                {
+                                    returnValue = "";
+                                }
+                            }
+                        }
+
+                        if (String.IsNullOrEmpty(returnValue))
+                        {
+                            objRegistry = Registry.LocalMachine.OpenSubKey("Software\\Zenvono\\MilaFen", false);
 
                             if (objRegistry != null)
                             {

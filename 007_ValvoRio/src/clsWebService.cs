@@ -8,6 +8,7 @@ using System.Net;
 using System.Security.Cryptography;
 using System.Text;
 using ValvoRio.ValvoRioMVP;
+using LorvaFen;
 
 namespace ValvoRio
 {
