@@ -5,7 +5,6 @@ using System.IO;
 using System.Xml;
 using System.Collections;
 using ZENVONO.UtilityManifold.VBHelpers;
-using ZENVONO.FORMFX.UIElements;
 using ZENVONO.DATALIB;
 using System.Xml.Serialization;
 
@@ -960,8 +959,8 @@ namespace ZENVONO.DATALIB
         /// </remarks>
         public DataTable SetupTable(Hashtable hsh, string TableName)
         {
-            // Only the runtime type of each value is used, so the value itself serves as a sample
-            // of the column's type.
+            // A value that is a Type (as PROPS passes) is the column's type; any other value
+            // serves as a sample of the column's type.
             colColumns cols = new colColumns();
             string colName;
             System.Type colType;
@@ -970,7 +969,7 @@ namespace ZENVONO.DATALIB
             {
                 colName = de.Key.ToString();
                 // A null value in the table throws here, before any table is created.
-                colType = de.Value.GetType();
+                colType = (de.Value is System.Type) ? (System.Type)de.Value : de.Value.GetType();
                 colObj = new ColumnObject(colName, colType);
                 cols.Add(colObj);
             }

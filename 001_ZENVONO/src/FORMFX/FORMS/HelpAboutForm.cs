@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Windows.Forms;
 using System.Drawing;
-using ZENVONO.ErrorHandle;
 using System.Collections;
 
 namespace ZENVONO.FORMFX.FORMS

@@ -358,7 +358,7 @@ namespace ZENVONO.FORMFX.FORMS
                 }
                 catch (Exception ex)
                 {
-                    UTILITIES.clsErrorHandler.AddErrorItem(ex);
+                    clsErrorHandler.AddErrorItem(ex);
                 }
                 return textval;
             }
@@ -438,7 +438,7 @@ namespace ZENVONO.FORMFX.FORMS
                 }
                 catch (Exception ex)
                 {
-                    UTILITIES.clsErrorHandler.AddErrorItem(ex);
+                    clsErrorHandler.AddErrorItem(ex);
                 }
                 return respval;
             }
@@ -644,7 +644,7 @@ namespace ZENVONO.FORMFX.FORMS
             }
             catch (Exception ex)
             {
-                UTILITIES.clsErrorHandler.AddErrorItem(ex);
+                clsErrorHandler.AddErrorItem(ex);
             }
             return outputstring;
         }
@@ -794,7 +794,7 @@ namespace ZENVONO.FORMFX.FORMS
             }
             catch (Exception ex)
             {
-                UTILITIES.clsErrorHandler.AddErrorItem(ex);
+                clsErrorHandler.AddErrorItem(ex);
             }
             return outputstring;
         }
@@ -844,7 +844,7 @@ namespace ZENVONO.FORMFX.FORMS
             }
             catch (Exception ex)
             {
-                UTILITIES.clsErrorHandler.AddErrorItem(ex);
+                clsErrorHandler.AddErrorItem(ex);
             }
             return outputstring;
 
@@ -876,7 +876,7 @@ namespace ZENVONO.FORMFX.FORMS
             }
             catch (Exception ex)
             {
-                UTILITIES.clsErrorHandler.AddErrorItem(ex);
+                clsErrorHandler.AddErrorItem(ex);
             }
             return outputstring;
         }
@@ -923,7 +923,7 @@ namespace ZENVONO.FORMFX.FORMS
             }
             catch (Exception ex)
             {
-                UTILITIES.clsErrorHandler.AddErrorItem(ex);
+                clsErrorHandler.AddErrorItem(ex);
             }
         }
         private string GetPoststring(Hashtable hsh)
@@ -942,7 +942,7 @@ namespace ZENVONO.FORMFX.FORMS
             }
             catch (Exception ex)
             {
-                UTILITIES.clsErrorHandler.AddErrorItem(ex);
+                clsErrorHandler.AddErrorItem(ex);
             }
             return retval;
         }

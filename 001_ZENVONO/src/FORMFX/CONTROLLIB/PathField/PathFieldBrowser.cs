@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using ZENVONO;
-using ZENVONO.ErrorHandle;
 using ZENVONO.Properties;
 
 namespace ZENVONO.FORMFX.CONTROLLIB.PathField
