@@ -16,6 +16,16 @@ namespace Zenvono.QG
 	{
 		private const string MSG_TITLE = "C_Misc";
 
+		/// <summary>
+		/// Quote-style codes for format_string's byte parameter: NoQuote leaves the text as it
+		/// is, SingleQuote doubles every single quote.
+		/// </summary>
+		public static class enumQuoteTypes
+		{
+			public const byte NoQuote = 0;
+			public const byte SingleQuote = 1;
+		}
+
 		#region Constructor
 		public Misc()
 		{
@@ -41,6 +51,23 @@ namespace Zenvono.QG
 				log1.writeMessageToFile(Msg, ClassFunctionName, errMsgYN);
 				log1 = null;
 			}
+		}
+
+		/// <summary>
+		/// Shows the message only; nothing is written to the log file.
+		/// </summary>
+		public void displayMessage(string Msg, string ClassFunctionName)
+		{
+			this.displayMessage(Msg, ClassFunctionName, false, false);
+		}
+
+		/// <summary>
+		/// Shows the message, and logs it when writeMsgToFileYN is set (as a plain message, not
+		/// an error).
+		/// </summary>
+		public void displayMessage(string Msg, string ClassFunctionName, bool writeMsgToFileYN)
+		{
+			this.displayMessage(Msg, ClassFunctionName, false, writeMsgToFileYN);
 		}
 
 		public string displayStrDialogbox(string Title, bool PasswordInputYN)
@@ -891,7 +918,7 @@ namespace Zenvono.QG
 			return strValue;
 		}
 
-		public string format_string(string temp, byte testParemeter)
+		public string format_string(string temp, byte intType)
 		{
 			// This function ensures that string values are formatted properly for SQL queries.
 			string strValue = temp;
@@ -901,7 +928,7 @@ namespace Zenvono.QG
 			try 
 			{
 				// Add a combination of \' and \" to existing strings to ensure the SQL statements won't break
-				switch (testParemeter)
+				switch (intType)
 				{
 					case 1:
 						// Format the string containing \' - single quote

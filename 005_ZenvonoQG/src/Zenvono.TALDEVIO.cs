@@ -505,7 +505,7 @@ namespace Zenvono.QG
 				strMsg = strMsg + ", Records written to file = " + lngCount.ToString();
 				strMsg = strMsg + ", Export file saved to " + strDestinationFolder + "\\" + strFileName + ".iif";
 
-				objQuote.addQuoteLogEntry(strMsg, "C_Export:QB07");
+				objQuote.addQuoteLogEntry(strMsg, "C_Export:QB07", false);
 				#endregion
 
 				return true;
@@ -929,7 +929,7 @@ namespace Zenvono.QG
 				strMsg = strMsg + ", Records written to file = " + lngCount.ToString();
 				strMsg = strMsg + ", Export file saved to " + strDestinationFolder + "\\" + strFileName + ".iif";
 
-				objQuote.addQuoteLogEntry(strMsg, "C_Export:QB13");
+				objQuote.addQuoteLogEntry(strMsg, "C_Export:QB13", false);
 				#endregion
 				return true;
 			}

@@ -5,9 +5,7 @@ namespace Zenvono.QG
 	using System;
 	using System.Data;
 	using System.Data.SqlServerCe;
-	using ICSharpCode.SharpZipLib.Checksums;
 	using System.IO;
-	using ICSharpCode.SharpZipLib.Zip;
 	using System.Windows.Forms;
 	using System.Xml;
 

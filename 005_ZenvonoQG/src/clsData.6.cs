@@ -3,7 +3,6 @@ using System.IO;
 using System.Data;
 using System.Xml;
 using System.Windows.Forms;
-using ICSharpCode.SharpZipLib.Zip;
 
 namespace Zenvono.QG
 {

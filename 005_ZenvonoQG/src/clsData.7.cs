@@ -7,24 +7,8 @@ using System.IO;
 
 namespace Zenvono.QG
 {
-    [Serializable()]
-
-    public class clsData
+    public partial class clsData
 	{
-        private string strSort;
-		private string strExpr;
-        private string strSQL;
-		private string msg;
-
-		private string ModificationDate;
-		private string m_strPath_Data;
-
-		private DataRow[] foundRows;
-
-		[NonSerialized()]			// This will NOT be serialized !
-			public DataSet dsData;			// main memory dataset for data
-
-        private Misc	classMisc;
         //**********************************************************************************
         public void saveCPhases()
         {

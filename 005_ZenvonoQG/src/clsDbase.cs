@@ -116,8 +116,8 @@ namespace Zenvono.QG
                 
                 // always assume the correct Name and Path are
                 // stored in the rgistry
-                strDbName = TALDEVIO.clsRegistry.ReadRegistry("QG", "dbName");
-                strDbPath = TALDEVIO.clsRegistry.ReadRegistry("QG", "DataPath");
+                strDbName = clsRegistry.ReadRegistry("QG", "dbName");
+                strDbPath = clsRegistry.ReadRegistry("QG", "DataPath");
 
                 if (!string.IsNullOrEmpty(strDbName) 
                     && !string.IsNullOrEmpty(strDbPath))
@@ -169,7 +169,7 @@ namespace Zenvono.QG
                 m_strPath_Data = "";
 
                 // use reg entries
-                m_strPath_Data = TALDEVIO.clsRegistry.ReadRegistry ("QG", "DataPath");
+                m_strPath_Data = clsRegistry.ReadRegistry ("QG", "DataPath");
 
                 // check and see if exists
                 if (string.IsNullOrEmpty(m_strPath_Data))
@@ -1726,7 +1726,7 @@ namespace Zenvono.QG
                 }
                 else
                 {
-                    new TALDEVIO.clsLog().writeMessageToFile(msg, "db:Backup", false);
+                    new clsLog().writeMessageToFile(msg, "db:Backup", false);
                 }
 
             }
@@ -1927,7 +1927,7 @@ namespace Zenvono.QG
                 //
                 // save them in registry
                 //
-                if (!TALDEVIO.clsRegistry.WriteRegistry("QG", "dbName", strDBname))
+                if (!clsRegistry.WriteRegistry("QG", "dbName", strDBname))
                 {
                     return false;
                 }

@@ -4,11 +4,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.Xml;
 using C1.C1Excel;
-using Zenvono.SADB;
-using Zenvono.DataFiles;
-using Zenvono.CoreApp;
-using Zenvono.Administrator;
-using Zenvono.Global;
 
 namespace Zenvono.QG {
 	internal partial class clsImport {

@@ -258,7 +258,7 @@ namespace Zenvono.QG
 			{
 				// Errors are shown, not rethrown. Rows added before the failure stay in
 				// tblImportFile, and the flag keeps whatever value it had reached.
-				_= objMisc.displayMessage(ex.Message, "C_Import:PKR", true, true);
+				objMisc.displayMessage(ex.Message, "C_Import:PKR", true, true);
 			}
 			return KitPostFrameCabinetSpecYN;
 		}
@@ -558,7 +558,7 @@ namespace Zenvono.QG
 			}
 			catch (Exception ex)
 			{
-				_= objMisc.displayMessage(ex.Message, "C_Import:PSS", true, true);
+				objMisc.displayMessage(ex.Message, "C_Import:PSS", true, true);
 			}
 		}
 
@@ -585,7 +585,7 @@ namespace Zenvono.QG
 			}
 			catch (Exception ex)
 			{
-				_= objMisc.displayMessage(ex.Message, "C_Import:SP", true, true);
+				objMisc.displayMessage(ex.Message, "C_Import:SP", true, true);
 			}
 		}
 
@@ -663,7 +663,7 @@ namespace Zenvono.QG
 			}
 			catch (Exception ex)
 			{
-				_= objMisc.displayMessage(ex.Message, "C_Import:SR 2020", true, true);
+				objMisc.displayMessage(ex.Message, "C_Import:SR 2020", true, true);
 			}
 		}
 
@@ -693,7 +693,7 @@ namespace Zenvono.QG
 			}
 			catch (Exception ex)
 			{
-				_= objMisc.displayMessage(ex.Message, "C_Import:SR", true, true);
+				objMisc.displayMessage(ex.Message, "C_Import:SR", true, true);
 			}
 		}
 
@@ -745,7 +745,7 @@ namespace Zenvono.QG
 			}
 			catch (Exception ex)
 			{
-				_= objMisc.displayMessage(ex.Message, "C_Import:VMS", true, true);
+				objMisc.displayMessage(ex.Message, "C_Import:VMS", true, true);
 			}
 			return strResult;
 		}
@@ -787,7 +787,7 @@ namespace Zenvono.QG
 			}
 			catch (Exception ex)
 			{
-				_= objMisc.displayMessage(ex.Message, "C_Import:VMS SO", true, true);
+				objMisc.displayMessage(ex.Message, "C_Import:VMS SO", true, true);
 			}
 			return strResult;
 		}
@@ -826,7 +826,7 @@ namespace Zenvono.QG
 								{
 									strMsg += "\nDTools \\Material Folder Path set to\n" + objOptions.strDToolsSkuFilePath;
 								}
-								_= objMisc.displayMessage(strMsg, "Import DTool Quote", true, true);
+								objMisc.displayMessage(strMsg, "Import DTool Quote", true, true);
 							}
 						}
 						// An ID 1 file that does not end in .xml is skipped, and false is
@@ -866,7 +866,7 @@ namespace Zenvono.QG
 					case 37:
 						//txt or csv file
 						strMsg = "Requires Eagle|Falcon|Triad Legacy Import Layout from Manufacturer." + "\nOperation Cancelled !";
-						_= objMisc.displayMessage(strMsg, MSG_TITLE, true, true);
+						objMisc.displayMessage(strMsg, MSG_TITLE, true, true);
 						break;
 					case 12:
 					case 51:
@@ -1039,7 +1039,7 @@ namespace Zenvono.QG
 					strMsg = "Unable to Import a " + OriginatingApplication + " quote";
 					strMsg += "\nusing the " + sV1 + " version.";
 					strMsg += "\nOperation Cancelled !";
-					_= objMisc.displayMessage(strMsg, "Import Quote", false, false);
+					objMisc.displayMessage(strMsg, "Import Quote", false, false);
 					return false;
 				}
 				CompareCustInfo();
@@ -1056,7 +1056,7 @@ namespace Zenvono.QG
 			}
 			catch (Exception ex)
 			{
-				_= objMisc.displayMessage(ex.Message, "C_Import:Import", true, true);
+				objMisc.displayMessage(ex.Message, "C_Import:Import", true, true);
 				result = false;
 			}
 			return result;

@@ -1,7 +1,6 @@
 namespace Zenvono.QG
 {
 	using System;
-	using Zenvono.LuxFunc;
 
 	internal partial class clsImport
 	{

@@ -12,7 +12,6 @@ using System.Xml;
 using System.IO;
 using System.Collections.Generic;
 using System.Linq;
-using _QuoteGen.Properties;
 
 namespace Zenvono.QG
 {

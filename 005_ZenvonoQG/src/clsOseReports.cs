@@ -1,5 +1,4 @@
 using System;
-using C1.Win.C1Report;
 using System.Collections;
 using System.Data;
 using System.Data.SqlServerCe;

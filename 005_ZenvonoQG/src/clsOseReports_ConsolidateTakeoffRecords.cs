@@ -1,9 +1,7 @@
 using System;
 using System.Data;
 using System.Collections;
-using C1.Win.C1Report;
 using Zenvono;
-using LuxOseWS;
 
 namespace Zenvono.QG
 {

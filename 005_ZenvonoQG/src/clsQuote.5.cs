@@ -7,7 +7,6 @@ using System.Xml.Serialization;
 
 using Zenvono.QG;
 using C1.Win.C1TrueDBGrid;
-using C1.Win.C1Report;
 
 namespace Zenvono.QG
 {

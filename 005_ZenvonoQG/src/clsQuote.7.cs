@@ -7,7 +7,6 @@ using System.Data;
 using System.IO;
 using System.Data.SqlClient;
 using System.ComponentModel;
-using ICSharpCode.SharpZipLib.Zip;
 
 
 

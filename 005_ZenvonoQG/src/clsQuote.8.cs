@@ -4,10 +4,8 @@ using System.Data;
 using System.Data.SqlServerCe;
 using System.Windows.Forms;
 using System.Collections;
-using ICSharpCode.SharpZipLib.Zip;
 using C1.Win.C1TrueDBGrid;
 using C1.C1Excel;
-using C1.Win.C1Report;
 using C1.C1Report;
 
 namespace Zenvono.QG

@@ -6,9 +6,7 @@ using System.Data;
 using System.Data.OleDb;
 using System.Xml;
 using C1.Win.C1TrueDBGrid;
-using C1.Win.C1Report;
 using Zenvono;
-using ZenvonoObjects.Data;
 
 namespace Zenvono.QG
 {

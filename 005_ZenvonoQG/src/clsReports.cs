@@ -14,6 +14,21 @@ namespace Zenvono.QG
 	/// </summary>
 	public class clsReports
 	{
+		/// <summary>
+		/// Group codes stored in RD_tblReportDetailOptions (column 14 for the primary group,
+		/// column 37 for the secondary), as the Report Designer writes them.
+		/// </summary>
+		public enum GroupProperties
+		{
+			GroupNone = 0,
+			GroupProject = 1,
+			GroupCategory = 2,
+			GroupList = 3,
+			GroupCPhase = 4,
+			GroupManufacturer = 5,
+			GroupUsage = 6
+		}
+
 		#region Variables
 
 		private const string MSG_TITLE = "Reports";

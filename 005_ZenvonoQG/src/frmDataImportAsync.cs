@@ -8,7 +8,6 @@ using System.Text;
 using System.Windows.Forms;
 
 using C1.Win.C1TrueDBGrid;
-using C1.Win.C1Report;
 using C1.C1Report;
 using C1.C1Excel;
 using System.Data.SqlServerCe;

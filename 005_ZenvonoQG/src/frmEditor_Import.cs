@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using System.IO;
 
 using Zenvono;
-using ZENVONO.QG;
 
 using C1.Win.C1TrueDBGrid;
 

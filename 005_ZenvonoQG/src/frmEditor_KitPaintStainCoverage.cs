@@ -4,9 +4,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using C1.Win.C1Report;
 using C1.Win.C1TrueDBGrid;
-using C1.C1Preview;
 using System.Collections;
 namespace Zenvono.QG
 {

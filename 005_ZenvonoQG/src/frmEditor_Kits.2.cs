@@ -9,7 +9,6 @@ using System.Xml;
 using System.Windows.Forms;
 
 using C1.Win.C1TrueDBGrid;
-using LuxOseWS;
 using ZENVONO;
 
 /*

@@ -1,7 +1,5 @@
 using System.ComponentModel;
 
-using Log;
-using TrueDBGridExtension;
 
 namespace Zenvono.QG {
     public partial class frmEditor_Kits : System.Windows.Forms.Form {

@@ -1,8 +1,6 @@
 namespace Zenvono.QG {
     using C1.C1Excel;
     using C1.Win.C1TrueDBGrid;
-    using ICSharpCode.SharpZipLib.Zip;
-    using LuxOseWS;
     using ValvoRio;
     using Microsoft.Win32;
     using System;

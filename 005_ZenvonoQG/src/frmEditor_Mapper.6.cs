@@ -630,7 +630,7 @@ namespace Zenvono.QG
                 int intRecCnt = objClass_DB_SQL.CountTableRecords(m_strSQL);
 
                 m_strMsg = "dBase Table record count = " + intRecCnt;
-                objLog.writeMessageToFile(m_strMsg, subFolder: "UPS", bYesLogToConsole: false);
+                objLog.writeMessageToFile(m_strMsg, "UPS", false);
 
                 intStep = intStep + 1;
 
@@ -675,7 +675,7 @@ namespace Zenvono.QG
 
                     // A record error exists
                     if (String.IsNullOrEmpty(m_strMsg) == false)
-                        objLog.writeMessageToFile(m_strMsg, subFolder: "UPS", bYesLogToConsole: true);
+                        objLog.writeMessageToFile(m_strMsg, "UPS", true);
 
                     tsLabel2.Text = "Updating record " + lngCntx + " of " + objDS.Tables["tblSkus"].Rows.Count;
                     statusStrip1.Refresh();
@@ -684,7 +684,7 @@ namespace Zenvono.QG
                 m_strMsg = "Update File record count = " + objDS.Tables["tblSkus"].Rows.Count;
                 m_strMsg = m_strMsg + ", records updated to tblProducts = " + lngUsage;
                 m_strMsg = m_strMsg + ", records updated to tblMSkus = " + lngOther;
-                objLog.writeMessageToFile(m_strMsg, subFolder: "UPS", bYesLogToConsole: false);
+                objLog.writeMessageToFile(m_strMsg, "UPS", false);
 
                 intStep = intStep + 1;
 
@@ -695,7 +695,7 @@ namespace Zenvono.QG
 
                 if (String.IsNullOrEmpty(objGlobal.strSrcAppPath) == true)
                 {
-                    objGlobal.strSrcAppPath = @objGlobal.GET_DTOOLS_PATH(YesCopyToFolder: true);
+                    objGlobal.strSrcAppPath = @objGlobal.GET_DTOOLS_PATH(true);
                 }
 
                 if (String.IsNullOrEmpty(objGlobal.strSrcAppPath) == true)
@@ -841,7 +841,7 @@ namespace Zenvono.QG
                 file.Close();
 
                 m_strMsg = "DTools Update File created";
-                objLog.writeMessageToFile(m_strMsg, subFolder: "UPS", bYesLogToConsole: false);
+                objLog.writeMessageToFile(m_strMsg, "UPS", false);
 
                 m_strMsg = "Operation Complete !";
                 MessageBox.Show(m_strMsg, "UPS", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

@@ -412,7 +412,7 @@ namespace Zenvono.QG
 				if(m_AllRecordsSelectedYN)
 				{
 					strSku = cboFilterByCategory.Text;
-					strSku = objMisc.format_string(strSku, (short)1);
+					strSku = objMisc.format_string(strSku, (byte)1);
 					m_strSQL = "DELETE FROM tblProducts WHERE tblProducts.Category = '" + strSku + "'";
 					ods.ExecuteNonQuery(m_strSQL);
 				}
@@ -420,7 +420,7 @@ namespace Zenvono.QG
 				foreach(int i in c1Grid.SelectedRows)
 				{
 					strSku = objDS.Tables["tblGrid_Products"].Rows[i][0].ToString();
-					strSku = objMisc.format_string(strSku,(short)1);
+					strSku = objMisc.format_string(strSku,(byte)1);
 					
 					// if ALL Records in Category SELECTED
 					// Already deleted, do not try again

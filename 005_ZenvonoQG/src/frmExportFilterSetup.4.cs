@@ -3,13 +3,11 @@ using System.Collections;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using Zenvono;
-using ICSharpCode.SharpZipLib.Zip;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.Common;
 using System.Data.SqlServerCe;
 using C1.Win.C1TrueDBGrid;
-using LuxOseWS.RequestHandler;
 using Microsoft.Win32;
 
 namespace Zenvono.QG

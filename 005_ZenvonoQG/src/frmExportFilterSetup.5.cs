@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
-using RallaZo;
 
 namespace Zenvono.QG
 {

@@ -6,7 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 
 using Zenvono.QG;
-using ZenvonoShared;
 using C1.Win.C1TrueDBGrid;
 
 namespace Zenvono.QG

@@ -1,5 +1,4 @@
 using ZENVONO;
-using QG.Properties;
 using System;
 using System.ComponentModel;
 using System.Data;

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using Zenvono.QG.Commonlibrary;
 using System.Diagnostics;
 
 /* ver 2.0.6 start */
-using ICSharpCode.SharpZipLib.Zip;
 /* ver 2.0.6 stop */
 /* ver 2.0.4.5 start */
 using System.Data.SqlServerCe;

@@ -7,9 +7,6 @@ using System.IO.Compression;
 using System.Text;
 using System.Windows.Forms;
 using C1.Win.C1TrueDBGrid;
-using C1.Win.C1Report;
-using ICSharpCode.SharpZipLib;
-using ICSharpCode.SharpZipLib.Zip;
 
 namespace Zenvono.QG
 {

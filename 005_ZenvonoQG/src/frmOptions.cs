@@ -4,7 +4,6 @@ using System.Data.SqlServerCe;
 using System.Windows.Forms;
 using C1.C1Excel;
 using C1.Win.C1TrueDBGrid;
-using LuxOseWS;
 using Zenvono;
 
 namespace Zenvono.QG

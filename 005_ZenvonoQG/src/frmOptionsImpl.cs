@@ -3,7 +3,6 @@ using System.Data;
 using System.IO;
 using System.Windows.Forms;
 using C1.C1Excel;
-using Zenvono.QG.Properties;
 
 
 namespace Zenvono.QG

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 
-using C1.Win.C1Report;
 using C1.Win.C1TrueDBGrid;
 
 namespace Zenvono.QG
@@ -40,7 +39,7 @@ namespace Zenvono.QG
             {
                 strExpr = "";
                 strSQL = ""; // Q-CEP145
-                string strFormattedSku = objMisc.format_string(strSku, true);
+                string strFormattedSku = objMisc.format_string(strSku, 1);
 
                 switch (strProject.ToUpper())
                 {

@@ -6,8 +6,6 @@ namespace Zenvono.QG
 	using System.Data.OleDb;
 	using System.Data;
 	using System.Diagnostics;
-	using C1.Win.C1Report;
-	using C1.C1Preview;
 	/// <summary>
 	/// Quotation Generator main application. Displays and updates quotation information and order lines.
 	/// </summary>

@@ -4,10 +4,8 @@ using System.Windows.Forms;
 using System.Data;
 using System.Diagnostics;
 using C1.Win.C1TrueDBGrid;
-using C1.Win.C1Report;
 using C1.C1Excel;
 
-using LuxOseWS;
 
 using Zenvono;
 using Zenvono.QG;

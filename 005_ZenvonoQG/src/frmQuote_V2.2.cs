@@ -4,15 +4,10 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
 
-using ZenvonoShared;
 using C1.Win.C1TrueDBGrid;
 using System.Data.SqlClient;
 
-using QG.localhost;
-using QG.AdminServices;
-using ICSharpCode.SharpZipLib.Zip;
 using System.Collections.Generic;
-using QG.PhoenixServices;
 
 namespace Zenvono.QG
 {

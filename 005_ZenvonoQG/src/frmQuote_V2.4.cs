@@ -6,8 +6,6 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Security.Cryptography; 
 
-using C1.Win.C1Report;  // used for book
-using ICSharpCode.SharpZipLib.Zip; // added 07-18-08 - archive/compress quotes
 
 namespace Zenvono.QG
 {

@@ -3,9 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 using System.Collections;
 using System.Windows.Forms.VisualStyles;
-using C1.Win.C1Report;
 using C1.Win.C1TrueDBGrid;
-using ICSharpCode.SharpZipLib.Zip;
 
 namespace Zenvono.QG
 {

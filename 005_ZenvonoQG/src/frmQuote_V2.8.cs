@@ -6,10 +6,7 @@ using System.Windows.Forms;
 using C1.Win.C1TrueDBGrid;
 using C1.C1Excel;
 using C1.C1Report;
-using LuxOseWS;
 using ZENVONO;
-using ICSharpCode.SharpZipLib.Zip.Compression;
-using ICSharpCode.SharpZipLib;
 using System.Text.RegularExpressions;
 using System.Web;
 

@@ -5,10 +5,7 @@ using System.IO;
 using System.Windows.Forms;
 
 using C1.Win.C1TrueDBGrid;
-using ICSharpCode.SharpZipLib.Core;
-using ICSharpCode.SharpZipLib.Zip;
 
-using LuOSELib;
 
 namespace Zenvono.QG
 {

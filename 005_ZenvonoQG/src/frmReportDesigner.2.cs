@@ -4,24 +4,10 @@ using System.ComponentModel;
 using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using Excel = Microsoft.Office.Interop.Excel;
-using Word = Microsoft.Office.Interop.Word;
 using C1.Win.C1TrueDBGrid;
-using C1.Win.C1Input;
-using C1.Win.C1Themes;
-using C1.Win.C1Report;
 using C1.C1Excel;
 using Microsoft.Win32;
-using Excel_Util;
 using Zenvono;
-using Tax;
-using QGen;
-using MVP;
-using ELE;
-using std_Editor;
-using Order;
-using PickList;
-using CustomerPage;
 
 namespace Zenvono.QG
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using C1.Win.C1Report;
 using C1.Win.C1TrueDBGrid;
 
 namespace Zenvono.QG
@@ -937,6 +936,17 @@ namespace Zenvono.QG
         //==============================================
         private double calculateCenterPosition(double textboxWidth)
         {
+            return calculateCenterPosition(objReports, currentReportID, textboxWidth);
+        }
+
+        /// <summary>
+        /// Shared with frmReports, which lays out the same header and footer fields for the
+        /// report it prints; the layout options row is read from the given clsReports.
+        /// </summary>
+        internal static double calculateCenterPosition(clsReports objReports, int currentReportID, double textboxWidth)
+        {
+            string strExpr;
+            DataRow[] foundRows;
             bool portraitYN       = true;
             double result         = 0;
             double topMargin      = 0.5;
@@ -972,7 +982,7 @@ namespace Zenvono.QG
             }
             catch (Exception err)
             {
-                classMisc.displayMessage(err.Message, "Report Designer:cal CP", true, true);
+                new Misc().displayMessage(err.Message, "Report Designer:cal CP", true, true);
             }
             // On an exception the value returned is whatever result held when it was thrown, which
             // may be 0.
@@ -986,6 +996,17 @@ namespace Zenvono.QG
         //==============================================
         private double calculateLeftStartPosition(double textboxWidth)
         {
+            return calculateLeftStartPosition(objReports, currentReportID, textboxWidth);
+        }
+
+        /// <summary>
+        /// Shared with frmReports, which lays out the same header and footer fields for the
+        /// report it prints; the layout options row is read from the given clsReports.
+        /// </summary>
+        internal static double calculateLeftStartPosition(clsReports objReports, int currentReportID, double textboxWidth)
+        {
+            string strExpr;
+            DataRow[] foundRows;
             bool portraitYN       = true;
             double result         = 0;
             double topMargin      = 0.5;
@@ -1017,7 +1038,7 @@ namespace Zenvono.QG
             }
             catch (Exception err)
             {
-                classMisc.displayMessage(err.Message, "Report Designer:cal LSP", true, true);
+                new Misc().displayMessage(err.Message, "Report Designer:cal LSP", true, true);
             }
             return result;
         }

@@ -8,7 +8,6 @@ using System.Data.SqlServerCe;
 using System.Data;
 using System.Globalization;     //For CultureInfo
 using System.Windows.Forms.ComponentModel;
-using LuxOseWS;
 
 namespace Zenvono.QG
 {

@@ -5,7 +5,6 @@ using System.Resources;
 using System.Windows.Forms;
 using System.Data.SqlServerCe;
 
-using LuxOseWS;
 using C1.C1Excel;
 
 namespace Zenvono.QG

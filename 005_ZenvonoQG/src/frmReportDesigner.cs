@@ -1,11 +1,7 @@
 using System.Windows.Forms;
 using System.IO;                        // Added to be able to process paths
 
-using LuxOseWS;
 
-using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Core;
-using ICSharpCode.SharpZipLib.Checksums;
 
 
 namespace Zenvono.QG
@@ -191,7 +187,7 @@ namespace Zenvono.QG
         /// The parent must be non-null: its objData is read after InitializeComponent has already
         /// built every control, so a null parent throws only once the whole layout exists.
         /// </summary>
-        public frmReportDesigner(LuxOseWS.frmMain parent)
+        public frmReportDesigner(frmMain parent)
         {
             //
             // Required for Windows Form Designer support

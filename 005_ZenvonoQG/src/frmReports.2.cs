@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 using C1.C1Report;
 
-using C1.C1Preview;
 using C1.Win.C1TrueDBGrid;
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Data;
 using System.Windows.Forms;
-using C1.Win.C1Report;
 using C1.C1Excel;
 
 namespace Zenvono.QG

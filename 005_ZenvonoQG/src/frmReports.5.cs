@@ -4,12 +4,9 @@ using System.Drawing;
 using System.IO;
 using System.IO.Compression;
 using System.Windows.Forms;
-using Zenvono.lx;
 using C1.Win.C1TrueDBGrid;
-using C1.Win.C1Report;
 using C1.C1Report;
 using Zenvono;
-using welrivex;
 namespace Zenvono.QG {
     public partial class frmReports : Form {
         private void createReportHeaderLayout(int ReportID) {

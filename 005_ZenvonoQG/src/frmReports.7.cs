@@ -13,7 +13,6 @@ namespace Zenvono.QG
 	using System.Security.Cryptography;
 	using System.Security.Cryptography.X509Certificates;
 	
-	using C1.Win.C1Report;
 	
 	public partial class frmReports : System.Windows.Forms.Form
 	{
@@ -131,9 +130,9 @@ namespace Zenvono.QG
 					double reportMarkup = 0;
 					double reportMargin = 0;
 					double reportProfit = 0;
-					reportCostTotal = calculateCostExtension();
-					reportMarkup = calculateTotalMarginMarkup(reportCostTotal, reportTotal, false);
-					reportMargin = calculateTotalMarginMarkup(reportCostTotal, reportTotal, true);
+					reportCostTotal = objQuote.calculateCostExtension();
+					reportMarkup = objQuote.calculateTotalMarginMarkup(reportCostTotal, reportTotal, false);
+					reportMargin = objQuote.calculateTotalMarginMarkup(reportCostTotal, reportTotal, true);
 					reportProfit = reportTotal - reportCostTotal;
 					// Only profit is rounded here. Markup and margin print as
 					// calculateTotalMarginMarkup returns them.

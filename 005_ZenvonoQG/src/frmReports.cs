@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using C1.Win.C1TrueDBGrid;
 using Zenvono;
-using Zenvono.LuxWeb;
 using C1.C1Report;
 
 namespace Zenvono.QG

@@ -6,9 +6,6 @@ using System;
 using System.Data;
 using C1.C1Report;
 using C1.Win.C1TrueDBGrid;
-using LuxOse.Xml;
-using ICSharpCode.SharpZipLib.Zip;
-using LuxOse.Windows;
 using Zenvono;
 
 namespace Zenvono.QG {

@@ -6,8 +6,6 @@ using System.Windows.Forms;
 
 using Zenvono;
 
-using Zenvono.LuxModule;
-using Zenvono.LuxData;
 
 namespace Zenvono.QG
 {

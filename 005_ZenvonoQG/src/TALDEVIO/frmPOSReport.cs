@@ -1,6 +1,4 @@
 using ZENVONO;
-using QG.Properties;
-using QG.Quote;
 using System.Data;
 using System.Data.OleDb;
 using System.Drawing.Printing;

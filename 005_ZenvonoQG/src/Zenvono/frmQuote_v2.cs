@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace Zenvono
 {
-    namespace TALDEVIO
+    namespace QG
     {
         public partial class frmQuote_V2 : System.Windows.Forms.Form
         {

@@ -1,0 +1,105 @@
+#!/usr/bin/env bash
+# Starts the Quote Generator (005_ZenvonoQG) as a user has it after installing it: prepares what the
+# installer would (registry values, data folder with its subfolders, an empty database made from
+# Database/QG.sql, the shipped data files, and the plain stand-in of the partner application whose
+# presence this edition checks), then runs QG.exe under Mono, under Xvfb when there is no display.
+#
+#   ./start.sh [program arguments, e.g. /P1=... /P6=MAXIMIZE]
+#
+# Settings (environment):
+#   QG_DATA    data folder                          (default $HOME/.local/share/Zenvono/QG)
+#   QG_DTOOLS  partner application install folder   (default $HOME/.local/share/Zenvono/DesignTools)
+#   QG_EXE     the program                          (default <this folder>/bin/Debug/net48/QG.exe)
+# Existing values, files and the database are kept; only what is missing is created.
+set -euo pipefail
+
+HERE="$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)"
+DATA="${QG_DATA:-$HOME/.local/share/Zenvono/QG}"
+DATA="${DATA%/}/"
+DTOOLS="${QG_DTOOLS:-$HOME/.local/share/Zenvono/DesignTools}"
+DTOOLS="${DTOOLS%/}"
+EXE="${QG_EXE:-$HERE/bin/Debug/net48/QG.exe}"
+
+# The code joins paths with backslashes; Mono maps them. Numbers go into SQL text in the current
+# culture, so run in the invariant culture.
+export MONO_IOMAP=all
+export LC_ALL=C.UTF-8
+
+if [ ! -f "$EXE" ]; then
+	echo "start.sh: $EXE not found; build it first (dotnet build $HERE/ZenvonoQG.csproj)" >&2
+	exit 1
+fi
+
+# --- registry (Mono keeps HKEY_CURRENT_USER in ~/.mono/registry/CurrentUser) -------------------------
+REG="$HOME/.mono/registry/CurrentUser/software/zenvono"
+
+xml_escape() {
+	local s="$1"
+	s="${s//&/&amp;}"; s="${s//</&lt;}"; s="${s//>/&gt;}"; s="${s//\"/&quot;}"
+	printf '%s' "$s"
+}
+
+# set_value <key folder> <name> <string value>: adds the value unless the key already holds one.
+set_value() {
+	local dir="$1" name="$2" value
+	value="$(xml_escape "$3")"
+	mkdir -p "$dir"
+	if [ ! -f "$dir/values.xml" ] || ! grep -q '^</values>' "$dir/values.xml"; then
+		# (Mono writes a key without values as <values/>)
+		printf '<values>\n</values>\n' > "$dir/values.xml"
+	fi
+	if ! grep -q "<value name=\"$name\"" "$dir/values.xml"; then
+		local entry="<value name=\"$name\"\ntype=\"string\">$value</value>"
+		awk -v e="$entry" '/^<\/values>/ { gsub(/\\n/, "\n", e); print e } { print }' "$dir/values.xml" > "$dir/values.xml.tmp"
+		mv "$dir/values.xml.tmp" "$dir/values.xml"
+	fi
+}
+
+# Software\Zenvono\QG: DataPath (the code appends file names to it, so it ends with a separator).
+set_value "$REG/qg" DataPath "$DATA"
+# Software\Zenvono\Design Tools: the partner application's install folder.
+set_value "$REG/design tools" DToolsDir "$DTOOLS"
+
+# --- data folder --------------------------------------------------------------------------------
+for sub in Data Exports Images Imports "Zenvono DesignTools" MVP QGquotes ISP Schemas WebDownloads WebDownloads/MSP; do
+	mkdir -p "$DATA$sub"
+done
+
+# the data files an installer ships (kept when they exist: the program rewrites them)
+for f in "$HERE"/Data/*; do
+	[ -e "${DATA}Data/$(basename "$f")" ] || cp "$f" "${DATA}Data/"
+done
+for f in "$HERE"/Schemas/*; do
+	[ -e "${DATA}Schemas/$(basename "$f")" ] || cp "$f" "${DATA}Schemas/"
+done
+
+# the database: QG.sdf is a SQLite file (stubs/SqlServerCe), made from the shipped schema
+if [ ! -f "${DATA}QG.sdf" ]; then
+	if ! command -v sqlite3 > /dev/null; then
+		echo "start.sh: sqlite3 is needed to create ${DATA}QG.sdf (apt-get install sqlite3)" >&2
+		exit 1
+	fi
+	sqlite3 "${DATA}QG.sdf.tmp" < "$HERE/Database/QG.sql"
+	mv "${DATA}QG.sdf.tmp" "${DATA}QG.sdf"
+fi
+
+# --- partner application stand-in (D-Tools): a plain install folder -------------------------------
+# What the program reads from it: Material\Sku.sku (its product list) and Material\Wood.typ (wood
+# types), mappedskus.txt (appended to on close); Data\ receives exported product files.
+mkdir -p "$DTOOLS/Material" "$DTOOLS/Data"
+if [ ! -f "$DTOOLS/Material/Sku.sku" ]; then
+	printf '%s\r\n' "VERSION 1" "BEGIN SKU" "SKU|1" "USER_SKU|" "MFG_SKU|" "MFG_NAME|NA" "MFG_ID|" \
+		"TYPE|1" "WOODTYPE|1" "COVERAGE|" "MINIMUM_LENGTH|" "THICKNESS|1.5" "WIDTH|3.5" "LENGTH|96" \
+		"DESCRIPTION|2x4x8" "COMPONENT_NAME|Stud" "UNITS|EA" "RETAIL_PRICE|0" "END SKU" > "$DTOOLS/Material/Sku.sku"
+fi
+if [ ! -f "$DTOOLS/Material/Wood.typ" ]; then
+	printf '%s\r\n' "1" "SPF" "" "" "" > "$DTOOLS/Material/Wood.typ"
+fi
+[ -e "$DTOOLS/mappedskus.txt" ] || : > "$DTOOLS/mappedskus.txt"
+
+# --- run ------------------------------------------------------------------------------------------
+if [ -n "${DISPLAY:-}" ]; then
+	exec mono "$EXE" "$@"
+else
+	exec xvfb-run -a mono "$EXE" "$@"
+fi
