@@ -12,7 +12,7 @@ using System.Reflection;
 using System.Xml;
 using System.Xml.Xsl;
 using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 using GBSClient.ServiceGBSSOAP;
 using System.Net;
 
