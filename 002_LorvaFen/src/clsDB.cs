@@ -89,7 +89,7 @@ namespace LorvaFen
         }
 
         /// <summary>
-        /// Builds a SQL Server connection string. COFFMANSQL and SPRUCESQL use SQL login
+        /// Builds a SQL Server connection string. COFFMANSQL, ELVOLIASQL and SPRUCESQL use SQL login
         /// credentials; any other strPOS falls through to Windows authentication over named pipes.
         /// Empty values are only logged and never stop the build, so the result can contain an
         /// empty catalog or credentials.
@@ -117,6 +117,7 @@ namespace LorvaFen
                 switch (strPOS.ToUpper())
                 {
                     case "COFFMANSQL":
+                    case "ELVOLIASQL":
                         blnLocal = false;
                         break;
 
@@ -506,7 +507,7 @@ namespace LorvaFen
 
         /// <summary>
         /// Only the first two parameters are used for QG, QGSQL and OSE, and parameter 2 is the
-        /// database file path. For COFFMANSQL and SPRUCESQL the parameters are the server, catalog,
+        /// database file path. For COFFMANSQL, ELVOLIASQL and SPRUCESQL the parameters are the server, catalog,
         /// login and password. Any other name leaves the connection string empty.
         /// </summary>
         public void SET_CONNECTION_STRING(string strParameter1, string strParameter2, string strParameter3, string strParameter4, string strParameter5)
@@ -545,6 +546,7 @@ namespace LorvaFen
                         break;
 
                     case "COFFMANSQL":
+                    case "ELVOLIASQL":
                     case "SPRUCESQL":
                         this.m_strDbaseConnectionString = SetConnectionString_SQLserver(strParameter1, strParameter2, strParameter3, strParameter4, strParameter5);
                         break;

@@ -1,5 +1,4 @@
 using System;
-using System.Text;
 using System.Windows.Forms;
 using System.Security.Cryptography;
 using System.IO;

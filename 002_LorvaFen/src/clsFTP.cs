@@ -1,4 +1,3 @@
-using EnterpriseDT.Net.Ftp;
 using System.Windows.Forms;
 using System;
 

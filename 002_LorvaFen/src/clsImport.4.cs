@@ -1,7 +1,5 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
-using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
 

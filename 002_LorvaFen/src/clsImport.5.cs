@@ -19,7 +19,7 @@ namespace LorvaFen
         private bool OpenQuickBooks()
         {
             const string Process = "tblProducts";
-            int intLineCnt = 0;
+            int intLineCnt = 1;
             string strLine;
             string m_strSku = "";
             string m_strDescr = "";

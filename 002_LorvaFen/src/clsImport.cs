@@ -4,7 +4,7 @@ namespace LorvaFen
     using System.Data;
     using System.Windows.Forms;
 
-    internal class clsImport
+    internal partial class clsImport
     {
         private const string CLASS_TITLE = "C_Import";
         protected string m_strFileName;

@@ -1,4 +1,3 @@
-using System.Windows.Forms;
 using System;
 using System.Globalization;
 using System.Diagnostics; // Process, ProcessStartInfo

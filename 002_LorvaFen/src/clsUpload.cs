@@ -7,9 +7,6 @@ using System.Drawing;
 using System.IO;
 using System.Xml;
 
-using ICSharpCode.SharpZipLib.GZip;
-using ICSharpCode.SharpZipLib.Core;
-
 using ValvoRio;
 
 namespace LorvaFen
