@@ -9,7 +9,7 @@ namespace Zenvono.QG
 {
     public partial class clsExport
     {
-        private bool ExportToGeneric(string strDestinationFolder, string strFileName)
+        private bool ExportToGeneric(string strDestinationFolder, string strFileName, string strExtension = ".csv")
         {
             long lngCounter = 0;
             string strLine = "";
@@ -21,7 +21,7 @@ namespace Zenvono.QG
 
                 // Passing false overwrites any existing file of the same name instead of appending
                 // to it.
-                oStreamWriter = new System.IO.StreamWriter(strDestinationFolder + "\\" + strFileName + ".csv", false);
+                oStreamWriter = new System.IO.StreamWriter(strDestinationFolder + "\\" + strFileName + strExtension, false);
 
                 // Each sold-to field goes through testStringLength with a fixed width per field
                 // before it is placed in the H-01 line.
@@ -131,7 +131,7 @@ namespace Zenvono.QG
 
                 strMsg = strMsg + ", Records written to file = " + lngCounter.ToString();
 
-                strMsg = strMsg + ", Export file saved to " + strDestinationFolder + "\\" + strFileName + ".csv";
+                strMsg = strMsg + ", Export file saved to " + strDestinationFolder + "\\" + strFileName + strExtension;
                 
                 // The log compares all table rows with the lines actually written, so disabled
                 // rows account for the difference.
