@@ -57,6 +57,8 @@ set_value() {
 
 # Software\Zenvono\QG: DataPath (the code appends file names to it, so it ends with a separator).
 set_value "$REG/qg" DataPath "$DATA"
+# SQL_dbPath: the same folder for 007 (web downloads and its database access), which appends "\\".
+set_value "$REG/qg" SQL_dbPath "${DATA%/}"
 # Software\Zenvono\Design Tools: the partner application's install folder.
 set_value "$REG/design tools" DToolsDir "$DTOOLS"
 

@@ -313,6 +313,133 @@ namespace Zenvono.QG {
 					tbl.Columns.Add(new DataColumn("OptimizedYN", typeof(Boolean)));
 					dsQuote.Tables.Add(tbl);
 				}
+
+				// tblImportFile: the lines an importer reads from a 3rd-party file, by position as
+				// UpdateOrder copies them into tblOrder (kit quantity in KitQty)
+				if (dsQuote.Tables["tblImportFile"] == null)
+				{
+					tbl = new DataTable("tblImportFile");
+					tbl.Columns.Add(new DataColumn("ProductSku", typeof(String)));
+					tbl.Columns.Add(new DataColumn("ProductName", typeof(String)));
+					tbl.Columns.Add(new DataColumn("CostPrice", typeof(Double)));
+					tbl.Columns.Add(new DataColumn("Margin", typeof(Double)));
+					tbl.Columns.Add(new DataColumn("Markup", typeof(Double)));
+					tbl.Columns.Add(new DataColumn("RetailPrice", typeof(Double)));
+					tbl.Columns.Add(new DataColumn("Unit", typeof(String)));
+					tbl.Columns.Add(new DataColumn("Qty", typeof(Double)));
+					tbl.Columns.Add(new DataColumn("TotalPrice", typeof(Double)));
+					tbl.Columns.Add(new DataColumn("Category", typeof(String)));
+					tbl.Columns.Add(new DataColumn("Job", typeof(String)));
+					tbl.Columns.Add(new DataColumn("JobCategory", typeof(String)));
+					tbl.Columns.Add(new DataColumn("PriceLevelC", typeof(Double)));
+					tbl.Columns.Add(new DataColumn("PriceLevelD", typeof(Double)));
+					tbl.Columns.Add(new DataColumn("PriceLevelE", typeof(Double)));
+					tbl.Columns.Add(new DataColumn("PriceLevelF", typeof(Double)));
+					tbl.Columns.Add(new DataColumn("PL", typeof(String)));
+					tbl.Columns.Add(new DataColumn("CPhase", typeof(String)));
+					tbl.Columns.Add(new DataColumn("CommentRecordYN", typeof(Boolean)));
+					tbl.Columns.Add(new DataColumn("ProductNote", typeof(String)));
+					tbl.Columns.Add(new DataColumn("LPakSku", typeof(String)));
+					tbl.Columns.Add(new DataColumn("LPakSkuDescription", typeof(String)));
+					tbl.Columns.Add(new DataColumn("MfgSku", typeof(String)));
+					tbl.Columns.Add(new DataColumn("usingLPakSkuYN", typeof(Boolean)));
+					tbl.Columns.Add(new DataColumn("MfgID", typeof(String)));
+					tbl.Columns.Add(new DataColumn("MfgDescription", typeof(String)));
+					tbl.Columns.Add(new DataColumn("LF_YN", typeof(Boolean)));
+					tbl.Columns.Add(new DataColumn("MaterialGroup", typeof(String)));
+					tbl.Columns.Add(new DataColumn("ApplyTax1RateYN", typeof(Boolean)));
+					tbl.Columns.Add(new DataColumn("ApplyTax2RateYN", typeof(Boolean)));
+					tbl.Columns.Add(new DataColumn("Usage", typeof(String)));
+					tbl.Columns.Add(new DataColumn("ApplyTax3RateYN", typeof(Boolean)));
+					tbl.Columns.Add(new DataColumn("ProductQty", typeof(Double)));
+					tbl.Columns.Add(new DataColumn("CommentType", typeof(String)));
+					tbl.Columns.Add(new DataColumn("CommentTypeValue", typeof(String)));
+					tbl.Columns.Add(new DataColumn("ReplacementCost", typeof(Double)));
+					tbl.Columns.Add(new DataColumn("MarketCost", typeof(Double)));
+					tbl.Columns.Add(new DataColumn("PUnit", typeof(String)));
+					tbl.Columns.Add(new DataColumn("PQty", typeof(Double)));
+					tbl.Columns.Add(new DataColumn("UnitConvertedYN", typeof(Boolean)));
+					tbl.Columns.Add(new DataColumn("ListPrice", typeof(Double)));
+					tbl.Columns.Add(new DataColumn("CostFactor", typeof(Double)));
+					tbl.Columns.Add(new DataColumn("KitQty", typeof(Int32)));
+					tbl.Columns.Add(new DataColumn("Depth", typeof(Int32)));
+					tbl.Columns.Add(new DataColumn("Depth_x16", typeof(Int32)));
+					tbl.Columns.Add(new DataColumn("Height", typeof(Int32)));
+					tbl.Columns.Add(new DataColumn("Height_x16", typeof(Int32)));
+					tbl.Columns.Add(new DataColumn("Width", typeof(Int32)));
+					tbl.Columns.Add(new DataColumn("Width_x16", typeof(Int32)));
+					tbl.Columns.Add(new DataColumn("ToekickDepth", typeof(Int32)));
+					tbl.Columns.Add(new DataColumn("ToekickDepth_x16", typeof(Int32)));
+					tbl.Columns.Add(new DataColumn("ToekickHeight", typeof(Int32)));
+					tbl.Columns.Add(new DataColumn("ToekickHeight_x16", typeof(Int32)));
+					tbl.Columns.Add(new DataColumn("DoorStyle", typeof(String)));
+					tbl.Columns.Add(new DataColumn("DrawerStyle", typeof(String)));
+					tbl.Columns.Add(new DataColumn("Finish", typeof(String)));
+					tbl.Columns.Add(new DataColumn("Option1", typeof(String)));
+					tbl.Columns.Add(new DataColumn("Option2", typeof(String)));
+					tbl.Columns.Add(new DataColumn("Option3", typeof(String)));
+					dsQuote.Tables.Add(tbl);
+				}
+
+				// tblImportExtraProducts: the products added to every import from the source app
+				if (dsQuote.Tables["tblImportExtraProducts"] == null)
+				{
+					tbl = new DataTable("tblImportExtraProducts");
+					tbl.Columns.Add(new DataColumn("Sku", typeof(String)));
+					tbl.Columns.Add(new DataColumn("Qty", typeof(Double)));
+					dsQuote.Tables.Add(tbl);
+				}
+
+				// tblDT_Metskins: the metal materials of a DTools import (their comment lines)
+				if (dsQuote.Tables["tblDT_Metskins"] == null)
+				{
+					tbl = new DataTable("tblDT_Metskins");
+					tbl.Columns.Add(new DataColumn("Sku", typeof(String)));
+					tbl.Columns.Add(new DataColumn("Description", typeof(String)));
+					tbl.Columns.Add(new DataColumn("Type", typeof(String)));
+					tbl.Columns.Add(new DataColumn("Web", typeof(String)));
+					tbl.Columns.Add(new DataColumn("MaterialGroup", typeof(String)));
+					tbl.Columns.Add(new DataColumn("Width", typeof(Double)));
+					tbl.Columns.Add(new DataColumn("LFLength", typeof(Double)));
+					tbl.Columns.Add(new DataColumn("Length", typeof(Double)));
+					tbl.Columns.Add(new DataColumn("Qty", typeof(Double)));
+					tbl.Columns.Add(new DataColumn("ConvertedLFLength", typeof(Double)));
+					tbl.Columns.Add(new DataColumn("Guid", typeof(String)));
+					tbl.Columns.Add(new DataColumn("MetricCost", typeof(Double)));
+					tbl.Columns.Add(new DataColumn("SheetRate", typeof(Double)));
+					tbl.Columns.Add(new DataColumn("FutureCost", typeof(Double)));
+					tbl.Columns.Add(new DataColumn("LengthText", typeof(String)));
+					tbl.Columns.Add(new DataColumn("QtyOrdered", typeof(Double)));
+					tbl.Columns.Add(new DataColumn("Location", typeof(String)));
+					tbl.Columns.Add(new DataColumn("MaterialUsage", typeof(String)));
+					tbl.Columns.Add(new DataColumn("Usage", typeof(String)));
+					tbl.Columns.Add(new DataColumn("MaterialType", typeof(String)));
+					tbl.Columns.Add(new DataColumn("SurchargeSku", typeof(String)));
+					tbl.Columns.Add(new DataColumn("DesignName", typeof(String)));
+					dsQuote.Tables.Add(tbl);
+				}
+
+				// tblDT_LF: linear feet per wood type, size and CPhase of a DTools import
+				if (dsQuote.Tables["tblDT_LF"] == null)
+				{
+					tbl = new DataTable("tblDT_LF");
+					tbl.Columns.Add(new DataColumn("Sku", typeof(String)));
+					tbl.Columns.Add(new DataColumn("Description", typeof(String)));
+					tbl.Columns.Add(new DataColumn("WoodTypeID", typeof(Int32)));
+					tbl.Columns.Add(new DataColumn("Thickness", typeof(Double)));
+					tbl.Columns.Add(new DataColumn("Width", typeof(Double)));
+					tbl.Columns.Add(new DataColumn("LinearFeet", typeof(Double)));
+					tbl.Columns.Add(new DataColumn("CPhase", typeof(String)));
+					tbl.Columns.Add(new DataColumn("Note", typeof(String)));
+					dsQuote.Tables.Add(tbl);
+				}
+
+				// tables filled from the database when used: their columns come with the first fill
+				foreach (string strName in new string[] { "tblProductPrices", "tblKits", "tblKitProducts", "tblKitParts" })
+				{
+					if (dsQuote.Tables[strName] == null)
+						dsQuote.Tables.Add(new DataTable(strName));
+				}
 			}
 			catch (Exception ex) {
 				classMisc.displayMessage(ex.Message, "C_Quote:CT", true, true);

@@ -864,6 +864,8 @@ namespace Zenvono.QG
 					gridRow[2] = "New Report";
 					gridRow[3] = true;
 					gridRow[4] = 1;
+					gridRow[5] = false;
+					gridRow[6] = true;  //reportYN
 					objReports.dsReports.Tables[tableName].Rows.Add(gridRow);
 				}
 

@@ -1109,15 +1109,15 @@ namespace Zenvono.QG
 			this.c1GridColumnLayout.Size = new System.Drawing.Size(530, 260);
 			this.c1GridColumnLayout.TabIndex = 11;
 			this.c1GridColumnLayout.Text = "c1GridColumnLayout";
-			this.c1GridColumnLayout.PropBag = "Column||Text|True|100|True;" +
-				"Width||Text|True|50;" +
-				"Height||Text|True|50|True;" +
-				"Wrap||Check|True|40;" +
-				"Alignment||Text|True|60;" +
-				"Spacing||Text|True|50;" +
-				"Column Name||Text|True|110;" +
-				"Include||Check|True|50;" +
-				"Order ID||Text|True|55;";
+			this.c1GridColumnLayout.PropBag = "Column||Text|True|100|True|0;" +
+				"Width||Text|True|50|False|5;" +
+				"Height||Text|True|50|True|6;" +
+				"Wrap||Check|True|40|False|8;" +
+				"Alignment||Text|True|60|False|4;" +
+				"Spacing||Text|True|50|False|7;" +
+				"Column Name||Text|True|110|False|2;" +
+				"Include||Check|True|50|False|1;" +
+				"Order ID||Text|True|55|False|3;";
 			this.c1GridColumnLayout.BeforeColUpdate += new C1.Win.C1TrueDBGrid.BeforeColUpdateEventHandler(this.c1GridColumnLayout_BeforeColUpdate);
 			this.c1GridColumnLayout.UnboundColumnFetch += new C1.Win.C1TrueDBGrid.UnboundColumnFetchEventHandler(this.c1GridColumnLayout_UnboundColumnFetch);
 			// 

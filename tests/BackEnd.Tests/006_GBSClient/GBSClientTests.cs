@@ -66,7 +66,7 @@ namespace BackEnd.Tests.GBS
 		public void Dispose()
 		{
 			d.Close();
-			AppDomain.Unload(oDomain);
+			// The domain is not unloaded: libgdiplus keeps callbacks into it, and later forms of this process would reach them.
 			oServer.Dispose();
 			Directory.Delete(sData, true);
 		}

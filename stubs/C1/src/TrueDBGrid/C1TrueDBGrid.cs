@@ -9,7 +9,7 @@
 // new lines (or by ';'). Blank lines and lines starting with '#' are skipped. Fields are separated by '|';
 // trailing fields may be left out:
 //
-//     Caption|DataField|Kind|Visible|Width|Locked
+//     Caption|DataField|Kind|Visible|Width|Locked|Display
 //
 //   Caption    the column's caption: Columns[i].Caption, and the name that Columns["x"] and
 //              Splits[i].DisplayColumns["x"] look up.
@@ -22,6 +22,9 @@
 //   Visible    True (default) | False.
 //   Width      width in pixels (default 100).
 //   Locked     True | False (default): a locked column can't be edited.
+//   Display    the column's on-screen position (its index in Splits[0].DisplayColumns), when it is shown
+//              in another order than Columns; default: its place in the list. BeforeColUpdate's ColIndex
+//              is this position.
 //
 //   A line that is just  *  stands for every column of the bound DataTable that no other line names (as
 //   its DataField or its Caption), in table order, each as  Name|Name|Text|True . An empty or missing
@@ -394,6 +397,7 @@ namespace C1.Win.C1TrueDBGrid
 			public bool Visible = true;
 			public int Width = 100;
 			public bool Locked;
+			public int Display = -1;
 			public bool Star;
 		}
 
@@ -427,6 +431,9 @@ namespace C1.Win.C1TrueDBGrid
 					spec.Width = iWidth;
 				if (parts.Length > 5)
 					spec.Locked = string.Equals(parts[5].Trim(), "True", StringComparison.OrdinalIgnoreCase);
+				int iDisplay;
+				if (parts.Length > 6 && int.TryParse(parts[6].Trim(), out iDisplay))
+					spec.Display = iDisplay;
 				m_Specs.Add(spec);
 			}
 		}
@@ -555,11 +562,27 @@ namespace C1.Win.C1TrueDBGrid
 			}
 			if (m_Splits.Count == 1)
 			{
-				for (int i = 0; i < m_Columns.Count; i++)
+				// in the order of the split's display columns: unless they are, each in turn is moved
+				// behind all others (Mono's DataGridView puts columns of equal DisplayIndex in index
+				// order, so it gets a position past the end)
+				int iLast = -1;
+				bool bInOrder = true;
+				foreach (C1DisplayColumn dc in m_Splits[0].DisplayColumns)
 				{
-					DataGridViewColumn vc = m_Columns[i].ViewColumn;
-					if (vc != null && vc.DataGridView == this && vc.DisplayIndex != i)
-						try { vc.DisplayIndex = i; } catch (InvalidOperationException) { }
+					DataGridViewColumn vc = dc.DataColumn.ViewColumn;
+					if (vc == null || vc.DataGridView != this)
+						continue;
+					bInOrder = bInOrder && vc.DisplayIndex > iLast;
+					iLast = vc.DisplayIndex;
+				}
+				for (int i = 0; !bInOrder && i < m_Splits[0].DisplayColumns.Count; i++)
+				{
+					DataGridViewColumn vc = m_Splits[0].DisplayColumns[i].DataColumn.ViewColumn;
+					if (vc == null || vc.DataGridView != this)
+						continue;
+					try { vc.DisplayIndex = base.Columns.Count + i; }
+					catch (ArgumentOutOfRangeException) { vc.DisplayIndex = base.Columns.Count - 1; }
+					catch (InvalidOperationException) { }
 				}
 			}
 			else
@@ -913,7 +936,8 @@ namespace C1.Win.C1TrueDBGrid
 			m_PendingValue = e.Value;
 			if (BeforeColUpdate != null)
 			{
-				BeforeColUpdateEventArgs bu = new BeforeColUpdateEventArgs(e.ColumnIndex, m_EditOldValue);
+				int iDisplay = m_Splits[0].DisplayColumns.Items.IndexOf(m_Splits[0].DisplayColumns.Find(m_Columns[e.ColumnIndex]));
+				BeforeColUpdateEventArgs bu = new BeforeColUpdateEventArgs(iDisplay < 0 ? e.ColumnIndex : iDisplay, m_EditOldValue);
 				m_InUpdate = true;
 				try
 				{

@@ -304,8 +304,17 @@ namespace C1.Win.C1TrueDBGrid
 					C1DisplayColumn old = split.DisplayColumns.Find(c);
 					list.Add(old ?? new C1DisplayColumn(m_Grid, c, specs[i].Visible));
 				}
+				// the columns given a Display position are shown in that order
+				List<C1DisplayColumn> byData = new List<C1DisplayColumn>(list);
+				list.Sort((x, y) => Position(byData, specs, x) != Position(byData, specs, y) ? Position(byData, specs, x).CompareTo(Position(byData, specs, y)) : byData.IndexOf(x).CompareTo(byData.IndexOf(y)));
 				split.DisplayColumns.SetAll(list);
 			}
+		}
+
+		private int Position(List<C1DisplayColumn> byData, List<C1TrueDBGrid.ColumnSpec> specs, C1DisplayColumn d)
+		{
+			int i = byData.IndexOf(d);
+			return specs[i].Display >= 0 ? specs[i].Display : i;
 		}
 
 		public IEnumerator<Split> GetEnumerator()
