@@ -82,6 +82,18 @@ namespace BackEnd.Tests.QuoteGenerator
         }
 
         [Fact]
+        public void QuoteWindowShowsTheImportedLines()
+        {
+            StartMain();
+            Import();
+            typeof(frmMain).GetMethod("setFocusToFormQuote", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { false });
+            Application.DoEvents();
+            DataGridView grid = (DataGridView)Field(Field(main, "objFrmQuote_V2"), "c1GridOrder");
+            Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => "STUD-8".Equals(r.Cells["Sku"].Value));
+            Assert.Empty(boxes);
+        }
+
+        [Fact]
         public void ExportsTheQuoteForAPointOfSale()
         {
             StartMain();

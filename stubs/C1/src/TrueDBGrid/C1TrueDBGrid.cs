@@ -41,7 +41,8 @@
 //
 // Rows: row i of the grid is row i of the bound DataTable (Rows[i]); the grid never sorts or filters.
 // The grid follows the table's row additions and removals, and Rebind re-reads everything. With
-// AllowAddNew one empty line follows the last row (RowCount is then the table's count + 1).
+// AllowAddNew one empty line follows the last row; RowCount is still the table's count (the line can't be
+// edited until the code adds its table row), and Row is RowCount while the cursor is on that line.
 // ------------------------------------------------------------------------------------------------------
 using System;
 using System.Collections.Generic;
@@ -58,6 +59,23 @@ namespace C1.Win.C1TrueDBGrid.BaseGrid
 	/// </summary>
 	public class Frame : DataGridView
 	{
+		/// <summary>The rows of the bound table: the new-row line (AllowAddNew) is not counted.</summary>
+		public new int RowCount
+		{
+			get { return base.RowCount - NewRowLines; }
+		}
+
+		/// <summary>The rows shown, the new-row line included.</summary>
+		internal int ViewRowCount
+		{
+			get { return base.RowCount; }
+			set { base.RowCount = value; }
+		}
+
+		internal virtual int NewRowLines
+		{
+			get { return 0; }
+		}
 	}
 }
 
@@ -137,6 +155,11 @@ namespace C1.Win.C1TrueDBGrid
 				m_AllowAddNew = value;
 				SyncRows(false);
 			}
+		}
+
+		internal override int NewRowLines
+		{
+			get { return m_AllowAddNew && ViewRowCount > 0 ? 1 : 0; }
 		}
 
 		public bool AllowColSelect { get; set; }
@@ -371,11 +394,11 @@ namespace C1.Win.C1TrueDBGrid
 					iRows++;
 				if (base.Columns.Count == 0)
 					iRows = 0;
-				if (RowCount != iRows)
+				if (ViewRowCount != iRows)
 				{
 					if (IsCurrentCellInEditMode)
 						CancelEdit();
-					RowCount = iRows;
+					ViewRowCount = iRows;
 				}
 				if (m_Row >= iRows && iRows > 0)
 					m_Row = iRows - 1;
@@ -480,7 +503,7 @@ namespace C1.Win.C1TrueDBGrid
 
 			if (IsCurrentCellInEditMode)
 				CancelEdit();
-			RowCount = 0;
+			ViewRowCount = 0;
 			base.Columns.Clear();
 			m_Columns.Clear();
 			foreach (ColumnSpec s in specs)
@@ -639,7 +662,7 @@ namespace C1.Win.C1TrueDBGrid
 			{
 				m_UnboundValues[Key(iRow, iCol)] = value;
 			}
-			if (iRow >= 0 && iRow < RowCount && !m_InUpdate)
+			if (iRow >= 0 && iRow < ViewRowCount && !m_InUpdate)
 				InvalidateCell(iCol, iRow);
 		}
 
@@ -741,7 +764,7 @@ namespace C1.Win.C1TrueDBGrid
 
 		private void MoveCurrentCell()
 		{
-			if (m_Row < 0 || m_Row >= RowCount)
+			if (m_Row < 0 || m_Row >= ViewRowCount)
 				return;
 			int iCol = m_Col;
 			if (iCol < 0 || iCol >= base.Columns.Count || !base.Columns[iCol].Visible)
@@ -764,7 +787,7 @@ namespace C1.Win.C1TrueDBGrid
 		/// <summary>The top of a row in client coordinates.</summary>
 		public int RowTop(int row)
 		{
-			if (row >= 0 && row < RowCount)
+			if (row >= 0 && row < ViewRowCount)
 			{
 				Rectangle r = GetRowDisplayRectangle(row, false);
 				if (r.Height > 0)
