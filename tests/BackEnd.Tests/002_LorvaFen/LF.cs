@@ -63,11 +63,6 @@ namespace BackEnd.Tests.LorvaFen
             throw new MissingMemberException(o.GetType().Name, name);
         }
 
-        public static object Call(object o, string name, params object[] args)
-        {
-            return o.GetType().GetMethod(name, ANY).Invoke(o, args);
-        }
-
         public static void Click(object form, string item)
         {
             object c = Get(form, item);
@@ -129,11 +124,15 @@ namespace BackEnd.Tests.LorvaFen
         /// </summary>
         public sealed class Ftp : IDisposable
         {
-            public readonly int Port = FreePort();
+            public readonly int Port;
             readonly System.Diagnostics.Process m_Process;
 
             public Ftp(string root)
             {
+                var l = new TcpListener(IPAddress.Loopback, 0);
+                l.Start();
+                Port = ((IPEndPoint)l.LocalEndpoint).Port;
+                l.Stop();
                 var psi = new System.Diagnostics.ProcessStartInfo("/usr/bin/python3",
                     "-m pyftpdlib -i 127.0.0.1 -p " + Port + " -w -u u -P p -d \"" + root + "\"");
                 psi.UseShellExecute = false;
@@ -195,15 +194,6 @@ namespace BackEnd.Tests.LorvaFen
                 p.WaitForExit();
                 return s.Trim();
             }
-        }
-
-        public static int FreePort()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
         }
     }
 }

@@ -39,7 +39,7 @@ namespace BackEnd.Tests.LorvaFen
                 foreach (string password in new[] { "demo123", "wrong" })
                 {
                     object upload = Activator.CreateInstance(LF.Type("clsUpload"), options, strip, label);
-                    bool ok = (bool)LF.Call(upload, "UPLOAD", "MS Dynamics 2013", mvp.Url, "demo", password);
+                    bool ok = (bool)upload.GetType().GetMethod("UPLOAD").Invoke(upload, new object[] { "MS Dynamics 2013", mvp.Url, "demo", password });
                     Assert.Equal(password == "demo123", ok);
                 }
             }

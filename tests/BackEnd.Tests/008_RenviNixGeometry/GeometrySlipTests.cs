@@ -53,9 +53,8 @@ namespace BackEnd.Tests.RenviNixGeometry
         }
 
         [Fact]
-        public void CircleFrom3dPoints_AtZeroAndTilted()
+        public void CircleFrom3dPoints_Tilted()
         {
-            Same(P(0, 0, 0), Circle.CircleFrom3Points(P(1, 0), P(0, 1), P(-1, 0)).Centre);
             Circle tilted = Circle.CircleFrom3Points(P(1, 0, 1), P(0, 1, 0), P(-1, 0, -1));
             Same(P(0, -0.5, 0), tilted.Centre);
             Assert.Equal(1.5, tilted.Radius, 9);

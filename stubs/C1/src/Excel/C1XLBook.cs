@@ -18,7 +18,7 @@ namespace C1.C1Excel
 
 		public C1XLBook()
 		{
-			m_Sheets = new XLSheetCollection(this);
+			m_Sheets = new XLSheetCollection();
 			m_Sheets.Add(new XLSheet("Sheet1"));
 		}
 
@@ -183,13 +183,7 @@ namespace C1.C1Excel
 
 	public class XLSheetCollection
 	{
-		private readonly C1XLBook m_Book;
 		private readonly List<XLSheet> m_List = new List<XLSheet>();
-
-		internal XLSheetCollection(C1XLBook book)
-		{
-			m_Book = book;
-		}
 
 		public int Count
 		{
@@ -216,14 +210,14 @@ namespace C1.C1Excel
 	public class XLSheet
 	{
 		private readonly SortedDictionary<long, XLCell> m_Cells = new SortedDictionary<long, XLCell>();
-		private readonly XLRowCollection m_Rows;
-		private readonly XLColumnCollection m_Columns;
+		private readonly XLRowColCollection m_Rows;
+		private readonly XLRowColCollection m_Columns;
 
 		internal XLSheet(string name)
 		{
 			Name = name;
-			m_Rows = new XLRowCollection(this);
-			m_Columns = new XLColumnCollection(this);
+			m_Rows = new XLRowColCollection(() => RowCount);
+			m_Columns = new XLRowColCollection(() => ColumnCount);
 		}
 
 		public string Name { get; set; }
@@ -258,12 +252,12 @@ namespace C1.C1Excel
 				ColumnCount = cell.Col + 1;
 		}
 
-		public XLRowCollection Rows
+		public XLRowColCollection Rows
 		{
 			get { return m_Rows; }
 		}
 
-		public XLColumnCollection Columns
+		public XLRowColCollection Columns
 		{
 			get { return m_Columns; }
 		}
@@ -277,35 +271,19 @@ namespace C1.C1Excel
 		}
 	}
 
-	public class XLRowCollection
+	/// <summary>A sheet's rows (or columns): their number, up to the last one that holds a cell.</summary>
+	public class XLRowColCollection
 	{
-		private readonly XLSheet m_Sheet;
+		private readonly Func<int> m_Count;
 
-		internal XLRowCollection(XLSheet sheet)
+		internal XLRowColCollection(Func<int> count)
 		{
-			m_Sheet = sheet;
+			m_Count = count;
 		}
 
-		/// <summary>The number of rows up to the last one that holds a cell.</summary>
 		public int Count
 		{
-			get { return m_Sheet.RowCount; }
-		}
-	}
-
-	public class XLColumnCollection
-	{
-		private readonly XLSheet m_Sheet;
-
-		internal XLColumnCollection(XLSheet sheet)
-		{
-			m_Sheet = sheet;
-		}
-
-		/// <summary>The number of columns up to the last one that holds a cell.</summary>
-		public int Count
-		{
-			get { return m_Sheet.ColumnCount; }
+			get { return m_Count(); }
 		}
 	}
 

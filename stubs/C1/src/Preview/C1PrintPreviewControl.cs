@@ -18,25 +18,19 @@ namespace C1.Win.C1Preview
 		FileChecked = 1,
 		PageChecked = 2,
 		NavigationChecked = 4,
-		ZoomChecked = 8,
-		TextChecked = 16,
-		ToolStrip = 32,
-		All = 63
+		ToolStrip = 32
 	}
 
 	[Flags]
 	public enum HideMarginsFlags
 	{
-		None = 0,
-		All = 1
+		None = 0
 	}
 
 	[Flags]
 	public enum ShowRulersFlags
 	{
-		None = 0,
-		Horizontal = 1,
-		Vertical = 2
+		None = 0
 	}
 
 	public enum ImageSetEnum
@@ -53,23 +47,12 @@ namespace C1.Win.C1Preview
 		WholePage
 	}
 
-	/// <summary>An export choice the designer code lists (kept only).</summary>
+	/// <summary>An export choice the designer code lists (nothing reads it).</summary>
 	public class ExporterOptions
 	{
 		public ExporterOptions(string exporterName, string formTypeName, bool showOptions, bool openDocument, bool contentOnly)
 		{
-			ExporterName = exporterName;
-			FormTypeName = formTypeName;
-			ShowOptions = showOptions;
-			OpenDocument = openDocument;
-			ContentOnly = contentOnly;
 		}
-
-		public string ExporterName { get; private set; }
-		public string FormTypeName { get; private set; }
-		public bool ShowOptions { get; private set; }
-		public bool OpenDocument { get; private set; }
-		public bool ContentOnly { get; private set; }
 	}
 
 	public class ExportOptionsHolder

@@ -166,7 +166,6 @@ namespace C1.C1Report
 				else
 					foreach (DataRow dr in part.Value)
 						PlaceBand(detail, new EvalContext { Row = dr, Rows = part.Value });
-				PlaceBand(g.SectionFooter, ctx);
 			}
 		}
 
@@ -448,7 +447,6 @@ namespace C1.C1Report
 			FontStyle style = FontStyle.Regular;
 			if (ff.Bold) style |= FontStyle.Bold;
 			if (ff.Italic) style |= FontStyle.Italic;
-			if (ff.Underline) style |= FontStyle.Underline;
 			return new Font(string.IsNullOrEmpty(ff.Name) ? "Arial" : ff.Name, ff.Size > 0 ? ff.Size : 10, style, GraphicsUnit.Point);
 		}
 
@@ -644,7 +642,6 @@ namespace C1.C1Report
 			float x, y;
 			string a = f.PictureAlign.ToString();
 			if (a.StartsWith("Center")) x = r.Left + (r.Width - iw) / 2;
-			else if (a.StartsWith("Right")) x = r.Right - iw;
 			else x = r.Left;
 			if (a.EndsWith("Middle")) y = r.Top + (r.Height - ih) / 2;
 			else if (a.EndsWith("Bottom")) y = r.Bottom - ih;

@@ -216,7 +216,6 @@ namespace C1.C1Report
 			XFontStyleEx style = XFontStyleEx.Regular;
 			if (font.Bold) style |= XFontStyleEx.Bold;
 			if (font.Italic) style |= XFontStyleEx.Italic;
-			if (font.Underline) style |= XFontStyleEx.Underline;
 			XFont xf = new XFont(string.IsNullOrEmpty(font.Name) ? "Arial" : font.Name, font.Size > 0 ? font.Size : 10, style);
 			m_G.DrawString(text, xf, new XSolidBrush(ToX(color)), new XPoint(x, y), XStringFormats.TopLeft);
 		}

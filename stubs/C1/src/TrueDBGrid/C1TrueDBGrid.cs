@@ -830,7 +830,7 @@ namespace C1.Win.C1TrueDBGrid
 			m_Row = CurrentCell.RowIndex;
 			m_Col = CurrentCell.ColumnIndex;
 			if ((iLastRow != m_Row || iLastCol != m_Col) && RowColChange != null)
-				RowColChange(this, new RowColChangeEventArgs(iLastRow, iLastCol));
+				RowColChange(this, new RowColChangeEventArgs(iLastRow));
 		}
 
 		protected override void OnScroll(ScrollEventArgs e)
@@ -907,7 +907,7 @@ namespace C1.Win.C1TrueDBGrid
 		{
 			base.OnCellToolTipTextNeeded(e);
 			if (FetchCellTips != null && e.RowIndex >= 0 && e.ColumnIndex >= 0)
-				FetchCellTips(this, new FetchCellTipsEventArgs(e.RowIndex, e.ColumnIndex));
+				FetchCellTips(this, new FetchCellTipsEventArgs());
 		}
 
 		protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)

@@ -11,6 +11,38 @@ using System.Windows.Forms;
 namespace C1.Win.C1TrueDBGrid
 {
 	#region Columns
+	/// <summary>The grid's columns (C1DataColumnCollection) or a split's view of them (C1DisplayColumnCollection).</summary>
+	public abstract class C1ColumnList<T> : IEnumerable<T>
+	{
+		protected readonly C1TrueDBGrid m_Grid;
+		protected readonly List<T> m_List = new List<T>();
+
+		internal C1ColumnList(C1TrueDBGrid grid)
+		{
+			m_Grid = grid;
+		}
+
+		public int Count
+		{
+			get { return m_List.Count; }
+		}
+
+		public T this[int index]
+		{
+			get { return m_List[index]; }
+		}
+
+		public IEnumerator<T> GetEnumerator()
+		{
+			return m_List.GetEnumerator();
+		}
+
+		IEnumerator IEnumerable.GetEnumerator()
+		{
+			return m_List.GetEnumerator();
+		}
+	}
+
 	/// <summary>A column of the grid: caption, bound field (empty when unbound) and the current row's value.</summary>
 	public class C1DataColumn
 	{
@@ -47,24 +79,11 @@ namespace C1.Win.C1TrueDBGrid
 		}
 	}
 
-	public class C1DataColumnCollection : IEnumerable<C1DataColumn>
+	public class C1DataColumnCollection : C1ColumnList<C1DataColumn>
 	{
-		private readonly C1TrueDBGrid m_Grid;
-		private readonly List<C1DataColumn> m_List = new List<C1DataColumn>();
-
 		internal C1DataColumnCollection(C1TrueDBGrid grid)
+			: base(grid)
 		{
-			m_Grid = grid;
-		}
-
-		public int Count
-		{
-			get { return m_List.Count; }
-		}
-
-		public C1DataColumn this[int index]
-		{
-			get { return m_List[index]; }
 		}
 
 		/// <summary>The column with this caption (or, failing that, this data field).</summary>
@@ -100,16 +119,6 @@ namespace C1.Win.C1TrueDBGrid
 		internal void Clear()
 		{
 			m_List.Clear();
-		}
-
-		public IEnumerator<C1DataColumn> GetEnumerator()
-		{
-			return m_List.GetEnumerator();
-		}
-
-		IEnumerator IEnumerable.GetEnumerator()
-		{
-			return m_List.GetEnumerator();
 		}
 	}
 
@@ -151,37 +160,22 @@ namespace C1.Win.C1TrueDBGrid
 		}
 	}
 
-	public class C1DisplayColumnCollection : IEnumerable<C1DisplayColumn>
+	public class C1DisplayColumnCollection : C1ColumnList<C1DisplayColumn>
 	{
-		private readonly C1TrueDBGrid m_Grid;
-		private readonly List<C1DisplayColumn> m_List = new List<C1DisplayColumn>();
-
 		internal C1DisplayColumnCollection(C1TrueDBGrid grid)
+			: base(grid)
 		{
-			m_Grid = grid;
 		}
 
-		public int Count
-		{
-			get { return m_List.Count; }
-		}
-
-		public C1DisplayColumn this[int index]
-		{
-			get { return m_List[index]; }
-		}
-
+		/// <summary>This split's view of the grid's column of that name (Columns[name]).</summary>
 		public C1DisplayColumn this[string name]
 		{
 			get
 			{
-				foreach (C1DisplayColumn d in m_List)
-					if (string.Equals(d.DataColumn.Caption, name, StringComparison.OrdinalIgnoreCase))
-						return d;
-				foreach (C1DisplayColumn d in m_List)
-					if (string.Equals(d.DataColumn.DataField, name, StringComparison.OrdinalIgnoreCase))
-						return d;
-				throw new ArgumentException("The grid '" + m_Grid.Name + "' shows no column '" + name + "'.");
+				C1DisplayColumn d = Find(m_Grid.Columns[name]);
+				if (d == null)
+					throw new ArgumentException("The grid '" + m_Grid.Name + "' shows no column '" + name + "'.");
+				return d;
 			}
 		}
 
@@ -210,16 +204,6 @@ namespace C1.Win.C1TrueDBGrid
 		{
 			get { return m_List; }
 		}
-
-		public IEnumerator<C1DisplayColumn> GetEnumerator()
-		{
-			return m_List.GetEnumerator();
-		}
-
-		IEnumerator IEnumerable.GetEnumerator()
-		{
-			return m_List.GetEnumerator();
-		}
 	}
 	#endregion
 
@@ -245,7 +229,7 @@ namespace C1.Win.C1TrueDBGrid
 		public int FirstRow { get; set; }
 	}
 
-	public class SplitCollection : IEnumerable<Split>
+	public class SplitCollection
 	{
 		private readonly C1TrueDBGrid m_Grid;
 		private readonly List<Split> m_List = new List<Split>();
@@ -315,16 +299,6 @@ namespace C1.Win.C1TrueDBGrid
 		{
 			int i = byData.IndexOf(d);
 			return specs[i].Display >= 0 ? specs[i].Display : i;
-		}
-
-		public IEnumerator<Split> GetEnumerator()
-		{
-			return m_List.GetEnumerator();
-		}
-
-		IEnumerator IEnumerable.GetEnumerator()
-		{
-			return m_List.GetEnumerator();
 		}
 	}
 	#endregion
@@ -408,16 +382,6 @@ namespace C1.Win.C1TrueDBGrid
 	{
 		private readonly List<ValueItem> m_List = new List<ValueItem>();
 
-		public int Count
-		{
-			get { return m_List.Count; }
-		}
-
-		public ValueItem this[int index]
-		{
-			get { return m_List[index]; }
-		}
-
 		public int Add(ValueItem item)
 		{
 			m_List.Add(item);
@@ -458,7 +422,6 @@ namespace C1.Win.C1TrueDBGrid
 		public Color BackColor { get; set; }
 		public Color ForeColor { get; set; }
 		public bool Locked { get; set; }
-		public Font Font { get; set; }
 	}
 
 	public class PreviewInfo
@@ -482,24 +445,19 @@ namespace C1.Win.C1TrueDBGrid
 		HighlightRow,
 		HighlightRowRaiseCell,
 		NoMarquee,
-		FloatingEditor,
-		DottedRowBorder
+		FloatingEditor
 	}
 
 	public enum RowSizingEnum
 	{
 		None,
-		AllRows,
-		IndividualRows
+		AllRows
 	}
 
 	public enum LineStyleEnum
 	{
 		None,
-		Single,
-		Double,
-		Raised,
-		Inset
+		Single
 	}
 
 	public enum TabActionEnum
@@ -512,10 +470,7 @@ namespace C1.Win.C1TrueDBGrid
 	public enum DirectionAfterEnterEnum
 	{
 		MoveNone,
-		MoveRight,
-		MoveDown,
-		MoveLeft,
-		MoveUp
+		MoveDown
 	}
 	#endregion
 
@@ -579,14 +534,12 @@ namespace C1.Win.C1TrueDBGrid
 
 	public class RowColChangeEventArgs : EventArgs
 	{
-		public RowColChangeEventArgs(int lastRow, int lastCol)
+		public RowColChangeEventArgs(int lastRow)
 		{
 			LastRow = lastRow;
-			LastCol = lastCol;
 		}
 
 		public int LastRow { get; private set; }
-		public int LastCol { get; private set; }
 	}
 
 	public delegate void RowColChangeEventHandler(object sender, RowColChangeEventArgs e);
@@ -623,22 +576,12 @@ namespace C1.Win.C1TrueDBGrid
 
 	public class FetchCellTipsEventArgs : EventArgs
 	{
-		public FetchCellTipsEventArgs(int row, int col)
-		{
-			Row = row;
-			ColIndex = col;
-		}
-
-		public int Row { get; private set; }
-		public int ColIndex { get; private set; }
-		public string CellTip { get; set; }
 	}
 
 	public delegate void FetchCellTipsEventHandler(object sender, FetchCellTipsEventArgs e);
 
 	public class CancelEventArgs : EventArgs
 	{
-		public bool Cancel { get; set; }
 	}
 
 	public delegate void CancelEventHandler(object sender, CancelEventArgs e);
