@@ -20,10 +20,6 @@ namespace LorvaFen
         /// /P1= on the command line: only customers whose ID starts with it are exported.
         /// </summary>
         protected string m_strCustomerFilter;
-        /// <summary>
-        /// /P2= on the command line, kept as received.
-        /// </summary>
-        protected string m_strCmdLineParam2;
         protected clsData objOptions;
         protected clsUOM objUOM;
         protected clsMessaging objMsg;
@@ -35,7 +31,6 @@ namespace LorvaFen
             InitializeComponent();
             objMsg = new clsMessaging();
             m_strCustomerFilter = strCustomerFilter;
-            m_strCmdLineParam2 = strCmdLineParam2;
         }
         #endregion Constructor
 

@@ -226,9 +226,9 @@ namespace Zenvono.QG
                 // together, so the two stay in step.
                 string colCaption = c1GridColumnLayout.Columns[0].Value.ToString();
 
-                // The switch is keyed on e.ColIndex, the column's on-screen position
-                // (Splits[0].DisplayColumns); each case reads its value from Columns, which hold
-                // them in another order: Include is shown second (case 1) and is Columns[7].
+                // The switch is keyed on e.ColIndex, but each case reads its value from a
+                // different Columns index, for example case 1 reads Columns[7]. Moving or
+                // reordering grid columns changes both mappings.
                 switch(e.ColIndex)
                 {
                     //================================

@@ -11,11 +11,8 @@ namespace ZENVONO.WEBLIB
     /// </summary>
     public class PostSubmitter
     {
-        private string m_strURL;
-
         public PostSubmitter(string strURL)
         {
-            this.m_strURL = strURL;
         }
 
         public string PostData(string strURL, string strPostData)
