@@ -12,7 +12,7 @@ HERE=$(cd "$(dirname "$0")" && pwd)
 DATA=${MILAFEN_DATA:-$HOME/MilaFen}
 EXE="$HERE/bin/Release/net48/LorvaFen.exe"
 
-dotnet build "$HERE/LorvaFen.csproj" -c Release -nologo -v q >/dev/null
+dotnet build "$HERE/LorvaFen.csproj" -c Release -nologo -v q
 
 mkdir -p "$DATA/Data" "$DATA/UpdateFiles"
 for f in UOM.xsd UOM.xml MilaFenOptions.xml; do

@@ -235,7 +235,16 @@ namespace C1.Win.C1TrueDBGrid
 		public int RowHeight
 		{
 			get { return RowTemplate.Height; }
-			set { if (value > 0) RowTemplate.Height = value; }
+			set
+			{
+				if (value <= 0)
+					return;
+				RowTemplate.Height = value;
+				// Mono's DataGridView draws no cell text in a row lower than the font's height + 5 px: there
+				// the text may reach past the cell's top and bottom, centred in the row
+				RowTemplate.DefaultCellStyle.Padding = value < Font.Height + 5
+					? new Padding(0, -Font.Height / 2, 0, -Font.Height / 2) : Padding.Empty;
+			}
 		}
 
 		/// <summary>The column list in the format described at the top of this file.</summary>
