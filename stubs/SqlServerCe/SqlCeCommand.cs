@@ -76,7 +76,7 @@ namespace System.Data.SqlServerCe
 					{
 						return null;
 					}
-					return SqlCeDialect.GetValue(objReader, 0);
+					return SqlCeDialect.GetValue(objCommand, objReader, 0);
 				}
 			}
 			catch (SqliteException ex)

@@ -56,7 +56,7 @@ namespace System.Data.SqlServerCe
 						DataColumn dcColumn = dtTable.Columns[strName];
 						if (dcColumn == null)
 						{
-							dcColumn = dtTable.Columns.Add(strName, SqlCeDialect.GetFieldType(objReader, i));
+							dcColumn = dtTable.Columns.Add(strName, SqlCeDialect.GetFieldType(objCommand, objReader, i));
 						}
 						arrColumn[i] = dcColumn.Ordinal;
 					}
@@ -69,7 +69,7 @@ namespace System.Data.SqlServerCe
 							object[] arrValues = new object[dtTable.Columns.Count];
 							for (int i = 0; i < arrColumn.Length; i++)
 							{
-								arrValues[arrColumn[i]] = SqlCeDialect.GetValue(objReader, i);
+								arrValues[arrColumn[i]] = SqlCeDialect.GetValue(objCommand, objReader, i);
 							}
 							dtTable.LoadDataRow(arrValues, true);
 							intRows++;

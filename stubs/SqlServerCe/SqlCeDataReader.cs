@@ -30,7 +30,7 @@ namespace System.Data.SqlServerCe
 
 		public object GetValue(int ordinal)
 		{
-			return SqlCeDialect.GetValue(m_objReader, ordinal);
+			return SqlCeDialect.GetValue(m_objCommand, m_objReader, ordinal);
 		}
 
 		public void Close()

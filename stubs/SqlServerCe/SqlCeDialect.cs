@@ -2,7 +2,8 @@
 // send in SQL Server Compact's dialect and SQLite refuses, and the result types they expect.
 // - ALTER TABLE t ADD a T1, b T2: SQLite adds one column a statement, so each runs on its own, all or none.
 // - ALTER TABLE t ALTER COLUMN c T: SQLite has none, so the table is rebuilt with c declared as T.
-// - An integer result with no declared type (COUNT(*), MAX (...)) comes back as Int32, not Int64.
+// - An integer result with no declared type (COUNT(*), MAX (...)) comes back as Int32, not Int64, but
+//   MAX (c) and MIN (c) of a BIGINT column c as Int64.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -19,6 +20,9 @@ namespace System.Data.SqlServerCe
 		private static readonly Regex m_rxAlterColumn = new Regex(
 			@"^\s*ALTER\s+TABLE\s+(?<table>\S+)\s+ALTER\s+COLUMN\s+(?<column>\S+)\s+(?<type>.+?)\s*;?\s*$",
 			RegexOptions.IgnoreCase | RegexOptions.Singleline);
+		private static readonly Regex m_rxMaxMin = new Regex(
+			@"^\s*SELECT\s+(MAX|MIN)\s*\(\s*(?<column>[^\s()]+)\s*\)\s+FROM\s+(?<table>[^\s;]+)\s*;?\s*$",
+			RegexOptions.IgnoreCase);
 
 		internal static int ExecuteNonQuery(SqlCeCommand objCommand, string strSQL)
 		{
@@ -173,11 +177,12 @@ namespace System.Data.SqlServerCe
 		}
 
 		// The value in the CLR type SQL Server Compact gives: a declared column type maps as it does in
-		// SQL Server Compact; an integer with no declared type (COUNT, MAX) is Int32 where it fits.
-		internal static object GetValue(SqliteDataReader objReader, int intOrdinal)
+		// SQL Server Compact; an integer with no declared type (COUNT, MAX of an INT) is Int32 where it
+		// fits, but MAX and MIN of a BIGINT column are Int64, as that column.
+		internal static object GetValue(SqliteCommand objCommand, SqliteDataReader objReader, int intOrdinal)
 		{
 			object objValue = objReader.GetValue(intOrdinal);
-			if (objValue is long && IsUntyped(objReader, intOrdinal)
+			if (objValue is long && IsUntyped(objCommand, objReader, intOrdinal)
 				&& (long)objValue >= int.MinValue && (long)objValue <= int.MaxValue)
 			{
 				return (int)(long)objValue;
@@ -185,19 +190,34 @@ namespace System.Data.SqlServerCe
 			return objValue;
 		}
 
-		internal static Type GetFieldType(SqliteDataReader objReader, int intOrdinal)
+		internal static Type GetFieldType(SqliteCommand objCommand, SqliteDataReader objReader, int intOrdinal)
 		{
 			Type tType = objReader.GetFieldType(intOrdinal);
-			if (tType == typeof(long) && IsUntyped(objReader, intOrdinal))
+			if (tType == typeof(long) && IsUntyped(objCommand, objReader, intOrdinal))
 			{
 				return typeof(int);
 			}
 			return tType;
 		}
 
-		private static bool IsUntyped(SqliteDataReader objReader, int intOrdinal)
+		private static bool IsUntyped(SqliteCommand objCommand, SqliteDataReader objReader, int intOrdinal)
 		{
-			return string.IsNullOrEmpty(objReader.GetDataTypeName(intOrdinal));
+			if (!string.IsNullOrEmpty(objReader.GetDataTypeName(intOrdinal)))
+			{
+				return false;
+			}
+			Match mMatch = m_rxMaxMin.Match(objCommand.CommandText ?? "");
+			if (!mMatch.Success)
+			{
+				return true;
+			}
+			// the aggregated column's own type
+			using (SqliteCommand objColumn = new SqliteCommand("SELECT " + mMatch.Groups["column"].Value + " FROM "
+				+ mMatch.Groups["table"].Value + " LIMIT 0", objCommand.Connection, objCommand.Transaction))
+			using (SqliteDataReader objColumnReader = objColumn.ExecuteReader())
+			{
+				return objColumnReader.GetFieldType(0) != typeof(long);
+			}
 		}
 	}
 }

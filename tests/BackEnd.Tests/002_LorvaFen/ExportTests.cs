@@ -70,14 +70,7 @@ namespace BackEnd.Tests.LorvaFen
             // A new category gets MAX(ID) + 1, so the estimator's list starts with one.
             LF.MakeDatabase(db, Path.Combine(LF.Repo(), "stubs", "OnSiteEstimator", "OSE.sql"),
                 "INSERT INTO tblCommon_ProductCategories VALUES (1, 'GENERAL', 0, 'GENERAL', 0);");
-            // The categories step finds the estimator's database through its registry value only.
-            using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Zenvono\OSE"))
-            {
-                object old = key.GetValue("dbPath");
-                key.SetValue("dbPath", dir);
-                try { Run(dir, new Dictionary<string, string> { { "ONSITE ESTIMATOR", db } }); }
-                finally { if (old == null) key.DeleteValue("dbPath", false); else key.SetValue("dbPath", old); }
-            }
+            RunIntoEstimator(dir, db);
 
             Assert.True(File.Exists(Path.Combine(dir, "BU_LuxDB35.sdf")));
             Assert.Contains("Export to ONSITE ESTIMATOR done.", LF.Log(dir));
@@ -85,6 +78,34 @@ namespace BackEnd.Tests.LorvaFen
             Assert.Equal("1|GENERAL\n2|LUMBER\n3|TRIM", LF.Query(db, "SELECT ID, Name FROM tblCommon_ProductCategories ORDER BY ID"));
             Assert.Equal("BT1|LUMBER\nBT2|TRIM", LF.Query(db, "SELECT p.UserSku, c.Name FROM tblCommon_AssignedProductCategories a"
                 + " JOIN tblCommon_Product p ON p.ProductID = a.ProductID JOIN tblCommon_ProductCategories c ON c.ID = a.ProductCategoryID ORDER BY p.UserSku"));
+        }
+
+        [Fact]
+        public void ASecondExportIntoTheOnSiteEstimatorDatabaseUpdatesAndAddsProducts()
+        {
+            string dir = LF.NewDataPath();
+            string db = Path.Combine(dir, "LuxDB35.sdf");
+            LF.MakeDatabase(db, Path.Combine(LF.Repo(), "stubs", "OnSiteEstimator", "OSE.sql"));
+            RunIntoEstimator(dir, db);
+            // the next product gets MAX(ProductID) + 1, ProductID being BIGINT
+            RunIntoEstimator(dir, db, "BT1|BisTrack item|a|b|LUMBER|12.50|6.25|9|8|7\nBT3|Third item|a|b|TRIM|2|1|1|1|1\n");
+
+            Assert.Equal(2, LF.Log(dir).Split(new[] { "Export to ONSITE ESTIMATOR done." }, StringSplitOptions.None).Length - 1);
+            Assert.Equal("2|BT1|6.25\n3|BT2|1.0\n4|BT3|1.0", LF.Query(db, "SELECT ProductID, UserSku, Cost FROM tblCommon_Product ORDER BY ProductID"));
+        }
+
+        /// <summary>
+        /// Exports to the estimator's database db; the categories step finds it through its registry value only.
+        /// </summary>
+        static void RunIntoEstimator(string dir, string db, string content = null)
+        {
+            using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Zenvono\OSE"))
+            {
+                object old = key.GetValue("dbPath");
+                key.SetValue("dbPath", dir);
+                try { Run(dir, new Dictionary<string, string> { { "ONSITE ESTIMATOR", db } }, content: content); }
+                finally { if (old == null) key.DeleteValue("dbPath", false); else key.SetValue("dbPath", old); }
+            }
         }
 
         [Fact]
