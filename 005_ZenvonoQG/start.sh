@@ -89,10 +89,19 @@ fi
 # What the program reads from it: Material\Sku.sku (its product list) and Material\Wood.typ (wood
 # types), mappedskus.txt (appended to on close); Data\ receives exported product files.
 mkdir -p "$DTOOLS/Material" "$DTOOLS/Data"
+# Its own products carry a "DT-" SKU (TYPE 1 lumber, 2 other), which Tools > Data > Create QG Products
+# from DTools turns into the program's products.
+sku() { # sku <SKU> <type> <thickness> <width> <length> <description> <component> <unit> <price>
+	printf '%s\r\n' "BEGIN SKU" "SKU|$1" "USER_SKU|" "MFG_SKU|" "MFG_NAME|NA" "MFG_ID|" "TYPE|$2" "WOODTYPE|1" \
+		"COVERAGE|" "MINIMUM_LENGTH|" "THICKNESS|$3" "WIDTH|$4" "LENGTH|$5" "DESCRIPTION|$6" "COMPONENT_NAME|$7" \
+		"UNITS|$8" "RETAIL_PRICE|$9" "END SKU"
+}
 if [ ! -f "$DTOOLS/Material/Sku.sku" ]; then
-	printf '%s\r\n' "VERSION 1" "BEGIN SKU" "SKU|1" "USER_SKU|" "MFG_SKU|" "MFG_NAME|NA" "MFG_ID|" \
-		"TYPE|1" "WOODTYPE|1" "COVERAGE|" "MINIMUM_LENGTH|" "THICKNESS|1.5" "WIDTH|3.5" "LENGTH|96" \
-		"DESCRIPTION|2x4x8" "COMPONENT_NAME|Stud" "UNITS|EA" "RETAIL_PRICE|0" "END SKU" > "$DTOOLS/Material/Sku.sku"
+	{ printf '%s\r\n' "VERSION 1"
+		sku DT-2X4-8 1 1.5 3.5 96 "2x4x8 Stud" Stud EA 3.5
+		sku DT-2X6-12 1 1.5 5.5 144 "2x6x12" Joist EA 9.75
+		sku DT-NAIL-16D 2 0 0 0 "16d Common Nail" Fastener LB 2.25
+	} > "$DTOOLS/Material/Sku.sku"
 fi
 if [ ! -f "$DTOOLS/Material/Wood.typ" ]; then
 	printf '%s\r\n' "1" "SPF" "" "" "" > "$DTOOLS/Material/Wood.typ"

@@ -594,7 +594,7 @@ namespace Zenvono.QG
             try
             {
                 // establish path to log
-                String strPath = System.Windows.Forms.Application.StartupPath + "\\" + "ZenvonoAppLog.xml";
+                String strPath = m_strPath_Data + LOG_FILE;
 
                 if (System.IO.File.Exists(strPath))
                 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlServerCe;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -25,6 +26,7 @@ namespace BackEnd.Tests.QuoteGenerator
         private readonly string data = Path.Combine(Path.GetTempPath(), "qg-" + Guid.NewGuid().ToString("N")) + "/";
         private readonly Dictionary<string, object> savedRegistry = new Dictionary<string, object>();
         private readonly List<string> boxes = new List<string>();
+        private readonly Dictionary<string, string> answers = new Dictionary<string, string>();
         private readonly Timer closer = new Timer { Interval = 500 };
         private frmMain main;
 
@@ -128,6 +130,124 @@ namespace BackEnd.Tests.QuoteGenerator
             Assert.Empty(boxes);
         }
 
+        [Fact]
+        public void CreatesProductsFromThePartnerApplicationsSkus()
+        {
+            WriteSkuFile();
+            StartMain();
+            Run(main, "menuToolsDataExportDToolsSkuGeneric_Click");
+            DataRow product = main.objData.dsData.Tables["tblProducts"].Select("Sku = '2X4-8'").Single();
+            Assert.Equal("DT-2X4-8", product["LPakSku"]);
+            Assert.Equal("Lumber", product["Category"]);
+            Assert.Contains("UserSkusGP.xlsx", boxes.Single());
+        }
+
+        [Fact]
+        public void MapperListsAndMapsThePartnerApplicationsProducts()
+        {
+            WriteSkuFile();
+            StartMain();
+            Run(main, "menuToolsDataExportDToolsSkuGeneric_Click");
+            boxes.Clear();
+            using (frmEditor_Mapper mapper = new frmEditor_Mapper(main))
+            {
+                mapper.Show();
+                ((ToolStripComboBox)Field(mapper, "tsCbo3rdPartyApp")).SelectedItem = "Zenvono DesignTools";
+                DataSet records = (DataSet)Field(mapper, "objDS");
+                Assert.Equal(new[] { "DT-2X4-8", "DT-NAIL" }, records.Tables["tblMasterRecords_3P"].Rows.Cast<DataRow>().Select(r => r[0]).OrderBy(x => x));
+                Assert.Equal("DT-2X4-8", records.Tables["tblMasterRecords_User"].Select("Sku = '2X4-8'").Single()[0]);
+            }
+            Assert.Empty(boxes);
+        }
+
+        [Fact]
+        public void MapsTheRowPickedWithTheMouse()
+        {
+            WriteSkuFile();
+            StartMain();
+            Run(main, "menuToolsDataExportDToolsSkuGeneric_Click");
+            boxes.Clear();
+            main.objData.dsData.Tables["tblMSkus"].Rows.Add("2X4-8");   // the product's row in the mapped-sku table
+            Import();
+            typeof(frmMain).GetMethod("setFocusToFormQuote", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { false });
+            Application.DoEvents();
+            object quote = Field(main, "objFrmQuote_V2");
+            DataGridView grid = (DataGridView)Field(quote, "c1GridOrder");
+            DataTable order = main.objQuote.dsQuote.Tables["tblOrder"];
+            int row = order.Rows.IndexOf(order.Select("ProductSku = 'STUD-8'").Single());
+            string first = order.Rows[0]["ProductSku"].ToString();
+            grid.CurrentCell = grid.Rows[row].Cells[0];
+            grid.Rows[row].Selected = true;
+            answers["Select Category"] = "Lumber";
+            answers["Select Product"] = "2x4x8 Stud";
+            Run(quote, "mnuMap_Click");
+            Assert.Equal("2X4-8", order.Rows[row]["ProductSku"]);
+            Assert.Equal(first, order.Rows[0]["ProductSku"]);
+            Assert.Empty(boxes);
+        }
+
+        [Fact]
+        public void EmailsTheProgramLog()
+        {
+            string mail = data + "mail";
+            int port = FreePort();
+            string options = data + "Data/QGoptions.xml";
+            File.WriteAllText(options, File.ReadAllText(options).Replace("<EM_P xmlns=\"\">25<", "<EM_P xmlns=\"\">" + port + "<").Replace("<EM_H xmlns=\"\"><", "<EM_H xmlns=\"\">127.0.0.1<"));
+            using (System.Diagnostics.Process smtp = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("/usr/bin/python3",
+                "-m aiosmtpd -n -l 127.0.0.1:" + port + " -c aiosmtpd.handlers.Mailbox \"" + mail + "\"") { UseShellExecute = false }))
+            {
+                try
+                {
+                    StartMain();
+                    new clsLog().writeMessageToFile("log entry", "Test", false);
+                    answers["Zenvono E-Mail"] = "support@vendor.example";
+                    answers["Customer E-Mail"] = "user@example.com";
+                    for (int i = 0; i < 100 && !Connects(port); i++) System.Threading.Thread.Sleep(100);
+                    Run(main, "menuToolsLogEmail_Click");
+                    Assert.Equal("Send: E-Mail sent !", boxes.Single());
+                    Assert.Contains("ZenvonoAppLog.xml", File.ReadAllText(Directory.GetFiles(mail + "/new").Single()));
+                }
+                finally { smtp.Kill(); }
+            }
+        }
+
+        [Fact]
+        public void ToolbarButtonsShowTheirImage()
+        {
+            StartMain();
+            Bitmap image = (Bitmap)((ToolStripButton)Field(main, "btnNew")).Image;
+            Assert.Contains(Enumerable.Range(0, image.Width * image.Height), i => image.GetPixel(i % image.Width, i / image.Width).A > 0);
+        }
+
+        /// <summary>The partner application's product list (Material\Sku.sku): a lumber and an "other" product.</summary>
+        private void WriteSkuFile()
+        {
+            string block = "BEGIN SKU\r\nSKU|{0}\r\nUSER_SKU|\r\nMFG_SKU|\r\nMFG_NAME|NA\r\nMFG_ID|\r\nTYPE|{1}\r\nWOODTYPE|1\r\nCOVERAGE|\r\nMINIMUM_LENGTH|\r\n"
+                + "THICKNESS|1.5\r\nWIDTH|3.5\r\nLENGTH|96\r\nDESCRIPTION|{2}\r\nCOMPONENT_NAME|Stud\r\nUNITS|EA\r\nRETAIL_PRICE|3.5\r\nEND SKU\r\n";
+            File.WriteAllText(data + "DTools/Material/Sku.sku", "VERSION 1\r\n" + string.Format(block, "DT-2X4-8", 1, "2x4x8 Stud") + string.Format(block, "DT-NAIL", 2, "Nail"));
+            File.WriteAllText(data + "DTools/Material/Wood.typ", "1\r\nSPF\r\n\r\n\r\n\r\n");
+        }
+
+        private static void Run(object form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        private static int FreePort()
+        {
+            System.Net.Sockets.TcpListener l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        private static bool Connects(int port)
+        {
+            try { using (new System.Net.Sockets.TcpClient("127.0.0.1", port)) return true; }
+            catch (System.Net.Sockets.SocketException) { return false; }
+        }
+
         private static object Field(object o, string name)
         {
             return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
@@ -148,6 +268,15 @@ namespace BackEnd.Tests.QuoteGenerator
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != main && f.Modal).ToList())
                 {
+                    string answer;
+                    if (answers.TryGetValue(f.Text, out answer))
+                    {
+                        // a prompt the test answers: typed into its text box or picked from its list
+                        Control input = f.Controls.Find("txtInput", true).FirstOrDefault() ?? f.Controls.Find("listInput", true).Single();
+                        if (input is ListBox) ((ListBox)input).SelectedItem = answer; else input.Text = answer;
+                        ((Button)f.Controls.Find("btnOK", true).Single()).PerformClick();
+                        continue;
+                    }
                     FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                     boxes.Add(f.Text + ": " + (text == null ? f.GetType().Name : text.GetValue(f)));
                     f.BeginInvoke(new Action(f.Close));
