@@ -219,6 +219,25 @@ namespace BackEnd.Tests.QuoteGenerator
             Assert.Contains(Enumerable.Range(0, image.Width * image.Height), i => image.GetPixel(i % image.Width, i / image.Width).A > 0);
         }
 
+        [Fact]
+        public void ClosingOptionsUntouchedKeepsTheOptions()
+        {
+            StartMain();
+            string file = data + "Data/QGoptions.xml";
+            string[] names = { "DefaultState", "DefaultCountry", "UseDToolsRegYN" };
+            System.Xml.XmlDocument before = new System.Xml.XmlDocument(), after = new System.Xml.XmlDocument();
+            before.Load(file);
+            using (frmOptions options = new frmOptions(main))
+            {
+                options.Show();
+                Application.DoEvents();
+                options.Close();
+            }
+            after.Load(file);
+            Assert.Equal(names.Select(n => before.GetElementsByTagName(n)[0].InnerText), names.Select(n => after.GetElementsByTagName(n)[0].InnerText));
+            Assert.Empty(boxes);
+        }
+
         /// <summary>The partner application's product list (Material\Sku.sku): a lumber and an "other" product.</summary>
         private void WriteSkuFile()
         {
