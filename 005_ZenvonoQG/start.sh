@@ -21,9 +21,11 @@ DTOOLS="${DTOOLS%/}"
 EXE="${QG_EXE:-$HERE/bin/Debug/net48/QG.exe}"
 
 # The code joins paths with backslashes; Mono maps them. Numbers go into SQL text in the current
-# culture, so run in the invariant culture.
+# culture, so run in US English (Mono's own culture data, read from LANG): "." is its decimal
+# separator and "$" its currency sign.
 export MONO_IOMAP=all
-export LC_ALL=C.UTF-8
+unset LC_ALL
+export LANG=en_US.UTF-8
 
 if [ ! -f "$EXE" ]; then
 	echo "start.sh: $EXE not found; build it first (dotnet build $HERE/ZenvonoQG.csproj)" >&2

@@ -10,7 +10,7 @@ namespace Zenvono.QG
 	{
 		ProjName = (int)clsQuote.enuOrderTable.iProjectName,
 		ProductSKU = (int)clsQuote.enuOrderTable.iProductName,
-		CalcUnitPrice = (int)clsQuote.enuOrderTable.iCostPrice,
+		CalcUnitPrice = (int)clsQuote.enuOrderTable.iRetailPrice,
 		ExtPrice = (int)clsQuote.enuOrderTable.iTotalPrice,
 		Status = (int)clsQuote.enuOrderTable.iStatus,
 		CPhase = (int)clsQuote.enuOrderTable.iCPhase,

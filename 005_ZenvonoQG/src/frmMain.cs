@@ -151,7 +151,15 @@ namespace Zenvono.QG
 			
 			classMisc = new Misc();
 			objLogin = new clsLogin();
-			
+			Program.mainForm = this;
+		}
+
+		/// <summary>
+		/// Logs an event of another form (its exception) to the program log.
+		/// </summary>
+		public void EventsAdd(DateTime EventTime, Exception ex, bool ErrorYN)
+		{
+			new clsLog().writeMessageToFile(ex.ToString(), m_strMsg_TITLE + ":Event " + EventTime.ToString(), ErrorYN);
 		}
 
 		/// <summary>

@@ -78,6 +78,70 @@ namespace Zenvono.QG
         }
         //****************************
 
+        /// <summary>
+        /// Shared with frmReports, which prints the same page: clears the report and sets its
+        /// orientation, width and margins from the report's layout options. An error is left to the
+        /// caller's catch.
+        /// </summary>
+        internal static Layout createPageLayout(C1.C1Report.C1Report rptCustomerReports, clsReports objReports, int ReportID)
+        {
+            string strExpr;
+            DataRow[] foundRows;
+            Boolean bPortrait = true;
+            double dblReportTopMargin = 0.5;
+            double dblReportBottomMargin = 0.75;
+            double dblReportLeftMargin = 0.5;
+            double dblReportRightMargin = 0.5;
+
+            // The report is cleared first so that pressing OK again rebuilds it from scratch
+            // instead of adding sections onto the old layout.
+            rptCustomerReports.Clear();
+            Layout rptLayout = rptCustomerReports.Layout;
+
+            //-----Get the Report Layout Values-----
+            strExpr = "ReportID = " + ReportID;
+            foundRows = objReports.dsReports.Tables["RD_tblReportLayoutOptions"].Select(strExpr);
+            foreach (DataRow row in foundRows)
+            {
+                // Settings are read by column position, so the column order of
+                // RD_tblReportLayoutOptions must not change. If several rows match, the last
+                // one wins; if none match, the defaults above stay (portrait, 0.5/0.75/0.5/0.5
+                // inches). The (double) casts throw if a column holds any other type, and the
+                // caller's catch then stops the build partway.
+                bPortrait = Convert.ToBoolean(row[1].ToString());
+                dblReportTopMargin = (double)row[2];
+                dblReportBottomMargin = (double)row[3];
+                dblReportLeftMargin = (double)row[4];
+                dblReportRightMargin = (double)row[5];
+            }
+
+            //-----Set the Report Orientation-----
+            if (bPortrait)
+            {
+                rptLayout.Orientation = OrientationEnum.Portrait;
+                // Printable width in twips (1440 per inch) is the page width minus both side
+                // margins. With 0.5 and 0.5 inch margins, (8.5 - 1.0) * 1440 = 10800.
+                rptLayout.Width = (8.5 - (dblReportLeftMargin + dblReportRightMargin)) * 1440;
+
+            }
+            else
+            {
+                rptLayout.Orientation = OrientationEnum.Landscape;
+                // Landscape uses 11 inches across, so 0.5 and 0.5 inch margins give (11.0 -
+                // 1.0) * 1440 = 14400.
+                rptLayout.Width = (11.0 - (dblReportLeftMargin + dblReportRightMargin)) * 1440;
+            }
+
+            //-----Set the Report Margins in TWIPS-----
+            rptLayout.MarginTop = Math.Round(dblReportTopMargin * 1440, 0);
+            // Margins are rounded to whole twips. For example, the default bottom margin of
+            // 0.75 inch becomes 1080 and the top margin of 0.5 inch becomes 720.
+            rptLayout.MarginLeft = Math.Round(dblReportLeftMargin * 1440, 0);
+            rptLayout.MarginRight = Math.Round(dblReportRightMargin * 1440, 0);
+            rptLayout.MarginBottom = Math.Round(dblReportBottomMargin * 1440, 0);
+            return rptLayout;
+        }
+
         // Create the Report Layout.This is done once OK button is pressed, not with each subsequent change made by user in Report Designer.
         // First clear all report object items, set RDL to default settings in C1.C1Report namespace .Then get the report layout values from
         // the loaded objReports.  These values, if not default would have been saved to the DB.
@@ -97,60 +161,9 @@ namespace Zenvono.QG
             Boolean bSumTotalUsage = false;
             Boolean bSumTotalGradeCost = false;
 
-            Boolean bPortrait = true;
-            double dblReportTopMargin = 0.5;
-            double dblReportBottomMargin = 0.75;
-            double dblReportLeftMargin = 0.5;
-            double dblReportRightMargin = 0.5;
-
             try
             {
-                // The report is cleared first so that pressing OK again rebuilds it from scratch
-                // instead of adding sections onto the old layout.
-                rptCustomerReports.Clear();
-                Layout rptLayout = rptCustomerReports.Layout;
-
-                //-----Get the Report Layout Values-----
-                strExpr = "ReportID = " + ReportID;
-                foundRows = objReports.dsReports.Tables["RD_tblReportLayoutOptions"].Select(strExpr);
-                foreach (DataRow row in foundRows)
-                {
-                    // Settings are read by column position, so the column order of
-                    // RD_tblReportLayoutOptions must not change. If several rows match, the last
-                    // one wins; if none match, the defaults above stay (portrait, 0.5/0.75/0.5/0.5
-                    // inches). The (double) casts throw if a column holds any other type, and the
-                    // catch below then stops the build partway.
-                    bPortrait = Convert.ToBoolean(row[1].ToString());
-                    dblReportTopMargin = (double)row[2];
-                    dblReportBottomMargin = (double)row[3];
-                    dblReportLeftMargin = (double)row[4];
-                    dblReportRightMargin = (double)row[5];
-                }
-
-                //-----Set the Report Orientation-----
-                if (bPortrait)
-                {
-                    rptLayout.Orientation = OrientationEnum.Portrait;
-                    // Printable width in twips (1440 per inch) is the page width minus both side
-                    // margins. With 0.5 and 0.5 inch margins, (8.5 - 1.0) * 1440 = 10800.
-                    rptLayout.Width = (8.5 - (dblReportLeftMargin + dblReportRightMargin)) * 1440;
-
-                }
-                else
-                {
-                    rptLayout.Orientation = OrientationEnum.Landscape;
-                    // Landscape uses 11 inches across, so 0.5 and 0.5 inch margins give (11.0 -
-                    // 1.0) * 1440 = 14400.
-                    rptLayout.Width = (11.0 - (dblReportLeftMargin + dblReportRightMargin)) * 1440;
-                }
-
-                //-----Set the Report Margins in TWIPS-----
-                rptLayout.MarginTop = Math.Round(dblReportTopMargin * 1440, 0);
-                // Margins are rounded to whole twips. For example, the default bottom margin of
-                // 0.75 inch becomes 1080 and the top margin of 0.5 inch becomes 720.
-                rptLayout.MarginLeft = Math.Round(dblReportLeftMargin * 1440, 0);
-                rptLayout.MarginRight = Math.Round(dblReportRightMargin * 1440, 0);
-                rptLayout.MarginBottom = Math.Round(dblReportBottomMargin * 1440, 0);
+                Layout rptLayout = createPageLayout(rptCustomerReports, objReports, ReportID);
 
                 //-----Render SubSection Controls-----
                 createReportHeaderLayout(ReportID);

@@ -648,7 +648,7 @@ namespace Zenvono.QG
 
                             colName = "";
                             colText = "";
-                            colName = dr0["Name"].ToString();
+                            colName = dr0["Column"].ToString();
                             switch (colName)
                             {
                                 case "Project Name":
@@ -755,10 +755,10 @@ namespace Zenvono.QG
                                 {
                                     colLabel = colName;
                                     alignment = dr0["Alignment"].ToString();
-                                    colWidth = Convert.ToDouble(dr0["ColWidth"]);
-                                    wrapYN = Convert.ToBoolean(dr0["WrapYN"].ToString());
+                                    colWidth = Convert.ToDouble(dr0["ColumnWidth"]);
+                                    wrapYN = Convert.ToBoolean(dr0["WrapTextYN"].ToString());
 
-                                    colLeft = Convert.ToDouble(dr0["ColLeft"]);
+                                    colLeft = Convert.ToDouble(dr0["ColumnStartLocation"]);
                                     colTop = top;
 
                                     currentField = sectDetail.Fields.Add(colLabel, colText, colLeft, colTop, colWidth, colHeight);

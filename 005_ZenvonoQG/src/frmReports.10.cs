@@ -783,9 +783,8 @@ namespace Zenvono.QG
 			} 
             catch (Exception ex)
             {
-                // This program has no main-form event list (no Program class or clsEvent); the
-                // error is logged to the program log by displayMessage below.
-                //Program.mainForm.EventsAdd(DateTime.Now, ex, Events.clsEvent.TYPE_EVENT_ERROR);
+                // The error is logged to the main form's event list before the message is shown.
+                Program.mainForm.EventsAdd(DateTime.Now, ex, Events.clsEvent.TYPE_EVENT_ERROR);
                 classMisc.displayMessage(ex.Message, "Reports:PoP1", true, true);
             }	
 			finally 

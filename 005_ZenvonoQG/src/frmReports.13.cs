@@ -16,6 +16,17 @@ namespace Zenvono.QG
             Tag = 1
         }
 
+        /// <summary>
+        /// Kinds of event for frmMain.EventsAdd; the name hides the form's own Events list here.
+        /// </summary>
+        private new static class Events
+        {
+            internal static class clsEvent
+            {
+                internal const bool TYPE_EVENT_ERROR = true;
+            }
+        }
+
         #region Tables
 
         /// <summary>
@@ -66,44 +77,9 @@ namespace Zenvono.QG
         /// </summary>
         private void createReportLayout(int ReportID)
         {
-            bool bPortrait = true;
-            double dblReportTopMargin = 0.5;
-            double dblReportBottomMargin = 0.75;
-            double dblReportLeftMargin = 0.5;
-            double dblReportRightMargin = 0.5;
-
             try
             {
-                rptCustomerReports.Clear();
-                Layout rptLayout = rptCustomerReports.Layout;
-
-                strExpr = "ReportID = " + ReportID;
-                foundRows = objReports.dsReports.Tables["RD_tblReportLayoutOptions"].Select(strExpr);
-                foreach (DataRow row in foundRows)
-                {
-                    bPortrait = Convert.ToBoolean(row[1].ToString());
-                    dblReportTopMargin = (double)row[2];
-                    dblReportBottomMargin = (double)row[3];
-                    dblReportLeftMargin = (double)row[4];
-                    dblReportRightMargin = (double)row[5];
-                }
-
-                if (bPortrait)
-                {
-                    rptLayout.Orientation = OrientationEnum.Portrait;
-                    rptLayout.Width = (8.5 - (dblReportLeftMargin + dblReportRightMargin)) * 1440;
-                }
-                else
-                {
-                    rptLayout.Orientation = OrientationEnum.Landscape;
-                    rptLayout.Width = (11.0 - (dblReportLeftMargin + dblReportRightMargin)) * 1440;
-                }
-
-                rptLayout.MarginTop = Math.Round(dblReportTopMargin * 1440, 0);
-                rptLayout.MarginLeft = Math.Round(dblReportLeftMargin * 1440, 0);
-                rptLayout.MarginRight = Math.Round(dblReportRightMargin * 1440, 0);
-                rptLayout.MarginBottom = Math.Round(dblReportBottomMargin * 1440, 0);
-
+                Layout rptLayout = frmReportDesigner.createPageLayout(rptCustomerReports, objReports, ReportID);
                 createReportHeaderLayout(ReportID);
                 createPageHeaderLayout(ReportID);
                 createPageFooterLayout(ReportID, rptLayout.Width);

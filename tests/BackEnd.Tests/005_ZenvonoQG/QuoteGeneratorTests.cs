@@ -128,6 +128,43 @@ namespace BackEnd.Tests.QuoteGenerator
             Assert.Empty(boxes);
         }
 
+        [Fact]
+        public void ReportDesignerShowsAnIncludedColumnInThePreview()
+        {
+            StartMain();
+            using (frmReportDesigner designer = new frmReportDesigner(main))
+            {
+                designer.Show();
+                DataGridView layout = (DataGridView)Field(designer, "c1GridColumnLayout");
+                layout.CurrentCell = layout.Rows[1].Cells["Include"];
+                layout.BeginEdit(true);
+                layout.CurrentCell.Value = true;
+                layout.EndEdit();
+                Application.DoEvents();
+                C1.C1Report.C1Report report = (C1.C1Report.C1Report)Field(designer, "rptCustomerReports");
+                Assert.Contains(report.Sections[C1.C1Report.SectionTypeEnum.Detail].Fields, f => f.Text == "Test SKU 1");
+            }
+            Assert.Empty(boxes);
+        }
+
+        [Fact]
+        public void ReportOfTheQuoteTotalsEachGroupAtItsPrices()
+        {
+            StartMain();
+            Import();
+            main.objQuote.dsQuote.Tables["tblOrder"].Select("ProductSku = 'STUD-8'").Single()["CostPrice"] = 2.0;
+            using (frmReports reports = new frmReports(main))
+            {
+                reports.Show();
+                Application.DoEvents();
+                Assert.Equal("Quote", ((ComboBox)Field(reports, "cboBoxReports")).Text);
+                C1.C1Report.C1Report report = (C1.C1Report.C1Report)Field(reports, "rptCustomerReports");
+                List<string> texts = report.Sections[C1.C1Report.SectionTypeEnum.Detail].Fields.Select(f => f.Text).ToList();
+                Assert.Equal("$42.00", texts[texts.IndexOf("Group Total ") - 1]);
+            }
+            Assert.Empty(boxes);
+        }
+
         private static object Field(object o, string name)
         {
             return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);

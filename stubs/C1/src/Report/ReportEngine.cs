@@ -1,7 +1,7 @@
 // Part of the stand-in for ComponentOne's C1.C1Report: the layout engine. It lays a C1Report's sections
 // out on Letter pages (page header and footer on every page, report header, group headers and detail
 // per record, report footer), grows fields whose text needs more room, breaks pages, evaluates calculated
-// fields (a number, a column, sum(column), "text" & Page & Pages) and hands each page to a canvas:
+// fields (a number, a column, sum(column), "text" & Page & Pages & Now) and hands each page to a canvas:
 // System.Drawing for the PrintDocument, PDFsharp for PDF files.
 using System;
 using System.Collections.Generic;
@@ -654,8 +654,9 @@ namespace C1.C1Report
 	}
 
 	/// <summary>
-	/// A calculated field's expression: numbers, "strings", columns of the current record, Page, Pages,
-	/// sum/avg/count/min/max(column) over the group's records, the operators &amp; + - * / and brackets.
+	/// A calculated field's expression, in the forms the report code writes: terms joined by &amp;, each a
+	/// "string", a number, Page, Pages, Now, a column of the current record or sum(column) over the
+	/// group's records.
 	/// </summary>
 	internal class Expression
 	{
@@ -671,7 +672,9 @@ namespace C1.C1Report
 
 		public object Evaluate()
 		{
-			object v = Sum();
+			object v = Term();
+			while (Eat('&'))
+				v = Str(v) + Str(Term());
 			Skip();
 			if (m_Pos < m_Text.Length)
 				throw new FormatException("Unexpected '" + m_Text.Substring(m_Pos) + "'");
@@ -695,158 +698,53 @@ namespace C1.C1Report
 			return false;
 		}
 
-		private object Sum()
-		{
-			object v = Product();
-			while (true)
-			{
-				if (Eat('&'))
-					v = Str(v) + Str(Product());
-				else if (Eat('+'))
-				{
-					object w = Product();
-					v = (IsNum(v) && IsNum(w)) ? (object)(Num(v) + Num(w)) : Str(v) + Str(w);
-				}
-				else if (Eat('-'))
-					v = Num(v) - Num(Product());
-				else
-					return v;
-			}
-		}
-
-		private object Product()
-		{
-			object v = Unary();
-			while (true)
-			{
-				if (Eat('*'))
-					v = Num(v) * Num(Unary());
-				else if (Eat('/'))
-					v = Num(v) / Num(Unary());
-				else
-					return v;
-			}
-		}
-
-		private object Unary()
-		{
-			if (Eat('-'))
-				return -Num(Unary());
-			return Primary();
-		}
-
-		private object Primary()
+		private object Term()
 		{
 			Skip();
 			if (m_Pos >= m_Text.Length)
 				throw new FormatException("Expression ends early");
-			char c = m_Text[m_Pos];
-			if (c == '(')
+			if (m_Text[m_Pos] == '"')
 			{
-				m_Pos++;
-				object v = Sum();
-				if (!Eat(')'))
-					throw new FormatException("Missing )");
-				return v;
+				int end = m_Text.IndexOf('"', m_Pos + 1);
+				if (end < 0)
+					throw new FormatException("Missing \"");
+				string s = m_Text.Substring(m_Pos + 1, end - m_Pos - 1);
+				m_Pos = end + 1;
+				return s;
 			}
-			if (c == '"')
+			int start = m_Pos;
+			if (m_Text[m_Pos] == '-' || char.IsDigit(m_Text[m_Pos]) || m_Text[m_Pos] == '.')
 			{
-				StringBuilder sb = new StringBuilder();
+				// a number as double.ToString writes it in the current culture, e.g. -12.5 or 1.5E-05
 				m_Pos++;
-				while (m_Pos < m_Text.Length)
-				{
-					if (m_Text[m_Pos] == '"')
-					{
-						if (m_Pos + 1 < m_Text.Length && m_Text[m_Pos + 1] == '"')
-						{
-							sb.Append('"');
-							m_Pos += 2;
-							continue;
-						}
-						m_Pos++;
-						return sb.ToString();
-					}
-					sb.Append(m_Text[m_Pos++]);
-				}
-				throw new FormatException("Missing \"");
-			}
-			if (char.IsDigit(c) || c == '.' || c == ',')
-			{
-				int start = m_Pos;
-				while (m_Pos < m_Text.Length && (char.IsDigit(m_Text[m_Pos]) || m_Text[m_Pos] == '.' || m_Text[m_Pos] == ','
-					|| m_Text[m_Pos] == 'E' || m_Text[m_Pos] == 'e'
-					|| ((m_Text[m_Pos] == '-' || m_Text[m_Pos] == '+') && (m_Text[m_Pos - 1] == 'E' || m_Text[m_Pos - 1] == 'e'))))
+				while (m_Pos < m_Text.Length && !char.IsWhiteSpace(m_Text[m_Pos]) && m_Text[m_Pos] != '&')
 					m_Pos++;
 				return double.Parse(m_Text.Substring(start, m_Pos - start), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture);
 			}
-			string name = Name();
+			while (m_Pos < m_Text.Length && (char.IsLetterOrDigit(m_Text[m_Pos]) || m_Text[m_Pos] == '_'))
+				m_Pos++;
+			string name = m_Text.Substring(start, m_Pos - start);
 			if (Eat('('))
 			{
-				string arg = Name();
-				if (!Eat(')'))
-					throw new FormatException("Missing )");
-				return Aggregate(name, arg);
+				int end = m_Text.IndexOf(')', m_Pos);
+				if (end < 0 || !string.Equals(name, "sum", StringComparison.OrdinalIgnoreCase))
+					throw new FormatException("Unknown function " + name);
+				string column = m_Text.Substring(m_Pos, end - m_Pos).Trim();
+				m_Pos = end + 1;
+				double total = 0;
+				foreach (DataRow dr in m_Ctx.Rows ?? new List<DataRow>())
+					total += Num(dr[column]);
+				return total;
 			}
 			if (string.Equals(name, "Page", StringComparison.OrdinalIgnoreCase))
 				return (double)m_Ctx.Page;
 			if (string.Equals(name, "Pages", StringComparison.OrdinalIgnoreCase))
 				return (double)m_Ctx.Pages;
+			if (string.Equals(name, "Now", StringComparison.OrdinalIgnoreCase))
+				return DateTime.Now;
 			if (m_Ctx.Row != null && m_Ctx.Row.Table.Columns.Contains(name))
 				return m_Ctx.Row[name];
-			throw new FormatException("Unknown name " + name);
-		}
-
-		private string Name()
-		{
-			Skip();
-			int start = m_Pos;
-			if (m_Pos < m_Text.Length && m_Text[m_Pos] == '[')
-			{
-				int end = m_Text.IndexOf(']', m_Pos);
-				if (end < 0)
-					throw new FormatException("Missing ]");
-				m_Pos = end + 1;
-				return m_Text.Substring(start + 1, end - start - 1);
-			}
-			while (m_Pos < m_Text.Length && (char.IsLetterOrDigit(m_Text[m_Pos]) || m_Text[m_Pos] == '_'))
-				m_Pos++;
-			if (m_Pos == start)
-				throw new FormatException("Unexpected '" + m_Text.Substring(m_Pos) + "'");
-			return m_Text.Substring(start, m_Pos - start);
-		}
-
-		private object Aggregate(string func, string column)
-		{
-			List<DataRow> rows = m_Ctx.Rows ?? new List<DataRow>();
-			double total = 0, min = double.MaxValue, max = double.MinValue;
-			int n = 0;
-			foreach (DataRow dr in rows)
-			{
-				if (!dr.Table.Columns.Contains(column))
-					throw new FormatException("Unknown column " + column);
-				object o = dr[column];
-				if (o == DBNull.Value)
-					continue;
-				double d = Convert.ToDouble(o, CultureInfo.CurrentCulture);
-				total += d;
-				min = Math.Min(min, d);
-				max = Math.Max(max, d);
-				n++;
-			}
-			switch (func.ToLowerInvariant())
-			{
-				case "sum": return total;
-				case "count": return (double)n;
-				case "avg": return n == 0 ? 0.0 : total / n;
-				case "min": return n == 0 ? 0.0 : min;
-				case "max": return n == 0 ? 0.0 : max;
-			}
-			throw new FormatException("Unknown function " + func);
-		}
-
-		private static bool IsNum(object v)
-		{
-			return v is double || v is int || v is decimal || v is float || v is long || v is short;
+			throw new FormatException("Unknown name '" + name + "'");
 		}
 
 		private static double Num(object v)
