@@ -120,7 +120,7 @@ namespace Zenvono.QG
 					strVar = "";
 					if (dr[80].ToString().Length > 0)
 					{
-						strVar = clsEncrypt.Decrypt(dr[80].ToString(), "EXPORT_PASSWORD_KEY");
+						strVar = clsEncrypt.Decrypt(dr[80].ToString(), "<EXPORT_PASSWORD_KEY>");
 					}
 					this.m_Export_strPassword = strVar;
 					this.m_Export_strServerFolder = dr[81].ToString();

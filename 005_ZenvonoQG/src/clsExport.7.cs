@@ -934,7 +934,7 @@ namespace Zenvono.QG
                         break;
                     case ("GENERIC"):
                         blnExportSuccessful = ExportToGeneric(strDestinationFolder, strTempFileName);
-                        strCurrentFileExtension = ".txt";
+                        strCurrentFileExtension = ".csv";
                         break;
                     case ("LUMBER 1"):
                         blnExportSuccessful = ExportToLumber1(strDestinationFolder, strTempFileName);
@@ -1069,10 +1069,10 @@ namespace Zenvono.QG
                                 //Update the table that is passed to reset every time the order is saved - from this the user can scroll through the grid
                                 //and see which lines have been exported. At this point update the order as a whole and the order as below.
 
-                                objRecord["Exported"] = true;
+                                objRecord["RecordExportedYN"] = true;
                                 // The export date is stored as a long date string in the current
                                 // culture, not as a DateTime value.
-                                objRecord["DateExported"] = System.DateTime.Today.ToLongDateString();
+                                objRecord["ExportDate"] = System.DateTime.Today.ToLongDateString();
                             }
                         }
                     }
