@@ -106,6 +106,51 @@ namespace BackEnd.Tests.QuoteGenerator
         }
 
         [Fact]
+        public void ExportToPointOfSaleWritesTheFileMarksTheLinesAndRunsTheExternalProgram()
+        {
+            StartQuoteWithStockNonStockAndCommentLines();
+            string program = data + "ReRouter.exe";
+            File.WriteAllText(program, "#!/bin/sh\necho \"$@\" > \"$0.ran\"\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + program).WaitForExit();
+            main.objData.RunExportExternalProgramYN = true;
+            main.objData.strExportExternalProgram = program;
+            main.objData.SaveOptions();
+
+            Assert.True(main.objQuote.Export(data + "Exports", "GENERIC", "Job1", "DESKTOP", true, "Job1"));
+            string[] lines = File.ReadAllLines(data + "Exports/Job1.csv");
+            Assert.Contains(lines, l => l.StartsWith("D-01,1001,Joist hanger,"));
+            Assert.Contains(lines, l => l.StartsWith("D-01,STUD-8,"));
+            DataTable order = main.objQuote.dsQuote.Tables["tblOrder"];
+            Assert.Equal(new[] { "1001", "STUD-8" }, order.Select("RecordExportedYN = True", "ProductSku").Select(r => r["ProductSku"]));
+            Assert.Equal(DateTime.Today.ToLongDateString(), order.Select("ProductSku = 'STUD-8'").Single()["ExportDate"]);
+            Assert.Empty(order.Select("CommentRecordYN = True AND RecordExportedYN = True"));
+            for (int i = 0; i < 50 && !File.Exists(program + ".ran"); i++) System.Threading.Thread.Sleep(100);
+            Assert.Equal("/P1=GENERIC /P2=" + data + "Exports\\Job1 /P3=MINIMIZE\n", File.ReadAllText(program + ".ran"));
+            Assert.Equal(new[] { "Export: Export File successfully created !" }, boxes);
+        }
+
+        [Fact]
+        public void ExportUploadsTheFileToTheFtpServerOfTheOptions()
+        {
+            Directory.CreateDirectory(data + "ftp/in");
+            using (var ftp = new BackEnd.Tests.LorvaFen.LF.Ftp(data + "ftp"))
+            {
+                StartQuoteWithStockNonStockAndCommentLines();
+                main.objData.Export_UseLocalFolderYN = false;
+                main.objData.Export_strServerAddress = "127.0.0.1";
+                main.objData.Export_iServerPort = ftp.Port;
+                main.objData.Export_strUserName = "u";
+                main.objData.Export_strPassword = "p";
+                main.objData.Export_strServerFolder = "in";
+                main.objData.SaveOptions();
+
+                Assert.True(main.objQuote.Export(data + "Exports", "GENERIC", "Job1", "DESKTOP", true, "Job1"));
+                Assert.Equal(File.ReadAllText(data + "Exports/Job1.csv"), File.ReadAllText(data + "ftp/in/Job1.csv"));
+                Assert.Single(boxes, b => b.StartsWith("FTP Export: File (FileName = "));
+            }
+        }
+
+        [Fact]
         public void ReportDesignerRetitlesAColumnOfTheDefaultReport()
         {
             StartMain();
@@ -140,6 +185,20 @@ namespace BackEnd.Tests.QuoteGenerator
             File.WriteAllText(file, "*Envisioneer\nheader\n1*\tC100\n2*\tWalls\n3*\tSTUD-8\tStud 2x4 8ft\tFraming\t12\tEA\t3.50\tnote\tWalls\n");
             main.objQuote.dsQuote.Tables["tblImports"].Rows.Add("ENVISIONEER", file, 0, "", 9);
             Assert.True(main.objQuote.UpdateOrder("", "", false, ""));
+        }
+
+        /// <summary>A stock product of the database, an imported non-stock line and a comment, as frmMain holds them.</summary>
+        private void StartQuoteWithStockNonStockAndCommentLines()
+        {
+            using (SqlCeConnection conn = new SqlCeConnection { ConnectionString = "Data Source = '" + data + "QG.sdf';" })
+            {
+                conn.Open();
+                new SqlCeCommand("INSERT INTO tblProducts VALUES ('1001','Joist hanger','EA','Hardware',2,4,4,4,4,4,'','','','',0,1,2,2,0,'EA',0,0.5,1,0,0,0,0,0,0,0,'','','')", conn).ExecuteNonQuery();
+            }
+            StartMain();
+            Import();
+            Assert.True(main.objQuote.ProductAdd("1001", 5));
+            main.objQuote.CommentAdd("Deliver to site", "Primary Group", "", 0, "", "Walls", "NA", "None");
         }
 
         private void StartMain()
