@@ -145,7 +145,7 @@ namespace Zenvono.QG
 					strVar = dr[99].ToString();
 					if (strVar.Length > 0)
 					{
-						strVar= clsEncrypt.Decrypt(strVar,"EMAIL_PASSWORD_KEY");
+						strVar= clsEncrypt.Decrypt(strVar,"<EMAIL_PASSWORD_KEY>");
 					}
 					this.m_strUserPassword = strVar;
 
