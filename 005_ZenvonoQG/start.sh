@@ -98,6 +98,8 @@ if [ ! -f "$DTOOLS/Material/Wood.typ" ]; then
 	printf '%s\r\n' "1" "SPF" "" "" "" > "$DTOOLS/Material/Wood.typ"
 fi
 [ -e "$DTOOLS/mappedskus.txt" ] || : > "$DTOOLS/mappedskus.txt"
+# its design files go to <DataPath>Zenvono DesignTools (one small one, named in upper case: /P values are)
+[ -e "${DATA}Zenvono DesignTools/LEEDECK.XML" ] || cp "$HERE/DesignTools/LEEDECK.XML" "${DATA}Zenvono DesignTools/"
 
 # --- run ------------------------------------------------------------------------------------------
 if [ -n "${DISPLAY:-}" ]; then

@@ -564,9 +564,9 @@ namespace Zenvono.QG
 				strNameOfFile = strNameOfFile.Trim();
 				if (removeAllCharactersYN)
 				{
-					// The text is cut only when the backslash is past index 0, so a backslash in
-					// first position is left in place.
-					intFind = strNameOfFile.LastIndexOf("\\", strNameOfFile.Length);
+					// The text is cut only when the separator is past index 0, so one in first
+					// position is left in place. A file dialog's path may use either separator.
+					intFind = strNameOfFile.LastIndexOfAny(new char[] { '\\', '/' });
 					if (intFind > 0) { strNameOfFile = strNameOfFile.Remove(0, intFind + 1); }
 				}
 				else

@@ -538,6 +538,7 @@ namespace Zenvono.QG
                     Export(this.DestinationFolder, this.DestinationApp, this.SourceFile, this.SourceApp, frmMainRunningMaximizedYN, strQG_FileName);
 
                     System.Windows.Forms.Application.Exit();
+                    Environment.Exit(0);
                 }
 
                 return true;

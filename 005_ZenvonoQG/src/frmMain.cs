@@ -1776,6 +1776,7 @@ namespace Zenvono.QG
 					}
 					
 					System.Windows.Forms.Application.Exit();
+					Environment.Exit(0);
 
 				}
 
