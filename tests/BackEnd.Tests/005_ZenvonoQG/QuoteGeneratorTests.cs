@@ -1,7 +1,9 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlServerCe;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -33,6 +35,10 @@ namespace BackEnd.Tests.QuoteGenerator
             Directory.CreateDirectory(data + "Data");
             Directory.CreateDirectory(data + "Schemas");
             Directory.CreateDirectory(data + "DTools/Material");
+            File.WriteAllText(data + "DTools/Material/Wood.typ", "1\r\nSPF\r\n\r\n\r\n\r\n");
+            File.WriteAllText(data + "DTools/Material/Sku.sku", "VERSION 1\r\nBEGIN SKU\r\nSKU|1\r\nTYPE|1\r\nWOODTYPE|1\r\nTHICKNESS|1.5\r\nWIDTH|3.5\r\nLENGTH|96\r\nDESCRIPTION|2x4x8\r\nUNITS|EA\r\nEND SKU\r\n");
+            Directory.CreateDirectory(data + "Zenvono DesignTools");
+            File.Copy(RepoFile("005_ZenvonoQG/DesignTools/LEEDECK.XML"), data + "Zenvono DesignTools/LEEDECK.XML");
             foreach (string f in Directory.GetFiles(RepoFile("005_ZenvonoQG/Data")))
                 File.Copy(f, data + "Data/" + Path.GetFileName(f));
             foreach (string f in Directory.GetFiles(RepoFile("005_ZenvonoQG/Schemas")))
@@ -128,6 +134,67 @@ namespace BackEnd.Tests.QuoteGenerator
             Assert.Empty(boxes);
         }
 
+        private static readonly string[] DesignToolsCall = { "/P1=DESIGNTOOLS", "/P2=LEEDECK.XML", "/P4=ZENVONO DESIGNTOOLS", "/P6=MAXIMIZE" };
+
+        [Fact]
+        public void OpensThePartnersDesignFileFromTheCommandLine()
+        {
+            StartMain(DesignToolsCall);
+            DataTable order = main.objQuote.dsQuote.Tables["tblOrder"];
+            Assert.Equal(40.0, order.Select("ProductSku = 'DT-DECK-516'").Single()["Qty"]);
+            Assert.Single(order.Select("ProductName LIKE 'Footing Details:*'"));
+            Assert.Empty(boxes);
+        }
+
+        [Fact]
+        public void OpensAnEstimatorQuote()
+        {
+            string file = data + "job7.xml";
+            File.WriteAllText(file, "<OSE><OSEquote><ValidationLength>30</ValidationLength><EstimatorName>Kim</EstimatorName></OSEquote>"
+                + "<Customer><LastName>Ray</LastName></Customer><BOM><Sku>Framer</Sku><Category>Lumber</Category><ProductSku>STUD-8</ProductSku><Description>Stud 2x4 8ft</Description>"
+                + "<Subtotal>2</Subtotal><UnitPrice>3.5</UnitPrice><Labour>0.5</Labour><Qty>12</Qty><BarCode>EA</BarCode><Times>12</Times></BOM></OSE>");
+            StartMain();
+            main.objQuote.QuoteCallingApp = "LUXPEDITER";
+            main.objQuote.QuoteSourceApp = "ZENVONOTAKEOFF";
+            main.objQuote.QuoteSourceFile = file;
+            Assert.True(main.objQuote.ImportQuote(true, ""));
+            DataTable order = main.objQuote.dsQuote.Tables["tblOrder"];
+            Assert.Equal(12.0, order.Select("ProductSku = 'STUD-8'").Single()["Qty"]);
+            Assert.Single(order.Select("ProductName = 'Framer Labour'"));
+            Assert.Empty(boxes);
+        }
+
+        [Fact]
+        public void SavesAgainUnderTheNameThatSaveAsChose()
+        {
+            StartMain(DesignToolsCall);
+            // Save As leaves the file dialog's path, with "/", as the quote's file name
+            string file = data + "QGquotes/LeeDeck_v2.xml";
+            File.WriteAllText(file, "");
+            main.objQuote.QuoteFileName = file;
+            Assert.Equal(1, main.objQuote.SaveFileXML(false, true));
+            Assert.True(main.objQuote.OpenFileXML(file));
+            Assert.Empty(boxes);
+        }
+
+        [Fact]
+        public void UnattendedRunExportsTheDesignFileAndEnds()
+        {
+            Directory.CreateDirectory(data + "OUT");
+            ProcessStartInfo run = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "QG.exe") + "\" /P1=DESIGNTOOLS /P2=LEEDECK.XML /P3=OUT \"/P4=ZENVONO DESIGNTOOLS\" /P5=GENERIC /P6=NORMAL")
+            {
+                UseShellExecute = false,
+                WorkingDirectory = data
+            };
+            using (Process qg = Process.Start(run))
+            {
+                bool ended = qg.WaitForExit(60000);
+                if (!ended) qg.Kill();
+                Assert.True(ended);
+            }
+            Assert.Contains("D-01,DT-DECK-516,", File.ReadAllText(data + "OUT/LEEDECK.csv"));
+        }
+
         private static object Field(object o, string name)
         {
             return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
@@ -142,8 +209,11 @@ namespace BackEnd.Tests.QuoteGenerator
             Assert.True(main.objQuote.UpdateOrder("", "", false, ""));
         }
 
-        private void StartMain()
+        private void StartMain(params string[] commandLine)
         {
+            ArrayList parameters = (ArrayList)typeof(frmMain).GetField("arrLstCommandParameters", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            parameters.Clear();
+            parameters.AddRange(commandLine);
             closer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != main && f.Modal).ToList())
@@ -157,6 +227,7 @@ namespace BackEnd.Tests.QuoteGenerator
             main = new frmMain();
             main.Show();
             Application.DoEvents();
+            parameters.Clear();
         }
 
         public void Dispose()
