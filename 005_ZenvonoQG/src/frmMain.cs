@@ -1784,6 +1784,7 @@ namespace Zenvono.QG
 					}
 					
 					System.Windows.Forms.Application.Exit();
+					Environment.Exit(0);
 
 				}
 
