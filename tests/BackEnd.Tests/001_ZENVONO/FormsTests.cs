@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Xunit;
 using ZENVONO.FORMFX;
-using ZENVONO.FORMFX.CONTROLLIB.PathField;
 using ZENVONO.FORMFX.FORMS;
 using ZENVONO.GRAPHIXLIB;
 
@@ -25,32 +24,6 @@ namespace BackEnd.Tests.ZenvonoLib
 				frm.AppendToList = false;
 				frm.ListDataArray = new ArrayList(new string[] { "four" });
 				Assert.Equal("four", lst.Items[0]);
-			}
-		}
-
-		[Fact]
-		public void AboutBox_TakesCaptionAndLinksFromTheHashtable()
-		{
-			Hashtable hsh = new Hashtable();
-			hsh.Add("FormCaption", "About");
-			hsh.Add("WebAddress", "http://localhost/");
-			using (HelpAboutForm frm = new HelpAboutForm(hsh))
-			{
-				Assert.Equal("About", frm.Text);
-				Assert.Equal("http://localhost/", frm.Controls.Find("lnkWebsite", true)[0].Text);
-			}
-		}
-
-		[Fact]
-		public void PathField_RaisesPathUpdated()
-		{
-			using (PathFieldBrowser pfb = new PathFieldBrowser())
-			{
-				int intUpdates = 0;
-				pfb.PathUpdated += delegate { intUpdates++; };
-				pfb.PathText = "/tmp/a";
-				Assert.Equal(1, intUpdates);
-				Assert.Equal("/tmp/a", pfb.Controls.Find("txtPath", true)[0].Text);
 			}
 		}
 

@@ -52,8 +52,8 @@ namespace BackEnd.Tests.LorvaFen
             string db = Path.Combine(dir, "QG.sdf");
             // 002 writes the Quote Generator layouts up to database version 3.1; the shipped schema is
             // 3.6, whose tblProducts has three more columns at its end.
-            LF.MakeDatabase(db, Path.Combine(LF.Repo(), "005_ZenvonoQG", "Database", "QG.sql"),
-                "ALTER TABLE tblProducts DROP COLUMN SecondaryCategory; ALTER TABLE tblProducts DROP COLUMN SupplierName;"
+            Machine.MakeDatabase(db, File.ReadAllText(Machine.Repo("005_ZenvonoQG/Database/QG.sql"))
+                + "\nALTER TABLE tblProducts DROP COLUMN SecondaryCategory; ALTER TABLE tblProducts DROP COLUMN SupplierName;"
                 + " ALTER TABLE tblProducts DROP COLUMN SupplierSku; UPDATE tblSystem SET DBversion = 3.1;");
             Run(dir, new Dictionary<string, string> { { "QUOTE GENERATOR SQL", db } });
 
@@ -66,18 +66,10 @@ namespace BackEnd.Tests.LorvaFen
         public void TheOnSiteEstimatorDatabaseGetsTheProductsAndCategories()
         {
             string dir = LF.NewDataPath();
-            string db = Path.Combine(dir, "LuxDB35.sdf");
-            // A new category gets MAX(ID) + 1, so the estimator's list starts with one.
-            LF.MakeDatabase(db, Path.Combine(LF.Repo(), "stubs", "OnSiteEstimator", "OSE.sql"),
-                "INSERT INTO tblCommon_ProductCategories VALUES (1, 'GENERAL', 0, 'GENERAL', 0);");
-            // The categories step finds the estimator's database through its registry value only.
-            using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Zenvono\OSE"))
-            {
-                object old = key.GetValue("dbPath");
-                key.SetValue("dbPath", dir);
-                try { Run(dir, new Dictionary<string, string> { { "ONSITE ESTIMATOR", db } }); }
-                finally { if (old == null) key.DeleteValue("dbPath", false); else key.SetValue("dbPath", old); }
-            }
+            // A new category gets MAX(ID) + 1, so the estimator's list starts with one. The categories step
+            // finds the estimator's database through its registry values only.
+            string db = Machine.InstallEstimator(dir, "INSERT INTO tblCommon_ProductCategories VALUES (1, 'GENERAL', 0, 'GENERAL', 0);");
+            Run(dir, new Dictionary<string, string> { { "ONSITE ESTIMATOR", db } });
 
             Assert.True(File.Exists(Path.Combine(dir, "BU_LuxDB35.sdf")));
             Assert.Contains("Export to ONSITE ESTIMATOR done.", LF.Log(dir));

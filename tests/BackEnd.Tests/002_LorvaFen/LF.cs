@@ -5,17 +5,19 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Diagnostics;
 using System.Windows.Forms;
-using Microsoft.Win32;
 using Xunit;
 
 namespace BackEnd.Tests.LorvaFen
 {
     // The registry value DataPath is shared by every MilaFen class: these tests run one at a time.
     [CollectionDefinition("LorvaFen", DisableParallelization = true)]
-    public class LorvaFenCollection { }
+    public class LorvaFenCollection : ICollectionFixture<LorvaFenCollection.Cleanup>
+    {
+        /// <summary>After the collection's last test: its data folder removed, the registry put back.</summary>
+        public sealed class Cleanup : IDisposable { public void Dispose() { LF.Clean(); } }
+    }
 
     /// <summary>
     /// Helpers of the 002 tests: a data folder the registry points at (as start.sh makes it),
@@ -28,21 +30,32 @@ namespace BackEnd.Tests.LorvaFen
         static string s_LastDataPath;
 
         /// <summary>
-        /// A new data folder with the shipped files, set as DataPath; the previous test's folder is removed.
+        /// A new data folder as start.sh makes it (the shipped files in Data, UpdateFiles), set as DataPath;
+        /// what the previous test left is cleaned up first.
         /// </summary>
         public static string NewDataPath()
+        {
+            Clean();
+            string dir = Path.Combine(Path.GetTempPath(), "lf-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "Data"));
+            Directory.CreateDirectory(Path.Combine(dir, "UpdateFiles"));
+            foreach (string f in new[] { "UOM.xsd", "UOM.xml", "MilaFenOptions.xml" })
+                File.Copy(Machine.Repo("002_LorvaFen/Data/" + f), Path.Combine(dir, "Data", f));
+            Machine.SetRegistry("MilaFen", "DataPath", dir);
+            return s_LastDataPath = dir;
+        }
+
+        /// <summary>
+        /// Removes the last test's data folder and puts back the registry values that it set.
+        /// </summary>
+        public static void Clean()
         {
             if (s_LastDataPath != null)
             {
                 try { Directory.Delete(s_LastDataPath, true); } catch (IOException) { }
             }
-            string dir = Path.Combine(Path.GetTempPath(), "lf-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(dir, "Data"));
-            foreach (string f in new[] { "UOM.xsd", "UOM.xml", "MilaFenOptions.xml" })
-                File.Copy(Path.Combine(Repo(), "002_LorvaFen", "Data", f), Path.Combine(dir, "Data", f));
-            using (RegistryKey k = Registry.CurrentUser.CreateSubKey(@"Software\Zenvono\MilaFen"))
-                k.SetValue("DataPath", dir);
-            return s_LastDataPath = dir;
+            s_LastDataPath = null;
+            Machine.RestoreRegistry();
         }
 
         public static string Log(string dir)
@@ -166,22 +179,6 @@ namespace BackEnd.Tests.LorvaFen
                 if (!m_Process.HasExited) m_Process.Kill();
                 m_Process.WaitForExit();
                 m_Process.Dispose();
-            }
-        }
-
-        public static string Repo([CallerFilePath] string me = "") { return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(me), "..", "..", "..")); }
-
-        /// <summary>
-        /// A SQLite file (the SQL Server Compact stand-in) made from a schema script with sqlite3.
-        /// </summary>
-        public static void MakeDatabase(string file, string script, string extraSql = "")
-        {
-            var psi = new ProcessStartInfo("sqlite3", "\"" + file + "\"") { UseShellExecute = false, RedirectStandardInput = true };
-            using (Process p = Process.Start(psi))
-            {
-                p.StandardInput.Write(File.ReadAllText(script) + "\n" + extraSql);
-                p.StandardInput.Close();
-                p.WaitForExit();
             }
         }
 

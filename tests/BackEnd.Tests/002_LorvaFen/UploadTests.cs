@@ -18,8 +18,7 @@ namespace BackEnd.Tests.LorvaFen
         public void TheMsDynamicsDataIsUploadedToTheMvpServiceOrRefusedForAWrongLogin()
         {
             string dir = LF.NewDataPath();
-            string db = Path.Combine(dir, "LuxDB35.sdf");
-            LF.MakeDatabase(db, Path.Combine(LF.Repo(), "stubs", "OnSiteEstimator", "OSE.sql"),
+            string db = Machine.InstallEstimator(Path.Combine(dir, "OSE"),
                 "INSERT INTO tblCommon_Product (ProductID, UserSku, UserDescription, Unit, ListPrice) VALUES (7, 'SKU7', 'Door', 'EA', 120.5);");
             string server = Path.Combine(dir, "mvp");
             Directory.CreateDirectory(Path.Combine(server, "received"));

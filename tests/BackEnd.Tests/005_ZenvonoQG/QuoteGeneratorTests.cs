@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.SqlServerCe;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using Microsoft.Win32;
 using Xunit;
 using Zenvono.QG;
 
@@ -23,7 +20,6 @@ namespace BackEnd.Tests.QuoteGenerator
     public class QuoteGeneratorTests : IDisposable
     {
         private readonly string data = Path.Combine(Path.GetTempPath(), "qg-" + Guid.NewGuid().ToString("N")) + "/";
-        private readonly Dictionary<string, object> savedRegistry = new Dictionary<string, object>();
         private readonly List<string> boxes = new List<string>();
         private readonly Timer closer = new Timer { Interval = 500 };
         private frmMain main;
@@ -33,13 +29,13 @@ namespace BackEnd.Tests.QuoteGenerator
             Directory.CreateDirectory(data + "Data");
             Directory.CreateDirectory(data + "Schemas");
             Directory.CreateDirectory(data + "DTools/Material");
-            foreach (string f in Directory.GetFiles(RepoFile("005_ZenvonoQG/Data")))
+            foreach (string f in Directory.GetFiles(Machine.Repo("005_ZenvonoQG/Data")))
                 File.Copy(f, data + "Data/" + Path.GetFileName(f));
-            foreach (string f in Directory.GetFiles(RepoFile("005_ZenvonoQG/Schemas")))
+            foreach (string f in Directory.GetFiles(Machine.Repo("005_ZenvonoQG/Schemas")))
                 File.Copy(f, data + "Schemas/" + Path.GetFileName(f));
-            MakeDb(data + "QG.sdf", File.ReadAllText(RepoFile("005_ZenvonoQG/Database/QG.sql")));
-            SetRegistry("QG", "DataPath", data);
-            SetRegistry("Design Tools", "DToolsDir", data + "DTools");
+            Machine.MakeDatabase(data + "QG.sdf", File.ReadAllText(Machine.Repo("005_ZenvonoQG/Database/QG.sql")));
+            Machine.SetRegistry("QG", "DataPath", data);
+            Machine.SetRegistry("Design Tools", "DToolsDir", data + "DTools");
         }
 
         [Fact]
@@ -163,42 +159,8 @@ namespace BackEnd.Tests.QuoteGenerator
         {
             closer.Dispose();
             if (main != null) main.Dispose();
-            foreach (KeyValuePair<string, object> kv in savedRegistry)
-            {
-                string[] k = kv.Key.Split('|');
-                using (RegistryKey key = Registry.CurrentUser.CreateSubKey("Software\\Zenvono\\" + k[0]))
-                {
-                    if (kv.Value == null) key.DeleteValue(k[1], false); else key.SetValue(k[1], kv.Value);
-                    key.Flush();
-                }
-            }
+            Machine.RestoreRegistry();
             try { Directory.Delete(data, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
-        }
-
-        private void SetRegistry(string app, string name, string value)
-        {
-            using (RegistryKey key = Registry.CurrentUser.CreateSubKey("Software\\Zenvono\\" + app))
-            {
-                savedRegistry[app + "|" + name] = key.GetValue(name);
-                key.SetValue(name, value);
-            }
-        }
-
-        private static string RepoFile(string relative, [CallerFilePath] string self = "")
-        {
-            return Path.Combine(Path.GetDirectoryName(self), "..", "..", "..", relative);
-        }
-
-        private static void MakeDb(string path, string sql)
-        {
-            File.WriteAllBytes(path, new byte[0]);
-            string script = string.Join("\n", sql.Split('\n').Select(l => l.Contains("--") ? l.Substring(0, l.IndexOf("--")) : l));
-            using (SqlCeConnection conn = new SqlCeConnection { ConnectionString = "Data Source = '" + path + "';" })
-            {
-                conn.Open();
-                foreach (string statement in script.Split(';').Where(s => s.Trim() != ""))
-                    new SqlCeCommand(statement, conn).ExecuteNonQuery();
-            }
         }
     }
 }

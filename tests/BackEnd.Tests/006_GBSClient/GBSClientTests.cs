@@ -14,11 +14,12 @@ namespace BackEnd.Tests.GBS
 {
 	/// <summary>
 	/// GBSClient's jobs through its own handlers, against the stand-in analysis server on a free
-	/// port. A script named iexplore on PATH stands for the browser and records the URLs it gets.
+	/// port. A script named iexplore on PATH, in the test's own folder, stands for the browser and records
+	/// the URLs it gets.
 	/// </summary>
 	public class GBSClientTests : IDisposable
 	{
-		private static readonly string sBrowserDir = Path.Combine(Path.GetTempPath(), "gbs-browser");
+		private static readonly string sPath = Environment.GetEnvironmentVariable("PATH");
 		private readonly string sData = Path.Combine(Path.GetTempPath(), "gbs-" + Guid.NewGuid().ToString("N"));
 		private readonly AnalysisServer oServer;
 		private readonly AppDomain oDomain;
@@ -31,17 +32,16 @@ namespace BackEnd.Tests.GBS
 			RegistryKey oKey = Registry.CurrentUser.CreateSubKey("Control Panel\\Desktop\\WindowMetrics");
 			if (oKey.GetValue("IconFont") == null) oKey.SetValue("IconFont", new byte[] { 245, 255, 255, 255 });
 			oKey.Close();
-			// A user who has turned the startup tips off: the window then opens without a dialog.
+			// A user who has turned the startup tips off and uses no proxy: the window then opens without a dialog.
 			oKey = Registry.CurrentUser.CreateSubKey("SOFTWARE\\Autodesk\\Green Building Studio");
 			oKey.SetValue("show_tips", "false");
+			oKey.SetValue("use_proxy", "false");
 			oKey.Close();
-			Directory.CreateDirectory(sBrowserDir);
-			File.WriteAllText(Path.Combine(sBrowserDir, "iexplore"), "#!/bin/sh\necho \"$@\" >> \"" + sBrowserDir + "/urls.txt\"\n");
-			Process.Start("chmod", "+x " + Path.Combine(sBrowserDir, "iexplore")).WaitForExit();
-			File.Delete(Path.Combine(sBrowserDir, "urls.txt"));
-			if (!Environment.GetEnvironmentVariable("PATH").StartsWith(sBrowserDir)) Environment.SetEnvironmentVariable("PATH", sBrowserDir + ":" + Environment.GetEnvironmentVariable("PATH"));
-
 			Directory.CreateDirectory(sData);
+			File.WriteAllText(Path.Combine(sData, "iexplore"), "#!/bin/sh\necho \"$@\" >> \"" + sData + "/urls.txt\"\n");
+			Process.Start("chmod", "+x " + Path.Combine(sData, "iexplore")).WaitForExit();
+			Environment.SetEnvironmentVariable("PATH", sData + ":" + sPath);
+
 			File.WriteAllText(Path.Combine(sData, "users.xml"), "<gbs><consumer key='gbsclient-desktop' secret='6e1b0d3a-desktop-secret'/><user name='ann' password='pw1'/></gbs>");
 			File.WriteAllText(Path.Combine(sData, "projects.xml"), "<projects><project id='7' date='2009-05-01' rights='(Owner)' title='Tower' user='ann'/><project id='8' date='2009-06-12' rights='(Read Only)' title='Library' user='ann'/></projects>");
 			File.WriteAllText(Path.Combine(sData, "runs.xml"), "<runs><Run id='1' date='2009-05-02' title='Base' projectId='7' status='Analysis Completed' file=''/><Run id='2' date='2009-05-20' title='Glazing' projectId='7' status='Analysis Pending' file=''/></runs>");
@@ -68,6 +68,7 @@ namespace BackEnd.Tests.GBS
 			d.Close();
 			// The domain is not unloaded: libgdiplus keeps callbacks into it, and later forms of this process would reach them.
 			oServer.Dispose();
+			Environment.SetEnvironmentVariable("PATH", sPath);
 			Directory.Delete(sData, true);
 		}
 
@@ -80,7 +81,7 @@ namespace BackEnd.Tests.GBS
 
 		private string LastBrowserUrl()
 		{
-			string sFile = Path.Combine(sBrowserDir, "urls.txt");
+			string sFile = Path.Combine(sData, "urls.txt");
 			for (int i = 0; i < 50 && !File.Exists(sFile); i++) Thread.Sleep(100);
 			return File.ReadAllLines(sFile).Last();
 		}

@@ -4,10 +4,8 @@ using System.Data.SqlServerCe;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.Text;
-using Microsoft.Win32;
 using ValvoRio;
 using Xunit;
 
@@ -15,8 +13,8 @@ namespace BackEnd.Tests.MVP
 {
     /// <summary>
     /// The jobs of 007 clsWebService against the stand-in MVP server (stubs/MVPServer), started here on a
-    /// free port. App 1 logs and downloads into the OSE folder (registry OSE dbPath, database from
-    /// stubs/OnSiteEstimator/OSE.sql), app 2 into the QG folder (registry QG SQL_dbPath).
+    /// free port. App 1 logs and downloads into the OSE folder (as stubs/OnSiteEstimator/setup.sh
+    /// installs it), app 2 into the QG folder (registry QG SQL_dbPath).
     /// </summary>
     [Collection("ZenvonoRegistry")]
     public class clsWebServiceTests : IDisposable
@@ -24,7 +22,6 @@ namespace BackEnd.Tests.MVP
         private readonly string root = Path.Combine(Path.GetTempPath(), "valvorio-" + Guid.NewGuid().ToString("N"));
         private readonly string ose, qg, data;
         private readonly MVPServer.Server server;
-        private readonly Dictionary<string, object> savedRegistry = new Dictionary<string, object>();
 
         public clsWebServiceTests()
         {
@@ -35,14 +32,10 @@ namespace BackEnd.Tests.MVP
 
         private MVPServer.Server Setup()
         {
-            Directory.CreateDirectory(Path.Combine(ose, "TakeoffsWEB"));
+            Machine.InstallEstimator(ose);
             Directory.CreateDirectory(Path.Combine(qg, "WebDownloads"));
-            SetRegistry("OSE", "dbPath", ose); SetRegistry("OSE", "dbName", "OSE");
-            SetRegistry("QG", "SQL_dbPath", qg); SetRegistry("QG", "SQL_dbName", "QG.sdf");
-
-            string schema = File.ReadAllText(RepoFile("stubs/OnSiteEstimator/OSE.sql"));
-            MakeDb(Path.Combine(ose, "OSE.sdf"), schema);
-            MakeDb(Path.Combine(qg, "QG.sdf"),
+            Machine.SetRegistry("QG", "SQL_dbPath", qg); Machine.SetRegistry("QG", "SQL_dbName", "QG.sdf");
+            Machine.MakeDatabase(Path.Combine(qg, "QG.sdf"),
                 "CREATE TABLE tblMspProducts(Sku NVARCHAR(50), Description NVARCHAR(250), Unit NVARCHAR(25));" +
                 "INSERT INTO tblMspProducts VALUES ('OLD', 'Old product', 'EA');" +
                 "CREATE TABLE tblWebDownloadLOG(DownloadDate NVARCHAR(100), Estimator NVARCHAR(100), WebAcct NVARCHAR(100), FileName NVARCHAR(100), TakeoffName NVARCHAR(100), TakeoffID BIGINT);");
@@ -67,15 +60,7 @@ namespace BackEnd.Tests.MVP
         public void Dispose()
         {
             if (server != null) server.Dispose();
-            foreach (KeyValuePair<string, object> kv in savedRegistry)
-            {
-                string[] k = kv.Key.Split('|');
-                using (RegistryKey key = Registry.CurrentUser.CreateSubKey("Software\\Zenvono\\" + k[0]))
-                {
-                    if (kv.Value == null) key.DeleteValue(k[1], false); else key.SetValue(k[1], kv.Value);
-                    key.Flush();
-                }
-            }
+            Machine.RestoreRegistry();
             try { Directory.Delete(root, true); } catch (IOException) { }
         }
 
@@ -111,7 +96,7 @@ namespace BackEnd.Tests.MVP
 
             Assert.Contains("<Address>12 Oak St</Address>", File.ReadAllText(Path.Combine(ose, "TakeoffsWEB", "Smith & Co_12 Oak St_101.xml")));
             Assert.Equal(new[] { "Smith & Co_12 Oak St_101|Bob|True|Acme Lumber|Kitchen|101|7", "Garage_102|Bob|False|Acme Lumber|Garage|102|7" },
-                Rows(Path.Combine(ose, "OSE.sdf"), "SELECT Name, Estimator, ContainsDataYN, AccountName, TakeoffName, TakeoffID, PosID FROM tblMVP_TakeoffDownloadLOG ORDER BY TakeoffID"));
+                Rows(Path.Combine(ose, "LuxDB35.sdf"), "SELECT Name, Estimator, ContainsDataYN, AccountName, TakeoffName, TakeoffID, PosID FROM tblMVP_TakeoffDownloadLOG ORDER BY TakeoffID"));
         }
 
         [Fact]
@@ -171,33 +156,6 @@ namespace BackEnd.Tests.MVP
             string d = Path.Combine(root, name);
             Directory.CreateDirectory(d);
             return d;
-        }
-
-        private void SetRegistry(string app, string name, string value)
-        {
-            using (RegistryKey key = Registry.CurrentUser.CreateSubKey("Software\\Zenvono\\" + app))
-            {
-                savedRegistry[app + "|" + name] = key.GetValue(name);
-                key.SetValue(name, value);
-            }
-        }
-
-        /// <summary>A file of the repository, found from this source file's place (tests/BackEnd.Tests/007_ValvoRio).</summary>
-        private static string RepoFile(string relative, [CallerFilePath] string self = "")
-        {
-            return Path.Combine(Path.GetDirectoryName(self), "..", "..", "..", relative);
-        }
-
-        private static void MakeDb(string path, string sql)
-        {
-            File.WriteAllBytes(path, new byte[0]);
-            string script = string.Join("\n", sql.Split('\n').Where(l => !l.TrimStart().StartsWith("--")));
-            using (SqlCeConnection conn = new SqlCeConnection { ConnectionString = "Data Source = '" + path + "';" })
-            {
-                conn.Open();
-                foreach (string statement in script.Split(';').Where(s => s.Trim() != ""))
-                    new SqlCeCommand(statement, conn).ExecuteNonQuery();
-            }
         }
 
         private static string[] Rows(string path, string sql)
