@@ -32,6 +32,9 @@ CREATE TABLE tblCommon_ProductDetails(ProductID BIGINT, ImageName NVARCHAR(250),
 -- (ProductID, 0 = updated / 1 = added)
 CREATE TABLE tblCommon_ProductsUpdated(ProductID BIGINT, Col2 BIT);
 CREATE TABLE tblCommon_ProductCategories(ID INT, Name NVARCHAR(100), Col3 INT, DisplayName NVARCHAR(100), Col5 INT);
+-- An installed estimator's list starts with one category: 002 clsExport numbers a new one MAX(ID) + 1
+-- and adds none to an empty list.
+INSERT INTO tblCommon_ProductCategories VALUES (1, 'GENERAL', 0, 'GENERAL', 0);
 CREATE TABLE tblCommon_AssignedProductCategories(ProductID BIGINT, ProductCategoryID INT);
 CREATE TABLE tblCommon_Images(ImageID INT, ImageFileName NVARCHAR(250));
 -- Discounts: names as 002 clsUpload writes them to the web service.

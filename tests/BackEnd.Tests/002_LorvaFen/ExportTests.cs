@@ -66,9 +66,8 @@ namespace BackEnd.Tests.LorvaFen
         public void TheOnSiteEstimatorDatabaseGetsTheProductsAndCategories()
         {
             string dir = LF.NewDataPath();
-            // A new category gets MAX(ID) + 1, so the estimator's list starts with one. The categories step
-            // finds the estimator's database through its registry values only.
-            string db = Machine.InstallEstimator(dir, "INSERT INTO tblCommon_ProductCategories VALUES (1, 'GENERAL', 0, 'GENERAL', 0);");
+            // The categories step finds the estimator's database through its registry values only.
+            string db = Machine.InstallEstimator(dir);
             Run(dir, new Dictionary<string, string> { { "ONSITE ESTIMATOR", db } });
 
             Assert.True(File.Exists(Path.Combine(dir, "BU_LuxDB35.sdf")));
