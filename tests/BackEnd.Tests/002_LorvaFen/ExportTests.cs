@@ -52,8 +52,8 @@ namespace BackEnd.Tests.LorvaFen
             string db = Path.Combine(dir, "QG.sdf");
             // 002 writes the Quote Generator layouts up to database version 3.1; the shipped schema is
             // 3.6, whose tblProducts has three more columns at its end.
-            LF.MakeDatabase(db, Path.Combine(LF.Repo(), "005_ZenvonoQG", "Database", "QG.sql"),
-                "ALTER TABLE tblProducts DROP COLUMN SecondaryCategory; ALTER TABLE tblProducts DROP COLUMN SupplierName;"
+            Machine.MakeDatabase(db, File.ReadAllText(Machine.Repo("005_ZenvonoQG/Database/QG.sql"))
+                + "\nALTER TABLE tblProducts DROP COLUMN SecondaryCategory; ALTER TABLE tblProducts DROP COLUMN SupplierName;"
                 + " ALTER TABLE tblProducts DROP COLUMN SupplierSku; UPDATE tblSystem SET DBversion = 3.1;");
             Run(dir, new Dictionary<string, string> { { "QUOTE GENERATOR SQL", db } });
 
@@ -66,11 +66,9 @@ namespace BackEnd.Tests.LorvaFen
         public void TheOnSiteEstimatorDatabaseGetsTheProductsAndCategories()
         {
             string dir = LF.NewDataPath();
-            string db = Path.Combine(dir, "LuxDB35.sdf");
-            // A new category gets MAX(ID) + 1, so the estimator's list starts with one.
-            LF.MakeDatabase(db, Path.Combine(LF.Repo(), "stubs", "OnSiteEstimator", "OSE.sql"),
-                "INSERT INTO tblCommon_ProductCategories VALUES (1, 'GENERAL', 0, 'GENERAL', 0);");
-            RunIntoEstimator(dir, db);
+            // The categories step finds the estimator's database through its registry values only.
+            string db = Machine.InstallEstimator(dir);
+            Run(dir, new Dictionary<string, string> { { "ONSITE ESTIMATOR", db } });
 
             Assert.True(File.Exists(Path.Combine(dir, "BU_LuxDB35.sdf")));
             Assert.Contains("Export to ONSITE ESTIMATOR done.", LF.Log(dir));
@@ -84,28 +82,13 @@ namespace BackEnd.Tests.LorvaFen
         public void ASecondExportIntoTheOnSiteEstimatorDatabaseUpdatesAndAddsProducts()
         {
             string dir = LF.NewDataPath();
-            string db = Path.Combine(dir, "LuxDB35.sdf");
-            LF.MakeDatabase(db, Path.Combine(LF.Repo(), "stubs", "OnSiteEstimator", "OSE.sql"));
-            RunIntoEstimator(dir, db);
+            string db = Machine.InstallEstimator(dir);
+            Run(dir, new Dictionary<string, string> { { "ONSITE ESTIMATOR", db } });
             // the next product gets MAX(ProductID) + 1, ProductID being BIGINT
-            RunIntoEstimator(dir, db, "BT1|BisTrack item|a|b|LUMBER|12.50|6.25|9|8|7\nBT3|Third item|a|b|TRIM|2|1|1|1|1\n");
+            Run(dir, new Dictionary<string, string> { { "ONSITE ESTIMATOR", db } }, content: "BT1|BisTrack item|a|b|LUMBER|12.50|6.25|9|8|7\nBT3|Third item|a|b|TRIM|2|1|1|1|1\n");
 
             Assert.Equal(2, LF.Log(dir).Split(new[] { "Export to ONSITE ESTIMATOR done." }, StringSplitOptions.None).Length - 1);
             Assert.Equal("2|BT1|6.25\n3|BT2|1.0\n4|BT3|1.0", LF.Query(db, "SELECT ProductID, UserSku, Cost FROM tblCommon_Product ORDER BY ProductID"));
-        }
-
-        /// <summary>
-        /// Exports to the estimator's database db; the categories step finds it through its registry value only.
-        /// </summary>
-        static void RunIntoEstimator(string dir, string db, string content = null)
-        {
-            using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Zenvono\OSE"))
-            {
-                object old = key.GetValue("dbPath");
-                key.SetValue("dbPath", dir);
-                try { Run(dir, new Dictionary<string, string> { { "ONSITE ESTIMATOR", db } }, content: content); }
-                finally { if (old == null) key.DeleteValue("dbPath", false); else key.SetValue("dbPath", old); }
-            }
         }
 
         [Fact]
