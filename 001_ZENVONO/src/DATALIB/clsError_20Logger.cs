@@ -286,13 +286,7 @@ public class clsErrorHandler
             // file when it cannot be read.
             if (IsLogFileXMLWellFormed(errDataTable, Error_Log_Path))
             {
-                if (File.Exists(Error_Log_Path))
-                {
-                    // Reading again after a successful check loads the same rows a second time
-                    // into the same table.
-                    errDataTable.ReadXml(Error_Log_Path);
-                }
-                else
+                if (!File.Exists(Error_Log_Path))
                 {
                     errDataTable.WriteXml(Error_Log_Path, XmlWriteMode.WriteSchema, true);
                 }

@@ -115,6 +115,8 @@ namespace BackEnd.Tests.ZenvonoLib
 
 			ArrayList al = RegExHandler.GetKeyValuePairsAsArrayList("// n=0\r\nA=1\r\n\r\n/* x\r\n */B=2\r\nC=3", true);
 			Assert.Equal(new object[] { "A=1\r\n", "B=2\r\n" }, al.ToArray());
+			al = RegExHandler.GetKeyValuePairsAsArrayList("USER=ann // trailing\r\nPASS=x\r\n", true);
+			Assert.Equal(new object[] { "USER=ann \r\n", "PASS=x\r\n" }, al.ToArray());
 
 			Assert.Equal("X-1 X-2", RegExHandler.ReplaceString("a-1 A-2", "a-(\\d)", "X-$1"));
 		}

@@ -68,6 +68,25 @@ namespace BackEnd.Tests.ZenvonoLib
 		}
 
 		[Fact]
+		public void LoadCreateErrorDataTable_ReadsEachEntryOnce()
+		{
+			string strSaved = clsErrorHandler.Error_Log_Path;
+			string strLog = Path.Combine(Path.GetTempPath(), "zv-errlog-" + Guid.NewGuid().ToString("N") + ".log");
+			clsErrorHandler.Error_Log_Path = strLog;
+			try
+			{
+				clsErrorHandler.AddErrorItem(Thrown("first"));
+				clsErrorHandler.AddErrorItem(Thrown("second"));
+				Assert.Equal(2, clsErrorHandler.LoadCreateErrorDataTable().Rows.Count);
+			}
+			finally
+			{
+				clsErrorHandler.Error_Log_Path = strSaved;
+				File.Delete(strLog);
+			}
+		}
+
+		[Fact]
 		public void GetErrorLineNumber_ReadsTheTrailingLineMarker_ElseZero()
 		{
 			Assert.Equal(42, clsErrorHandler.GetErrorLineNumber("at X.Y() in C:\\src\\a.cs:line 42"));

@@ -66,9 +66,9 @@ namespace ZENVONO.UTILLIB.REGEXP
 			{
 				if(sLiteral.Closer == "" || sLiteral.Closer == null	)
 				{
-					// With no Closer, the match runs from Opener through the next "\r\n" pair,
-					// which is removed too. So "// note\r\nA=1" becomes "A=1".
-					sRegEx = sLiteral.Opener  + @"[\w\W]+?\r\n";
+					// With no Closer, the match runs from Opener up to the next "\r\n" pair,
+					// which stays. So "A=1 // note\r\nB=2" becomes "A=1 \r\nB=2".
+					sRegEx = sLiteral.Opener  + @"[\w\W]+?(?=\r\n)";
 				}
 				else
 				{
