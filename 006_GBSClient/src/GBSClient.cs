@@ -1650,7 +1650,7 @@ namespace GBSClient
 		{
 			try
 			{
-				if (File.Exists(Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\")) + "\\xml2vrml.xsl"))
+				if (File.Exists(Application.StartupPath + "\\xml2vrml.xsl"))
 				{
 					string ns = "http://www.gbxml.org/schema";
 					if (this.dlgFile.FileName.Length == 0)
@@ -1683,7 +1683,7 @@ namespace GBSClient
 								xmlDocument.LoadXml(xmlString);
 							}
 							XslTransform xslTransform = new XslTransform();
-							xslTransform.Load(Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\")) + "\\xml2vrml.xsl");
+							xslTransform.Load(Application.StartupPath + "\\xml2vrml.xsl");
 							Stream stream = new MemoryStream();
 							XsltArgumentList xsltArgumentList = new XsltArgumentList();
 							// A checked box passes a partial transparency to the stylesheet, 0.4
@@ -1709,14 +1709,21 @@ namespace GBSClient
 							streamReader.Close();
 							stream.Close();
 							// The .vrml file is opened through the shell association for that
-							// extension.
-							Process.Start(this.dlgFile.FileName.Substring(0, this.dlgFile.FileName.Length - 3) + "vrml");
+							// extension; Mono's shell hands no document on, so there xdg-open opens it.
+							if (Environment.OSVersion.Platform == PlatformID.Unix)
+							{
+								Process.Start("xdg-open", "\"" + this.dlgFile.FileName.Substring(0, this.dlgFile.FileName.Length - 3) + "vrml\"");
+							}
+							else
+							{
+								Process.Start(this.dlgFile.FileName.Substring(0, this.dlgFile.FileName.Length - 3) + "vrml");
+							}
 						}
 					}
 				}
 				else
 				{
-					Interaction.MsgBox("The XSLT Stylesheet (" + Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\")) + "\\xml2vrml.xsl) can not be found. It is required for this command to work.", MsgBoxStyle.OkOnly, null);
+					Interaction.MsgBox("The XSLT Stylesheet (" + Application.StartupPath + "\\xml2vrml.xsl) can not be found. It is required for this command to work.", MsgBoxStyle.OkOnly, null);
 				}
 			}
 			catch (Exception projectError)

@@ -37,7 +37,8 @@ namespace BackEnd.Tests.GBS
 			oKey.Close();
 			Directory.CreateDirectory(sBrowserDir);
 			File.WriteAllText(Path.Combine(sBrowserDir, "iexplore"), "#!/bin/sh\necho \"$@\" >> \"" + sBrowserDir + "/urls.txt\"\n");
-			Process.Start("chmod", "+x " + Path.Combine(sBrowserDir, "iexplore")).WaitForExit();
+			File.Copy(Path.Combine(sBrowserDir, "iexplore"), Path.Combine(sBrowserDir, "xdg-open"), true);
+			Process.Start("chmod", "+x " + Path.Combine(sBrowserDir, "iexplore") + " " + Path.Combine(sBrowserDir, "xdg-open")).WaitForExit();
 			File.Delete(Path.Combine(sBrowserDir, "urls.txt"));
 			if (!Environment.GetEnvironmentVariable("PATH").StartsWith(sBrowserDir)) Environment.SetEnvironmentVariable("PATH", sBrowserDir + ":" + Environment.GetEnvironmentVariable("PATH"));
 
@@ -146,27 +147,52 @@ namespace BackEnd.Tests.GBS
 			Assert.Equal(new[] { "Base", "Glazing", "Tower v2" }, d.Items("lstRuns"));
 		}
 
-		[Fact]
-		public void CommandLine_AGbXmlPathGivenAtStartIsTheFileForTheNewRun()
+		/// <summary>
+		/// GBSClient reads its own process's command line and finds its stylesheet beside the program,
+		/// so a small program in the data folder, started with the model's path, opens the window and
+		/// runs sMain; returns what it writes. A message box would block it: it is then stopped.
+		/// </summary>
+		private string Launch(string sModel, string sMain)
 		{
-			// GBSClient reads its own process's command line, so a small program started with the
-			// path opens the window and reports what its Load made of it.
-			string sModel = Path.Combine(sData, "tower.xml");
-			File.WriteAllText(sModel, "<gbXML/>");
 			string sLauncher = Path.Combine(sData, "launch.exe");
 			CompilerResults oBuilt = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(
 				new CompilerParameters(new[] { Path.Combine(sBin, "GBSClient.exe"), "System.dll", "System.Windows.Forms.dll" }, sLauncher) { GenerateExecutable = true },
 				"using System.Windows.Forms; class L { static object P(object o, string s) { return o.GetType().GetProperty(s, (System.Reflection.BindingFlags)36).GetValue(o); }" +
-				" static void Main() { var f = new GBSClient.GBSClient(); f.Show(); Application.DoEvents(); System.Console.Write(((FileDialog)P(f, \"dlgFile\")).FileName" +
-				" + \"|\" + ((Control)P(f, \"txtRunTitle\")).Text + \"|\" + ((Control)P(f, \"btnVRML\")).Enabled); } }");
+				" static void Main() { var f = new GBSClient.GBSClient(); f.Show(); Application.DoEvents(); " + sMain + " } }");
 			Assert.Empty(oBuilt.Errors);
 			ProcessStartInfo oStart = new ProcessStartInfo("mono", sLauncher + " " + sModel) { UseShellExecute = false, RedirectStandardOutput = true };
 			oStart.EnvironmentVariables["MONO_PATH"] = sBin;
 			Process oLauncher = Process.Start(oStart);
-			string sOut = oLauncher.StandardOutput.ReadToEnd();
-			oLauncher.WaitForExit();
+			if (!oLauncher.WaitForExit(60000)) oLauncher.Kill();
+			return oLauncher.StandardOutput.ReadToEnd();
+		}
+
+		[Fact]
+		public void CommandLine_AGbXmlPathGivenAtStartIsTheFileForTheNewRun()
+		{
+			string sModel = Path.Combine(sData, "tower.xml");
+			File.WriteAllText(sModel, "<gbXML/>");
+			string sOut = Launch(sModel, "System.Console.Write(((FileDialog)P(f, \"dlgFile\")).FileName" +
+				" + \"|\" + ((Control)P(f, \"txtRunTitle\")).Text + \"|\" + ((Control)P(f, \"btnVRML\")).Enabled);");
 			// The title is the path after its last backslash: on Linux, where there is none, the whole path.
 			Assert.Equal(sModel + "|" + sModel + "|True", sOut);
+		}
+
+		[Fact]
+		public void ViewVrml_WritesTheModelsSurfacesBesideIt_AndOpensTheFile()
+		{
+			string sModel = Path.Combine(sData, "tower.xml");
+			File.WriteAllText(sModel, "<gbXML xmlns='http://www.gbxml.org/schema'><Surface id='r1' surfaceType='Roof'><PlanarGeometry><PolyLoop>" +
+				"<CartesianPoint><Coordinate>0</Coordinate><Coordinate>0</Coordinate><Coordinate>3</Coordinate></CartesianPoint>" +
+				"<CartesianPoint><Coordinate>4</Coordinate><Coordinate>0</Coordinate><Coordinate>3</Coordinate></CartesianPoint></PolyLoop></PlanarGeometry></Surface></gbXML>");
+			File.Copy(Path.Combine(sBin, "xml2vrml.xsl"), Path.Combine(sData, "xml2vrml.xsl"));
+			Launch(sModel, "f.GetType().GetMethod(\"btnVRML_Click\", (System.Reflection.BindingFlags)36).Invoke(f, new object[] { f, System.EventArgs.Empty });");
+			string sVrml = File.ReadAllText(Path.Combine(sData, "tower.vrml"));
+			Assert.StartsWith("#VRML V2.0 utf8", sVrml);
+			Assert.Contains("# r1 (Roof)", sVrml);
+			Assert.Contains("diffuseColor 0.7 0.3 0.3 transparency 0.4", sVrml);
+			Assert.Contains("4 0 3,", sVrml);
+			Assert.Equal(Path.Combine(sData, "tower.vrml"), LastBrowserUrl());
 		}
 
 		[Fact]
