@@ -1,4 +1,5 @@
 using System;
+using System.Text;
 using System.Windows.Forms;
 using System.Security.Cryptography;
 using System.IO;

@@ -1,3 +1,4 @@
+using EnterpriseDT.Net.Ftp;
 using System.Windows.Forms;
 using System;
 

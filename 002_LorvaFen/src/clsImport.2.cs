@@ -1,6 +1,8 @@
 using System;
 using System.Data;
+using System.Data.OleDb;
 using System.Windows.Forms;
+using System.Collections.Generic;
 using System.IO;
 
 namespace LorvaFen

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
 

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using System.IO;
+using LorvaFen;
 using System.Data.SqlServerCe;
 
 namespace LorvaFen

@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using System.Text;
 using System.IO;
 using System.Data;
 using System.Windows.Forms;

@@ -6,6 +6,8 @@ using System.Text;
 using System.Drawing;
 using System.IO;
 using System.Xml;
+using ICSharpCode.SharpZipLib.GZip;
+using ICSharpCode.SharpZipLib.Core;
 
 using ValvoRio;
 

@@ -1,5 +1,7 @@
 using System;
 using System.Windows.Forms;
+using C1.Win.C1TrueDBGrid;
+using C1.C1Excel;
 
 namespace LorvaFen
 {

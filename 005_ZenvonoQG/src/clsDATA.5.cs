@@ -5,7 +5,9 @@ namespace Zenvono.QG
 	using System;
 	using System.Data;
 	using System.Data.SqlServerCe;
+	using ICSharpCode.SharpZipLib.Checksum;
 	using System.IO;
+	using ICSharpCode.SharpZipLib.Zip;
 	using System.Windows.Forms;
 	using System.Xml;
 

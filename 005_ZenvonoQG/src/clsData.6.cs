@@ -3,6 +3,7 @@ using System.IO;
 using System.Data;
 using System.Xml;
 using System.Windows.Forms;
+using ICSharpCode.SharpZipLib.Zip;
 
 namespace Zenvono.QG
 {

@@ -8,6 +8,7 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
+using ICSharpCode.SharpZipLib.Zip;
 
 namespace Zenvono.QG
 {

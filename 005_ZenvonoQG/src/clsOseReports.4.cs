@@ -3,6 +3,7 @@ using System.Data;
 using System.Data.SqlServerCe;
 using System.Drawing;
 using C1.C1Report;
+using ICSharpCode.SharpZipLib.Zip;
 
 namespace Zenvono.QG
 {

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Data;
 using System.Drawing;
 using C1.C1Report;
+using ICSharpCode.SharpZipLib;
 using System.Windows.Forms;
 using System.Data.SqlServerCe;
 

@@ -7,6 +7,8 @@ using System.Data;
 using System.Collections;
 using System.Drawing;
 using C1.C1Report;
+using ICSharpCode.SharpZipLib.Zip;
+using ICSharpCode.SharpZipLib.Core;
 using System.Data.SqlServerCe;
 
 namespace Zenvono.QG

@@ -6,6 +6,7 @@ using System.Data;
 using System.Xml;
 using C1.C1Excel;
 using System.IO;			// Data File
+using ICSharpCode.SharpZipLib.Zip;
 using System.Collections.Generic;
 
 namespace Zenvono.QG {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using System.Collections;
+using ICSharpCode.SharpZipLib.Zip;
 using System.Data.SqlServerCe;
 
 namespace Zenvono.QG

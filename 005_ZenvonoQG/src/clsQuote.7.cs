@@ -7,6 +7,7 @@ using System.Data;
 using System.IO;
 using System.Data.SqlClient;
 using System.ComponentModel;
+using ICSharpCode.SharpZipLib.Zip;
 
 
 

@@ -4,6 +4,7 @@ using System.Data;
 using System.Data.SqlServerCe;
 using System.Windows.Forms;
 using System.Collections;
+using ICSharpCode.SharpZipLib.Zip;
 using C1.Win.C1TrueDBGrid;
 using C1.C1Excel;
 using C1.C1Report;

@@ -1,6 +1,7 @@
 namespace Zenvono.QG {
     using C1.C1Excel;
     using C1.Win.C1TrueDBGrid;
+    using ICSharpCode.SharpZipLib.Zip;
     using ValvoRio;
     using Microsoft.Win32;
     using System;

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using Zenvono;
+using ICSharpCode.SharpZipLib.Zip;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.Common;

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Diagnostics;
 
 /* ver 2.0.6 start */
+using ICSharpCode.SharpZipLib.Zip;
 /* ver 2.0.6 stop */
 /* ver 2.0.4.5 start */
 using System.Data.SqlServerCe;

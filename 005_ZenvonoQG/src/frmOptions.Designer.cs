@@ -7,6 +7,8 @@ using System.IO.Compression;
 using System.Text;
 using System.Windows.Forms;
 using C1.Win.C1TrueDBGrid;
+using ICSharpCode.SharpZipLib;
+using ICSharpCode.SharpZipLib.Zip;
 
 namespace Zenvono.QG
 {

@@ -7,6 +7,7 @@ using System.Data;
 using C1.Win.C1TrueDBGrid;
 using System.Data.SqlClient;
 
+using ICSharpCode.SharpZipLib.Zip;
 using System.Collections.Generic;
 
 namespace Zenvono.QG

@@ -6,6 +6,7 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Security.Cryptography; 
 
+using ICSharpCode.SharpZipLib.Zip; // added 07-18-08 - archive/compress quotes
 
 namespace Zenvono.QG
 {

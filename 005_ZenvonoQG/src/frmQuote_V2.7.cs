@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Collections;
 using System.Windows.Forms.VisualStyles;
 using C1.Win.C1TrueDBGrid;
+using ICSharpCode.SharpZipLib.Zip;
 
 namespace Zenvono.QG
 {

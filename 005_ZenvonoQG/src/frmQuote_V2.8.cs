@@ -7,6 +7,8 @@ using C1.Win.C1TrueDBGrid;
 using C1.C1Excel;
 using C1.C1Report;
 using ZENVONO;
+using ICSharpCode.SharpZipLib.Zip.Compression;
+using ICSharpCode.SharpZipLib;
 using System.Text.RegularExpressions;
 using System.Web;
 

@@ -5,6 +5,8 @@ using System.IO;
 using System.Windows.Forms;
 
 using C1.Win.C1TrueDBGrid;
+using ICSharpCode.SharpZipLib.Core;
+using ICSharpCode.SharpZipLib.Zip;
 
 
 namespace Zenvono.QG

@@ -9,6 +9,8 @@ using System.IO;
 using System.Windows.Forms;
 using C1.Win.C1Preview;
 using C1.C1Report;
+using ICSharpCode.SharpZipLib.Core;
+using ICSharpCode.SharpZipLib.Zip;
 
 namespace Zenvono.QG
 {

@@ -2,6 +2,9 @@ using System.Windows.Forms;
 using System.IO;                        // Added to be able to process paths
 
 
+using ICSharpCode.SharpZipLib.Zip;
+using ICSharpCode.SharpZipLib.Core;
+using ICSharpCode.SharpZipLib.Checksum;
 
 
 namespace Zenvono.QG

@@ -10,6 +10,7 @@ using C1.Win.C1Preview;
 using C1.Win.C1TrueDBGrid;
 using C1.C1Excel;
 using C1.C1Report;
+using ICSharpCode.SharpZipLib;
 
 namespace Zenvono.QG
 {

@@ -6,6 +6,7 @@ using System;
 using System.Data;
 using C1.C1Report;
 using C1.Win.C1TrueDBGrid;
+using ICSharpCode.SharpZipLib.Zip;
 using Zenvono;
 
 namespace Zenvono.QG {

@@ -6,6 +6,7 @@ using System.Data.SqlClient;
 using C1.Win.C1TrueDBGrid;
 using C1.C1Report;
 using C1.C1Excel;
+using ICSharpCode.SharpZipLib.Zip;
 
 namespace TALDEVIO
 {
