@@ -1932,7 +1932,15 @@ namespace GBSClient
 
 		private void LinkLabel_SSO_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
-			Process.Start(My.MySettingsProperty.Settings.GBS_ForgotUserID_Link);
+			// Mono's shell hands no address on: there xdg-open opens it
+			if (Environment.OSVersion.Platform == PlatformID.Unix)
+			{
+				Process.Start("xdg-open", "\"" + My.MySettingsProperty.Settings.GBS_ForgotUserID_Link + "\"");
+			}
+			else
+			{
+				Process.Start(My.MySettingsProperty.Settings.GBS_ForgotUserID_Link);
+			}
 		}
 	}
 

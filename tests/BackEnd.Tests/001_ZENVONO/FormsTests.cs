@@ -1,4 +1,8 @@
+using System;
 using System.Collections;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
 using System.Drawing;
 using System.Windows.Forms;
 using Xunit;
@@ -25,6 +29,34 @@ namespace BackEnd.Tests.ZenvonoLib
 				frm.ListDataArray = new ArrayList(new string[] { "four" });
 				Assert.Equal("four", lst.Items[0]);
 			}
+		}
+
+		[Fact]
+		public void AboutBox_HandsItsWebAndEmailLinksToTheDesktop()
+		{
+			string strDir = Path.Combine(Path.GetTempPath(), "about-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(strDir);
+			File.WriteAllText(Path.Combine(strDir, "xdg-open"), "#!/bin/sh\necho \"$@\" >> \"" + strDir + "/opened.txt\"\n");
+			Process.Start("chmod", "+x " + Path.Combine(strDir, "xdg-open")).WaitForExit();
+			string strPath = Environment.GetEnvironmentVariable("PATH");
+			Environment.SetEnvironmentVariable("PATH", strDir + ":" + strPath);
+			Hashtable hsh = new Hashtable();
+			hsh.Add("WebAddress", "http://localhost/");
+			hsh.Add("EmailAddress", "help@localhost");
+			try
+			{
+				using (HelpAboutForm frm = new HelpAboutForm(hsh))
+				{
+					foreach (string strHandler in new[] { "lnkWebsite_LinkClicked", "lnkEmail_LinkClicked" })
+						typeof(HelpAboutForm).GetMethod(strHandler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(frm, new object[] { null, null });
+				}
+				string strFile = Path.Combine(strDir, "opened.txt");
+				for (int i = 0; i < 50 && (!File.Exists(strFile) || File.ReadAllLines(strFile).Length < 2); i++) Thread.Sleep(100);
+				string[] strOpened = File.ReadAllLines(strFile);
+				Array.Sort(strOpened, StringComparer.Ordinal);
+				Assert.Equal(new[] { "http://localhost/", "mailto:help@localhost" }, strOpened);
+			}
+			finally { Environment.SetEnvironmentVariable("PATH", strPath); }
 		}
 
 		[Fact]

@@ -317,15 +317,21 @@ namespace ZENVONO.FORMFX.FORMS
 
         private void lnkWebsite_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            //goes to website
-            Process.Start(lnkWebsite.Text);
+            //goes to website; Mono's shell hands no address on, so there xdg-open opens it
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                Process.Start("xdg-open", "\"" + lnkWebsite.Text + "\"");
+            else
+                Process.Start(lnkWebsite.Text);
         }
 
         private void lnkEmail_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
 			// Prefixing "mailto:" makes the shell open the default mail client addressed to the
-			// label's text.
-			Process.Start("mailto:" + lnkEmail.Text);
+			// label's text (under Mono through xdg-open, as its shell hands no address on).
+			if (Environment.OSVersion.Platform == PlatformID.Unix)
+				Process.Start("xdg-open", "\"mailto:" + lnkEmail.Text + "\"");
+			else
+				Process.Start("mailto:" + lnkEmail.Text);
         }
 
         private void btnOkay_Click_1(object sender, EventArgs e)
