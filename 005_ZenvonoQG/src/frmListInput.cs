@@ -24,8 +24,9 @@ namespace Zenvono.QG
 
         public frmListInput(string Title, ArrayList array1D)
         {
-            InitializeComponent();
+            // Title first: Mono leaves room for a caption bar only if the form has a title when its border is set.
             this.Text = Title;
+            InitializeComponent();
             // Don't forget the Cancel button
             this.CancelButton = this.btnClose;
             this.AcceptButton = this.btnOK;
@@ -74,7 +75,7 @@ namespace Zenvono.QG
             this.btnOK.ForeColor = System.Drawing.SystemColors.WindowText;
             this.btnOK.Location = new System.Drawing.Point(200, 176);
             this.btnOK.Name = "btnOK";
-            this.btnOK.Size = new System.Drawing.Size(48, 20);
+            this.btnOK.Size = new System.Drawing.Size(48, 23);
             this.btnOK.TabIndex = 1;
             this.btnOK.Text = "OK";
             this.btnOK.UseVisualStyleBackColor = false;
@@ -86,7 +87,7 @@ namespace Zenvono.QG
             this.btnClose.ForeColor = System.Drawing.Color.Red;
             this.btnClose.Location = new System.Drawing.Point(8, 176);
             this.btnClose.Name = "btnClose";
-            this.btnClose.Size = new System.Drawing.Size(48, 20);
+            this.btnClose.Size = new System.Drawing.Size(48, 23);
             this.btnClose.TabIndex = 2;
             this.btnClose.Text = "Cancel";
             this.btnClose.UseVisualStyleBackColor = false;

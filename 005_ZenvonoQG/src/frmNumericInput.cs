@@ -23,8 +23,9 @@ namespace Zenvono.QG
 
         public frmNumericInput(string Title, bool ReturnDoubleYN)
         {
-            InitializeComponent();
+            // Title first: Mono leaves room for a caption bar only if the form has a title when its border is set.
             this.Text = Title;
+            InitializeComponent();
             // Don't forget the Cancel button
             this.CancelButton = this.btnClose;
             this.AcceptButton = this.btnOK;
@@ -61,7 +62,7 @@ namespace Zenvono.QG
             this.btnOK.ForeColor = System.Drawing.SystemColors.WindowText;
             this.btnOK.Location = new System.Drawing.Point(128, 40);
             this.btnOK.Name = "btnOK";
-            this.btnOK.Size = new System.Drawing.Size(40, 20);
+            this.btnOK.Size = new System.Drawing.Size(40, 23);
             this.btnOK.TabIndex = 1;
             this.btnOK.Text = "OK";
             this.btnOK.UseVisualStyleBackColor = false;
@@ -80,7 +81,6 @@ namespace Zenvono.QG
             this.numericUpDown1.Name = "numericUpDown1";
             this.numericUpDown1.Size = new System.Drawing.Size(96, 20);
             this.numericUpDown1.TabIndex = 0;
-            this.numericUpDown1.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numericUpDown1.ThousandsSeparator = true;
             this.numericUpDown1.Value = new decimal(new int[] {
             1,
@@ -95,7 +95,7 @@ namespace Zenvono.QG
             this.btnClose.ForeColor = System.Drawing.Color.Red;
             this.btnClose.Location = new System.Drawing.Point(8, 40);
             this.btnClose.Name = "btnClose";
-            this.btnClose.Size = new System.Drawing.Size(48, 20);
+            this.btnClose.Size = new System.Drawing.Size(48, 23);
             this.btnClose.TabIndex = 3;
             this.btnClose.Text = "Cancel";
             this.btnClose.UseVisualStyleBackColor = false;

@@ -36,8 +36,9 @@ namespace Zenvono.QG
 
         public frmStringInput(string InputString, string Title, string LabelText, string returnStringValidation, bool PasswordYN, string strRadioBtn1, string strRadioBtn2)
         {
-            InitializeComponent();
+            // Title first: Mono leaves room for a caption bar only if the form has a title when its border is set.
             this.Text = Title;
+            InitializeComponent();
             // Don't forget the Cancel button
             this.CancelButton = this.btnClose;
             this.AcceptButton = this.btnOK;
@@ -122,7 +123,7 @@ namespace Zenvono.QG
             this.btnOK.ForeColor = System.Drawing.SystemColors.WindowText;
             this.btnOK.Location = new System.Drawing.Point(280, 80);
             this.btnOK.Name = "btnOK";
-            this.btnOK.Size = new System.Drawing.Size(48, 20);
+            this.btnOK.Size = new System.Drawing.Size(48, 23);
             this.btnOK.TabIndex = 3;
             this.btnOK.Text = "OK";
             this.btnOK.UseVisualStyleBackColor = false;
@@ -134,7 +135,7 @@ namespace Zenvono.QG
             this.btnClose.ForeColor = System.Drawing.Color.Red;
             this.btnClose.Location = new System.Drawing.Point(8, 80);
             this.btnClose.Name = "btnClose";
-            this.btnClose.Size = new System.Drawing.Size(48, 20);
+            this.btnClose.Size = new System.Drawing.Size(48, 23);
             this.btnClose.TabIndex = 5;
             this.btnClose.Text = "Cancel";
             this.btnClose.UseVisualStyleBackColor = false;
