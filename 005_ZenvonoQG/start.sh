@@ -1,8 +1,9 @@
 #!/usr/bin/env bash
 # Starts the Quote Generator (005_ZenvonoQG) as a user has it after installing it: prepares what the
 # installer would (registry values, data folder with its subfolders, an empty database made from
-# Database/QG.sql, the shipped data files, and the plain stand-in of the partner application whose
-# presence this edition checks), then runs QG.exe under Mono, under Xvfb when there is no display.
+# Database/QG.sql, the shipped data files, and the plain stand-in of the partner application (from
+# stubs/DesignTools) whose presence this edition checks), then runs QG.exe under Mono, under Xvfb when
+# there is no display.
 #
 #   ./start.sh [program arguments, e.g. /P1=... /P6=MAXIMIZE]
 #
@@ -87,30 +88,18 @@ if [ ! -f "${DATA}QG.sdf" ]; then
 	mv "${DATA}QG.sdf.tmp" "${DATA}QG.sdf"
 fi
 
-# --- partner application stand-in (D-Tools): a plain install folder -------------------------------
-# What the program reads from it: Material\Sku.sku (its product list) and Material\Wood.typ (wood
-# types), mappedskus.txt (appended to on close); Data\ receives exported product files.
+# --- partner application stand-in (D-Tools): a plain install folder, from stubs/DesignTools -------
+# What the program reads from it: Material\Sku.sku (its product list: "DT-" products, which Tools >
+# Data > Create QG Products from DTools turns into the program's products) and Material\Wood.typ
+# (wood types); it writes mappedskus.txt there (left to the program, which starts it with its VERSION
+# line); Data\ receives exported product files.
+STUB="$HERE/../stubs/DesignTools"
 mkdir -p "$DTOOLS/Material" "$DTOOLS/Data"
-# Its own products carry a "DT-" SKU (TYPE 1 lumber, 2 other), which Tools > Data > Create QG Products
-# from DTools turns into the program's products.
-sku() { # sku <SKU> <type> <thickness> <width> <length> <description> <component> <unit> <price>
-	printf '%s\r\n' "BEGIN SKU" "SKU|$1" "USER_SKU|" "MFG_SKU|" "MFG_NAME|NA" "MFG_ID|" "TYPE|$2" "WOODTYPE|1" \
-		"COVERAGE|" "MINIMUM_LENGTH|" "THICKNESS|$3" "WIDTH|$4" "LENGTH|$5" "DESCRIPTION|$6" "COMPONENT_NAME|$7" \
-		"UNITS|$8" "RETAIL_PRICE|$9" "END SKU"
-}
-if [ ! -f "$DTOOLS/Material/Sku.sku" ]; then
-	{ printf '%s\r\n' "VERSION 1"
-		sku DT-2X4-8 1 1.5 3.5 96 "2x4x8 Stud" Stud EA 3.5
-		sku DT-2X6-12 1 1.5 5.5 144 "2x6x12" Joist EA 9.75
-		sku DT-NAIL-16D 2 0 0 0 "16d Common Nail" Fastener LB 2.25
-	} > "$DTOOLS/Material/Sku.sku"
-fi
-if [ ! -f "$DTOOLS/Material/Wood.typ" ]; then
-	printf '%s\r\n' "1" "SPF" "" "" "" > "$DTOOLS/Material/Wood.typ"
-fi
-[ -e "$DTOOLS/mappedskus.txt" ] || : > "$DTOOLS/mappedskus.txt"
+for f in "$STUB"/Material/*; do
+	[ -e "$DTOOLS/Material/$(basename "$f")" ] || cp "$f" "$DTOOLS/Material/"
+done
 # its design files go to <DataPath>Zenvono DesignTools (one small one, named in upper case: /P values are)
-[ -e "${DATA}Zenvono DesignTools/LEEDECK.XML" ] || cp "$HERE/DesignTools/LEEDECK.XML" "${DATA}Zenvono DesignTools/"
+[ -e "${DATA}Zenvono DesignTools/LEEDECK.XML" ] || cp "$STUB/LEEDECK.XML" "${DATA}Zenvono DesignTools/"
 
 # --- run ------------------------------------------------------------------------------------------
 if [ -n "${DISPLAY:-}" ]; then
