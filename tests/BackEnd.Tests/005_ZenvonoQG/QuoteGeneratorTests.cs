@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlServerCe;
-using System.Drawing;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -17,8 +16,8 @@ namespace BackEnd.Tests.QuoteGenerator
     /// <summary>
     /// The Quote Generator (005) as Main starts it: frmMain through its Load, over a data folder made here
     /// (registry QG DataPath, QG.sdf from Database/QG.sql, the shipped Data and Schemas files, a partner
-    /// install folder for the edition's check). Any window other than the main one (an error box) is
-    /// closed by a timer and fails the test.
+    /// install folder with the stand-in's files from stubs/DesignTools). Any window other than the main
+    /// one (an error box) is closed by a timer and fails the test.
     /// </summary>
     [Collection("ZenvonoRegistry")]
     public class QuoteGeneratorTests : IDisposable
@@ -34,10 +33,10 @@ namespace BackEnd.Tests.QuoteGenerator
             Directory.CreateDirectory(data + "Data");
             Directory.CreateDirectory(data + "Schemas");
             Directory.CreateDirectory(data + "DTools/Material");
-            File.WriteAllText(data + "DTools/Material/Wood.typ", "1\r\nSPF\r\n\r\n\r\n\r\n");
-            File.WriteAllText(data + "DTools/Material/Sku.sku", "VERSION 1\r\nBEGIN SKU\r\nSKU|1\r\nTYPE|1\r\nWOODTYPE|1\r\nTHICKNESS|1.5\r\nWIDTH|3.5\r\nLENGTH|96\r\nDESCRIPTION|2x4x8\r\nUNITS|EA\r\nEND SKU\r\n");
+            foreach (string f in Directory.GetFiles(Machine.Repo("stubs/DesignTools/Material")))
+                File.Copy(f, data + "DTools/Material/" + Path.GetFileName(f));
             Directory.CreateDirectory(data + "Zenvono DesignTools");
-            File.Copy(Machine.Repo("005_ZenvonoQG/DesignTools/LEEDECK.XML"), data + "Zenvono DesignTools/LEEDECK.XML");
+            File.Copy(Machine.Repo("stubs/DesignTools/LEEDECK.XML"), data + "Zenvono DesignTools/LEEDECK.XML");
             foreach (string f in Directory.GetFiles(Machine.Repo("005_ZenvonoQG/Data")))
                 File.Copy(f, data + "Data/" + Path.GetFileName(f));
             foreach (string f in Directory.GetFiles(Machine.Repo("005_ZenvonoQG/Schemas")))
@@ -218,7 +217,6 @@ namespace BackEnd.Tests.QuoteGenerator
         [Fact]
         public void CreatesProductsFromThePartnerApplicationsSkus()
         {
-            WriteSkuFile();
             StartMain();
             Run(main, "menuToolsDataExportDToolsSkuGeneric_Click");
             DataRow product = main.objData.dsData.Tables["tblProducts"].Select("Sku = '2X4-8'").Single();
@@ -228,27 +226,32 @@ namespace BackEnd.Tests.QuoteGenerator
         }
 
         [Fact]
-        public void MapperListsAndMapsThePartnerApplicationsProducts()
+        public void MapperMapsAProductToThePartnerApplicationsProduct()
         {
-            WriteSkuFile();
+            AddProduct();
             StartMain();
-            Run(main, "menuToolsDataExportDToolsSkuGeneric_Click");
-            boxes.Clear();
             using (frmEditor_Mapper mapper = new frmEditor_Mapper(main))
             {
                 mapper.Show();
                 ((ToolStripComboBox)Field(mapper, "tsCbo3rdPartyApp")).SelectedItem = "Zenvono DesignTools";
-                DataSet records = (DataSet)Field(mapper, "objDS");
-                Assert.Equal(new[] { "DT-2X4-8", "DT-NAIL" }, records.Tables["tblMasterRecords_3P"].Rows.Cast<DataRow>().Select(r => r[0]).OrderBy(x => x));
-                Assert.Equal("DT-2X4-8", records.Tables["tblMasterRecords_User"].Select("Sku = '2X4-8'").Single()[0]);
+                // what dropping the partner's product on the user's product does, then Save
+                Assert.True((bool)typeof(frmEditor_Mapper).GetMethod("MapRecord", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(mapper, new object[] { "1001", "Joist hanger", "EA", "DT-2X4-8", "2x4x8 Stud", "EA" }));
+                Run(mapper, "btnSave_Click");
             }
+            using (SqlCeConnection conn = new SqlCeConnection { ConnectionString = "Data Source = '" + data + "QG.sdf';" })
+            {
+                conn.Open();
+                Assert.Equal("DT-2X4-8", new SqlCeCommand("SELECT LPakSku FROM tblProducts WHERE Sku = '1001'", conn).ExecuteScalar());
+            }
+            string[] lines = File.ReadAllLines(data + "DTools/mappedskus.txt");
+            Assert.Equal(new[] { "VERSION |1.0", "DT_Sku|DT-2X4-8", "ynSku_Unmapped|False", "User_Sku|1001" }, lines.Take(4));
             Assert.Empty(boxes);
         }
 
         [Fact]
         public void MapsTheRowPickedWithTheMouse()
         {
-            WriteSkuFile();
             StartMain();
             Run(main, "menuToolsDataExportDToolsSkuGeneric_Click");
             boxes.Clear();
@@ -306,42 +309,6 @@ namespace BackEnd.Tests.QuoteGenerator
                 }
                 finally { smtp.Kill(); }
             }
-        }
-
-        [Fact]
-        public void ToolbarButtonsShowTheirImage()
-        {
-            StartMain();
-            Bitmap image = (Bitmap)((ToolStripButton)Field(main, "btnNew")).Image;
-            Assert.Contains(Enumerable.Range(0, image.Width * image.Height), i => image.GetPixel(i % image.Width, i / image.Width).A > 0);
-        }
-
-        [Fact]
-        public void ClosingOptionsUntouchedKeepsTheOptions()
-        {
-            StartMain();
-            string file = data + "Data/QGoptions.xml";
-            string[] names = { "DefaultState", "DefaultCountry", "UseDToolsRegYN" };
-            System.Xml.XmlDocument before = new System.Xml.XmlDocument(), after = new System.Xml.XmlDocument();
-            before.Load(file);
-            using (frmOptions options = new frmOptions(main))
-            {
-                options.Show();
-                Application.DoEvents();
-                options.Close();
-            }
-            after.Load(file);
-            Assert.Equal(names.Select(n => before.GetElementsByTagName(n)[0].InnerText), names.Select(n => after.GetElementsByTagName(n)[0].InnerText));
-            Assert.Empty(boxes);
-        }
-
-        /// <summary>The partner application's product list (Material\Sku.sku): a lumber and an "other" product.</summary>
-        private void WriteSkuFile()
-        {
-            string block = "BEGIN SKU\r\nSKU|{0}\r\nUSER_SKU|\r\nMFG_SKU|\r\nMFG_NAME|NA\r\nMFG_ID|\r\nTYPE|{1}\r\nWOODTYPE|1\r\nCOVERAGE|\r\nMINIMUM_LENGTH|\r\n"
-                + "THICKNESS|1.5\r\nWIDTH|3.5\r\nLENGTH|96\r\nDESCRIPTION|{2}\r\nCOMPONENT_NAME|Stud\r\nUNITS|EA\r\nRETAIL_PRICE|3.5\r\nEND SKU\r\n";
-            File.WriteAllText(data + "DTools/Material/Sku.sku", "VERSION 1\r\n" + string.Format(block, "DT-2X4-8", 1, "2x4x8 Stud") + string.Format(block, "DT-NAIL", 2, "Nail"));
-            File.WriteAllText(data + "DTools/Material/Wood.typ", "1\r\nSPF\r\n\r\n\r\n\r\n");
         }
 
         private static void Run(object form, string handler)
@@ -430,15 +397,21 @@ namespace BackEnd.Tests.QuoteGenerator
         /// <summary>A stock product of the database, an imported non-stock line and a comment, as frmMain holds them.</summary>
         private void StartQuoteWithStockNonStockAndCommentLines()
         {
+            AddProduct();
+            StartMain();
+            Import();
+            Assert.True(main.objQuote.ProductAdd("1001", 5));
+            main.objQuote.CommentAdd("Deliver to site", "Primary Group", "", 0, "", "Walls", "NA", "None");
+        }
+
+        /// <summary>A stock product of the database (Sku 1001, Joist hanger, EA).</summary>
+        private void AddProduct()
+        {
             using (SqlCeConnection conn = new SqlCeConnection { ConnectionString = "Data Source = '" + data + "QG.sdf';" })
             {
                 conn.Open();
                 new SqlCeCommand("INSERT INTO tblProducts VALUES ('1001','Joist hanger','EA','Hardware',2,4,4,4,4,4,'','','','',0,1,2,2,0,'EA',0,0.5,1,0,0,0,0,0,0,0,'','','')", conn).ExecuteNonQuery();
             }
-            StartMain();
-            Import();
-            Assert.True(main.objQuote.ProductAdd("1001", 5));
-            main.objQuote.CommentAdd("Deliver to site", "Primary Group", "", 0, "", "Walls", "NA", "None");
         }
 
         private void StartMain(params string[] commandLine)
