@@ -16,7 +16,7 @@ namespace BackEnd.Tests
         static readonly Dictionary<string, object> s_SavedRegistry = new Dictionary<string, object>();
 
         /// <summary>A file of the repository, e.g. "stubs/OnSiteEstimator/OSE.sql".</summary>
-        public static string Repo(string relative = "") { return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(Here()), "..", "..", "..", relative)); }
+        public static string Repo(string relative = "") { return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(Here()), "..", "..", relative)); }
 
         static string Here([CallerFilePath] string me = "") { return me; }
 
