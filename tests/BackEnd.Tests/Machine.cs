@@ -9,7 +9,7 @@ namespace BackEnd.Tests
     /// <summary>
     /// The machine as the README's steps leave it, for the tests of every part: files of the repository,
     /// databases made from the shipped schemas with sqlite3 (as the start scripts make them), and the
-    /// registry values under HKCU Software\Zenvono that the installs leave, put back by RestoreRegistry.
+    /// registry values that the installs (and Windows) leave, put back by RestoreRegistry.
     /// </summary>
     internal static class Machine
     {
@@ -49,12 +49,15 @@ namespace BackEnd.Tests
         }
 
         /// <summary>Sets HKCU Software\Zenvono\app name; the value it had is kept for RestoreRegistry.</summary>
-        public static void SetRegistry(string app, string name, string value)
+        public static void SetRegistry(string app, string name, string value) { SetRegistryValue("Software\\Zenvono\\" + app, name, value); }
+
+        /// <summary>Sets HKCU key name; the value it had is kept for RestoreRegistry.</summary>
+        public static void SetRegistryValue(string key, string name, object value)
         {
-            using (RegistryKey key = Registry.CurrentUser.CreateSubKey("Software\\Zenvono\\" + app))
+            using (RegistryKey reg = Registry.CurrentUser.CreateSubKey(key))
             {
-                if (!s_SavedRegistry.ContainsKey(app + "|" + name)) s_SavedRegistry[app + "|" + name] = key.GetValue(name);
-                key.SetValue(name, value);
+                if (!s_SavedRegistry.ContainsKey(key + "|" + name)) s_SavedRegistry[key + "|" + name] = reg.GetValue(name);
+                reg.SetValue(name, value);
             }
         }
 
@@ -63,7 +66,7 @@ namespace BackEnd.Tests
             foreach (KeyValuePair<string, object> kv in s_SavedRegistry)
             {
                 string[] k = kv.Key.Split('|');
-                using (RegistryKey key = Registry.CurrentUser.CreateSubKey("Software\\Zenvono\\" + k[0]))
+                using (RegistryKey key = Registry.CurrentUser.CreateSubKey(k[0]))
                 {
                     if (kv.Value == null) key.DeleteValue(k[1], false); else key.SetValue(k[1], kv.Value);
                     key.Flush();

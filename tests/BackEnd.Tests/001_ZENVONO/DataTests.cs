@@ -76,6 +76,7 @@ namespace BackEnd.Tests.ZenvonoLib
 		[Fact]
 		public void WizardProps_KeepValuesInTheRegistry()
 		{
+			Machine.SetRegistry("Luxpediter", "WIZ_POS_SYSTEM_TYPE", ""); Machine.SetRegistry("Luxpediter", "PERCENT_DOWNLOADED", "");
 			WIZARDPROPS.WIZ_POS_SYSTEM_TYPE = "Test POS";
 			WIZARDPROPS.PERCENT_DOWNLOADED = 42;
 			try
@@ -87,14 +88,7 @@ namespace BackEnd.Tests.ZenvonoLib
 				Assert.Equal("Test POS", WIZARDPROPS.WIZ_POS_SYSTEM_TYPE);
 				Assert.Equal(42, WIZARDPROPS.PERCENT_DOWNLOADED);
 			}
-			finally
-			{
-				using (RegistryKey rk = Registry.CurrentUser.OpenSubKey("Software\\Zenvono\\Luxpediter", true))
-				{
-					rk.DeleteValue("WIZ_POS_SYSTEM_TYPE", false);
-					rk.DeleteValue("PERCENT_DOWNLOADED", false);
-				}
-			}
+			finally { Machine.RestoreRegistry(); }
 		}
 
 		[Fact]

@@ -56,7 +56,7 @@ namespace BackEnd.Tests.ZenvonoLib
 				Array.Sort(strOpened, StringComparer.Ordinal);
 				Assert.Equal(new[] { "http://localhost/", "mailto:help@localhost" }, strOpened);
 			}
-			finally { Environment.SetEnvironmentVariable("PATH", strPath); }
+			finally { Environment.SetEnvironmentVariable("PATH", strPath); Directory.Delete(strDir, true); }
 		}
 
 		[Fact]

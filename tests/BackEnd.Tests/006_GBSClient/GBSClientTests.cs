@@ -29,14 +29,12 @@ namespace BackEnd.Tests.GBS
 		public GBSClientTests()
 		{
 			// Windows always has this value; GBSClient reads its font size from it.
-			RegistryKey oKey = Registry.CurrentUser.CreateSubKey("Control Panel\\Desktop\\WindowMetrics");
-			if (oKey.GetValue("IconFont") == null) oKey.SetValue("IconFont", new byte[] { 245, 255, 255, 255 });
-			oKey.Close();
-			// A user who has turned the startup tips off and uses no proxy: the window then opens without a dialog.
-			oKey = Registry.CurrentUser.CreateSubKey("SOFTWARE\\Autodesk\\Green Building Studio");
-			oKey.SetValue("show_tips", "false");
-			oKey.SetValue("use_proxy", "false");
-			oKey.Close();
+			if (Registry.GetValue("HKEY_CURRENT_USER\\Control Panel\\Desktop\\WindowMetrics", "IconFont", null) == null) Machine.SetRegistryValue("Control Panel\\Desktop\\WindowMetrics", "IconFont", new byte[] { 245, 255, 255, 255 });
+			// A user who has turned the startup tips off and uses no proxy, with no proxy address (the proxy
+			// dialog's test writes one): the window then opens without a dialog.
+			string sKey = "SOFTWARE\\Autodesk\\Green Building Studio";
+			Machine.SetRegistryValue(sKey, "show_tips", "false"); Machine.SetRegistryValue(sKey, "use_proxy", "false");
+			Machine.SetRegistryValue(sKey, "proxyurl", ""); Machine.SetRegistryValue(sKey, "proxyport", "");
 			Directory.CreateDirectory(sData);
 			File.WriteAllText(Path.Combine(sData, "iexplore"), "#!/bin/sh\necho \"$@\" >> \"" + sData + "/urls.txt\"\n");
 			File.Copy(Path.Combine(sData, "iexplore"), Path.Combine(sData, "xdg-open"));
@@ -71,6 +69,7 @@ namespace BackEnd.Tests.GBS
 			oServer.Dispose();
 			Environment.SetEnvironmentVariable("PATH", sPath);
 			Directory.Delete(sData, true);
+			Machine.RestoreRegistry();
 		}
 
 		private string SignIn(string sPassword)
