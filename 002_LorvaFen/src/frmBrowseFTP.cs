@@ -145,6 +145,8 @@ namespace LorvaFen
         /// </summary>
         private void treeFolders_AfterSelect(object sender, TreeViewEventArgs e)
         {
+            // Mono raises AfterSelect when ClearMembers empties the tree after Disconnect.
+            if (!objFTP.IsConnected) { return; }
             GetCurrentDirectory("");
             PopulateGrid_Files();
         }//End of method: treeFolders_AfterSelect

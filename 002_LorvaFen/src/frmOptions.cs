@@ -447,6 +447,7 @@ namespace LorvaFen
 				{
 					dr[8] = txt3rdPartyAppPath.Text;
 				}
+				m_DataModifiedYN = true;
 				if (string.IsNullOrEmpty(txt3rdPartyAppPath.Text))
 				{
 					btn3rdPartyAppBrowse.Text = "Browse";
@@ -527,6 +528,7 @@ namespace LorvaFen
 				{
 					dr[8] = txtPathQG.Text;
 				}
+				m_DataModifiedYN = true;
 				if (string.IsNullOrEmpty(txtPathQG.Text))
 				{
 					btnBrowsePathQG.Text = "Browse";
@@ -552,6 +554,7 @@ namespace LorvaFen
 				{
 					dr[8] = txtPathOSE.Text;
 				}
+				m_DataModifiedYN = true;
 				if (string.IsNullOrEmpty(txtPathOSE.Text))
 				{
 					btnBrowsePathOSE.Text = "Browse";
@@ -581,6 +584,7 @@ namespace LorvaFen
 				{
 					dr[8] = txtQGSQL.Text;
 				}
+				m_DataModifiedYN = true;
 				if (string.IsNullOrEmpty(txtQGSQL.Text))
 				{
 					btnQGSQL.Text = "Browse";

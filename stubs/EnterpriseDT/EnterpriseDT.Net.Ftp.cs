@@ -166,7 +166,16 @@ namespace EnterpriseDT.Net.Ftp
             m_objClient.Config.EncryptionMode = eEncryption;
             m_objClient.Config.DataConnectionType = ConnectMode == FTPConnectMode.PASV ? FtpDataConnectionType.PASV : FtpDataConnectionType.PORT;
             m_objClient.LegacyLogger = OnLog;
-            m_objClient.Connect();
+            try
+            {
+                m_objClient.Connect();
+            }
+            catch
+            {
+                // A refused login leaves the session closed, as the client it stands in for does.
+                Dispose();
+                throw;
+            }
         }
 
         public void Close()

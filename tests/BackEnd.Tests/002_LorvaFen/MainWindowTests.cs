@@ -57,6 +57,19 @@ namespace BackEnd.Tests.LorvaFen
         }
 
         [Fact]
+        public void AnExportPathTypedInOptionsIsSaved()
+        {
+            LF.NewDataPath();
+            var main = LF.Main();
+            LF.Drive(() => LF.Click(main, "btnOptions"), new Dictionary<string, Action<Form>>
+            {
+                { "frmOptions", f => { ((TextBox)LF.Get(f, "txtPathOSE")).Text = "/tmp/LuxDB35.sdf"; f.Close(); } }
+            });
+            main.Close();
+            Assert.Equal("/tmp/LuxDB35.sdf", new global::LorvaFen.clsData().objData.Tables["tblAppDetails"].Select("AppName = 'ONSITE ESTIMATOR'")[0][8]);
+        }
+
+        [Fact]
         public void TheLogIsShownAndCleared()
         {
             string dir = LF.NewDataPath();
