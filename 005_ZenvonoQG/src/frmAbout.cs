@@ -393,8 +393,12 @@ namespace Zenvono.QG
         {
             try
             {
-                // The text is passed as a mailto target, so the label must hold only the address.
-                System.Diagnostics.Process.Start("mailto:" + linkSupport.Text);
+                // The text is passed as a mailto target, so the label must hold only the address
+                // (under Mono through xdg-open, as its shell hands no address on).
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    System.Diagnostics.Process.Start("xdg-open", "\"mailto:" + linkSupport.Text + "\"");
+                else
+                    System.Diagnostics.Process.Start("mailto:" + linkSupport.Text);
             }
             catch (Exception ex)
             {
@@ -406,7 +410,11 @@ namespace Zenvono.QG
         {
             try
             {
-                System.Diagnostics.Process.Start("http://" + linkWebsite.Text);
+                // Mono's shell hands no address on: there xdg-open opens it
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    System.Diagnostics.Process.Start("xdg-open", "\"http://" + linkWebsite.Text + "\"");
+                else
+                    System.Diagnostics.Process.Start("http://" + linkWebsite.Text);
             }
             catch (Exception ex)
             {

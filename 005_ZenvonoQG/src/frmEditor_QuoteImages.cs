@@ -317,7 +317,7 @@ namespace Zenvono.QG
 			{
 		        string _QGData = clsRegistry.ReadRegistry("QG", "DataPath");
                 if (String.IsNullOrEmpty(_QGData)) _QGData = "C:\\Users\\Public\\Documents\\Zenvono\\QG\\";
-				strPath = _QGData + "Images\\";
+				strPath = _QGData + "Images" + Path.DirectorySeparatorChar;  // "/" under Mono: its image loader (libgdiplus) maps no backslashes
 				if (this.cboImage.Text == "Image 2")
 				{
 					if (String.IsNullOrEmpty(objQuote.strImage2))

@@ -166,7 +166,6 @@ namespace Zenvono.QG
             this.numericGrandTotal.Name = "numericGrandTotal";
             this.numericGrandTotal.Size = new System.Drawing.Size(165, 26);
             this.numericGrandTotal.TabIndex = 3;
-            this.numericGrandTotal.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numericGrandTotal.ThousandsSeparator = true;
             this.numericGrandTotal.ValueChanged += new System.EventHandler(this.numericGrandTotal_ValueChanged);
             this.numericGrandTotal.Click += new System.EventHandler(this.numericGrandTotal_Click);

@@ -930,9 +930,9 @@ namespace Zenvono.QG
               {
                 // Sets the sell UM to the new stock UM, recalculates the quantity in column 61
                 // from the old order quantity, and sets column 62 so the quantity popup is shown.
-                objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][60] = strNew_UM;  // Replace "Sell UM" with "Stock UM"
-                objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][61] = objQuote.RECALCULATE_PQTY(strNEW_SKU, strOld_Key, dOldOrderQty);
-                objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][62] = true;  // display QOP Popup Yes/No messagebox
+                objQuote.dsQuote.Tables["tblOrder"].Rows[iSelectedRow][60] = strNew_UM;  // Replace "Sell UM" with "Stock UM"
+                objQuote.dsQuote.Tables["tblOrder"].Rows[iSelectedRow][61] = objQuote.RECALCULATE_PQTY(strNEW_SKU, strOld_Key, dOldOrderQty);
+                objQuote.dsQuote.Tables["tblOrder"].Rows[iSelectedRow][62] = true;  // display QOP Popup Yes/No messagebox
                 objQuote.RECALCULATE_PQTY_PRICES(iKey);
                 bRECALC_PRICING = true;
               }

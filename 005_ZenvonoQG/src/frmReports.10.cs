@@ -783,7 +783,7 @@ namespace Zenvono.QG
 			} 
             catch (Exception ex)
             {
-                // The error is logged to the main form's event list before the message is shown.
+                // The error is written to the program log (ZenvonoAppLog.xml in the data folder) before the message is shown.
                 Program.mainForm.EventsAdd(DateTime.Now, ex, Events.clsEvent.TYPE_EVENT_ERROR);
                 classMisc.displayMessage(ex.Message, "Reports:PoP1", true, true);
             }	
