@@ -30,9 +30,9 @@ namespace BackEnd.Tests.QuoteGenerator
         {
             foreach (string dir in new[] { "Data", "Schemas", "Images", "DTools/Material", "Zenvono DesignTools" })
                 Directory.CreateDirectory(data + dir);
-            File.WriteAllText(data + "DTools/Material/Wood.typ", "1\r\nSPF\r\n\r\n\r\n\r\n");
-            File.WriteAllText(data + "DTools/Material/Sku.sku", "VERSION 1\r\nBEGIN SKU\r\nSKU|1\r\nTYPE|1\r\nWOODTYPE|1\r\nTHICKNESS|1.5\r\nWIDTH|3.5\r\nLENGTH|96\r\nDESCRIPTION|2x4x8\r\nUNITS|EA\r\nEND SKU\r\n");
-            File.Copy(Machine.Repo("005_ZenvonoQG/DesignTools/LEEDECK.XML"), data + "Zenvono DesignTools/LEEDECK.XML");
+            foreach (string f in Directory.GetFiles(Machine.Repo("stubs/DesignTools/Material")))
+                File.Copy(f, data + "DTools/Material/" + Path.GetFileName(f));
+            File.Copy(Machine.Repo("stubs/DesignTools/LEEDECK.XML"), data + "Zenvono DesignTools/LEEDECK.XML");
             foreach (string dir in new[] { "Data", "Schemas" })
                 foreach (string f in Directory.GetFiles(Machine.Repo("005_ZenvonoQG/" + dir)))
                     File.Copy(f, data + dir + "/" + Path.GetFileName(f));
