@@ -393,8 +393,8 @@ namespace Zenvono.QG
         {
             try
             {
-                // The text is passed as a mailto target, so the label must hold only the address
-                // (under Mono through xdg-open, as its shell hands no address on).
+                // The text is passed as a mailto target, so the label must hold only the address.
+                // Mono's shell hands no address on: there xdg-open opens it
                 if (Environment.OSVersion.Platform == PlatformID.Unix)
                     System.Diagnostics.Process.Start("xdg-open", "\"mailto:" + linkSupport.Text + "\"");
                 else

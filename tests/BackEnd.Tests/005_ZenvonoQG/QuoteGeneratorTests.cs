@@ -26,6 +26,7 @@ namespace BackEnd.Tests.QuoteGenerator
         private readonly List<string> boxes = new List<string>();
         private readonly Dictionary<string, string> answers = new Dictionary<string, string>();
         private readonly Timer closer = new Timer { Interval = 500 };
+        private decimal unitValue;
         private frmMain main;
 
         public QuoteGeneratorTests()
@@ -274,6 +275,42 @@ namespace BackEnd.Tests.QuoteGenerator
             Assert.Empty(boxes);
         }
 
+        [Fact]
+        public void MapWithAUnitChangeConvertsTheSelectedRowOnly()
+        {
+            Machine.MakeDatabase(data + "QG.sdf", "INSERT INTO tblProducts VALUES ('SCREW-LB','Deck Screws bulk','LB','Hardware',2,4,4,4,4,4,'','','','',0,1,2,2,0,'LB',0,0.5,1,0,0,0,0,0,0,0,'','','');"
+                + "INSERT INTO tblUnit VALUES (1,1,'BOX','Box'); INSERT INTO tblUnit VALUES (2,1,'LB','Pound');");
+            StartMain(DesignToolsCall);
+            object quote = Field(main, "objFrmQuote_V2");
+            DataTable order = main.objQuote.dsQuote.Tables["tblOrder"];
+            int row = order.Rows.IndexOf(order.Select("ProductSku = 'DT-SCREW-3'").Single());
+            ((DataGridView)Field(quote, "c1GridOrder")).Rows[row].Selected = true;   // the current row stays on the first
+            answers["Select Category"] = "Hardware";
+            answers["Select Product"] = "Deck Screws bulk";
+            unitValue = 5;   // 1 BOX = 5 LB
+            Run(quote, "mnuMap_Click");
+            Assert.Equal("SCREW-LB", order.Rows[row]["ProductSku"]);
+            Assert.Equal(10.0, order.Rows[row]["PQty"]);   // 2 BOX as LB
+            Assert.Equal("", order.Rows[0]["PUnit"]);   // the comment row above is left as it was
+            Assert.Empty(boxes);
+        }
+
+        [Fact]
+        public void QuoteImagesEditorShowsTheAssignedImage()
+        {
+            StartMain();
+            Directory.CreateDirectory(data + "Images");
+            using (System.Drawing.Bitmap image = new System.Drawing.Bitmap(7, 5)) image.Save(data + "Images/Job_1.png", System.Drawing.Imaging.ImageFormat.Png);
+            main.objQuote.strImage1 = "Job_1.png";
+            using (frmEditor_QuoteImages editor = new frmEditor_QuoteImages(main.objQuote))
+            {
+                editor.Show();
+                Application.DoEvents();
+                Assert.Equal(new System.Drawing.Size(7, 5), ((PictureBox)Field(editor, "pictureBoxImage")).Image.Size);
+            }
+            Assert.Empty(boxes);
+        }
+
         private static readonly string[] DesignToolsCall = { "/P1=DESIGNTOOLS", "/P2=LEEDECK.XML", "/P4=ZENVONO DESIGNTOOLS", "/P6=MAXIMIZE" };
 
         [Fact]
@@ -430,6 +467,12 @@ namespace BackEnd.Tests.QuoteGenerator
                         Control input = f.Controls.Find("txtInput", true).FirstOrDefault() ?? f.Controls.Find("listInput", true).Single();
                         if (input is ListBox) ((ListBox)input).SelectedItem = answer; else input.Text = answer;
                         ((Button)f.Controls.Find("btnOK", true).Single()).PerformClick();
+                        continue;
+                    }
+                    if (f is frmUnitConversion && unitValue > 0)
+                    {
+                        ((NumericUpDown)Field(f, "numericPUnitValue")).Value = unitValue;
+                        ((ToolStripItem)Field(f, "tsBtnOK")).PerformClick();
                         continue;
                     }
                     FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
