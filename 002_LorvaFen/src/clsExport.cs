@@ -778,6 +778,7 @@ namespace LorvaFen {
             strPhone = "";
             strFax = "";
             strCustID = objRowCustomers[0].ToString();
+            strCompany = objRowCustomers[1].ToString();
             strAddress = objRowCustomers[4].ToString();
             strCity = objRowCustomers[5].ToString();
             strState = objRowCustomers[6].ToString();

@@ -12,15 +12,21 @@ namespace BackEnd.Tests.LorvaFen
     public class ExportTests
     {
         /// <summary>
-        /// Imports a BisTrack file (two products) and exports it to the applications whose paths are given.
+        /// Imports a BisTrack file (two products), or the given POS file and customer file, and exports it to
+        /// the applications whose paths are given.
         /// </summary>
-        static Form Run(string dir, Dictionary<string, string> paths, string pos = "BisTrack", string content = null)
+        static Form Run(string dir, Dictionary<string, string> paths, string pos = "BisTrack", string content = null, string customers = null)
         {
             string file = Path.Combine(dir, "products.txt");
             File.WriteAllText(file, content ?? "BT1|BisTrack item|a|b|LUMBER|9.99|5.50|9|8|7\nBT2|Second item|a|b|TRIM|1.5|1|1.4|1.3|1.2\n");
             var options = new global::LorvaFen.clsData();
             options.strDefaultPOS = pos;
             options.Import_strLocalFolder = file;
+            if (customers != null)
+            {
+                options.Import_strLocalFolder_Customers = Path.Combine(dir, "customers.txt");
+                File.WriteAllText(options.Import_strLocalFolder_Customers, customers);
+            }
             foreach (var kv in paths)
                 options.objData.Tables["tblAppDetails"].Select("AppName = '" + kv.Key + "'")[0][8] = kv.Value;
             options.Save();
@@ -89,6 +95,20 @@ namespace BackEnd.Tests.LorvaFen
 
             Assert.Equal(2, LF.Log(dir).Split(new[] { "Export to ONSITE ESTIMATOR done." }, StringSplitOptions.None).Length - 1);
             Assert.Equal("2|BT1|6.25\n3|BT2|1.0\n4|BT3|1.0", LF.Query(db, "SELECT ProductID, UserSku, Cost FROM tblCommon_Product ORDER BY ProductID"));
+        }
+
+        [Fact]
+        public void TheOnSiteEstimatorDatabaseGetsTheCustomersWithTheirCompanyNames()
+        {
+            string dir = LF.NewDataPath();
+            string db = Machine.InstallEstimator(dir);
+            // Cashier Pro: a customer has 17 fields, the company name in field 3; a product has 28.
+            string product = "CP1^^^Cashier item" + new string('^', 24);
+            Run(dir, new Dictionary<string, string> { { "ONSITE ESTIMATOR", db } }, "Cashier Pro", product, "C1^^^Acme Lumber^1 Main St" + new string('^', 12));
+            Assert.Equal("C1|Acme Lumber|1 Main St", LF.Query(db, "SELECT CustID, CompanyName, Address FROM tblCommon_Customer"));
+
+            Run(dir, new Dictionary<string, string> { { "ONSITE ESTIMATOR", db } }, "Cashier Pro", product, "C1^^^Acme Building Supply" + new string('^', 13));
+            Assert.Equal("C1|Acme Building Supply", LF.Query(db, "SELECT CustID, CompanyName FROM tblCommon_Customer"));
         }
 
         [Fact]

@@ -278,8 +278,7 @@ namespace BackEnd.Tests.QuoteGenerator
         [Fact]
         public void MapWithAUnitChangeConvertsTheSelectedRowOnly()
         {
-            Machine.MakeDatabase(data + "QG.sdf", "INSERT INTO tblProducts VALUES ('SCREW-LB','Deck Screws bulk','LB','Hardware',2,4,4,4,4,4,'','','','',0,1,2,2,0,'LB',0,0.5,1,0,0,0,0,0,0,0,'','','');"
-                + "INSERT INTO tblUnit VALUES (1,1,'BOX','Box'); INSERT INTO tblUnit VALUES (2,1,'LB','Pound');");
+            Machine.MakeDatabase(data + "QG.sdf", "INSERT INTO tblProducts VALUES ('SCREW-LB','Deck Screws bulk','LB','Hardware',2,4,4,4,4,4,'','','','',0,1,2,2,0,'LB',0,0.5,1,0,0,0,0,0,0,0,'','','');");
             StartMain(DesignToolsCall);
             object quote = Field(main, "objFrmQuote_V2");
             DataTable order = main.objQuote.dsQuote.Tables["tblOrder"];
@@ -287,7 +286,7 @@ namespace BackEnd.Tests.QuoteGenerator
             ((DataGridView)Field(quote, "c1GridOrder")).Rows[row].Selected = true;   // the current row stays on the first
             answers["Select Category"] = "Hardware";
             answers["Select Product"] = "Deck Screws bulk";
-            unitValue = 5;   // 1 BOX = 5 LB
+            unitValue = 5;   // 1 BOX (the shipped unit BX, Box) = 5 LB
             Run(quote, "mnuMap_Click");
             Assert.Equal("SCREW-LB", order.Rows[row]["ProductSku"]);
             Assert.Equal(10.0, order.Rows[row]["PQty"]);   // 2 BOX as LB
