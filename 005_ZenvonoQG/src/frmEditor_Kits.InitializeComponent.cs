@@ -1,6 +1,6 @@
 // Designer code of frmEditor_Kits (Tools, Kit Editor and 2020 Kit Editor): creates and lays out
 // the controls and the five grids the form's other files use, and wires the handlers of
-// frmEditor_Kits.5.cs. (frmEditor_Kits.Designer.cs holds the control fields.)
+// frmEditor_Kits.Events.cs. (frmEditor_Kits.Designer.cs holds the control fields.)
 namespace Zenvono.QG
 {
 	partial class frmEditor_Kits
