@@ -15,7 +15,7 @@ INSERT INTO tblCommon_System VALUES (5.7);
 CREATE TABLE tblCommon_POS(ID INT, DisplayName NVARCHAR(100), WebPortalLoginName NVARCHAR(100), WebPortalLoginPswrd NVARCHAR(100));
 -- The MVP web-service address: 005 clsMVP_Upload (URL of the stand-in server stubs/MVPServer).
 CREATE TABLE tblCommon_WEB(URL_Upload NVARCHAR(250));
--- Report header/footer data: 005 clsOseReports.4/.5.
+-- Report header/footer data: 005 clsOseReports.CreatePageHeaderLayout/CreatePageFooterLayout.
 CREATE TABLE tblCommon_Company(PosID INT, CompanyName NVARCHAR(100), Address NVARCHAR(100), City NVARCHAR(100), State NVARCHAR(25), Zip NVARCHAR(25), Phone NVARCHAR(50), Fax NVARCHAR(50), Web NVARCHAR(100), LogoFile NVARCHAR(250));
 CREATE TABLE tblCommon_Quote(HeaderRibbonRGB1 INT, HeaderRibbonRGB2 INT, HeaderRibbonRGB3 INT, FooterRibbonRGB1 INT, FooterRibbonRGB2 INT, FooterRibbonRGB3 INT);
 CREATE TABLE tblDoor_ProductOptionsCol1(Col0ID INT, Name NVARCHAR(100), ImageFile NVARCHAR(250));
@@ -27,7 +27,8 @@ CREATE TABLE tblCommon_Customer(CustID NVARCHAR(50), CompanyName NVARCHAR(100), 
 -- Products: 002 clsExport (INSERT of 17 values at DBversion >= 5.3), clsUpload, 005 clsOseReports.
 CREATE TABLE tblCommon_Product(ProductID BIGINT, UserSku NVARCHAR(50), UserDescription NVARCHAR(250), Unit NVARCHAR(50), Cost FLOAT, Retail1 FLOAT, Retail2 FLOAT, Retail3 FLOAT, Retail4 FLOAT, Retail5 FLOAT, ProductType INT, Class NVARCHAR(100), HardwareType NVARCHAR(100), HardwareFinish NVARCHAR(100), Comments NVARCHAR(250), PosID INT, ListPrice FLOAT);
 -- 20 values at DBversion >= 5.0; columns 1-13 are named by 002 clsUpload, ArtificialYN by 005
--- clsOseReports.9 (its position among the unnamed ones is a guess), Col15 receives a price.
+-- clsOseReports.IsSpecialOrderSlab/IsSpecialOrderSku (its position among the unnamed ones is a
+-- guess), Col15 receives a price.
 CREATE TABLE tblCommon_ProductDetails(ProductID BIGINT, ImageName NVARCHAR(250), Width INT, Width_16 INT, Height INT, Height_16 INT, Thickness INT, Thickness_16 INT, Length INT, Length_In INT, Length_16 INT, RndValue FLOAT, UnitQty FLOAT, Col14 INT, Col15 FLOAT, ArtificialYN BIT, Col17 INT, Col18 BIT, Col19 BIT, Col20 BIT);
 -- (ProductID, 0 = updated / 1 = added)
 CREATE TABLE tblCommon_ProductsUpdated(ProductID BIGINT, Col2 BIT);
