@@ -461,8 +461,8 @@ namespace RenviNix.Geometry
             // Offset from the base point to the query point. It is projected onto
             // Direction().Normal().
             Vector2d w = point - PointOnLine();
-            Vector2d perpToDirection = Direction().Normal();
-            double lenW = w.DotProduct(perpToDirection);
+            Vector2d unitDirection = Direction().Normal();
+            double lenW = w.DotProduct(unitDirection);
 
             // For a segment, a projection that falls before the base point is clamped to the base
             // point.
@@ -482,7 +482,7 @@ namespace RenviNix.Geometry
             }
 
             // Infinite lines, and segment projections inside the range, return the projected foot.
-            return PointOnLine() + lenW * perpToDirection;
+            return PointOnLine() + lenW * unitDirection;
         }
 
         /// <summary>

@@ -420,8 +420,8 @@ namespace RenviNix.Geometry
         }
 
         Vector3d w = point - PointOnLine();
-        Vector3d perpToDirection = Direction().Normal();
-        double lenW = w.DotProduct(perpToDirection);
+        Vector3d unitDirection = Direction().Normal();
+        double lenW = w.DotProduct(unitDirection);
 
         // For a segment, a projection before the base point clamps to the base point.
         if (IsSegment() && lenW < 0.0)
@@ -439,7 +439,7 @@ namespace RenviNix.Geometry
             }
         }
 
-        return PointOnLine() + lenW * perpToDirection;
+        return PointOnLine() + lenW * unitDirection;
     }
 
     /// <summary>
