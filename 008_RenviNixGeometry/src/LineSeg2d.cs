@@ -410,23 +410,23 @@ namespace RenviNix.Geometry
 			// See http://mathworld.wolfram.com/Line-LineIntersection.html
 			// and http://mathworld.wolfram.com/Cramer'sRule.html
 			//
-			//	OD = FG - cross product of the direction vectors
-			//  OF = PQ - distance between the 2 points
-			//  PR = RP - distance between the line start and the point (either) on line 2
+			//	a1 = a2 - cross product of the direction vectors
+			//  b1 = b2 - distance between the 2 points
+			//  c1 = c2 - distance between the line start and the point (either) on line 2
 
-			double OD = (segA.End.Y - segA.Start.Y);
+			double a1 = (segA.End.Y - segA.Start.Y);
 			// Each segment is written as a line a*x + b*y + c = 0, with a = dy, b = -dx and c =
 			// -(a*x0 + b*y0).
-			double OF = (segA.Start.X - segA.End.X);
-			double PR = -(OD * segA.Start.X + OF * segA.Start.Y);
+			double b1 = (segA.Start.X - segA.End.X);
+			double c1 = -(a1 * segA.Start.X + b1 * segA.Start.Y);
 
-			double FG = (segB.End.Y - segB.Start.Y);
-			double PQ = (segB.Start.X - segB.End.X);
-			double RP = -(FG * segB.Start.X + PQ * segB.Start.Y);
+			double a2 = (segB.End.Y - segB.Start.Y);
+			double b2 = (segB.Start.X - segB.End.X);
+			double c2 = -(a2 * segB.Start.X + b2 * segB.Start.Y);
 
 			// Determinant of the two line equations. It is zero only when the directions are
 			// parallel.
-			double det = OD * PQ - FG * OF;
+			double det = a1 * b2 - a2 * b1;
 	
 			// If det is zero then the lines were parallel
 			if (Tolerance.IsNormalNearZeroSquared(det))
@@ -437,8 +437,8 @@ namespace RenviNix.Geometry
 			}
 
 			// Otherwise we have an intersection point
-			point = new Point2d((OF * RP - PQ * PR) / det, 
-                (PR * FG - RP * OD) / det);
+			point = new Point2d((b1 * c2 - b2 * c1) / det, 
+                (c1 * a2 - c2 * a1) / det);
 
 			return true;
 		}
@@ -456,21 +456,21 @@ namespace RenviNix.Geometry
 			// See http://mathworld.wolfram.com/Line-LineIntersection.html
 			// and http://mathworld.wolfram.com/Cramer'sRule.html
 			//
-			//	OD = FG - cross product of the direction vectors
-			//  OF = PQ - distance between the 2 points
-			//  PR = RP - distance between the line start and the point (either) on line 2
+			//	a1 = a2 - cross product of the direction vectors
+			//  b1 = b2 - distance between the 2 points
+			//  c1 = c2 - distance between the line start and the point (either) on line 2
 
-			double OD = lineA.DirectionVector.Y;
+			double a1 = lineA.DirectionVector.Y;
 			// Line2d is given by a point and a direction, so the coefficients come from
 			// DirectionVector rather than from two end points.
-			double OF = -lineA.DirectionVector.X;
-			double PR = -(OD * lineA.Point.X + OF * lineA.Point.Y);
+			double b1 = -lineA.DirectionVector.X;
+			double c1 = -(a1 * lineA.Point.X + b1 * lineA.Point.Y);
 
-			double FG = (segB.End.Y - segB.Start.Y);
-			double PQ = (segB.Start.X - segB.End.X);
-			double RP = -(FG * segB.Start.X + PQ * segB.Start.Y);
+			double a2 = (segB.End.Y - segB.Start.Y);
+			double b2 = (segB.Start.X - segB.End.X);
+			double c2 = -(a2 * segB.Start.X + b2 * segB.Start.Y);
 
-			double det = OD * PQ - FG * OF;
+			double det = a1 * b2 - a2 * b1;
 	
 			// If det is zero then the lines were parallel
 			if (Tolerance.IsNormalNearZeroSquared(det))
@@ -480,8 +480,8 @@ namespace RenviNix.Geometry
 			}
 
 			// Otherwise we have an intersection point
-			point = new Point2d((OF * RP - PQ * PR) / det, 
-                (PR * FG - RP * OD) / det);
+			point = new Point2d((b1 * c2 - b2 * c1) / det, 
+                (c1 * a2 - c2 * a1) / det);
 
 			return true;
 		}
