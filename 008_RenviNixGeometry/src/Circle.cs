@@ -130,18 +130,18 @@ namespace RenviNix.Geometry
 				throw new InvalidOperationException("All points must lie on the perimeter.");
 			}
 		
-			double xc = (value1 * value5 - value4 * value2) / denominator;
-			double yc;
+			double yc = (value1 * value5 - value4 * value2) / denominator;
+			double xc;
 
 			// The back substitution uses whichever equation has a usable x coefficient, which
 			// avoids dividing by zero.
 			if (Math.Abs(value2) < Tolerance.ComparisonTolerance)
-				yc = (value4 - value6 * xc) / value5;
+				xc = (value4 - value6 * yc) / value5;
 			else
-				yc = (value1 - value3 * xc) / value2;
+				xc = (value1 - value3 * yc) / value2;
 			
-			// The constructor takes the values with yc first and xc second.
-			Point2d centre = new Point2d(yc, xc);
+			// The constructor takes the values with xc first and yc second.
+			Point2d centre = new Point2d(xc, yc);
 			// The radius is measured from p1 only. Any point would do, since the centre is
 			// equidistant from all three.
 			double radiusLength = p1.DistanceTo(centre);
