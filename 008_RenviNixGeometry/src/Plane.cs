@@ -413,10 +413,10 @@ namespace RenviNix.Geometry
         for (int i = 0; i < noOfPoints; i++)
         {
           // x0 = -(y0 + z0 + pointOnPlane)
-          double localX = points[i].X * absA + originPoint.Y;
+          double localY = points[i].X * absA + originPoint.Y;
           double localZ = points[i].Y * absA + originPoint.Z;
-          double localY = -((_b * localX + _c * localZ + _d) / _a);
-          retVal[i] = new Point3d(localY, localX, localZ);
+          double localX = -((_b * localY + _c * localZ + _d) / _a);
+          retVal[i] = new Point3d(localX, localY, localZ);
         }
       }
       else if (absB > absA && absB > absC)
