@@ -233,11 +233,11 @@ namespace RenviNix.Geometry
 		{
 			// Linear interpolation. t = 0 gives Start, t = 1 gives End, and values outside [0,1]
 			// extrapolate along the line.
-			double deltaX = this._Start.X + t*( this._End.X - this._Start.X);
-			double deltaY = this._Start.Y + t*( this._End.Y - this._Start.Y);
-			double deltaZ = this._Start.Z + t*( this._End.Z - this._Start.Z);
+			double xPoint = this._Start.X + t*( this._End.X - this._Start.X);
+			double yPoint = this._Start.Y + t*( this._End.Y - this._Start.Y);
+			double zPoint = this._Start.Z + t*( this._End.Z - this._Start.Z);
 
-			return ( new Point3d(deltaX,deltaY,deltaZ));
+			return ( new Point3d(xPoint,yPoint,zPoint));
 		}
 
 		/// <summary>
