@@ -604,10 +604,10 @@ namespace RenviNix.Geometry
             Point3d[] returnArray = new Point3d[_Vertices.Count + 1];
             for (int i = 0; i < _Vertices.Count; i++)
             {
-                returnArray[i] = (Point3d)_Vertices[i];
+                returnArray[i] = _Vertices[i];
             }
 
-            returnArray[_Vertices.Count] = (Point3d)_Vertices[0];
+            returnArray[_Vertices.Count] = _Vertices[0];
 
             return returnArray;
         }
