@@ -385,12 +385,6 @@ namespace RenviNix.Geometry
 
 				// Now determine the plan position of the other line.
 
-				Vector3d testDirection = other.Direction();
-
-				Vector3d normalTest = testDirection.Normal(); 
-				Vector3d perpendTest = normalTest.PerpendicularVector(); 
-				Vector3d testZ = normalTest.CrossProduct(perpendTest);
-
 				LineSeg3d  testSegment = new LineSeg3d(other);
 
 				// Mapping other into the local frame makes its X range directly comparable with
