@@ -684,8 +684,7 @@ namespace RenviNix.Geometry
       // is provided throws.
       if (ExternalGeometry.Algorithms == null)
       {
-        string errorString = "No external geometry algorthims provided";
-        throw new InvalidOperationException(errorString);
+        throw new InvalidOperationException("No external geometry algorthims provided");
       }
 
       return ExternalGeometry.Algorithms.OrthoProject(this, planeNormal);

@@ -63,9 +63,8 @@ namespace RenviNix.Geometry.Trigonometry
         /// pre-assigned value to align along axes.</returns>
         public static Angle FromQuadrant(Quadrant q)
         {
-            Quadrant temp = q;
             // Quadrants map to their middle angle, and the axial values map to the axis angle.
-            switch (temp)
+            switch (q)
             {
                 case Quadrant.Q1:
                     return A45;
