@@ -163,7 +163,7 @@ namespace RenviNix.Geometry
         Point3d[] midPoints = { new Point3d(arcCentre.MovePolar(Radius, StartAngle.BisectTo(EndAngle))) };
         Plane arcPlane = new Plane(_from, _to, _centre);
         // The 2d point is carried vertically onto the plane.
-        Vector3d dispChange = new Vector3d(0, 0, 1);
+        Vector3d dispChange = Vector3d.ZAxis;
         Point3d[] projectedPoints;
         arcPlane.projectPoints(midPoints, dispChange, out projectedPoints);
         return projectedPoints[0];
