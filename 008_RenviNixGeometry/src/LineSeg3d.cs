@@ -233,11 +233,11 @@ namespace RenviNix.Geometry
 		{
 			// Linear interpolation. t = 0 gives Start, t = 1 gives End, and values outside [0,1]
 			// extrapolate along the line.
-			double deltaX = this._Start.X + t*( this._End.X - this._Start.X);
-			double deltaY = this._Start.Y + t*( this._End.Y - this._Start.Y);
-			double deltaZ = this._Start.Z + t*( this._End.Z - this._Start.Z);
+			double xPoint = this._Start.X + t*( this._End.X - this._Start.X);
+			double yPoint = this._Start.Y + t*( this._End.Y - this._Start.Y);
+			double zPoint = this._Start.Z + t*( this._End.Z - this._Start.Z);
 
-			return ( new Point3d(deltaX,deltaY,deltaZ));
+			return ( new Point3d(xPoint,yPoint,zPoint));
 		}
 
 		/// <summary>
@@ -384,12 +384,6 @@ namespace RenviNix.Geometry
 					directionN2, directionN3);
 
 				// Now determine the plan position of the other line.
-
-				Vector3d testDirection = other.Direction();
-
-				Vector3d normalTest = testDirection.Normal(); 
-				Vector3d perpendTest = normalTest.PerpendicularVector(); 
-				Vector3d testZ = normalTest.CrossProduct(perpendTest);
 
 				LineSeg3d  testSegment = new LineSeg3d(other);
 
