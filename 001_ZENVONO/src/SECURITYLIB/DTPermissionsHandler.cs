@@ -314,7 +314,7 @@ namespace ZENVONO.SECURITYLIB
 			if(!tmpGroupExists)
 			{
 			
-			//PR1205 - Only set the permission set if create new
+			// Only set the permission set if create new
 			
 
 			if(this.GetCodeGroup(policyLevel)==null)
