@@ -29,7 +29,7 @@ namespace ZENVONO.SECURITYLIB
 		private string strNewCodeGroupPolicyLevel;
 		private string strnamedTrustLevel;
 		private string strproductName = "DTCOMLink";
-		private bool m_bInstallPolicy;
+		private bool m_bRemovePolicy;
 		private string strcodeGroupDescription;
 		private string codeGroupName = "";
 		public event ProcessCompletedHandler ProcessCompleted;
@@ -97,11 +97,11 @@ namespace ZENVONO.SECURITYLIB
 		{
 			get
 			{
-				return m_bInstallPolicy;
+				return m_bRemovePolicy;
 			}
 			set
 			{
-				m_bInstallPolicy = value;
+				m_bRemovePolicy = value;
 			}
 		}
 		public string codeGroupDescription
