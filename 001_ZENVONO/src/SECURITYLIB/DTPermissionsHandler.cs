@@ -234,7 +234,7 @@ namespace ZENVONO.SECURITYLIB
 						
 			PushMessage("GetAssemblyVersion has run=true");
 			
-			string fullname = thisApp.FullName.ToString();
+			string fullname = thisApp.FullName;
 
 			string[] delims = new string[]{"Version", "=","\"" };
 
@@ -435,10 +435,10 @@ namespace ZENVONO.SECURITYLIB
 				{
 					// Only the first direct child named CodeGroupName, with its fallback, is
 					// returned.
-					if(((System.Security.Policy.CodeGroup)child).Name.CompareTo(this.CodeGroupName) == 0)
+					if(child.Name.CompareTo(this.CodeGroupName) == 0)
 					{
 					
-						PushMessage(((System.Security.Policy.CodeGroup)child).Name + "(CodeGroup Name)");           
+						PushMessage(child.Name + "(CodeGroup Name)");           
 						return child;
 					}        
 				}
@@ -467,7 +467,7 @@ namespace ZENVONO.SECURITYLIB
 				// RemoveChild changes only the in-memory level; SavePolicy must follow for the
 				// removal to persist.
 				policyLevel.RootCodeGroup.RemoveChild(designtoolsCodeGroup); 
-				PushMessage("Group Policy for \n" + designtoolsCodeGroup.Name.ToString()+"\nHas been removed");
+				PushMessage("Group Policy for \n" + designtoolsCodeGroup.Name+"\nHas been removed");
 				System.Security.SecurityManager.SavePolicy();  
 			}
 
