@@ -15,7 +15,7 @@ namespace ZENVONO.SERVICELIB
 		/// result.
 		/// </summary>
 		[DllImport("advapi32.dll")]
-		public static extern IntPtr OpenSCManager(string lpMachineName, string lpSCDB, int scParameter);
+		public static extern IntPtr OpenSCManager(string lpMachineName, string lpSCDB, int dwDesiredAccess);
 		[DllImport("Advapi32.dll")]
 		public static extern IntPtr CreateService(IntPtr SC_HANDLE, string lpSvcName, string lpDisplayName,
 			int dwDesiredAccess, int dwServiceType, int dwStartType, int dwErrorControl, string lpPathName,
@@ -25,7 +25,7 @@ namespace ZENVONO.SERVICELIB
 		[DllImport("advapi32.dll")]
 		public static extern int StartService(IntPtr SVHANDLE, int dwNumServiceArgs, string lpServiceArgVectors);
 		[DllImport("advapi32.dll", SetLastError=true)]
-		public static extern IntPtr OpenService(IntPtr SCHANDLE,string lpSvcName,int dwNumServiceArgs);
+		public static extern IntPtr OpenService(IntPtr SCHANDLE,string lpSvcName,int dwDesiredAccess);
 		[DllImport("advapi32.dll")]
 		public static extern int DeleteService(IntPtr SVHANDLE);
 		[DllImport("kernel32.dll")]
