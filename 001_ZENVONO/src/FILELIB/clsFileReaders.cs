@@ -21,7 +21,7 @@ namespace ZENVONO.FILELIB
 			}
 			catch (System.Exception excep)
 			{
-				clsErrorHandler.AddErrorItem((System.Exception)excep);
+				clsErrorHandler.AddErrorItem(excep);
 			}
 			
 			return ReadResult;
@@ -67,7 +67,7 @@ namespace ZENVONO.FILELIB
 			}
 			catch (System.Exception excep)
 			{
-				clsErrorHandler.AddErrorItem((System.Exception)excep);
+				clsErrorHandler.AddErrorItem(excep);
 			}
 			
 			// On an error this holds the lines read before it.

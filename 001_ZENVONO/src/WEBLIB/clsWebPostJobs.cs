@@ -31,7 +31,7 @@ namespace ZENVONO.WEBLIB
             catch (Exception excep)
             {
                 // Failures are logged and "" is returned, the same result as an empty page.
-                clsErrorHandler.AddErrorItem((Exception)excep);
+                clsErrorHandler.AddErrorItem(excep);
             }
             return strReturnResult;
         }
@@ -50,7 +50,7 @@ namespace ZENVONO.WEBLIB
             }
             catch (Exception excep)
             {
-                clsErrorHandler.AddErrorItem((Exception)excep);
+                clsErrorHandler.AddErrorItem(excep);
             }
             return strReturnResult;
         }
