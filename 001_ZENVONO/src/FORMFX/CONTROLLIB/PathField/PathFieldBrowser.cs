@@ -252,14 +252,13 @@ namespace ZENVONO.FORMFX.CONTROLLIB.PathField
 			{
 				if (SetFontSizeToFieldHeight == true)
 				{
-					// Integer division already floors the value, for example 27 / 2 gives 13, so
-					// Convert changes nothing here.
-					p = Convert.ToInt32(p / 2);
+					// Integer division floors the value, for example 27 / 2 gives 13.
+					p = p / 2;
 					Font ft = txtPath.Font;
 
 					// A box height of 0 or 1 gives a size of 0, and Font rejects that; the catch
 					// below logs it and the old font stays.
-					txtPath.Font = new Font(ft.Name, (float)p, FontStyle.Regular);
+					txtPath.Font = new Font(ft.Name, p, FontStyle.Regular);
 				}
 				else		// use the set font size
 				{
