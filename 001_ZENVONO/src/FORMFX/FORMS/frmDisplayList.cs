@@ -169,9 +169,9 @@ namespace ZENVONO.FORMFX.FORMS
             txt.Multiline = true;
             txt.AcceptsReturn = true;
             txt.AcceptsTab = true;
-            txt.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
-                | System.Windows.Forms.AnchorStyles.Left) 
-                | System.Windows.Forms.AnchorStyles.Right)));
+            txt.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom
+                | System.Windows.Forms.AnchorStyles.Left
+                | System.Windows.Forms.AnchorStyles.Right;
             txt.Dock = System.Windows.Forms.DockStyle.Fill;
 
             // Selected rows are joined in SelectedItems order, each followed by a newline.
