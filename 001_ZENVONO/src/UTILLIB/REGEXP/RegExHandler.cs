@@ -134,7 +134,7 @@ namespace ZENVONO.UTILLIB.REGEXP
 			{
 				// Groups[0] is the whole match, so each entry is the raw line with its "=" and
 				// line break, e.g. "A=1\r\n".
-				string strLine = mGroupMatch.Groups[0].Captures[0].Value.ToString();
+				string strLine = mGroupMatch.Groups[0].Captures[0].Value;
 
 				//Desribe new Key Pair object from the raw string representation.
 				RegExHandler.KeyPair kPair = new KeyPair();
