@@ -85,9 +85,8 @@ namespace ZENVONO.UTILLIB.REGEXP
 		  
 		private static string RegexReplaceString(string sVal,  string patFindComments)
 		{
-			sVal= System.Text.RegularExpressions.Regex.Replace(sVal, patFindComments, "",
+			return System.Text.RegularExpressions.Regex.Replace(sVal, patFindComments, "",
 				RegexOptions.Multiline |  RegexOptions.Compiled );
-			return sVal;
 		}
            
 		public static System.Text.RegularExpressions.Match GetMatches(string strInput, string strPattern)
@@ -100,9 +99,7 @@ namespace ZENVONO.UTILLIB.REGEXP
 				RegexOptions.IgnoreCase 
 				);
 
-			Match ret = regex.Match(strInput);
- 			
-			return ret;
+			return regex.Match(strInput);
 		}
 
 
@@ -157,10 +154,8 @@ namespace ZENVONO.UTILLIB.REGEXP
 		{
 			// Matching is case-insensitive and multiline. strReplacementText may refer to groups
 			// as $1.
-			String strretVal =  	Regex.Replace(strInputText, strRegExPattern, strReplacementText,
+			return Regex.Replace(strInputText, strRegExPattern, strReplacementText,
 				RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
-			
-			return strretVal;
 		}
 	}
 }
