@@ -62,17 +62,17 @@ namespace ZENVONO.UTILLIB.REGEXP
 			string sRegEx="";
 			string  ret= strInput;
 
-			foreach(CommentItems.CommentItem sLiteral in CommentDelimiters.CommentDelimiterList)
+			foreach(CommentItems.CommentItem objDelimiter in CommentDelimiters.CommentDelimiterList)
 			{
-				if(sLiteral.Closer == "" || sLiteral.Closer == null	)
+				if(objDelimiter.Closer == "" || objDelimiter.Closer == null	)
 				{
 					// With no Closer, the match runs from Opener up to the next "\r\n" pair,
 					// which stays. So "A=1 // note\r\nB=2" becomes "A=1 \r\nB=2".
-					sRegEx = sLiteral.Opener  + @"[\w\W]+?(?=\r\n)";
+					sRegEx = objDelimiter.Opener  + @"[\w\W]+?(?=\r\n)";
 				}
 				else
 				{
-					sRegEx = sLiteral.Opener + @"[\w\W]+?" + sLiteral.Closer;
+					sRegEx = objDelimiter.Opener + @"[\w\W]+?" + objDelimiter.Closer;
 				}
 
 				ret= RegExHandler.RegexReplaceString(ret, sRegEx);
