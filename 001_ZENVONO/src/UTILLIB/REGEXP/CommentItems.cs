@@ -251,6 +251,6 @@ namespace ZENVONO.UTILLIB.REGEXP
 		}//End Clear()
 		#endregion 
 
-	}//End of CommentStrippers
+	}//End of CommentItems
 
-}//END CommentStripper Namespace
+}//END REGEXP Namespace
