@@ -41,14 +41,13 @@ namespace ZENVONO.DATALIB
             DataSet objDS = new DataSet();
             try
             {
-                string dPath = strDataFilePath;
                 XmlTextReader xtrDR = null; 
                 // A null or empty schema path is derived from the data path, e.g. Prices.xml
                 // becomes Prices.xsd. Replace is case-sensitive, so a path ending in ".XML" is
                 // left unchanged.
                 if ((strSchemaFilePath == null) | (strSchemaFilePath == ""))
                 {
-                    xtrDR = new XmlTextReader(dPath.Replace(".xml", ".xsd"));
+                    xtrDR = new XmlTextReader(strDataFilePath.Replace(".xml", ".xsd"));
                 }
                 else
                 {
@@ -61,7 +60,7 @@ namespace ZENVONO.DATALIB
                 objDS.ReadXmlSchema(xtrDR);
                 xtrDR.Close();
 
-                XmlTextReader dtrDR = new XmlTextReader(dPath);
+                XmlTextReader dtrDR = new XmlTextReader(strDataFilePath);
                 dtrDR.XmlResolver = null;
                 objDS.ReadXml(dtrDR);
                 dtrDR.Close();
@@ -77,19 +76,18 @@ namespace ZENVONO.DATALIB
         /// </summary>
         public static DataSet LoadXMLToDataSet(string strDataPath)
        {
-           string dPath = strDataPath;
            DataSet dataBlock = new DataSet();
            try
            {
 
                if (System.IO.File.Exists(strDataPath))
                {
-                   System.Xml.XmlTextReader reader = new XmlTextReader(dPath.Replace(".xml", ".xsd"));
+                   System.Xml.XmlTextReader reader = new XmlTextReader(strDataPath.Replace(".xml", ".xsd"));
                    reader.XmlResolver = null;
                    dataBlock.ReadXmlSchema(reader);
                    reader.Close();
 
-                   XmlTextReader reader2 = new XmlTextReader(dPath);
+                   XmlTextReader reader2 = new XmlTextReader(strDataPath);
                    reader2.XmlResolver = null;
                    dataBlock.ReadXml(reader2);
                    reader2.Close();
@@ -116,8 +114,6 @@ namespace ZENVONO.DATALIB
         public static DataSet LoadXMLToDataSet(string strDataPath, string strSchemaPath, bool UseSchema)
        {
 
-           string dPath = strDataPath;
-
            DataSet dataBlock = new DataSet();
 
            // The schema path is derived only when UseSchema is true. Otherwise strSchemaPath stays
@@ -128,7 +124,7 @@ namespace ZENVONO.DATALIB
                //UseSchema is true
                if (UseSchema)
                {
-                   strSchemaPath = dPath.Replace(".xml", ".xsd");
+                   strSchemaPath = strDataPath.Replace(".xml", ".xsd");
                    
                }
            }
@@ -160,7 +156,7 @@ namespace ZENVONO.DATALIB
                    
                    //LOAD THE DATA   
 
-                   XmlTextReader reader2 = new XmlTextReader(dPath);
+                   XmlTextReader reader2 = new XmlTextReader(strDataPath);
                    reader2.XmlResolver = null;
                    dataBlock.ReadXml(reader2);
                    reader2.Close();
@@ -190,14 +186,13 @@ namespace ZENVONO.DATALIB
         /// </summary>
         public static DataSet LoadXMLToDataSet(string strDataPath, System.Data.XmlReadMode xmlreadmode)
        {
-           string dPath = strDataPath;
            DataSet dataBlock = new DataSet();
            try
            {
 
                if (System.IO.File.Exists(strDataPath))
                {
-                   XmlTextReader reader2 = new XmlTextReader(dPath);
+                   XmlTextReader reader2 = new XmlTextReader(strDataPath);
                    reader2.XmlResolver = null;
                    
                    dataBlock.ReadXml(reader2, xmlreadmode);
