@@ -125,8 +125,7 @@ public class clsErrorHandler
             // number, and so the same archive name.
             int lSeed = System.Environment.TickCount;
             Random r = new Random(lSeed);
-            int RandomNum = r.Next();
-            return RandomNum;
+            return r.Next();
         }
         catch (System.Exception Ex)
         {
@@ -172,19 +171,16 @@ public class clsErrorHandler
     /// </summary>
     public bool ClearLog()
     {
-        bool whatserr;
         try
         {
             StreamWriter sw = new StreamWriter(Error_Log_Path, false);
             sw.Write("");
             sw.Close();
-            whatserr = true;
-            return whatserr;
+            return true;
         }
         catch (System.Exception)
         {
-            whatserr = false;
-            return whatserr;
+            return false;
         }
     }
 
@@ -419,8 +415,7 @@ public class clsErrorHandler
         string strLogName = "";
         try
         {
-            DateTime d = dtDate;
-            string strDate = d.ToShortDateString();
+            string strDate = dtDate.ToShortDateString();
             strDate = strDate.Replace("/", "-");
             strLogName = Application.ProductName + "_ErrorLog_" + strDate + ".log";
             return strLogName;
@@ -465,8 +460,7 @@ public class clsErrorHandler
         string strLogName = "";
         try
         {
-            DateTime d = dtDate;
-            string strDate = d.ToShortDateString();
+            string strDate = dtDate.ToShortDateString();
             strDate = strDate.Replace("/", "-");
             strLogName = strAppName + "_ErrorLog_" + strDate + ".log";
             return strLogName;
@@ -572,8 +566,7 @@ public class clsErrorHandler
     {
         FileInfo F;
         F = new FileInfo(sPath);
-        long Num = F.Length;
-        return Num;
+        return F.Length;
     }
 
     /// <summary>
@@ -967,8 +960,7 @@ namespace ZENVONO.DATALIB
                 colObj = new ColumnObject(colName, colType);
                 cols.Add(colObj);
             }
-            DataTable dt = CreateNewTable(cols, TableName);
-            return dt;
+            return CreateNewTable(cols, TableName);
         }
        /// <summary>
        /// SetupTable(Dictionary colList, string TableName)
@@ -995,8 +987,7 @@ namespace ZENVONO.DATALIB
                 colObj = new ColumnObject(colName, colType);
                 cols.Add(colObj);
             }
-            DataTable dt = CreateNewTable(cols, TableName);
-            return dt;
+            return CreateNewTable(cols, TableName);
         }
 
         /// <summary>
