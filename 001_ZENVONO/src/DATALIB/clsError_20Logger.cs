@@ -827,7 +827,7 @@ public class clsErrorHandler
     {
         // Zero means the line number is unknown, and is returned for empty, null or unmatched
         // input.
-        int LinneNum = 0;
+        int LineNum = 0;
         string tmpSTR = "";
         int Loc;
         string Extract;
@@ -859,23 +859,23 @@ public class clsErrorHandler
                     if (VBEquivalents.IsNumeric(tmpSTR))
                     {
                         // A digit run too long for an int fails the parse and falls back to zero.
-                        bool isNum = int.TryParse(tmpSTR, out LinneNum);
+                        bool isNum = int.TryParse(tmpSTR, out LineNum);
                         if (!isNum)
                         {
-                            LinneNum = 0;
+                            LineNum = 0;
                         }
                     }
                 }
                 else
                 {
-                    LinneNum = 0;
+                    LineNum = 0;
                 }
             }
-            return LinneNum;
+            return LineNum;
         }
         catch (Exception)
         {
-            return LinneNum;
+            return LineNum;
         }
     }
     /// <summary>
