@@ -371,26 +371,26 @@ public class clsErrorHandler
     /// Reads the file into the passed table as a side effect; a file that cannot be read is
     /// deleted, so the caller should check File.Exists afterwards.
     /// </summary>
-    private static bool IsLogFileXMLWellFormed(DataTable dtLogTable, string strConfigpath)
+    private static bool IsLogFileXMLWellFormed(DataTable dtLogTable, string strLogPath)
     {
         try
         {
-            if (File.Exists(strConfigpath))
+            if (File.Exists(strLogPath))
             {
                 //catch the file load and throw it away keeping valid file
                 try
                 {
-                    dtLogTable.ReadXml(strConfigpath);
+                    dtLogTable.ReadXml(strLogPath);
                     return true;
                 }
                 catch (XmlException)
                 {
-                    File.Delete(strConfigpath);
+                    File.Delete(strLogPath);
                     return false;
                 }
                 catch (Exception)
                 {
-                    File.Delete(strConfigpath);
+                    File.Delete(strLogPath);
                     return false;
                 }
             }
