@@ -216,7 +216,7 @@ public class clsErrorHandler
     {
         try
         {
-            string Old = "";
+            string strNewContents = "";
             string strContents = "";
             StreamReader sr;
             try
@@ -235,10 +235,10 @@ public class clsErrorHandler
 
             // The rule line separates entries; both the write time and the passed date are
             // written, so each entry carries two timestamps.
-            Old = Old + "-------------------------------------------------------------------------------------------------\n";
-            Old = Old + DateTime.Now + "\n|" + sDate + "\n|" + sErr + "\n\n";
-            Old = Old + strContents;
-            sw.Write(Old);
+            strNewContents = strNewContents + "-------------------------------------------------------------------------------------------------\n";
+            strNewContents = strNewContents + DateTime.Now + "\n|" + sDate + "\n|" + sErr + "\n\n";
+            strNewContents = strNewContents + strContents;
+            sw.Write(strNewContents);
             sw.Close();
         }
         catch (Exception)
