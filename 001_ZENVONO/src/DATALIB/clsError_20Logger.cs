@@ -1046,14 +1046,14 @@ namespace ZENVONO.DATALIB
             // Throws when no row matches, since the first row is read without a count check.
             DataRow[] colaRow = dtInput.Select(strQuery);
             object ret = null;
-            object thecol = colaRow[0][ColumnName];
+            object objCellValue = colaRow[0][ColumnName];
             // A DBNull cell has type DBNull, matches no branch and returns null.
-            System.Type ctype = thecol.GetType();
+            System.Type ctype = objCellValue.GetType();
             // Types other than Int32, String and Decimal also return null.
             if (ctype.Name == "Int32")
             {
                 int val = 0;
-                bool isnum = int.TryParse(thecol.ToString(), out val);
+                bool isnum = int.TryParse(objCellValue.ToString(), out val);
                 if (!isnum)
                 {
                     val = 0;
@@ -1062,13 +1062,13 @@ namespace ZENVONO.DATALIB
             }
             else if (ctype.Name == "String")
             {
-                string val = thecol.ToString() ?? "";
+                string val = objCellValue.ToString() ?? "";
                 ret = val;
             }
             else if (ctype.Name == "Decimal")
             {
                 decimal val = new decimal(0);
-                bool isnum = decimal.TryParse(thecol.ToString(), out val);
+                bool isnum = decimal.TryParse(objCellValue.ToString(), out val);
                 if (!isnum)
                 {
                     val = new decimal(0);
