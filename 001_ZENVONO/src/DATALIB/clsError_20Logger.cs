@@ -980,7 +980,7 @@ namespace ZENVONO.DATALIB
             ColumnObject colObj;
             foreach (System.Collections.Generic.KeyValuePair<string, string> de in colList)
             {
-                colName = de.Key.ToString();
+                colName = de.Key;
                 // Every value is a string, so every column from this overload is typed as string
                 // unless its name ends in "ID".
                 colType = de.Value.GetType();
