@@ -149,27 +149,27 @@ namespace ZENVONO.PARAMLIB
 
                     DataTable DTOOLStable = data.SetupTable(DTOOLStableHelper, "DTOOLS_TABLE");
 
-                    Hashtable EstimatingStableHelper = new Hashtable();
+                    Hashtable EstimatingTableHelper = new Hashtable();
                     
-                    EstimatingStableHelper.Add("APP_DELETE_EST_FILES", typeof(bool));
-                    EstimatingStableHelper.Add("ESTIMATING_EXPORT_FOLDER", typeof(string));
-                    EstimatingStableHelper.Add("ESTIMATING_FILE_FILTER", typeof(string));
-                    EstimatingStableHelper.Add("ESTIMATING_IMPORT_FOLDER", typeof(string));
+                    EstimatingTableHelper.Add("APP_DELETE_EST_FILES", typeof(bool));
+                    EstimatingTableHelper.Add("ESTIMATING_EXPORT_FOLDER", typeof(string));
+                    EstimatingTableHelper.Add("ESTIMATING_FILE_FILTER", typeof(string));
+                    EstimatingTableHelper.Add("ESTIMATING_IMPORT_FOLDER", typeof(string));
                     // This column name also appears in DTOOLS_TABLE. That is allowed because each
                     // table gets its own Hashtable.
-                    EstimatingStableHelper.Add("MONITOR_SUBDIRECTORIES_FOR_CHANGES", typeof(bool));
-                    EstimatingStableHelper.Add("NET_LOGIN_PWD", typeof(string));
-                    EstimatingStableHelper.Add("NET_LOGIN_UID", typeof(string));
-                    EstimatingStableHelper.Add("POS_DOWNLOAD_FOLDER", typeof(string));
-                    EstimatingStableHelper.Add("POS_NAME", typeof(string));
-                    EstimatingStableHelper.Add("POS_PRICE_UPDATE_FILENAME", typeof(string));
-                    EstimatingStableHelper.Add("POS_SERVER_IP", typeof(string));
-                    EstimatingStableHelper.Add("POS_SERVER_PORT", typeof(int));
-                    EstimatingStableHelper.Add("POS_UPLOAD_FOLDER", typeof(string));
-                    EstimatingStableHelper.Add("PUBLISHERTYPE", typeof(string));
-                    EstimatingStableHelper.Add("RESPOND_TO_FILE_CHANGED_EVENT", typeof(bool));
+                    EstimatingTableHelper.Add("MONITOR_SUBDIRECTORIES_FOR_CHANGES", typeof(bool));
+                    EstimatingTableHelper.Add("NET_LOGIN_PWD", typeof(string));
+                    EstimatingTableHelper.Add("NET_LOGIN_UID", typeof(string));
+                    EstimatingTableHelper.Add("POS_DOWNLOAD_FOLDER", typeof(string));
+                    EstimatingTableHelper.Add("POS_NAME", typeof(string));
+                    EstimatingTableHelper.Add("POS_PRICE_UPDATE_FILENAME", typeof(string));
+                    EstimatingTableHelper.Add("POS_SERVER_IP", typeof(string));
+                    EstimatingTableHelper.Add("POS_SERVER_PORT", typeof(int));
+                    EstimatingTableHelper.Add("POS_UPLOAD_FOLDER", typeof(string));
+                    EstimatingTableHelper.Add("PUBLISHERTYPE", typeof(string));
+                    EstimatingTableHelper.Add("RESPOND_TO_FILE_CHANGED_EVENT", typeof(bool));
 
-                    DataTable EstimatingTable = data.SetupTable(EstimatingStableHelper,"ESTIMATING_TABLE");
+                    DataTable EstimatingTable = data.SetupTable(EstimatingTableHelper,"ESTIMATING_TABLE");
 
 
                     // Tables.Add throws if a table name is already in the set or the table belongs
