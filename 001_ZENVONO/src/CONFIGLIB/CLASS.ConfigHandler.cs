@@ -33,8 +33,7 @@ namespace ZENVONO.CONFIGLIB
         public string GetLuxMonPath() 
         {
            // get the luxmon exe path
-            string str = Application.StartupPath  + "\\LuxpediterMonitor.exe";
-            return str;
+            return Application.StartupPath  + "\\LuxpediterMonitor.exe";
         
         }
 

@@ -10,8 +10,7 @@ namespace ZENVONO.UTILLIB
             char[] delimiterChars = {charDelimiter};
             // Adjacent delimiters produce empty entries, and text with no delimiter comes back as
             // a one-element array.
-            string[] words = inputstring.Split(delimiterChars);
-            return words;
+            return inputstring.Split(delimiterChars);
         }
 
 
