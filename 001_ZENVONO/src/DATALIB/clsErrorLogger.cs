@@ -82,9 +82,9 @@ public class clsErrorHandler
     /// </summary>
     /// <param name="strErr">The Error Report String</param>
     /// <remarks>This procedure get the DateTime of the error message
-    /// and calls Translate_Err which turns the string into a human 
+    /// and calls TranslateErr which turns the string into a human 
     /// readable message and writes it to the log file on disk.
-    /// Always wrap the call to LogeErrorFromString in a Try...Catch Block
+    /// Always wrap the call to LogErrorFromString in a Try...Catch Block
     /// </remarks>
     public virtual void LogErrorFromString(string strErr)
     {
@@ -941,7 +941,7 @@ namespace ZENVONO.DATALIB
         /// <param name="hsh">Finite set of columns</param>
         /// <param name="TableName">Table Name String</param>
         /// <returns>If Successful, an initialized Empty Untyped DataTable</returns>
-        /// <remarks>When Calling SetupTabel(), there is no guarentee that the table 
+        /// <remarks>When Calling SetupTable(), there is no guarentee that the table 
         /// that is returned is empty or has any data.  Conside it a finite aggregate of columns
         /// </remarks>
         public DataTable SetupTable(Hashtable hsh, string TableName)
@@ -969,7 +969,7 @@ namespace ZENVONO.DATALIB
        /// <param name="colList">An Aggregate of Columns</param>
        /// <param name="TableName">Table Name String</param>
        /// <returns>If Successful, an initialized Empty Untyped DataTable</returns>
-       /// <remarks>When Calling SetupTabel(), there is no guarentee that the table 
+       /// <remarks>When Calling SetupTable(), there is no guarentee that the table 
        /// that is returned is empty or has any data.  Conside it a finite aggregate of columns
        /// </remarks>
         public DataTable SetupTable(System.Collections.Generic.Dictionary<string, string> colList,string TableName)
