@@ -154,8 +154,7 @@ namespace ZENVONO.FORMFX.FORMS
 						case "FORM_ICON_PATH":
 							{
 								this.FORM_ICON_PATH = d.Value.ToString();
-								Icon i = new Icon(FORM_ICON_PATH);
-								this.Icon = i;
+								this.Icon = new Icon(FORM_ICON_PATH);
 								break;
 							}
 					}
