@@ -325,16 +325,16 @@ namespace ZENVONO.FORMFX.CONTROLLIB.PathField
 						}
 					case DialogueType.PTOFilesOpen:
 						{
-							OpenFileDialog generic_file_browser = new OpenFileDialog();
+							OpenFileDialog pto_file_browser = new OpenFileDialog();
 
-							generic_file_browser.Filter = FilterTKOSet;
-							generic_file_browser.Multiselect = false;
-							generic_file_browser.FilterIndex = 0;
-							generic_file_browser.InitialDirectory = InitialPath;
+							pto_file_browser.Filter = FilterTKOSet;
+							pto_file_browser.Multiselect = false;
+							pto_file_browser.FilterIndex = 0;
+							pto_file_browser.InitialDirectory = InitialPath;
 
-							if (generic_file_browser.ShowDialog() == DialogResult.OK)
+							if (pto_file_browser.ShowDialog() == DialogResult.OK)
 							{
-								this.PathText = generic_file_browser.FileName;
+								this.PathText = pto_file_browser.FileName;
 							}
 							break;
 						}
