@@ -29,7 +29,7 @@ namespace ZENVONO.SECURITYLIB
 		private string strNewCodeGroupPolicyLevel;
 		private string strnamedTrustLevel;
 		private string strproductName = "DTCOMLink";
-		private bool m_bInstallPolicy;
+		private bool m_bRemovePolicy;
 		private string strcodeGroupDescription;
 		private string codeGroupName = "";
 		public event ProcessCompletedHandler ProcessCompleted;
@@ -97,11 +97,11 @@ namespace ZENVONO.SECURITYLIB
 		{
 			get
 			{
-				return m_bInstallPolicy;
+				return m_bRemovePolicy;
 			}
 			set
 			{
-				m_bInstallPolicy = value;
+				m_bRemovePolicy = value;
 			}
 		}
 		public string codeGroupDescription
@@ -234,7 +234,7 @@ namespace ZENVONO.SECURITYLIB
 						
 			PushMessage("GetAssemblyVersion has run=true");
 			
-			string fullname = thisApp.FullName.ToString();
+			string fullname = thisApp.FullName;
 
 			string[] delims = new string[]{"Version", "=","\"" };
 
@@ -314,7 +314,7 @@ namespace ZENVONO.SECURITYLIB
 			if(!tmpGroupExists)
 			{
 			
-			//PR1205 - Only set the permission set if create new
+			// Only set the permission set if create new
 			
 
 			if(this.GetCodeGroup(policyLevel)==null)
@@ -435,10 +435,10 @@ namespace ZENVONO.SECURITYLIB
 				{
 					// Only the first direct child named CodeGroupName, with its fallback, is
 					// returned.
-					if(((System.Security.Policy.CodeGroup)child).Name.CompareTo(this.CodeGroupName) == 0)
+					if(child.Name.CompareTo(this.CodeGroupName) == 0)
 					{
 					
-						PushMessage(((System.Security.Policy.CodeGroup)child).Name + "(CodeGroup Name)");           
+						PushMessage(child.Name + "(CodeGroup Name)");           
 						return child;
 					}        
 				}
@@ -467,7 +467,7 @@ namespace ZENVONO.SECURITYLIB
 				// RemoveChild changes only the in-memory level; SavePolicy must follow for the
 				// removal to persist.
 				policyLevel.RootCodeGroup.RemoveChild(designtoolsCodeGroup); 
-				PushMessage("Group Policy for \n" + designtoolsCodeGroup.Name.ToString()+"\nHas been removed");
+				PushMessage("Group Policy for \n" + designtoolsCodeGroup.Name+"\nHas been removed");
 				System.Security.SecurityManager.SavePolicy();  
 			}
 

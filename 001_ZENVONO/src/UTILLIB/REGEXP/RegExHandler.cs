@@ -62,17 +62,17 @@ namespace ZENVONO.UTILLIB.REGEXP
 			string sRegEx="";
 			string  ret= strInput;
 
-			foreach(CommentItems.CommentItem sLiteral in CommentDelimiters.CommentDelimiterList)
+			foreach(CommentItems.CommentItem objDelimiter in CommentDelimiters.CommentDelimiterList)
 			{
-				if(sLiteral.Closer == "" || sLiteral.Closer == null	)
+				if(objDelimiter.Closer == "" || objDelimiter.Closer == null	)
 				{
 					// With no Closer, the match runs from Opener up to the next "\r\n" pair,
 					// which stays. So "A=1 // note\r\nB=2" becomes "A=1 \r\nB=2".
-					sRegEx = sLiteral.Opener  + @"[\w\W]+?(?=\r\n)";
+					sRegEx = objDelimiter.Opener  + @"[\w\W]+?(?=\r\n)";
 				}
 				else
 				{
-					sRegEx = sLiteral.Opener + @"[\w\W]+?" + sLiteral.Closer;
+					sRegEx = objDelimiter.Opener + @"[\w\W]+?" + objDelimiter.Closer;
 				}
 
 				ret= RegExHandler.RegexReplaceString(ret, sRegEx);
@@ -85,9 +85,8 @@ namespace ZENVONO.UTILLIB.REGEXP
 		  
 		private static string RegexReplaceString(string sVal,  string patFindComments)
 		{
-			sVal= System.Text.RegularExpressions.Regex.Replace(sVal, patFindComments, "",
+			return System.Text.RegularExpressions.Regex.Replace(sVal, patFindComments, "",
 				RegexOptions.Multiline |  RegexOptions.Compiled );
-			return sVal;
 		}
            
 		public static System.Text.RegularExpressions.Match GetMatches(string strInput, string strPattern)
@@ -100,9 +99,7 @@ namespace ZENVONO.UTILLIB.REGEXP
 				RegexOptions.IgnoreCase 
 				);
 
-			Match ret = regex.Match(strInput);
- 			
-			return ret;
+			return regex.Match(strInput);
 		}
 
 
@@ -134,13 +131,13 @@ namespace ZENVONO.UTILLIB.REGEXP
 			{
 				// Groups[0] is the whole match, so each entry is the raw line with its "=" and
 				// line break, e.g. "A=1\r\n".
-				string strKey = mGroupMatch.Groups[0].Captures[0].Value.ToString();
+				string strLine = mGroupMatch.Groups[0].Captures[0].Value;
 
 				//Desribe new Key Pair object from the raw string representation.
 				RegExHandler.KeyPair kPair = new KeyPair();
 
 				//Populate Return Type.
-				al.Add(strKey);
+				al.Add(strLine);
 
 			}
 			
@@ -157,10 +154,8 @@ namespace ZENVONO.UTILLIB.REGEXP
 		{
 			// Matching is case-insensitive and multiline. strReplacementText may refer to groups
 			// as $1.
-			String strretVal =  	Regex.Replace(strInputText, strRegExPattern, strReplacementText,
+			return Regex.Replace(strInputText, strRegExPattern, strReplacementText,
 				RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
-			
-			return strretVal;
 		}
 	}
 }

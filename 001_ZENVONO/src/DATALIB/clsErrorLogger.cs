@@ -82,9 +82,9 @@ public class clsErrorHandler
     /// </summary>
     /// <param name="strErr">The Error Report String</param>
     /// <remarks>This procedure get the DateTime of the error message
-    /// and calls Translate_Err which turns the string into a human 
+    /// and calls TranslateErr which turns the string into a human 
     /// readable message and writes it to the log file on disk.
-    /// Always wrap the call to LogeErrorFromString in a Try...Catch Block
+    /// Always wrap the call to LogErrorFromString in a Try...Catch Block
     /// </remarks>
     public virtual void LogErrorFromString(string strErr)
     {
@@ -125,8 +125,7 @@ public class clsErrorHandler
             // number, and so the same archive name.
             int lSeed = System.Environment.TickCount;
             Random r = new Random(lSeed);
-            int RandomNum = r.Next();
-            return RandomNum;
+            return r.Next();
         }
         catch (System.Exception Ex)
         {
@@ -172,19 +171,16 @@ public class clsErrorHandler
     /// </summary>
     public bool ClearLog()
     {
-        bool whatserr;
         try
         {
             StreamWriter sw = new StreamWriter(Error_Log_Path, false);
             sw.Write("");
             sw.Close();
-            whatserr = true;
-            return whatserr;
+            return true;
         }
         catch (System.Exception)
         {
-            whatserr = false;
-            return whatserr;
+            return false;
         }
     }
 
@@ -220,7 +216,7 @@ public class clsErrorHandler
     {
         try
         {
-            string Old = "";
+            string strNewContents = "";
             string strContents = "";
             StreamReader sr;
             try
@@ -239,10 +235,10 @@ public class clsErrorHandler
 
             // The rule line separates entries; both the write time and the passed date are
             // written, so each entry carries two timestamps.
-            Old = Old + "-------------------------------------------------------------------------------------------------\n";
-            Old = Old + DateTime.Now + "\n|" + sDate + "\n|" + sErr + "\n\n";
-            Old = Old + strContents;
-            sw.Write(Old);
+            strNewContents = strNewContents + "-------------------------------------------------------------------------------------------------\n";
+            strNewContents = strNewContents + DateTime.Now + "\n|" + sDate + "\n|" + sErr + "\n\n";
+            strNewContents = strNewContents + strContents;
+            sw.Write(strNewContents);
             sw.Close();
         }
         catch (Exception)
@@ -375,26 +371,26 @@ public class clsErrorHandler
     /// Reads the file into the passed table as a side effect; a file that cannot be read is
     /// deleted, so the caller should check File.Exists afterwards.
     /// </summary>
-    private static bool IsLogFileXMLWellFormed(DataTable dtLogTable, string strConfigpath)
+    private static bool IsLogFileXMLWellFormed(DataTable dtLogTable, string strLogPath)
     {
         try
         {
-            if (File.Exists(strConfigpath))
+            if (File.Exists(strLogPath))
             {
                 //catch the file load and throw it away keeping valid file
                 try
                 {
-                    dtLogTable.ReadXml(strConfigpath);
+                    dtLogTable.ReadXml(strLogPath);
                     return true;
                 }
                 catch (XmlException)
                 {
-                    File.Delete(strConfigpath);
+                    File.Delete(strLogPath);
                     return false;
                 }
                 catch (Exception)
                 {
-                    File.Delete(strConfigpath);
+                    File.Delete(strLogPath);
                     return false;
                 }
             }
@@ -419,8 +415,7 @@ public class clsErrorHandler
         string strLogName = "";
         try
         {
-            DateTime d = dtDate;
-            string strDate = d.ToShortDateString();
+            string strDate = dtDate.ToShortDateString();
             strDate = strDate.Replace("/", "-");
             strLogName = Application.ProductName + "_ErrorLog_" + strDate + ".log";
             return strLogName;
@@ -465,8 +460,7 @@ public class clsErrorHandler
         string strLogName = "";
         try
         {
-            DateTime d = dtDate;
-            string strDate = d.ToShortDateString();
+            string strDate = dtDate.ToShortDateString();
             strDate = strDate.Replace("/", "-");
             strLogName = strAppName + "_ErrorLog_" + strDate + ".log";
             return strLogName;
@@ -572,8 +566,7 @@ public class clsErrorHandler
     {
         FileInfo F;
         F = new FileInfo(sPath);
-        long Num = F.Length;
-        return Num;
+        return F.Length;
     }
 
     /// <summary>
@@ -834,7 +827,7 @@ public class clsErrorHandler
     {
         // Zero means the line number is unknown, and is returned for empty, null or unmatched
         // input.
-        int LinneNum = 0;
+        int LineNum = 0;
         string tmpSTR = "";
         int Loc;
         string Extract;
@@ -866,23 +859,23 @@ public class clsErrorHandler
                     if (VBEquivalents.IsNumeric(tmpSTR))
                     {
                         // A digit run too long for an int fails the parse and falls back to zero.
-                        bool isNum = int.TryParse(tmpSTR, out LinneNum);
+                        bool isNum = int.TryParse(tmpSTR, out LineNum);
                         if (!isNum)
                         {
-                            LinneNum = 0;
+                            LineNum = 0;
                         }
                     }
                 }
                 else
                 {
-                    LinneNum = 0;
+                    LineNum = 0;
                 }
             }
-            return LinneNum;
+            return LineNum;
         }
         catch (Exception)
         {
-            return LinneNum;
+            return LineNum;
         }
     }
     /// <summary>
@@ -948,7 +941,7 @@ namespace ZENVONO.DATALIB
         /// <param name="hsh">Finite set of columns</param>
         /// <param name="TableName">Table Name String</param>
         /// <returns>If Successful, an initialized Empty Untyped DataTable</returns>
-        /// <remarks>When Calling SetupTabel(), there is no guarentee that the table 
+        /// <remarks>When Calling SetupTable(), there is no guarentee that the table 
         /// that is returned is empty or has any data.  Conside it a finite aggregate of columns
         /// </remarks>
         public DataTable SetupTable(Hashtable hsh, string TableName)
@@ -967,8 +960,7 @@ namespace ZENVONO.DATALIB
                 colObj = new ColumnObject(colName, colType);
                 cols.Add(colObj);
             }
-            DataTable dt = CreateNewTable(cols, TableName);
-            return dt;
+            return CreateNewTable(cols, TableName);
         }
        /// <summary>
        /// SetupTable(Dictionary colList, string TableName)
@@ -977,7 +969,7 @@ namespace ZENVONO.DATALIB
        /// <param name="colList">An Aggregate of Columns</param>
        /// <param name="TableName">Table Name String</param>
        /// <returns>If Successful, an initialized Empty Untyped DataTable</returns>
-       /// <remarks>When Calling SetupTabel(), there is no guarentee that the table 
+       /// <remarks>When Calling SetupTable(), there is no guarentee that the table 
        /// that is returned is empty or has any data.  Conside it a finite aggregate of columns
        /// </remarks>
         public DataTable SetupTable(System.Collections.Generic.Dictionary<string, string> colList,string TableName)
@@ -988,15 +980,14 @@ namespace ZENVONO.DATALIB
             ColumnObject colObj;
             foreach (System.Collections.Generic.KeyValuePair<string, string> de in colList)
             {
-                colName = de.Key.ToString();
+                colName = de.Key;
                 // Every value is a string, so every column from this overload is typed as string
                 // unless its name ends in "ID".
                 colType = de.Value.GetType();
                 colObj = new ColumnObject(colName, colType);
                 cols.Add(colObj);
             }
-            DataTable dt = CreateNewTable(cols, TableName);
-            return dt;
+            return CreateNewTable(cols, TableName);
         }
 
         /// <summary>
@@ -1055,14 +1046,14 @@ namespace ZENVONO.DATALIB
             // Throws when no row matches, since the first row is read without a count check.
             DataRow[] colaRow = dtInput.Select(strQuery);
             object ret = null;
-            object thecol = colaRow[0][ColumnName];
+            object objCellValue = colaRow[0][ColumnName];
             // A DBNull cell has type DBNull, matches no branch and returns null.
-            System.Type ctype = thecol.GetType();
+            System.Type ctype = objCellValue.GetType();
             // Types other than Int32, String and Decimal also return null.
             if (ctype.Name == "Int32")
             {
                 int val = 0;
-                bool isnum = int.TryParse(thecol.ToString(), out val);
+                bool isnum = int.TryParse(objCellValue.ToString(), out val);
                 if (!isnum)
                 {
                     val = 0;
@@ -1071,13 +1062,13 @@ namespace ZENVONO.DATALIB
             }
             else if (ctype.Name == "String")
             {
-                string val = thecol.ToString() ?? "";
+                string val = objCellValue.ToString() ?? "";
                 ret = val;
             }
             else if (ctype.Name == "Decimal")
             {
                 decimal val = new decimal(0);
-                bool isnum = decimal.TryParse(thecol.ToString(), out val);
+                bool isnum = decimal.TryParse(objCellValue.ToString(), out val);
                 if (!isnum)
                 {
                     val = new decimal(0);
