@@ -22,12 +22,12 @@ namespace LorvaFen
         /// </summary>
         private bool OpenCashierPro()
         {
-            int num = 0;
-            int num2 = 1;
+            int iRecCount = 0;
+            int iProcess = 1;
             string tblName = "tblProducts";
-            string input = "";
-            string str4 = "";
-            string str5 = "";
+            string strLine = "";
+            string strField = "";
+            string strSku = "";
             string[] strArray;
             // Both CashierPro files are split on '^'. A field index means the same column position
             // on every line.
@@ -50,65 +50,65 @@ namespace LorvaFen
                     // process, throws here and lands in the catch block.
                     stream = new System.IO.FileStream(this.m_strFileName_Customers, System.IO.FileMode.Open);
                     reader = new System.IO.StreamReader(stream);
-                    for (input = reader.ReadLine(); input != null; input = reader.ReadLine())
+                    for (strLine = reader.ReadLine(); strLine != null; strLine = reader.ReadLine())
                     {
-                        if (input != null)
+                        if (strLine != null)
                         {
-                            int num5 = 0;
+                            int iSeparators = 0;
                             // A line becomes a customer row only when this check returns 0x10
                             // (16). Any other result skips the line, but it still advances the
                             // record counter.
-                            num5 = strings.TestStringForSpecificCharacter(input, "^");
-                            if (num5 == 0x10)
+                            iSeparators = strings.TestStringForSpecificCharacter(strLine, "^");
+                            if (iSeparators == 0x10)
                             {
                                 // Field values are reset for every line, so a short line cannot
                                 // carry values over from the previous customer.
-                                string str6 = "";
-                                string str7 = "";
-                                string str8 = "";
-                                string str9 = "";
-                                string str10 = "";
-                                string str11 = "";
-                                string str12 = "";
-                                string str13 = "";
-                                string str14 = "";
-                                string str15 = "";
-                                string str16 = "";
-                                string str17 = "";
-                                string str18 = "";
-                                string str19 = "";
-                                strArray = input.Split(separator);
+                                string strCustID = "";
+                                string strFirst = "";
+                                string strLast = "";
+                                string strCompany = "";
+                                string strAddress = "";
+                                string strCity = "";
+                                string strState = "";
+                                string strZip = "";
+                                string strPhone = "";
+                                string strFax = "";
+                                string strEmail = "";
+                                string strNotes = "";
+                                string strPriceLevel = "";
+                                string strCountry = "";
+                                strArray = strLine.Split(separator);
                                 for (int i = 0; i <= strArray.GetUpperBound(0); i++)
                                 {
-                                    str4 = "";
+                                    strField = "";
                                     switch (i)
                                     {
-                                        // Field index 14 has no case and is dropped. str19 is
+                                        // Field index 14 has no case and is dropped. strCountry is
                                         // never assigned, so customer column 8 is always an empty
                                         // string.
                                         case 0:
-                                            str4 = strArray[i];
-                                            str6 = str4.Trim();
+                                            strField = strArray[i];
+                                            strCustID = strField.Trim();
                                             break;
 
                                         case 1:
-                                            str4 = strArray[i];
-                                            str7 = str4.Trim();
+                                            strField = strArray[i];
+                                            strFirst = strField.Trim();
                                             break;
 
                                         case 2:
-                                            str4 = strArray[i];
-                                            str8 = str4.Trim();
+                                            strField = strArray[i];
+                                            strLast = strField.Trim();
                                             break;
 
                                         case 3:
-                                            str4 = strArray[i];
-                                            str9 = str4.Trim();
+                                            strField = strArray[i];
+                                            strCompany = strField.Trim();
                                             break;
 
                                         case 4:
-                                            str4 = strArray[i];
-                                            str10 = str4.Trim();
+                                            strField = strArray[i];
+                                            strAddress = strField.Trim();
                                             break;
 
                                         // Fields 5 and 6 are appended to field 4 with a single
@@ -116,59 +116,59 @@ namespace LorvaFen
                                         // "12 Main St", "Suite 4" and "" give "12 Main St Suite
                                         // 4".
                                         case 5:
-                                            str4 = strArray[i];
-                                            if (!string.IsNullOrEmpty(str4))
+                                            strField = strArray[i];
+                                            if (!string.IsNullOrEmpty(strField))
                                             {
-                                                str10 = str10 + " " + str4.Trim();
+                                                strAddress = strAddress + " " + strField.Trim();
                                             }
                                             break;
 
                                         case 6:
-                                            str4 = strArray[i];
-                                            if (!string.IsNullOrEmpty(str4))
+                                            strField = strArray[i];
+                                            if (!string.IsNullOrEmpty(strField))
                                             {
-                                                str10 = str10 + " " + str4.Trim();
+                                                strAddress = strAddress + " " + strField.Trim();
                                             }
                                             break;
 
                                         case 7:
-                                            str4 = strArray[i];
-                                            str11 = str4.Trim();
+                                            strField = strArray[i];
+                                            strCity = strField.Trim();
                                             break;
 
                                         case 8:
-                                            str4 = strArray[i];
-                                            str12 = str4.Trim();
+                                            strField = strArray[i];
+                                            strState = strField.Trim();
                                             break;
 
                                         case 9:
-                                            str4 = strArray[i];
-                                            str13 = str4.Trim();
+                                            strField = strArray[i];
+                                            strZip = strField.Trim();
                                             break;
 
                                         case 10:
-                                            str4 = strArray[i];
-                                            str14 = str4.Trim();
+                                            strField = strArray[i];
+                                            strPhone = strField.Trim();
                                             break;
 
                                         case 11:
-                                            str4 = strArray[i];
-                                            str15 = str4.Trim();
+                                            strField = strArray[i];
+                                            strFax = strField.Trim();
                                             break;
 
                                         case 12:
-                                            str4 = strArray[i];
-                                            str16 = str4.Trim();
+                                            strField = strArray[i];
+                                            strEmail = strField.Trim();
                                             break;
 
                                         case 13:
-                                            str4 = strArray[i];
-                                            str17 = str4.Trim();
+                                            strField = strArray[i];
+                                            strNotes = strField.Trim();
                                             break;
 
                                         case 15:
-                                            str4 = strArray[i];
-                                            str18 = str4.Trim();
+                                            strField = strArray[i];
+                                            strPriceLevel = strField.Trim();
                                             break;
                                     }
                                 }
@@ -176,28 +176,28 @@ namespace LorvaFen
                                 // to column 1 and fields 1 and 2 go to columns 2 and 3.
                                 // tblCustomers must have at least 14 columns.
                                 DataRow row = this.objData.Tables["tblCustomers"].NewRow();
-                                row[0] = str6;
-                                row[1] = str9;
-                                row[2] = str7;
-                                row[3] = str8;
-                                row[4] = str10;
-                                row[5] = str11;
-                                row[6] = str12;
-                                row[7] = str13;
-                                row[8] = str19;
-                                row[9] = str14;
-                                row[10] = str15;
-                                row[11] = str16;
-                                row[12] = str17;
-                                row[13] = str18;
+                                row[0] = strCustID;
+                                row[1] = strCompany;
+                                row[2] = strFirst;
+                                row[3] = strLast;
+                                row[4] = strAddress;
+                                row[5] = strCity;
+                                row[6] = strState;
+                                row[7] = strZip;
+                                row[8] = strCountry;
+                                row[9] = strPhone;
+                                row[10] = strFax;
+                                row[11] = strEmail;
+                                row[12] = strNotes;
+                                row[13] = strPriceLevel;
                                 this.objData.Tables["tblCustomers"].Rows.Add(row);
                             }
                         }
                         // The status strip is refreshed on every line so the label repaints while
                         // this loop blocks the UI thread.
-                        this.tbLabel2.Text = "Reading in Customer record#: " + num;
+                        this.tbLabel2.Text = "Reading in Customer record#: " + iRecCount;
                         this.statusStrip1.Refresh();
-                        num++;
+                        iRecCount++;
                     }
                     // These streams are also closed in the finally block. Closing the stream and
                     // reader here lets the same variables be reused for the product file.
@@ -211,17 +211,17 @@ namespace LorvaFen
                         reader.Close();
                         reader.Dispose();
                     }
-                    // num counts every line read, including skipped ones. A difference between num
-                    // and the row count therefore reflects lines that did not pass the field-count
-                    // check.
+                    // iRecCount counts every line read, including skipped ones. A difference between
+                    // iRecCount and the row count therefore reflects lines that did not pass the
+                    // field-count check.
                     if (this.objData.Tables["tblCustomers"].Rows.Count == 0)
                     {
                         this.m_strMsg = "NO Customer records were Imported from " + this.m_strFileName_Customers;
                         this.objMsg.writeMessageToFile(this.m_strMsg, "C_Import:CashierPro", false);
                     }
-                    else if (this.objData.Tables["tblCustomers"].Rows.Count < num)
+                    else if (this.objData.Tables["tblCustomers"].Rows.Count < iRecCount)
                     {
-                        this.m_strMsg = "Warning ! only " + this.objData.Tables["tblCustomers"].Rows.Count + " of " + num + " Customer records were Imported.";
+                        this.m_strMsg = "Warning ! only " + this.objData.Tables["tblCustomers"].Rows.Count + " of " + iRecCount + " Customer records were Imported.";
                         this.objMsg.writeMessageToFile(this.m_strMsg, "C_Import:CashierPro", false);
                     }
                     else
@@ -235,10 +235,10 @@ namespace LorvaFen
                     this.m_strMsg = "No Customer File found|selected.";
                     this.objMsg.writeMessageToFile(this.m_strMsg, "C_Import:CashierPro", false);
                 }
-                // num2 labels the stage in error messages: 1 while reading customers, 2 while
+                // iProcess labels the stage in error messages: 1 while reading customers, 2 while
                 // reading products.
-                num2++;
-                num = 1;
+                iProcess++;
+                iRecCount = 1;
                 // When there is no product file, the import still reports success, with only
                 // customers loaded.
                 if (!System.IO.File.Exists(this.m_strFileName))
@@ -247,65 +247,65 @@ namespace LorvaFen
                 }
                 stream = new System.IO.FileStream(this.m_strFileName, System.IO.FileMode.Open);
                 reader = new System.IO.StreamReader(stream);
-                for (input = reader.ReadLine(); input != null; input = reader.ReadLine())
+                for (strLine = reader.ReadLine(); strLine != null; strLine = reader.ReadLine())
                 {
                     // These values are reset for every line. Price fields that are blank or fail
                     // the numeric test stay at 0.0 instead of keeping the previous line's value.
                     bool useUnitNumber = true;
-                    double num7 = 0.0;
+                    double dblRetail5 = 0.0;
                     double calcVendorCost = 0.0;
                     double calcPrice3 = 0.0;
                     double calcPrice2 = 0.0;
                     double calcPrice1 = 0.0;
                     double calcCost = 0.0;
-                    str5 = "";
-                    string str6 = "";
-                    string str8 = "";
-                    string str9 = "";
-                    // Blank lines add no product row but are still counted in num.
-                    if (!string.IsNullOrEmpty(input))
+                    strSku = "";
+                    string strDescription = "";
+                    string strCategory = "";
+                    string strUnit = "";
+                    // Blank lines add no product row but are still counted in iRecCount.
+                    if (!string.IsNullOrEmpty(strLine))
                     {
-                        strArray = input.Split(separator);
+                        strArray = strLine.Split(separator);
                         for (int j = 0; j <= strArray.GetUpperBound(0); j++)
                         {
                             switch (j)
                             {
                                 case 0:
-                                    str4 = strArray[j];
-                                    str5 = str4.Trim();
+                                    strField = strArray[j];
+                                    strSku = strField.Trim();
                                     break;
 
                                 // Fields 3 to 5 are joined with spaces to form the description.
                                 // Fields 4 and 5 are added only when non-empty.
                                 case 3:
-                                    str4 = strArray[j];
-                                    str6 = str4.Trim();
+                                    strField = strArray[j];
+                                    strDescription = strField.Trim();
                                     break;
 
                                 case 4:
-                                    str4 = strArray[j];
-                                    if (!string.IsNullOrEmpty(str4))
+                                    strField = strArray[j];
+                                    if (!string.IsNullOrEmpty(strField))
                                     {
-                                        str6 = str6 + " " + str4.Trim();
+                                        strDescription = strDescription + " " + strField.Trim();
                                     }
                                     break;
 
                                 case 5:
-                                    str4 = strArray[j];
-                                    if (!string.IsNullOrEmpty(str4))
+                                    strField = strArray[j];
+                                    if (!string.IsNullOrEmpty(strField))
                                     {
-                                        str6 = str6 + " " + str4.Trim();
+                                        strDescription = strDescription + " " + strField.Trim();
                                     }
                                     break;
 
                                 case 6:
-                                    str4 = strArray[j];
-                                    str8 = str4.Trim();
+                                    strField = strArray[j];
+                                    strCategory = strField.Trim();
                                     break;
 
                                 case 8:
-                                    str4 = strArray[j];
-                                    str9 = str4.Trim();
+                                    strField = strArray[j];
+                                    strUnit = strField.Trim();
                                     break;
 
                                 // Fields 20 and 24 to 27 are prices. They are normalised by
@@ -313,47 +313,47 @@ namespace LorvaFen
                                 // non-empty and passes testForNonNumericCharacters. double.Parse
                                 // uses the current culture.
                                 case 20:
-                                    str4 = strArray[j];
-                                    str4 = strings.checkPriceStringForDecimal(str4, true);
-                                    if (!(string.IsNullOrEmpty(str4) || strings.testForNonNumericCharacters(str4, true)))
+                                    strField = strArray[j];
+                                    strField = strings.checkPriceStringForDecimal(strField, true);
+                                    if (!(string.IsNullOrEmpty(strField) || strings.testForNonNumericCharacters(strField, true)))
                                     {
-                                        calcCost = double.Parse(str4);
+                                        calcCost = double.Parse(strField);
                                     }
                                     break;
 
                                 case 24:
-                                    str4 = strArray[j];
-                                    str4 = strings.checkPriceStringForDecimal(str4, true);
-                                    if (!(string.IsNullOrEmpty(str4) || strings.testForNonNumericCharacters(str4, true)))
+                                    strField = strArray[j];
+                                    strField = strings.checkPriceStringForDecimal(strField, true);
+                                    if (!(string.IsNullOrEmpty(strField) || strings.testForNonNumericCharacters(strField, true)))
                                     {
-                                        calcPrice1 = double.Parse(str4);
+                                        calcPrice1 = double.Parse(strField);
                                     }
                                     break;
 
                                 case 25:
-                                    str4 = strArray[j];
-                                    str4 = strings.checkPriceStringForDecimal(str4, true);
-                                    if (!(string.IsNullOrEmpty(str4) || strings.testForNonNumericCharacters(str4, true)))
+                                    strField = strArray[j];
+                                    strField = strings.checkPriceStringForDecimal(strField, true);
+                                    if (!(string.IsNullOrEmpty(strField) || strings.testForNonNumericCharacters(strField, true)))
                                     {
-                                        calcPrice2 = double.Parse(str4);
+                                        calcPrice2 = double.Parse(strField);
                                     }
                                     break;
 
                                 case 26:
-                                    str4 = strArray[j];
-                                    str4 = strings.checkPriceStringForDecimal(str4, true);
-                                    if (!(string.IsNullOrEmpty(str4) || strings.testForNonNumericCharacters(str4, true)))
+                                    strField = strArray[j];
+                                    strField = strings.checkPriceStringForDecimal(strField, true);
+                                    if (!(string.IsNullOrEmpty(strField) || strings.testForNonNumericCharacters(strField, true)))
                                     {
-                                        calcPrice3 = double.Parse(str4);
+                                        calcPrice3 = double.Parse(strField);
                                     }
                                     break;
 
                                 case 27:
-                                    str4 = strArray[j];
-                                    str4 = strings.checkPriceStringForDecimal(str4, true);
-                                    if (!(string.IsNullOrEmpty(str4) || strings.testForNonNumericCharacters(str4, true)))
+                                    strField = strArray[j];
+                                    strField = strings.checkPriceStringForDecimal(strField, true);
+                                    if (!(string.IsNullOrEmpty(strField) || strings.testForNonNumericCharacters(strField, true)))
                                     {
-                                        calcVendorCost = double.Parse(str4);
+                                        calcVendorCost = double.Parse(strField);
                                     }
                                     break;
                             }
@@ -361,16 +361,16 @@ namespace LorvaFen
                         // tblProducts is filled by position and must have at least 24 columns (0
                         // to 0x17). Every reader in this class writes the same 24 positions.
                         DataRow row2 = this.objData.Tables[tblName].NewRow();
-                        row2[0] = str5;
-                        row2[1] = str6;
-                        row2[2] = str9;
+                        row2[0] = strSku;
+                        row2[1] = strDescription;
+                        row2[2] = strUnit;
                         row2[3] = calcCost;
                         row2[4] = calcPrice1;
                         row2[5] = calcPrice2;
                         row2[6] = calcPrice3;
                         row2[7] = calcVendorCost;
-                        row2[8] = num7;
-                        row2[9] = str8;
+                        row2[8] = dblRetail5;
+                        row2[9] = strCategory;
                         // Columns 10 and 11 both take the cost value, so the row starts with these
                         // equal to column 3.
                         row2[10] = calcCost;
@@ -391,9 +391,9 @@ namespace LorvaFen
                         row2[0x17] = 0;
                         this.objData.Tables[tblName].Rows.Add(row2);
                     }
-                    this.tbLabel2.Text = "Reading in Product record#: " + num;
+                    this.tbLabel2.Text = "Reading in Product record#: " + iRecCount;
                     this.statusStrip1.Refresh();
-                    num++;
+                    iRecCount++;
                 }
                 // An empty product table is shown to the user and fails the import. Partial and
                 // full imports are only written to the log file.
@@ -403,9 +403,9 @@ namespace LorvaFen
                     this.objMsg.displayMessage(this.m_strMsg, "C_Import:CashierPro", true, true);
                     return false;
                 }
-                if (this.objData.Tables[tblName].Rows.Count < num)
+                if (this.objData.Tables[tblName].Rows.Count < iRecCount)
                 {
-                    this.m_strMsg = this.objData.Tables[tblName].Rows.Count + " of " + num + " records were Imported.";
+                    this.m_strMsg = this.objData.Tables[tblName].Rows.Count + " of " + iRecCount + " records were Imported.";
                     this.objMsg.writeMessageToFile(this.m_strMsg, "C_Import:CashierPro", false);
                 }
                 else
@@ -419,10 +419,10 @@ namespace LorvaFen
             {
                 // m_strMsg gets the stage number and, when known, the last SKU read. The dialog
                 // below shows only the exception text.
-                this.m_strMsg = "Error on Process " + num2 + "\n" + exception.Message;
-                if (!string.IsNullOrEmpty(str5))
+                this.m_strMsg = "Error on Process " + iProcess + "\n" + exception.Message;
+                if (!string.IsNullOrEmpty(strSku))
                 {
-                    this.m_strMsg = this.m_strMsg + "\nLast Sku to be read = " + str5;
+                    this.m_strMsg = this.m_strMsg + "\nLast Sku to be read = " + strSku;
                 }
                 this.objMsg.displayMessage(exception.Message, "C_Import:CashierPro", true, true);
                 return false;
@@ -449,8 +449,8 @@ namespace LorvaFen
         /// </summary>
         private bool OpenCSD()
         {
-            string str;
-            string str2 = "";
+            string strLine;
+            string strField = "";
             string tblName = "tblProducts";
             string[] strArray;
             char[] separator = new char[] { '~' };
@@ -473,17 +473,17 @@ namespace LorvaFen
                 clsStrings strings = new clsStrings();
                 stream = new System.IO.FileStream(this.m_strFileName, System.IO.FileMode.Open);
                 reader = new System.IO.StreamReader(stream);
-                int num = 1;
-                // num starts at 1 and is incremented once per line. After the loop, num is one
-                // more than the number of lines read.
-                for (str = reader.ReadLine(); str != null; str = reader.ReadLine())
+                int iRecCount = 1;
+                // iRecCount starts at 1 and is incremented once per line. After the loop, iRecCount
+                // is one more than the number of lines read.
+                for (strLine = reader.ReadLine(); strLine != null; strLine = reader.ReadLine())
                 {
                     bool useUnitNumber = true;
                     string sku = "";
                     string upc = "";
                     string description = "";
                     string vendorSku = "";
-                    double num4 = 0.0;
+                    double dblRetail1 = 0.0;
                     // quantity and calcPrice3 are never read from the file, so columns 5 and 6 are
                     // always 0.0.
                     double quantity = 0.0;
@@ -491,104 +491,104 @@ namespace LorvaFen
                     double calcPrice3 = 0.0;
                     double calcPrice1 = 0.0;
                     double calcCost = 0.0;
-                    strArray = str.Split(separator);
+                    strArray = strLine.Split(separator);
                     for (int i = 0; i <= strArray.GetUpperBound(0); i++)
                     {
                         switch (i)
                         {
                             case 0:
-                                str2 = strArray[i];
-                                vendorSku = str2.Trim();
+                                strField = strArray[i];
+                                vendorSku = strField.Trim();
                                 break;
 
                             case 1:
-                                str2 = strArray[i];
-                                sku = str2.Trim();
+                                strField = strArray[i];
+                                sku = strField.Trim();
                                 break;
 
                             case 2:
-                                str2 = strArray[i];
-                                description = str2.Trim();
+                                strField = strArray[i];
+                                description = strField.Trim();
                                 break;
 
                             case 3:
-                                str2 = strArray[i];
-                                upc = str2.Trim();
+                                strField = strArray[i];
+                                upc = strField.Trim();
                                 break;
 
                             // Fields 4 to 7 are numeric. An empty result from
                             // checkPriceStringForDecimal, or a value that fails the numeric test,
                             // gives 0.0 instead of an exception.
                             case 4:
-                                str2 = strArray[i];
-                                str2 = strings.checkPriceStringForDecimal(str2, false);
-                                if (str2.Length == 0)
+                                strField = strArray[i];
+                                strField = strings.checkPriceStringForDecimal(strField, false);
+                                if (strField.Length == 0)
                                 {
-                                    num4 = 0.0;
+                                    dblRetail1 = 0.0;
                                 }
-                                else if (strings.testForNonNumericCharacters(str2, true))
+                                else if (strings.testForNonNumericCharacters(strField, true))
                                 {
-                                    num4 = 0.0;
+                                    dblRetail1 = 0.0;
                                 }
                                 else
                                 {
-                                    num4 = double.Parse(str2);
+                                    dblRetail1 = double.Parse(strField);
                                 }
                                 break;
 
                             case 5:
-                                str2 = strArray[i];
-                                str2 = strings.checkPriceStringForDecimal(str2, false);
-                                if (str2.Length == 0)
+                                strField = strArray[i];
+                                strField = strings.checkPriceStringForDecimal(strField, false);
+                                if (strField.Length == 0)
                                 {
                                     calcCost = 0.0;
                                 }
-                                else if (strings.testForNonNumericCharacters(str2, true))
+                                else if (strings.testForNonNumericCharacters(strField, true))
                                 {
                                     calcCost = 0.0;
                                 }
                                 else
                                 {
-                                    calcCost = double.Parse(str2);
+                                    calcCost = double.Parse(strField);
                                 }
                                 break;
 
                             case 6:
-                                str2 = strArray[i];
-                                str2 = strings.checkPriceStringForDecimal(str2, false);
-                                if (str2.Length == 0)
+                                strField = strArray[i];
+                                strField = strings.checkPriceStringForDecimal(strField, false);
+                                if (strField.Length == 0)
                                 {
                                     calcPrice1 = 0.0;
                                 }
-                                else if (strings.testForNonNumericCharacters(str2, true))
+                                else if (strings.testForNonNumericCharacters(strField, true))
                                 {
                                     calcPrice1 = 0.0;
                                 }
                                 else
                                 {
-                                    calcPrice1 = double.Parse(str2);
+                                    calcPrice1 = double.Parse(strField);
                                 }
                                 break;
 
                             case 7:
-                                str2 = strArray[i];
-                                str2 = strings.checkPriceStringForDecimal(str2, false);
-                                if (str2.Length == 0)
+                                strField = strArray[i];
+                                strField = strings.checkPriceStringForDecimal(strField, false);
+                                if (strField.Length == 0)
                                 {
                                     calcVendorCost = 0.0;
                                 }
-                                else if (strings.testForNonNumericCharacters(str2, true))
+                                else if (strings.testForNonNumericCharacters(strField, true))
                                 {
                                     calcVendorCost = 0.0;
                                 }
                                 else
                                 {
-                                    calcVendorCost = double.Parse(str2);
+                                    calcVendorCost = double.Parse(strField);
                                 }
                                 break;
                         }
                     }
-                    // Lines with an empty SKU in field 1 are skipped. They still advance num.
+                    // Lines with an empty SKU in field 1 are skipped. They still advance iRecCount.
                     if (sku.Length > 0)
                     {
                         DataRow row = this.objData.Tables[tblName].NewRow();
@@ -598,7 +598,7 @@ namespace LorvaFen
                         // Field 7 fills columns 3, 10 and 11. Field 5 goes to column 7 and field 6
                         // to column 8.
                         row[3] = calcVendorCost;
-                        row[4] = num4;
+                        row[4] = dblRetail1;
                         row[5] = quantity;
                         row[6] = calcPrice3;
                         row[7] = calcCost;
@@ -620,9 +620,9 @@ namespace LorvaFen
                         row[0x17] = 0;
                         this.objData.Tables[tblName].Rows.Add(row);
                     }
-                    this.tbLabel2.Text = "Reading in Product record#: " + num;
+                    this.tbLabel2.Text = "Reading in Product record#: " + iRecCount;
                     this.statusStrip1.Refresh();
-                    num++;
+                    iRecCount++;
                 }
                 if (this.objData.Tables[tblName].Rows.Count == 0)
                 {
@@ -630,9 +630,9 @@ namespace LorvaFen
                     this.objMsg.displayMessage(this.m_strMsg, "C_Import:CSD", true, true);
                     return false;
                 }
-                if (this.objData.Tables[tblName].Rows.Count < num)
+                if (this.objData.Tables[tblName].Rows.Count < iRecCount)
                 {
-                    this.m_strMsg = "Warning ! only " + this.objData.Tables[tblName].Rows.Count + " of " + num + " records were Imported.";
+                    this.m_strMsg = "Warning ! only " + this.objData.Tables[tblName].Rows.Count + " of " + iRecCount + " records were Imported.";
                     this.objMsg.writeMessageToFile(this.m_strMsg, "C_Import:CSD", false);
                 }
                 else
@@ -665,10 +665,10 @@ namespace LorvaFen
         /// </summary>
         private bool OpenDMSI()
         {
-            string input = "";
+            string sku = "";
             string tblName = "tblProducts";
-            string str4;
-            string str5 = "";
+            string strLine;
+            string strField = "";
             string[] strArray;
             char[] separator = new char[] { '\t' };
             System.IO.FileStream stream = null;
@@ -690,46 +690,46 @@ namespace LorvaFen
                 stream = new System.IO.FileStream(this.m_strFileName, System.IO.FileMode.Open);
                 reader = new System.IO.StreamReader(stream);
                 clsStrings strings = new clsStrings();
-                int num = 1;
-                // The first ReadLine reads the header. The num == 1 branch reads again, so the
-                // header is discarded and never parsed. A file holding only a header ends the loop
-                // with no rows.
-                str4 = reader.ReadLine();
-                while (str4 != null)
+                int iRecCount = 1;
+                // The first ReadLine reads the header. The iRecCount == 1 branch reads again, so
+                // the header is discarded and never parsed. A file holding only a header ends the
+                // loop with no rows.
+                strLine = reader.ReadLine();
+                while (strLine != null)
                 {
-                    if (num == 1)
+                    if (iRecCount == 1)
                     {
-                        str4 = reader.ReadLine();
-                        num = 2;
+                        strLine = reader.ReadLine();
+                        iRecCount = 2;
                     }
                     bool useUnitNumber = true;
-                    input = "";
+                    sku = "";
                     string upc = "";
                     string description = "";
                     string vendorSku = "";
-                    double num4 = 0.0;
+                    double dblCost = 0.0;
                     double quantity = 0.0;
                     double calcPrice3 = 0.0;
                     double calcPrice2 = 0.0;
                     double calcPrice1 = 0.0;
                     double calcCost = 0.0;
-                    // str4 is read again only inside this block. The loop therefore ends when
+                    // strLine is read again only inside this block. The loop therefore ends when
                     // ReadLine returns null after the last data line.
-                    if (str4 != null)
+                    if (strLine != null)
                     {
-                        strArray = str4.Split(separator);
+                        strArray = strLine.Split(separator);
                         for (int i = 0; i <= strArray.GetUpperBound(0); i++)
                         {
                             switch (i)
                             {
                                 case 0:
-                                    str5 = strArray[i];
-                                    input = str5.Trim();
+                                    strField = strArray[i];
+                                    sku = strField.Trim();
                                     break;
 
                                 case 1:
-                                    str5 = strArray[i];
-                                    description = str5.Trim();
+                                    strField = strArray[i];
+                                    description = strField.Trim();
                                     // Quotes are removed independently at each end. For example,
                                     // "Oak Board" loses both quotes, and a single leading quote is
                                     // removed on its own.
@@ -746,68 +746,68 @@ namespace LorvaFen
                                 // Field 2 has no case and is ignored. Field 3 is the vendor SKU
                                 // and field 4 the UPC.
                                 case 3:
-                                    str5 = strArray[i];
-                                    vendorSku = str5.Trim();
+                                    strField = strArray[i];
+                                    vendorSku = strField.Trim();
                                     break;
 
                                 case 4:
-                                    str5 = strArray[i];
-                                    upc = str5.Trim();
+                                    strField = strArray[i];
+                                    upc = strField.Trim();
                                     break;
 
                                 // Fields 5 to 10 are numeric. Blank values or values that fail the
                                 // numeric test stay at 0.0.
                                 case 5:
-                                    str5 = strArray[i];
-                                    str5 = strings.checkPriceStringForDecimal(str5, false);
-                                    if (!(string.IsNullOrEmpty(str5) || strings.testForNonNumericCharacters(str5, true)))
+                                    strField = strArray[i];
+                                    strField = strings.checkPriceStringForDecimal(strField, false);
+                                    if (!(string.IsNullOrEmpty(strField) || strings.testForNonNumericCharacters(strField, true)))
                                     {
-                                        num4 = double.Parse(str5);
+                                        dblCost = double.Parse(strField);
                                     }
                                     break;
 
                                 case 6:
-                                    str5 = strArray[i];
-                                    str5 = strings.checkPriceStringForDecimal(str5, false);
-                                    if (!(string.IsNullOrEmpty(str5) || strings.testForNonNumericCharacters(str5, true)))
+                                    strField = strArray[i];
+                                    strField = strings.checkPriceStringForDecimal(strField, false);
+                                    if (!(string.IsNullOrEmpty(strField) || strings.testForNonNumericCharacters(strField, true)))
                                     {
-                                        quantity = double.Parse(str5);
+                                        quantity = double.Parse(strField);
                                     }
                                     break;
 
                                 case 7:
-                                    str5 = strArray[i];
-                                    str5 = strings.checkPriceStringForDecimal(str5, false);
-                                    if (!(string.IsNullOrEmpty(str5) || strings.testForNonNumericCharacters(str5, true)))
+                                    strField = strArray[i];
+                                    strField = strings.checkPriceStringForDecimal(strField, false);
+                                    if (!(string.IsNullOrEmpty(strField) || strings.testForNonNumericCharacters(strField, true)))
                                     {
-                                        calcPrice3 = double.Parse(str5);
+                                        calcPrice3 = double.Parse(strField);
                                     }
                                     break;
 
                                 case 8:
-                                    str5 = strArray[i];
-                                    str5 = strings.checkPriceStringForDecimal(str5, false);
-                                    if (!(string.IsNullOrEmpty(str5) || strings.testForNonNumericCharacters(str5, true)))
+                                    strField = strArray[i];
+                                    strField = strings.checkPriceStringForDecimal(strField, false);
+                                    if (!(string.IsNullOrEmpty(strField) || strings.testForNonNumericCharacters(strField, true)))
                                     {
-                                        calcPrice2 = double.Parse(str5);
+                                        calcPrice2 = double.Parse(strField);
                                     }
                                     break;
 
                                 case 9:
-                                    str5 = strArray[i];
-                                    str5 = strings.checkPriceStringForDecimal(str5, false);
-                                    if (!(string.IsNullOrEmpty(str5) || strings.testForNonNumericCharacters(str5, true)))
+                                    strField = strArray[i];
+                                    strField = strings.checkPriceStringForDecimal(strField, false);
+                                    if (!(string.IsNullOrEmpty(strField) || strings.testForNonNumericCharacters(strField, true)))
                                     {
-                                        calcPrice1 = double.Parse(str5);
+                                        calcPrice1 = double.Parse(strField);
                                     }
                                     break;
 
                                 case 10:
-                                    str5 = strArray[i];
-                                    str5 = strings.checkPriceStringForDecimal(str5, false);
-                                    if (!(string.IsNullOrEmpty(str5) || strings.testForNonNumericCharacters(str5, true)))
+                                    strField = strArray[i];
+                                    strField = strings.checkPriceStringForDecimal(strField, false);
+                                    if (!(string.IsNullOrEmpty(strField) || strings.testForNonNumericCharacters(strField, true)))
                                     {
-                                        calcCost = double.Parse(str5);
+                                        calcCost = double.Parse(strField);
                                     }
                                     break;
                             }
@@ -815,18 +815,18 @@ namespace LorvaFen
                         // Field 5 fills columns 3, 10 and 11. Fields 6 to 10 follow in order into
                         // columns 4 to 8.
                         DataRow row = this.objData.Tables[tblName].NewRow();
-                        row[0] = input;
+                        row[0] = sku;
                         row[1] = description;
                         row[2] = upc;
-                        row[3] = num4;
+                        row[3] = dblCost;
                         row[4] = quantity;
                         row[5] = calcPrice3;
                         row[6] = calcPrice2;
                         row[7] = calcPrice1;
                         row[8] = calcCost;
                         row[9] = vendorSku;
-                        row[10] = num4;
-                        row[11] = num4;
+                        row[10] = dblCost;
+                        row[11] = dblCost;
                         row[12] = 0;
                         row[13] = 0;
                         row[14] = 0;
@@ -840,10 +840,10 @@ namespace LorvaFen
                         row[0x16] = useUnitNumber;
                         row[0x17] = 0;
                         this.objData.Tables[tblName].Rows.Add(row);
-                        str4 = reader.ReadLine();
-                        this.tbLabel2.Text = "Reading in Product record#: " + num;
+                        strLine = reader.ReadLine();
+                        this.tbLabel2.Text = "Reading in Product record#: " + iRecCount;
                         this.statusStrip1.Refresh();
-                        num++;
+                        iRecCount++;
                     }
                 }
                 if (this.objData.Tables[tblName].Rows.Count == 0)
@@ -852,9 +852,9 @@ namespace LorvaFen
                     this.objMsg.displayMessage(this.m_strMsg, "C_Import:DMSI", true, true);
                     return false;
                 }
-                if (this.objData.Tables[tblName].Rows.Count < num)
+                if (this.objData.Tables[tblName].Rows.Count < iRecCount)
                 {
-                    this.m_strMsg = "Warning ! only " + this.objData.Tables[tblName].Rows.Count + " of " + num + " records were Imported.";
+                    this.m_strMsg = "Warning ! only " + this.objData.Tables[tblName].Rows.Count + " of " + iRecCount + " records were Imported.";
                     this.objMsg.writeMessageToFile(this.m_strMsg, "C_Import:DMSI", false);
                 }
                 else
@@ -868,7 +868,7 @@ namespace LorvaFen
             {
                 // m_strMsg keeps the last SKU for context. The dialog shows only the exception
                 // text.
-                this.m_strMsg = exception.Message + "\nLast Sku to be read = " + input;
+                this.m_strMsg = exception.Message + "\nLast Sku to be read = " + sku;
                 this.objMsg.displayMessage(exception.Message, "C_Import:DMSI", true, true);
                 return false;
             }
@@ -892,9 +892,9 @@ namespace LorvaFen
         /// </summary>
         private bool OpenECS()
         {
-            string input = "";
+            string sku = "";
             string tblName = "tblProducts";
-            string str5;
+            string strLine;
             System.IO.FileStream stream = null;
             System.IO.StreamReader reader = null;
             try
@@ -914,27 +914,27 @@ namespace LorvaFen
                 clsStrings strings = new clsStrings();
                 stream = new System.IO.FileStream(this.m_strFileName, System.IO.FileMode.Open);
                 reader = new System.IO.StreamReader(stream);
-                int num3 = 1;
-                for (str5 = reader.ReadLine(); str5 != null; str5 = reader.ReadLine())
+                int iRecCount = 1;
+                for (strLine = reader.ReadLine(); strLine != null; strLine = reader.ReadLine())
                 {
                     bool useUnitNumber = true;
                     // Field layout: SKU 0–14, description 16–55 and UPC 56–59. The four numeric
                     // fields are 10 characters each, starting at 60, 70, 80 and 90. Characters 15
                     // and 100 onward are not read.
-                    input = str5.Substring(0, 15);
-                    string description = str5.Substring(0x10, 40);
-                    string str4 = str5.Substring(0x38, 4);
-                    string str6 = str5.Substring(60, 10);
-                    string str7 = str5.Substring(70, 10);
-                    string str8 = str5.Substring(80, 10);
-                    string str9 = str5.Substring(90, 10);
-                    // vendorSku, calcPrice2 and num4 are not taken from the file, so columns 9, 7
-                    // and 8 stay empty or 0.0.
+                    sku = strLine.Substring(0, 15);
+                    string description = strLine.Substring(0x10, 40);
+                    string upc = strLine.Substring(0x38, 4);
+                    string strQuantity = strLine.Substring(60, 10);
+                    string strVendorCost = strLine.Substring(70, 10);
+                    string strPrice3 = strLine.Substring(80, 10);
+                    string strCost = strLine.Substring(90, 10);
+                    // vendorSku, calcPrice2 and dblRetail5 are not taken from the file, so columns 9,
+                    // 7 and 8 stay empty or 0.0.
                     string vendorSku = "";
-                    input = input.Trim();
+                    sku = sku.Trim();
                     description = description.Trim();
-                    str4 = str4.Trim();
-                    double num4 = 0.0;
+                    upc = upc.Trim();
+                    double dblRetail5 = 0.0;
                     double quantity = 0.0;
                     double calcVendorCost = 0.0;
                     double calcPrice3 = 0.0;
@@ -942,69 +942,69 @@ namespace LorvaFen
                     double calcCost = 0.0;
                     // Each numeric slice is normalised and parsed only when non-empty and numeric.
                     // Otherwise the value is 0.0.
-                    str6 = strings.checkPriceStringForDecimal(str6, false);
-                    if (str6.Length == 0)
+                    strQuantity = strings.checkPriceStringForDecimal(strQuantity, false);
+                    if (strQuantity.Length == 0)
                     {
                         quantity = 0.0;
                     }
-                    else if (strings.testForNonNumericCharacters(str6, true))
+                    else if (strings.testForNonNumericCharacters(strQuantity, true))
                     {
                         quantity = 0.0;
                     }
                     else
                     {
-                        quantity = double.Parse(str6);
+                        quantity = double.Parse(strQuantity);
                     }
-                    str7 = strings.checkPriceStringForDecimal(str7, false);
-                    if (str7.Length == 0)
+                    strVendorCost = strings.checkPriceStringForDecimal(strVendorCost, false);
+                    if (strVendorCost.Length == 0)
                     {
                         calcVendorCost = 0.0;
                     }
-                    else if (strings.testForNonNumericCharacters(str7, true))
+                    else if (strings.testForNonNumericCharacters(strVendorCost, true))
                     {
                         calcVendorCost = 0.0;
                     }
                     else
                     {
-                        calcVendorCost = double.Parse(str7);
+                        calcVendorCost = double.Parse(strVendorCost);
                     }
-                    str8 = strings.checkPriceStringForDecimal(str8, false);
-                    if (str8.Length == 0)
+                    strPrice3 = strings.checkPriceStringForDecimal(strPrice3, false);
+                    if (strPrice3.Length == 0)
                     {
                         calcPrice3 = 0.0;
                     }
-                    else if (strings.testForNonNumericCharacters(str8, true))
+                    else if (strings.testForNonNumericCharacters(strPrice3, true))
                     {
                         calcPrice3 = 0.0;
                     }
                     else
                     {
-                        calcPrice3 = double.Parse(str8);
+                        calcPrice3 = double.Parse(strPrice3);
                     }
-                    str9 = strings.checkPriceStringForDecimal(str9, false);
-                    if (str9.Length == 0)
+                    strCost = strings.checkPriceStringForDecimal(strCost, false);
+                    if (strCost.Length == 0)
                     {
                         calcCost = 0.0;
                     }
-                    else if (strings.testForNonNumericCharacters(str9, true))
+                    else if (strings.testForNonNumericCharacters(strCost, true))
                     {
                         calcCost = 0.0;
                     }
                     else
                     {
-                        calcCost = double.Parse(str9);
+                        calcCost = double.Parse(strCost);
                     }
                     // The last slice (90–99) fills columns 3, 10 and 11.
                     DataRow row = this.objData.Tables[tblName].NewRow();
-                    row[0] = input;
+                    row[0] = sku;
                     row[1] = description;
-                    row[2] = str4;
+                    row[2] = upc;
                     row[3] = calcCost;
                     row[4] = quantity;
                     row[5] = calcVendorCost;
                     row[6] = calcPrice3;
                     row[7] = calcPrice2;
-                    row[8] = num4;
+                    row[8] = dblRetail5;
                     row[9] = vendorSku;
                     row[10] = calcCost;
                     row[11] = calcCost;
@@ -1021,9 +1021,9 @@ namespace LorvaFen
                     row[0x16] = useUnitNumber;
                     row[0x17] = 0;
                     this.objData.Tables[tblName].Rows.Add(row);
-                    this.tbLabel2.Text = "Reading in Product record#: " + num3;
+                    this.tbLabel2.Text = "Reading in Product record#: " + iRecCount;
                     this.statusStrip1.Refresh();
-                    num3++;
+                    iRecCount++;
                 }
                 // An empty result is shown to the user and returns false. Other outcomes are only
                 // logged.
@@ -1033,9 +1033,9 @@ namespace LorvaFen
                     this.objMsg.displayMessage(this.m_strMsg, "C_Import:Activant", true, true);
                     return false;
                 }
-                if (this.objData.Tables[tblName].Rows.Count < num3)
+                if (this.objData.Tables[tblName].Rows.Count < iRecCount)
                 {
-                    this.m_strMsg = "Warning ! only " + this.objData.Tables[tblName].Rows.Count + " of " + num3 + " records were Imported.";
+                    this.m_strMsg = "Warning ! only " + this.objData.Tables[tblName].Rows.Count + " of " + iRecCount + " records were Imported.";
                     this.objMsg.writeMessageToFile(this.m_strMsg, "C_Import:Activant", false);
                 }
                 else
@@ -1047,7 +1047,7 @@ namespace LorvaFen
             }
             catch (Exception exception)
             {
-                this.m_strMsg = exception.Message + "\nLast Sku to be read = " + input;
+                this.m_strMsg = exception.Message + "\nLast Sku to be read = " + sku;
                 this.objMsg.displayMessage(exception.Message, "C_Import:ECS", true, true);
                 return false;
             }
