@@ -251,7 +251,7 @@ namespace LorvaFen
                 {
                     // These values are reset for every line. Price fields that are blank or fail
                     // the numeric test stay at 0.0 instead of keeping the previous line's value.
-                    bool useUnitNumber = true;
+                    bool blnStock = true;
                     double dblRetail5 = 0.0;
                     double calcVendorCost = 0.0;
                     double calcPrice3 = 0.0;
@@ -387,7 +387,7 @@ namespace LorvaFen
                         row2[0x13] = 0;
                         row2[20] = 0;
                         row2[0x15] = 0;
-                        row2[0x16] = useUnitNumber;
+                        row2[0x16] = blnStock;
                         row2[0x17] = 0;
                         this.objData.Tables[tblName].Rows.Add(row2);
                     }
@@ -478,7 +478,7 @@ namespace LorvaFen
                 // is one more than the number of lines read.
                 for (strLine = reader.ReadLine(); strLine != null; strLine = reader.ReadLine())
                 {
-                    bool useUnitNumber = true;
+                    bool blnStock = true;
                     string sku = "";
                     string upc = "";
                     string description = "";
@@ -616,7 +616,7 @@ namespace LorvaFen
                         row[0x13] = 0;
                         row[20] = 0;
                         row[0x15] = 0;
-                        row[0x16] = useUnitNumber;
+                        row[0x16] = blnStock;
                         row[0x17] = 0;
                         this.objData.Tables[tblName].Rows.Add(row);
                     }
@@ -702,7 +702,7 @@ namespace LorvaFen
                         strLine = reader.ReadLine();
                         iRecCount = 2;
                     }
-                    bool useUnitNumber = true;
+                    bool blnStock = true;
                     sku = "";
                     string upc = "";
                     string description = "";
@@ -837,7 +837,7 @@ namespace LorvaFen
                         row[0x13] = 0;
                         row[20] = 0;
                         row[0x15] = 0;
-                        row[0x16] = useUnitNumber;
+                        row[0x16] = blnStock;
                         row[0x17] = 0;
                         this.objData.Tables[tblName].Rows.Add(row);
                         strLine = reader.ReadLine();
@@ -917,7 +917,7 @@ namespace LorvaFen
                 int iRecCount = 1;
                 for (strLine = reader.ReadLine(); strLine != null; strLine = reader.ReadLine())
                 {
-                    bool useUnitNumber = true;
+                    bool blnStock = true;
                     // Field layout: SKU 0–14, description 16–55 and UPC 56–59. The four numeric
                     // fields are 10 characters each, starting at 60, 70, 80 and 90. Characters 15
                     // and 100 onward are not read.
@@ -1018,7 +1018,7 @@ namespace LorvaFen
                     row[0x13] = 0;
                     row[20] = 0;
                     row[0x15] = 0;
-                    row[0x16] = useUnitNumber;
+                    row[0x16] = blnStock;
                     row[0x17] = 0;
                     this.objData.Tables[tblName].Rows.Add(row);
                     this.tbLabel2.Text = "Reading in Product record#: " + iRecCount;
