@@ -97,11 +97,11 @@ namespace LorvaFen {
         objConnection.ConnectionString = objDB.strConnection;
         objConnection.Open();
 
-        foreach (DataRow objRowPriceLevel in m_objData.objData.Tables[strTableName].Rows) {
+        foreach (DataRow objRowProductCategories in m_objData.objData.Tables[strTableName].Rows) {
           lngProdCatID = 0;
           strName = "";
-          lngProdCatID = (int)objRowPriceLevel[0];
-          strName = objRowPriceLevel[1].ToString();
+          lngProdCatID = (int)objRowProductCategories[0];
+          strName = objRowProductCategories[1].ToString();
           strName = objStrings.format_string(strName, 3);
 
           m_strSQL = "SELECT COUNT(*)";
@@ -143,7 +143,7 @@ namespace LorvaFen {
           tbLabel2.Text = "Processing OSE PC1 record " + lngID + " of " + m_objData.objData.Tables[strTableName].Rows.Count;
           statusStrip1.Refresh();
           lngID++;
-        }//FOR EACH objRowPriceLevel
+        }//FOR EACH objRowProductCategories
 
 
         //#################################.
@@ -569,7 +569,7 @@ namespace LorvaFen {
 
     private bool UpdateDB_OSE() {
       int intNumber, intResult, intCount, intDBversion;
-      int intDefaultPOS;
+      int intPOSCount;
       int intTargetPOS;
       int intDiscountID;
       long lngCount;
@@ -649,7 +649,7 @@ namespace LorvaFen {
         }
         dblVersion = dblValue * 100;
         intDBversion = (int)dblVersion;
-        intDefaultPOS = 0;
+        intPOSCount = 0;
         objResult = null;
         intNumber++;
 
@@ -661,10 +661,10 @@ namespace LorvaFen {
           m_strSQL = "SELECT COUNT(*) FROM tblCommon_POS";
           objResult = objDB.SQLCE_getValue(m_strSQL);
           if (!System.DBNull.Value.Equals(objResult) && objResult != null) {
-            intDefaultPOS = (int)objResult;
+            intPOSCount = (int)objResult;
           }
 
-          if (intDefaultPOS > 1) {
+          if (intPOSCount > 1) {
             // ####################################. 
             // Prompt user to select target POS     //.
             // ####################################. 
@@ -1821,11 +1821,11 @@ namespace LorvaFen {
             {
                 intResult = -1;
                 int intID = 0;
-                string strMsg, strCategory;
-                strMsg = objRowPriceLevel[1].ToString();
+                string strPriceLevelName, strCategory;
+                strPriceLevelName = objRowPriceLevel[1].ToString();
                 strCategory = objRowPriceLevel[2].ToString();
-                m_strMsg = objStrings.format_string(strMsg, 1);
-                strMsg = objStrings.format_string(strMsg, 3);
+                m_strMsg = objStrings.format_string(strPriceLevelName, 1);
+                strPriceLevelName = objStrings.format_string(strPriceLevelName, 3);
 
                 m_strSQL = "SELECT PriceLevelID";
                 m_strSQL = m_strSQL + " FROM tblPriceLevels";
@@ -1854,7 +1854,7 @@ namespace LorvaFen {
                     m_strSQL = "INSERT INTO tblPriceLevels ";
                     m_strSQL = m_strSQL + "VALUES (";
                     m_strSQL = m_strSQL + intID + ", ";
-                    m_strSQL = m_strSQL + "'" + strMsg + "', ";
+                    m_strSQL = m_strSQL + "'" + strPriceLevelName + "', ";
                     m_strSQL = m_strSQL + "?";
                     m_strSQL = m_strSQL + ")";
                     objCommand = new OleDbCommand(m_strSQL, objConnection, objTrans);
@@ -2053,10 +2053,10 @@ namespace LorvaFen {
             strTableName = "tblProductPrices";
             foreach (DataRow objRowProdPrices in m_objData.objData.Tables[strTableName].Rows)
             {
-                int intPrice;
+                int intPriceLevelID;
                 double dblPrice;
                 string strPriceLevel;
-                intPrice = 0;
+                intPriceLevelID = 0;
                 dblPrice = 0;
                 strPriceLevel = "";
                 strSku = "";
@@ -2071,12 +2071,12 @@ namespace LorvaFen {
                 objRows = m_objData.objData.Tables["tblPriceLevels"].Select(m_strExpr);
                 foreach (DataRow objRow in objRows)
                 {
-                    intPrice = (int)objRow[0];
+                    intPriceLevelID = (int)objRow[0];
                 }
 
                 m_strSQL = "SELECT COUNT(*)";
                 m_strSQL = m_strSQL + " FROM tblProductPrices";
-                m_strSQL = m_strSQL + " WHERE PriceLevelID = " + intPrice + " AND UserSku = ?";
+                m_strSQL = m_strSQL + " WHERE PriceLevelID = " + intPriceLevelID + " AND UserSku = ?";
                 objCommand = new OleDbCommand(m_strSQL, objConnection);
                 objCommand.Parameters.AddWithValue("@UserSku", strSku);
                 objResult = objCommand.ExecuteScalar();
@@ -2089,7 +2089,7 @@ namespace LorvaFen {
                 {
                     m_strSQL = "INSERT INTO tblProductPrices ";
                     m_strSQL = m_strSQL + "VALUES (";
-                    m_strSQL = m_strSQL + intPrice + ", ";
+                    m_strSQL = m_strSQL + intPriceLevelID + ", ";
                     m_strSQL = m_strSQL + "?, ";
                     m_strSQL = m_strSQL + dblPrice;
                     m_strSQL = m_strSQL + ")";
@@ -2105,7 +2105,7 @@ namespace LorvaFen {
                 {
                     m_strSQL = "UPDATE tblProductPrices SET ";
                     m_strSQL = m_strSQL + "Price = " + dblPrice + " ";
-                    m_strSQL = m_strSQL + " WHERE PriceLevelID = " + intPrice + " AND UserSku = ?";
+                    m_strSQL = m_strSQL + " WHERE PriceLevelID = " + intPriceLevelID + " AND UserSku = ?";
                     objCommand = new OleDbCommand(m_strSQL, objConnection, objTrans);
                     objCommand.Parameters.AddWithValue("@UserSku", strSku);
                     intResult = objCommand.ExecuteNonQuery();
@@ -2494,12 +2494,12 @@ namespace LorvaFen {
         foreach (DataRow objRowPriceLevel in m_objData.objData.Tables[strTableName].Rows) {
           intResult = -1;
           int intID = 0;
-          string strCategory, strMsg;
+          string strCategory, strPriceLevelName;
 
-          strMsg = objRowPriceLevel[1].ToString();
+          strPriceLevelName = objRowPriceLevel[1].ToString();
           strCategory = objRowPriceLevel[2].ToString();
-          m_strMsg = objStrings.format_string(strMsg, 1);
-          strMsg = objStrings.format_string(strMsg, 3);
+          m_strMsg = objStrings.format_string(strPriceLevelName, 1);
+          strPriceLevelName = objStrings.format_string(strPriceLevelName, 3);
 
           m_strSQL = "SELECT PriceLevelID";
           m_strSQL = m_strSQL + " FROM tblPriceLevels";
@@ -2525,7 +2525,7 @@ namespace LorvaFen {
             m_strSQL = "INSERT INTO tblPriceLevels ";
             m_strSQL = m_strSQL + "VALUES (";
             m_strSQL = m_strSQL + intID + ", ";
-            m_strSQL = m_strSQL + "'" + strMsg + "', ";
+            m_strSQL = m_strSQL + "'" + strPriceLevelName + "', ";
             m_strSQL = m_strSQL + "@Category";
             m_strSQL = m_strSQL + ")";
             objCommand = new SqlCeCommand(m_strSQL, objConnection, objTrans);
@@ -2723,11 +2723,11 @@ namespace LorvaFen {
         intNumber++;
         strTableName = "tblProductPrices";
         foreach (DataRow objRowProdPrices in m_objData.objData.Tables[strTableName].Rows) {
-          int intPrice;
+          int intPriceLevelID;
           double dblPrice;
           string strPriceLevel;
 
-          intPrice = 0;
+          intPriceLevelID = 0;
           dblPrice = 0;
           strPriceLevel = "";
           strSku = "";
@@ -2740,12 +2740,12 @@ namespace LorvaFen {
           m_strExpr = "Name = '" + m_strMsg + "'";
           objRows = m_objData.objData.Tables["tblPriceLevels"].Select(m_strExpr);
           foreach (DataRow objRow in objRows) {
-            intPrice = (int)objRow[0];
+            intPriceLevelID = (int)objRow[0];
           }
 
           m_strSQL = "SELECT COUNT(*)";
           m_strSQL = m_strSQL + " FROM tblProductPrices";
-          m_strSQL = m_strSQL + " WHERE PriceLevelID = " + intPrice + " AND UserSku = @UserSku";
+          m_strSQL = m_strSQL + " WHERE PriceLevelID = " + intPriceLevelID + " AND UserSku = @UserSku";
           objCommand = new SqlCeCommand(m_strSQL, objConnection);
           objCommand.Parameters.AddWithValue("@UserSku", strSku);
           objResult = objCommand.ExecuteScalar();
@@ -2756,7 +2756,7 @@ namespace LorvaFen {
           if (intCount == 0) {
             m_strSQL = "INSERT INTO tblProductPrices ";
             m_strSQL = m_strSQL + "VALUES (";
-            m_strSQL = m_strSQL + intPrice + ", ";
+            m_strSQL = m_strSQL + intPriceLevelID + ", ";
             m_strSQL = m_strSQL + "@UserSku, ";
             m_strSQL = m_strSQL + dblPrice;
             m_strSQL = m_strSQL + ")";
@@ -2770,7 +2770,7 @@ namespace LorvaFen {
           } else {
             m_strSQL = "UPDATE tblProductPrices SET ";
             m_strSQL = m_strSQL + "Price = " + dblPrice + " ";
-            m_strSQL = m_strSQL + " WHERE PriceLevelID = " + intPrice + " AND UserSku = @UserSku";
+            m_strSQL = m_strSQL + " WHERE PriceLevelID = " + intPriceLevelID + " AND UserSku = @UserSku";
             objCommand = new SqlCeCommand(m_strSQL, objConnection, objTrans);
             objCommand.Parameters.AddWithValue("@UserSku", strSku);
             intResult = objCommand.ExecuteNonQuery();
