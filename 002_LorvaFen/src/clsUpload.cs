@@ -530,9 +530,9 @@ namespace LorvaFen
                     ms.Close();
                     MSG_NUM += 1;
 
-                    String json = Encoding.UTF8.GetString(ms.ToArray());
+                    String strXml = Encoding.UTF8.GetString(ms.ToArray());
 
-                    if (String.IsNullOrEmpty(json))
+                    if (String.IsNullOrEmpty(strXml))
                     {
                         m_strMsg = "Compressed Data is empty. Upload Cancelled !";
                         objMsg.writeMessageToFile(m_strMsg, CLASS_TITLE + ":MSP", false);
@@ -546,7 +546,7 @@ namespace LorvaFen
                     statusStrip1.Refresh();
                     // The payload is sent as a GZip-compressed string made from the whole XML
                     // text.
-                    STR_Compressed = objStr.CompressString_GZip(json);
+                    STR_Compressed = objStr.CompressString_GZip(strXml);
 
                     MSG_NUM += 1;
                     tbLabel2.Text = "Validating Web Login !";
@@ -565,9 +565,9 @@ namespace LorvaFen
                     MSG_NUM += 1;
                     tbLabel2.Text = "Uploading Data !";
                     statusStrip1.Refresh();
-                    // Object code 2 is passed to the service to identify this kind of upload.
-                    const byte strObject = 2;
-                    iResult = objWS.Upload(strObject, strLName, strPswrd, strURL, STR_Compressed);
+                    // Mode 2 is passed to the service to identify this kind of upload.
+                    const byte iMode = 2;
+                    iResult = objWS.Upload(iMode, strLName, strPswrd, strURL, STR_Compressed);
                     if (iResult != 1)
                     {
                         m_strMsg = "Invalid Login or No Connection !";
