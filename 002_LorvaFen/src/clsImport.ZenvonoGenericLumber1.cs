@@ -257,7 +257,7 @@ namespace LorvaFen
             FileStream filStream = null;
             StreamReader stmReader = null;
             DataRow nRow;
-            clsStrings objRequest;
+            clsStrings objStrings;
 
             int i;
             bool bolIsInStock;
@@ -269,7 +269,7 @@ namespace LorvaFen
             {
                 System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
 
-                objRequest = new clsStrings();
+                objStrings = new clsStrings();
 
                 filStream = new FileStream(this.m_strFileName, FileMode.Open);
                 stmReader = new StreamReader(filStream);
@@ -367,56 +367,56 @@ namespace LorvaFen
                                     // checkPriceStringForDecimal. It is parsed only when it is
                                     // non-empty and passes the non-numeric test; otherwise it
                                     // stays 0.
-                                    strValue = objRequest.checkPriceStringForDecimal(strValue, false);
+                                    strValue = objStrings.checkPriceStringForDecimal(strValue, false);
                                     if (strValue.Length > 0)
                                     {
-                                        if (!objRequest.testForNonNumericCharacters(strValue, true)) { P1 = double.Parse(strValue); }
+                                        if (!objStrings.testForNonNumericCharacters(strValue, true)) { P1 = double.Parse(strValue); }
                                     }
                                     break;
 
                                 case 5:
                                     strValue = strArray[j];
-                                    strValue = objRequest.checkPriceStringForDecimal(strValue, false);
+                                    strValue = objStrings.checkPriceStringForDecimal(strValue, false);
                                     if (strValue.Length > 0)
                                     {
-                                        if (!objRequest.testForNonNumericCharacters(strValue, true)) { P2 = double.Parse(strValue); }
+                                        if (!objStrings.testForNonNumericCharacters(strValue, true)) { P2 = double.Parse(strValue); }
                                     }
                                     break;
 
                                 case 6:
                                     strValue = strArray[j];
-                                    strValue = objRequest.checkPriceStringForDecimal(strValue, false);
+                                    strValue = objStrings.checkPriceStringForDecimal(strValue, false);
                                     if (strValue.Length > 0)
                                     {
-                                        if (!objRequest.testForNonNumericCharacters(strValue, true)) { F1 = double.Parse(strValue); }
+                                        if (!objStrings.testForNonNumericCharacters(strValue, true)) { F1 = double.Parse(strValue); }
                                     }
                                     break;
 
                                 case 7:
                                     strValue = strArray[j];
-                                    strValue = objRequest.checkPriceStringForDecimal(strValue, false);
+                                    strValue = objStrings.checkPriceStringForDecimal(strValue, false);
                                     if (strValue.Length > 0)
                                     {
-                                        if (!objRequest.testForNonNumericCharacters(strValue, true)) { F2 = double.Parse(strValue); }
+                                        if (!objStrings.testForNonNumericCharacters(strValue, true)) { F2 = double.Parse(strValue); }
                                     }
                                     break;
 
                                 case 8:
                                     strValue = strArray[j];
-                                    strValue = objRequest.checkPriceStringForDecimal(strValue, false);
+                                    strValue = objStrings.checkPriceStringForDecimal(strValue, false);
                                     if (strValue.Length > 0)
                                     {
-                                        if (!objRequest.testForNonNumericCharacters(strValue, true)) { L1 = double.Parse(strValue); }
+                                        if (!objStrings.testForNonNumericCharacters(strValue, true)) { L1 = double.Parse(strValue); }
                                     }
                                     break;
 
                                 case 9:
                                     strValue = strArray[j];
-                                    strValue = objRequest.checkPriceStringForDecimal(strValue, false);
+                                    strValue = objStrings.checkPriceStringForDecimal(strValue, false);
                                    
                                     if (strValue.Length > 0)
                                     {
-                                        if (!objRequest.testForNonNumericCharacters(strValue, true)) { L2 = double.Parse(strValue); }
+                                        if (!objStrings.testForNonNumericCharacters(strValue, true)) { L2 = double.Parse(strValue); }
                                     }
                                     break;
 
@@ -424,20 +424,20 @@ namespace LorvaFen
                                 // 13 and are stored in row columns 10 and 11.
                                 case 12:
                                     strValue = strArray[j];
-                                    strValue = objRequest.checkPriceStringForDecimal(strValue, false);
+                                    strValue = objStrings.checkPriceStringForDecimal(strValue, false);
                                     if (strValue.Length > 0)
                                     {
-                                        if (!objRequest.testForNonNumericCharacters(strValue, true)) { L3 = double.Parse(strValue); }
+                                        if (!objStrings.testForNonNumericCharacters(strValue, true)) { L3 = double.Parse(strValue); }
                                     }
                                     break;
 
                                 case 13:
                                     strValue = strArray[j];
-                                    strValue = objRequest.checkPriceStringForDecimal(strValue, false);
+                                    strValue = objStrings.checkPriceStringForDecimal(strValue, false);
                                  
                                     if (strValue.Length > 0)
                                     {
-                                        if (!objRequest.testForNonNumericCharacters(strValue, true)) { L4 = double.Parse(strValue); }
+                                        if (!objStrings.testForNonNumericCharacters(strValue, true)) { L4 = double.Parse(strValue); }
                                     }
                                     break;
 
@@ -946,7 +946,7 @@ namespace LorvaFen
             FileStream filStream = null;
             StreamReader stmReader = null;
             DataRow nRow;
-            clsStrings objRequest;
+            clsStrings objStrings;
 
             int i;
             double L1,L2,L3,L4,L5;
@@ -973,7 +973,7 @@ namespace LorvaFen
                 stmReader = new StreamReader(filStream);
 
 
-                objRequest = new clsStrings();
+                objStrings = new clsStrings();
 
                 i = 1;
 
@@ -1046,7 +1046,7 @@ namespace LorvaFen
 
                                 case 4:
                                     strValue = strArray[j];
-                                    strValue = objRequest.checkPriceStringForDecimal(strValue, false);
+                                    strValue = objStrings.checkPriceStringForDecimal(strValue, false);
                                     if (strValue.Length == 0)
                                     {
                                         L1 = 0;
@@ -1055,7 +1055,7 @@ namespace LorvaFen
                                     {
                                         // An empty or non-numeric price becomes 0; it does not
                                         // reject the line.
-                                        if (objRequest.testForNonNumericCharacters(strValue, true)) { L1 = 0; }
+                                        if (objStrings.testForNonNumericCharacters(strValue, true)) { L1 = 0; }
                                         else { L1 = double.Parse(strValue); }
                                     }
 
@@ -1063,7 +1063,7 @@ namespace LorvaFen
 
                                 case 5:
                                     strValue = strArray[j];
-                                    strValue = objRequest.checkPriceStringForDecimal(strValue, false);
+                                    strValue = objStrings.checkPriceStringForDecimal(strValue, false);
 
                                     if (strValue.Length == 0)
                                     {
@@ -1071,7 +1071,7 @@ namespace LorvaFen
                                     }
                                     else
                                     {
-                                        if (objRequest.testForNonNumericCharacters(strValue, true)) { L2 = 0.00; }
+                                        if (objStrings.testForNonNumericCharacters(strValue, true)) { L2 = 0.00; }
                                         else { L2 = double.Parse(strValue); }
                                     }
                                     break;
