@@ -589,7 +589,7 @@ namespace LorvaFen
                     double L4 = 0.00;
 
                     strSku = "";
-                    string strHeader = "";
+                    string strSkuSuffix = "";
                     string strDesc = "";
                     string strGroup = "";
                     string strCurrency = "";
@@ -749,7 +749,7 @@ namespace LorvaFen
                                 case 26:
                                     // Column 26 holds a suffix. When present, it is appended to
                                     // the SKU so that the same SKU can appear once per suffix.
-                                    if (objSheet[r, c].Value != null) { strHeader = objSheet[r, c].Value.ToString(); }
+                                    if (objSheet[r, c].Value != null) { strSkuSuffix = objSheet[r, c].Value.ToString(); }
                                     break;
 
                                 case 16:
@@ -839,7 +839,7 @@ namespace LorvaFen
 
                         // For example, SKU "A100" with suffix "OAK" is stored as "A100_OAK". An
                         // empty suffix leaves the SKU unchanged.
-                        if (!string.IsNullOrEmpty(strHeader)) { strSku = strSku + "_" + strHeader; }
+                        if (!string.IsNullOrEmpty(strSkuSuffix)) { strSku = strSku + "_" + strSkuSuffix; }
 
 
                         nRow = objData.Tables[strTable].NewRow();
