@@ -124,7 +124,7 @@ namespace LorvaFen
         }
 
         /// <summary>
-        /// This method uses OPEN SOURCE (OpenSourceZip.dll) "SharpZipLib"
+        /// This method uses OPEN SOURCE (ICSharpCode.SharpZipLib.dll) "SharpZipLib"
         /// http://www.icsharpcode.net/OpenSource/SharpZipLib
         /// which is loaded locally.
         /// </summary>
