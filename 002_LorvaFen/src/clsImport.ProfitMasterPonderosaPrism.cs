@@ -576,7 +576,7 @@ namespace LorvaFen
             String strValue;
             string[] strData;
             string strItem;
-            char[] strux;
+            char[] strDelimiter;
             string TABLE_NAME = "tblProducts";
             System.IO.FileStream strm = null;
             System.IO.StreamReader sr = null;
@@ -592,7 +592,7 @@ namespace LorvaFen
             #endregion
 
             // Fields are separated by tabs, not pipes.
-            strux = ("\t").ToCharArray();
+            strDelimiter = ("\t").ToCharArray();
             
             try
             {
@@ -645,7 +645,7 @@ namespace LorvaFen
 
                          
 
-                        strData = strValue.Split(strux);
+                        strData = strValue.Split(strDelimiter);
                         
 
                          
