@@ -891,7 +891,7 @@ namespace LorvaFen
         /// </summary>
         public bool IMPORT()
         {
-            bool X = false;
+            bool bResult = false;
             try
             {
 
@@ -901,7 +901,7 @@ namespace LorvaFen
                 switch (m_strImportType.ToUpper())
                 {
                     case "ADVANTAGE LEGACY":
-                        X = OpenAdvantageLegacy();
+                        bResult = OpenAdvantageLegacy();
                         break;
                     case "ACTIVANT":
                     case "EAGLE2":
@@ -912,78 +912,79 @@ namespace LorvaFen
                     case "TRIAD2":
                     case "CSD":
                     case "DIMENSIONS US":
-                        X = OpenActivant(m_strImportType.ToUpper());
+                        bResult = OpenActivant(m_strImportType.ToUpper());
                         break;
                     case "BISTRACK":
-                        X = OpenBisTrack();
+                        bResult = OpenBisTrack();
                         break;
                     case "CASHIER PRO":
-                        X = OpenCashierPro();
+                        bResult = OpenCashierPro();
                         break;
                     case "CSD(PROCOMM)":
-                        X = OpenCSD();
+                        bResult = OpenCSD();
                         break;
                     case "DMSI":
-                        X = OpenDMSI();
+                        bResult = OpenDMSI();
                         break;
                     case "ECS":
-                        X = OpenECS();
+                        bResult = OpenECS();
                         break;
-                    // These types have no layout, so X stays false and the import reports failure.
+                    // These types have no layout, so bResult stays false and the import reports
+                    // failure.
                     case "EAGLE LEGACY":
                     case "FALCON LEGACY":
                     case "TRIAD LEGACY":
                         objMsg.displayMessage(m_strImportType + " NO LAYOUT for " + m_strImportType + "\nOperation Cancelled !", "C_Import:Import", false, false);
                         break;
                     case "ZENVONO GENERIC":
-                        X = OpenZenvonoGeneric_Products_TAB();
+                        bResult = OpenZenvonoGeneric_Products_TAB();
                         break;
                     case "ZENVONO GENERIC (EXCEL)":
-                        X = OpenZenvonoGeneric_Products_EXCEL();
+                        bResult = OpenZenvonoGeneric_Products_EXCEL();
                         break;
                     case "LUMBER 1":
-                        X = OpenLumber1();
+                        bResult = OpenLumber1();
                         break;
                     case "OGC":
-                        X = OpenOGC();
+                        bResult = OpenOGC();
                         break;
                     case "OMNI":
-                        X = OpenOmni();
+                        bResult = OpenOmni();
                         break;
                     case "MAINFRAME ASSOCS CONTROLLER SERIES":
-                        X = OpenMainframeAssocsControllerSeries();
+                        bResult = OpenMainframeAssocsControllerSeries();
                         break;
                     case "MS DYNAMICS 2013":
-                        X = OpenMicrosoftDynamic2013();
+                        bResult = OpenMicrosoftDynamic2013();
                         break;
                     case "PEACH TREE":
-                        X = OpenPeachTree();
+                        bResult = OpenPeachTree();
                         break;
                     case "PRISM":
-                        X = OpenPrism();
+                        bResult = OpenPrism();
                         break;
                     case "PROFIT MASTER":
-                        X = OpenProfitMaster();
+                        bResult = OpenProfitMaster();
                         break;
                     case "PONDEROSA":
-                        X = OpenPonderosa();
+                        bResult = OpenPonderosa();
                         break;
                     case "QUICK BOOKS":
-                        X = OpenQuickBooks();
+                        bResult = OpenQuickBooks();
                         break;
                     case "REGAL":
-                        X = OpenRegal();
+                        bResult = OpenRegal();
                         break;
                     case "SILK DIMENSIONS":
-                        X = OpenSilk();
+                        bResult = OpenSilk();
                         break;
                     case "SPRUCE":
                     case "SPRUCE NET":
                     case "SPRUCE NET+":
-                        X = OpenSpruce();
+                        bResult = OpenSpruce();
                         break;
                     case "SPRUCE SQL":
-                        X = OpenSpruceSQL();
+                        bResult = OpenSpruceSQL();
                         break;
                 }
                 RunImportFilter();
@@ -997,7 +998,7 @@ namespace LorvaFen
                 Cursor.Current = Cursors.Default;
             }
 
-            return X;
+            return bResult;
         }
     }
 }
