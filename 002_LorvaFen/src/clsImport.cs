@@ -461,13 +461,13 @@ namespace LorvaFen
                 if (string.IsNullOrEmpty(this.m_strFileName))
                 {
                     this.m_strMsg = "Error ! No Product File assigned.\nOperation Cancelled !";
-                    this.objMsg.writeMessageToFile(this.m_strMsg, "C_Import", false);
+                    this.objMsg.writeMessageToFile(this.m_strMsg, CLASS_TITLE, false);
                     return false;
                 }
                 if (!System.IO.File.Exists(this.m_strFileName))
                 {
                     this.m_strMsg = "Error ! Product File not found.\nOperation Cancelled !";
-                    this.objMsg.writeMessageToFile(this.m_strMsg, "C_Import", false);
+                    this.objMsg.writeMessageToFile(this.m_strMsg, CLASS_TITLE, false);
                     return false;
                 }
                 clsStrings strings = new clsStrings();
@@ -678,13 +678,13 @@ namespace LorvaFen
                 if (string.IsNullOrEmpty(this.m_strFileName))
                 {
                     this.m_strMsg = "Error ! No Product File assigned.\nOperation Cancelled !";
-                    this.objMsg.writeMessageToFile(this.m_strMsg, "C_Import", false);
+                    this.objMsg.writeMessageToFile(this.m_strMsg, CLASS_TITLE, false);
                     return false;
                 }
                 if (!System.IO.File.Exists(this.m_strFileName))
                 {
                     this.m_strMsg = "Error ! Product File not found.\nOperation Cancelled !";
-                    this.objMsg.writeMessageToFile(this.m_strMsg, "C_Import", false);
+                    this.objMsg.writeMessageToFile(this.m_strMsg, CLASS_TITLE, false);
                     return false;
                 }
                 stream = new System.IO.FileStream(this.m_strFileName, System.IO.FileMode.Open);
@@ -902,13 +902,13 @@ namespace LorvaFen
                 if (string.IsNullOrEmpty(this.m_strFileName))
                 {
                     this.m_strMsg = "Error ! No Product File assigned.\nOperation Cancelled !";
-                    this.objMsg.writeMessageToFile(this.m_strMsg, "C_Import", false);
+                    this.objMsg.writeMessageToFile(this.m_strMsg, CLASS_TITLE, false);
                     return false;
                 }
                 if (!System.IO.File.Exists(this.m_strFileName))
                 {
                     this.m_strMsg = "Error ! Product File not found.\nOperation Cancelled !";
-                    this.objMsg.writeMessageToFile(this.m_strMsg, "C_Import", false);
+                    this.objMsg.writeMessageToFile(this.m_strMsg, CLASS_TITLE, false);
                     return false;
                 }
                 clsStrings strings = new clsStrings();
