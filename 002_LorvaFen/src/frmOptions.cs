@@ -338,8 +338,7 @@ namespace LorvaFen
 					cbo3rdPartyApp.SelectedIndex = -1;
 					txt3rdPartyAppPath.Text = "";
 					btn3rdPartyAppBrowse.Text = "Browse";
-					EventArgs obj = new EventArgs();
-					cbo3rdPartyApp_SelectedIndexChanged(this, obj);
+					cbo3rdPartyApp_SelectedIndexChanged(this, new EventArgs());
 				}
 			}
 			catch (Exception ex)
