@@ -117,7 +117,7 @@ namespace Zenvono.QG
                         // When this flag is set, the column text is drawn in its own back color
                         // and the location notes are left blank. The row keeps its space but shows
                         // no values.
-                        bool blIsIntDoorPartsList = Convert.ToBoolean(rowValue[25].ToString());
+                        bool bHideText = Convert.ToBoolean(rowValue[25].ToString());
 
 						// The slab special-order flag only affects the TYPE column: it gets a star
 						// there and is made bold.
@@ -251,7 +251,7 @@ namespace Zenvono.QG
 							objFld.Font.Name = strFontName;							
 							objFld.Font.Size = (float)dblFontSize;							
 							objFld.CanGrow = false;
-							if(blIsIntDoorPartsList)
+							if(bHideText)
 								objFld.ForeColor = objFld.BackColor;
 							else
 								objFld.ForeColor = Color.FromArgb(0,0,0);	
@@ -291,7 +291,7 @@ namespace Zenvono.QG
 						dblFldWidth = dblPageWidth - 20;
 						dblFldHeight = dblMarginLeft;
 						//
-						if(blIsIntDoorPartsList)
+						if(bHideText)
 							strColValue = "";
 						else
 							strColValue = "Locations: " + rowValue[1].ToString() + ", Notes: " + rowValue[2].ToString();
