@@ -186,7 +186,7 @@ namespace Zenvono.QG
                         // Column 25 must hold text that parses as a boolean; Convert.ToBoolean
                         // throws otherwise. When it is true, the row's text is drawn in its back
                         // color, which hides the values.
-                        bool blnPOCCOVerride = Convert.ToBoolean(drDE[25].ToString());
+                        bool blnHideText = Convert.ToBoolean(drDE[25].ToString());
 
                         blnSpecialOrderSlab = IsSpecialOrderSlab(strDoorType, strDoorLocation);
 
@@ -434,7 +434,7 @@ namespace Zenvono.QG
                                     fldD.Font.Size = (float)dblFontSize;
                                     fldD.CanGrow = false;
                                     fldD.Align = C1.C1Report.FieldAlignEnum.CenterTop;
-                                    if (blnPOCCOVerride)
+                                    if (blnHideText)
                                     {
                                         fldD.ForeColor = fldD.BackColor;
                                     }
@@ -462,7 +462,7 @@ namespace Zenvono.QG
                                 fld.CanGrow = false;
                                 // Hidden values keep their space in the grid. Only the text color
                                 // changes.
-                                if (blnPOCCOVerride || blnWords)
+                                if (blnHideText || blnWords)
                                 {
                                     fld.ForeColor = fld.BackColor;
                                 }

@@ -93,7 +93,7 @@ namespace Zenvono.QG
 						bool bHighlightParentName = false;
 						string strTypeField = objDataRow[3].ToString();
 						string strSku = objDataRow[9].ToString();
-						bool bOverride_YN = Convert.ToBoolean(objDataRow[25].ToString());
+						bool bHideText = Convert.ToBoolean(objDataRow[25].ToString());
 						// The slab check runs once per row, before strSku is cleared and reused
 						// for the per-column hardware SKUs.
 						bHighlightParentName = IsSpecialOrderSlab(strSku, strTypeField);
@@ -243,8 +243,8 @@ namespace Zenvono.QG
 							objField.Font.Size = (float)dblFontSize;
 							objField.CanGrow = false;
 
-							// set font color to white when signifying override
-							if(bOverride_YN)
+							// hide the text of a blank filler row
+							if(bHideText)
 							{
 								// set foreground color to the same as the background, white text
 								objField.ForeColor = objField.BackColor;
@@ -303,7 +303,7 @@ namespace Zenvono.QG
 						dblFieldWidth = dblPageWidth - Convert.ToDouble(20);
 
 						// determine if locations and notes should not be printed
-						if(!bOverride_YN)
+						if(!bHideText)
 						{
 							strFieldContents = "Locations: " + objDataRow[1].ToString() + ", Notes: " + objDataRow[2].ToString();
 						}
