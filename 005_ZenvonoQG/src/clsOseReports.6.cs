@@ -215,8 +215,8 @@ namespace Zenvono.QG
                             bool bSwing = false;
                             bool bWordWrap = false;
                             bool bIsSpecialOrderSKU = false;
-                            bool bIsConfigSystem = false;
-                            bool bIsThumbTurn = false;
+                            bool bBallCatch = false;
+                            bool bTAst = false;
                             string strCheck = "";
                             double dblPrice = 0;
                             double dblFieldTop = 0;
@@ -281,16 +281,16 @@ namespace Zenvono.QG
 
                                     // Columns 27 and 29 add extra lines under the size. Column 27
                                     // also decides the Twin swing picture below.
-                                    bIsConfigSystem = Convert.ToBoolean(objRow[27].ToString());
+                                    bBallCatch = Convert.ToBoolean(objRow[27].ToString());
 
-                                    if (bIsConfigSystem)
+                                    if (bBallCatch)
                                     {
                                         strVal += "\n" + "BC";
                                     }
 
-                                    bIsThumbTurn = Convert.ToBoolean(objRow[29].ToString());
+                                    bTAst = Convert.ToBoolean(objRow[29].ToString());
 
-                                    if (bIsThumbTurn)
+                                    if (bTAst)
                                     {
                                         strVal += "\n" + "T-Ast";
                                     }

@@ -161,13 +161,13 @@ namespace Zenvono.QG
 									// "BC" and "T-Ast" go on extra lines inside the same fixed
 									// 600-high field. CanGrow is false, so text past that height
 									// is clipped.
-									bool bSizeOverride = Convert.ToBoolean(objDataRow[27].ToString());
-									if(bSizeOverride)
+									bool bBallCatch = Convert.ToBoolean(objDataRow[27].ToString());
+									if(bBallCatch)
 									{
 										strFieldContents += "\n" + "BC";
 									}
-									bool bThresholdOverride = Convert.ToBoolean(objDataRow[29].ToString());
-									if(bThresholdOverride)
+									bool bTAst = Convert.ToBoolean(objDataRow[29].ToString());
+									if(bTAst)
 									{
 										strFieldContents += "\n" + "T-Ast";
 									}
