@@ -87,14 +87,14 @@ namespace Zenvono.QG
 					double dblUnit = 0d;
 					double dblTotalUnits = 0d;
 					string takeoff_labels = "";
-					string strDate = "";
-					string strEMortise = "";
-					string strExtModel = "";
-					string strSN = "";
-					string strIntModel = "";
-					string strIntHWSKUImageName = "";
-					string strIMortise = "";
-					string record = "";
+					string strNotes = "";
+					string strDoorStyle = "";
+					string strDoorType = "";
+					string strThickness = "";
+					string strSwing = "";
+					string strSize = "";
+					string strBore = "";
+					string strSlabSku = "";
 					string strJambSKU = "";
 					string strJambDesc = "";
 					string strHCasingSKU = "";
@@ -104,7 +104,7 @@ namespace Zenvono.QG
 					string strHingeSKU = "";
 					string strHingeDesc = "";
 					string strThreshold = "";
-					string strExtHWSKUImageName = "";
+					string strDoorImageName = "";
 					string strHCasingImageName = "";
 					string strOCasingImageName = "";
 					string strHingeImageName = "";
@@ -205,7 +205,7 @@ namespace Zenvono.QG
 								{
 									case "Slab":
 									case "NA":
-										record = dr2[1].ToString();
+										strSlabSku = dr2[1].ToString();
 										skulabel = dr2[44].ToString();
 
 										if (!string.IsNullOrEmpty(skulabel))
@@ -254,45 +254,45 @@ namespace Zenvono.QG
 												nPipeNo++;
 											}
 											// Each SKU label holds six pipe-separated fields:
-											// interior hardware image, interior model, exterior
-											// model, interior mortise, exterior mortise, date.
+											// size, swing, door type, bore, door style and
+											// notes.
 											// With fewer than five pipes the unset positions stay
 											// 0 and Substring throws, which ends the whole report
 											// in the catch below.
-											strIntHWSKUImageName = skulabel.Substring(0, nPipe1);
-											strIntModel = (skulabel.Substring(nPipe1 + 1, checked(nPipe2 - nPipe1 - 1)));
-											strExtModel = (skulabel.Substring(nPipe2 + 1, checked(nPipe3 - nPipe2 - 1)));
-											strIMortise = (skulabel.Substring(nPipe3 + 1, checked(nPipe4 - nPipe3 - 1)));
-											strEMortise = (skulabel.Substring(nPipe4 + 1, checked(nPipe5 - nPipe4 - 1)));
-											strDate = ((skulabel.Substring(checked(nPipe5 + 1), checked(skulabel.Length - nPipe5 - 1)))); 
+											strSize = skulabel.Substring(0, nPipe1);
+											strSwing = (skulabel.Substring(nPipe1 + 1, checked(nPipe2 - nPipe1 - 1)));
+											strDoorType = (skulabel.Substring(nPipe2 + 1, checked(nPipe3 - nPipe2 - 1)));
+											strBore = (skulabel.Substring(nPipe3 + 1, checked(nPipe4 - nPipe3 - 1)));
+											strDoorStyle = (skulabel.Substring(nPipe4 + 1, checked(nPipe5 - nPipe4 - 1)));
+											strNotes = ((skulabel.Substring(checked(nPipe5 + 1), checked(skulabel.Length - nPipe5 - 1)))); 
 											// Each field starts with a fixed-width tag that is
-											// stripped here: 5 characters for the image name,
-											// exterior model and interior mortise, 6 for the
-											// interior model and exterior mortise, 9 for the date.
+											// stripped here: 5 characters for "Size:", "Type:" and
+											// "Bore:", 6 for "Swing:" and "Style:", 9 for
+											// "OrgNotes:".
 											// Shorter fields are kept as they are.
-											if (strIMortise.Length >= 5)
+											if (strBore.Length >= 5)
 											{
-												strIMortise = strIMortise.Remove(0, 5);
+												strBore = strBore.Remove(0, 5);
 											}
-											if (strIntHWSKUImageName.Length >= 5)
+											if (strSize.Length >= 5)
 											{
-												strIntHWSKUImageName = strIntHWSKUImageName.Remove(0, 5);
+												strSize = strSize.Remove(0, 5);
 											}
-											if (strIntModel.Length >= 6)
+											if (strSwing.Length >= 6)
 											{
-												strIntModel = strIntModel.Remove(0, 6);
+												strSwing = strSwing.Remove(0, 6);
 											}
-											if (strEMortise.Length >= 6)
+											if (strDoorStyle.Length >= 6)
 											{
-												strEMortise = strEMortise.Remove(0, 6);
+												strDoorStyle = strDoorStyle.Remove(0, 6);
 											}
-											if (strExtModel.Length >= 5)
+											if (strDoorType.Length >= 5)
 											{
-												strExtModel = strExtModel.Remove(0, 5);
+												strDoorType = strDoorType.Remove(0, 5);
 											}
-											if (strDate.Length >= 9)
+											if (strNotes.Length >= 9)
 											{
-												strDate = strDate.Remove(0, 9);
+												strNotes = strNotes.Remove(0, 9);
 											}
 										}
 
@@ -383,12 +383,12 @@ namespace Zenvono.QG
 									//
 									// NO SKU information for part, set it to NA
 									//
-									strIntHWSKUImageName = "NA";
-									strIntModel = "NA";
-									strExtModel = "NA";
-									strIMortise = "NA";
-									strEMortise = "NA";
-									strDate = "";
+									strSize = "NA";
+									strSwing = "NA";
+									strDoorType = "NA";
+									strBore = "NA";
+									strDoorStyle = "NA";
+									strNotes = "";
 								}
 								else
 								{
@@ -439,35 +439,35 @@ namespace Zenvono.QG
 									// Same six-field layout as the slab label. A missing pipe
 									// leaves its position at 0, the checked length goes negative
 									// and Substring throws.
-									strIntHWSKUImageName = skulabel.Substring(0, nPipe1);
-									strIntModel = (skulabel.Substring(nPipe1 + 1, checked(nPipe2 - nPipe1 - 1)));
-									strExtModel = (skulabel.Substring(nPipe2 + 1, checked(nPipe3 - nPipe2 - 1)));
-									strIMortise = (skulabel.Substring(nPipe3 + 1, checked(nPipe4 - nPipe3 - 1)));
-									strEMortise = (skulabel.Substring(nPipe4 + 1, checked(nPipe5 - nPipe4 - 1)));
-									strDate = ((skulabel.Substring(checked(nPipe5 + 1), checked(skulabel.Length - nPipe5 - 1))));
-									if (strIMortise.Length >= 5)
+									strSize = skulabel.Substring(0, nPipe1);
+									strSwing = (skulabel.Substring(nPipe1 + 1, checked(nPipe2 - nPipe1 - 1)));
+									strDoorType = (skulabel.Substring(nPipe2 + 1, checked(nPipe3 - nPipe2 - 1)));
+									strBore = (skulabel.Substring(nPipe3 + 1, checked(nPipe4 - nPipe3 - 1)));
+									strDoorStyle = (skulabel.Substring(nPipe4 + 1, checked(nPipe5 - nPipe4 - 1)));
+									strNotes = ((skulabel.Substring(checked(nPipe5 + 1), checked(skulabel.Length - nPipe5 - 1))));
+									if (strBore.Length >= 5)
 									{
-										strIMortise = strIMortise.Remove(0, 5);
+										strBore = strBore.Remove(0, 5);
 									}
-									if (strIntHWSKUImageName.Length >= 5)
+									if (strSize.Length >= 5)
 									{
-										strIntHWSKUImageName = strIntHWSKUImageName.Remove(0, 5);
+										strSize = strSize.Remove(0, 5);
 									}
-									if (strIntModel.Length >= 6)
+									if (strSwing.Length >= 6)
 									{
-										strIntModel = strIntModel.Remove(0, 6);
+										strSwing = strSwing.Remove(0, 6);
 									}
-									if (strEMortise.Length >= 6)
+									if (strDoorStyle.Length >= 6)
 									{
-										strEMortise = strEMortise.Remove(0, 6);
+										strDoorStyle = strDoorStyle.Remove(0, 6);
 									}
-									if (strExtModel.Length >= 5)
+									if (strDoorType.Length >= 5)
 									{
-										strExtModel = strExtModel.Remove(0, 5);
+										strDoorType = strDoorType.Remove(0, 5);
 									}
-									if (strDate.Length >= 9)
+									if (strNotes.Length >= 9)
 									{
-										strDate = strDate.Remove(0, 9);
+										strNotes = strNotes.Remove(0, 9);
 									}
 								}
 							}
@@ -478,14 +478,14 @@ namespace Zenvono.QG
 							//
 							// NOW WE NEED TO LOOK UP THE IMAGE NAMES FOR THE REPORT
 							//
-							if (string.IsNullOrEmpty(record))
+							if (string.IsNullOrEmpty(strSlabSku))
 							{
 								m_strSQL = "SELECT ImageFile FROM tblDoor_ProductOptionsCol1";
-								m_strSQL = m_strSQL + " WHERE Col0ID = 3 AND Name = '" + EscapeSqlLiteral(strEMortise) + "'";
+								m_strSQL = m_strSQL + " WHERE Col0ID = 3 AND Name = '" + EscapeSqlLiteral(strDoorStyle) + "'";
 								objValue = GetDbaseValueOSE(m_strSQL);
 								if (objValue != null)
 								{
-									strExtHWSKUImageName = objValue.ToString();
+									strDoorImageName = objValue.ToString();
 								}
 							}
 							else
@@ -493,7 +493,7 @@ namespace Zenvono.QG
 								PackageProductID = 0;
 								objValue = null;
 								m_strSQL = "SELECT ProductID FROM tblCommon_Product";
-								m_strSQL = m_strSQL + " WHERE UserSku = '" + EscapeSqlLiteral(record) + "'";
+								m_strSQL = m_strSQL + " WHERE UserSku = '" + EscapeSqlLiteral(strSlabSku) + "'";
 								objValue = GetDbaseValueOSE(m_strSQL);
 								if (objValue != null)
 								{
@@ -501,7 +501,7 @@ namespace Zenvono.QG
 									PackageProductID = Convert.ToInt32(objValue.ToString());
 								}
 								
-								// The image is looked up by product first. The mortise option
+								// The image is looked up by product first. The door style option
 								// image is tried only when the product or its image is missing.
 								if (PackageProductID > 0)
 								{
@@ -512,28 +512,28 @@ namespace Zenvono.QG
 									if (objValue != null)
 									{
 										//Set the package image name
-										strExtHWSKUImageName = objValue.ToString();
+										strDoorImageName = objValue.ToString();
 									}
 								}
 								
-								if (string.IsNullOrEmpty(strExtHWSKUImageName))
+								if (string.IsNullOrEmpty(strDoorImageName))
 								{
 									objValue = null;
 									m_strSQL = "SELECT ImageFile FROM tblDoor_ProductOptionsCol1";
-									m_strSQL = m_strSQL + " WHERE Col0ID = 3 AND Name = '" + EscapeSqlLiteral(strEMortise) + "'";
+									m_strSQL = m_strSQL + " WHERE Col0ID = 3 AND Name = '" + EscapeSqlLiteral(strDoorStyle) + "'";
 									objValue = GetDbaseValueOSE(m_strSQL);
 									if (objValue != null)
 									{
-										strExtHWSKUImageName = objValue.ToString();
+										strDoorImageName = objValue.ToString();
 									}
 								}
 								
-								if (string.IsNullOrEmpty(strExtHWSKUImageName))
+								if (string.IsNullOrEmpty(strDoorImageName))
 								{
 									//
 									// NO IMAGE FOUND, THE REPORT WILL PRINT A BLANK IMAGE
 									//
-									strExtHWSKUImageName = strOsePath + "\\Images\\DoorBlank.png";
+									strDoorImageName = strOsePath + "\\Images\\DoorBlank.png";
 								}
 							}
 
@@ -650,7 +650,7 @@ namespace Zenvono.QG
 						// The checks stop at the first special-order part, tested in this order:
 						// slab, jamb, head casing, other casing, hinge. Parts that are blank or
 						// "NA" are skipped.
-						IncludeDoorYN = IsSpecialOrderSlab(record, strEMortise);
+						IncludeDoorYN = IsSpecialOrderSlab(strSlabSku, strDoorStyle);
 						if (!IncludeDoorYN && !string.IsNullOrEmpty(strJambDesc) && strJambDesc.ToUpper() != "NA")
 						{
 							IncludeDoorYN = IsSpecialOrderSku(strJambSKU);
@@ -673,14 +673,14 @@ namespace Zenvono.QG
 						drow = objData.Tables[strTableName].NewRow();
 						drow[0] = PageNo;
 						drow[1] = takeoff_labels;
-						drow[2] = strDate;
-						drow[3] = strEMortise;
-						drow[4] = strExtModel;
-						drow[5] = strSN;
-						drow[6] = strIntModel;
-						drow[7] = strIntHWSKUImageName;
-						drow[8] = strIMortise;
-						drow[9] = record;
+						drow[2] = strNotes;
+						drow[3] = strDoorStyle;
+						drow[4] = strDoorType;
+						drow[5] = strThickness;
+						drow[6] = strSwing;
+						drow[7] = strSize;
+						drow[8] = strBore;
+						drow[9] = strSlabSku;
 						drow[10] = strJambSKU;
 						drow[11] = strJambDesc;
 						drow[12] = strHCasingSKU;
@@ -689,7 +689,7 @@ namespace Zenvono.QG
 						drow[15] = strOCasingDesc;
 						drow[16] = strHingeSKU;
 						drow[17] = strHingeDesc;
-						drow[18] = strExtHWSKUImageName;
+						drow[18] = strDoorImageName;
 						drow[19] = strHCasingImageName;
 						drow[20] = strOCasingImageName;
 						drow[21] = strHingeImageName;
