@@ -175,13 +175,13 @@ namespace Zenvono.QG
                         // CRITICAL: Logic to check if this a Special Order 
                         bool bIsSpecialOrder = false;
 
-                        string strTemp = objRow[3].ToString();
-                        string strTemp2 = objRow[9].ToString();
+                        string strDoorStyle = objRow[3].ToString();
+                        string strSlabSku = objRow[9].ToString();
                         // Column 25 must hold text that parses as a boolean, or Convert.ToBoolean
                         // throws and the catch below ends the whole report.
                         bool bHideText = Convert.ToBoolean(objRow[25].ToString());
 
-                        bIsSpecialOrder = IsSpecialOrderSlab(strTemp2, strTemp);
+                        bIsSpecialOrder = IsSpecialOrderSlab(strSlabSku, strDoorStyle);
 
                         // CRITICAL: Check if we need to change top based on bFirstPage flag
                         if (bFirstPage)

@@ -86,9 +86,9 @@ namespace Zenvono.QG
 					}
 				}
 				//
-				string strExpr = "";
+				string strDoorStyle = "";
 				bool blSpecialOrderAlert = false;
-				string strSabbath = "";
+				string strSlabSku = "";
 				IEnumerator idxPgs = alPgs.GetEnumerator();
 				while(idxPgs.MoveNext())
 				{
@@ -110,10 +110,10 @@ namespace Zenvono.QG
 					//
 					foreach(DataRow rowValue in arrPgs)
 					{
-						strExpr = "";
+						strDoorStyle = "";
 						blSpecialOrderAlert = false;
-						strExpr = rowValue[3].ToString();
-						strSabbath = rowValue[9].ToString();
+						strDoorStyle = rowValue[3].ToString();
+						strSlabSku = rowValue[9].ToString();
                         // When this flag is set, the column text is drawn in its own back color
                         // and the location notes are left blank. The row keeps its space but shows
                         // no values.
@@ -121,7 +121,7 @@ namespace Zenvono.QG
 
 						// The slab special-order flag only affects the TYPE column: it gets a star
 						// there and is made bold.
-						blSpecialOrderAlert = IsSpecialOrderSlab(strSabbath, strExpr);
+						blSpecialOrderAlert = IsSpecialOrderSlab(strSlabSku, strDoorStyle);
 						//
 						if(blRecord)
 						{

@@ -181,14 +181,14 @@ namespace Zenvono.QG
                     foreach (DataRow drDE in dr)
                     {
                         bool blnSpecialOrderSlab = false;
-                        string strDoorLocation = drDE[3].ToString();
-                        string strDoorType = drDE[9].ToString();
+                        string strDoorStyle = drDE[3].ToString();
+                        string strSlabSku = drDE[9].ToString();
                         // Column 25 must hold text that parses as a boolean; Convert.ToBoolean
                         // throws otherwise. When it is true, the row's text is drawn in its back
                         // color, which hides the values.
                         bool blnHideText = Convert.ToBoolean(drDE[25].ToString());
 
-                        blnSpecialOrderSlab = IsSpecialOrderSlab(strDoorType, strDoorLocation);
+                        blnSpecialOrderSlab = IsSpecialOrderSlab(strSlabSku, strDoorStyle);
 
                         // The first row of a page starts at the page's top offset. Later rows step
                         // down by 600, which is two line heights.

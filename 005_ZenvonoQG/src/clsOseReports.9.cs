@@ -91,12 +91,12 @@ namespace Zenvono.QG
 					{
 						double dblCalcTopY = 0;
 						bool bHighlightParentName = false;
-						string strTypeField = objDataRow[3].ToString();
+						string strDoorStyle = objDataRow[3].ToString();
 						string strSku = objDataRow[9].ToString();
 						bool bHideText = Convert.ToBoolean(objDataRow[25].ToString());
 						// The slab check runs once per row, before strSku is cleared and reused
 						// for the per-column hardware SKUs.
-						bHighlightParentName = IsSpecialOrderSlab(strSku, strTypeField);
+						bHighlightParentName = IsSpecialOrderSlab(strSku, strDoorStyle);
 
 						if(bFirstRun)
 						{
