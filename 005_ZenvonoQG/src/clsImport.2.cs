@@ -266,7 +266,7 @@ namespace Zenvono.QG
                             // Tall or Wall prefix.
                             if (bIsVR)
                             {
-                                if ((!(bProtected)) && iID < (int)iQFRecID && (strCategory == "Cabinets"))
+                                if ((!(bProtected)) && iID < iQFRecID && (strCategory == "Cabinets"))
                                 {
                                     string strUpChgFmt = "";
                                     strUpChgFmt = rowQImportFile[27].ToString();
@@ -278,7 +278,7 @@ namespace Zenvono.QG
                                     }
                                 }
                             }
-                            else if ((!(bProtected)) && iID < (int)iQFRecID && (strCategory == "Cabinets") && (strUsg == strMfgID))
+                            else if ((!(bProtected)) && iID < iQFRecID && (strCategory == "Cabinets") && (strUsg == strMfgID))
                             {
                                 string strUpChgFmt = "";
                                 strUpChgFmt = rowQImportFile[27].ToString();
@@ -289,7 +289,7 @@ namespace Zenvono.QG
                             }
                             // Earlier charge rows with material group "NA" also take the lead's
                             // format when their column 27 is empty.
-                            if ((!(bProtected)) && iID < (int)iQFRecID && (strCategory == "Cabinets") && (strMGroup == "NA") && (strUsg == "Charge"))
+                            if ((!(bProtected)) && iID < iQFRecID && (strCategory == "Cabinets") && (strMGroup == "NA") && (strUsg == "Charge"))
                             {
                                 bool bApplyUpCharge = true;
                                 if (bApplyUpCharge)
@@ -318,7 +318,7 @@ namespace Zenvono.QG
                     foreach (string strCP_Code in arrCPhases)
                     {
                         strUpChargeFmt = "";
-                        strMGroup = strCP_Code.ToString();
+                        strMGroup = strCP_Code;
                         strExpr = "CPhase = '" + strMGroup + "' AND Category = 'Cabinets' AND MaterialGroup <> ''";
                         rowsSearch = tblQImportFile.Select(strExpr);
                         // The last matching row wins. If no rows match, an empty string is copied,
@@ -327,7 +327,7 @@ namespace Zenvono.QG
                         {
                             strUpChargeFmt = rowCQImportFile[27].ToString();
                         }
-                        strMGroup = strCP_Code.ToString();
+                        strMGroup = strCP_Code;
                         strExpr = "CPhase = '" + strMGroup + "' AND Category = 'Cabinets' AND MaterialGroup = ''";
                         rowsSearch = tblQImportFile.Select(strExpr);
                         foreach (DataRow rowCQImportFile in rowsSearch)
@@ -424,7 +424,7 @@ namespace Zenvono.QG
                 // returned unchanged.
                 if (dblCosts > 0)
                 {
-                    dblCosts = (double)(dblCosts / 1000);
+                    dblCosts = dblCosts / 1000;
                 }
             }
             catch (Exception ex)
@@ -555,7 +555,7 @@ namespace Zenvono.QG
                     {
                         // The new cost goes into columns 2, 35 and 36, and the factor is kept in
                         // column 41.
-                        dblCost = (double)(dblExt * dblEvalCost);
+                        dblCost = dblExt * dblEvalCost;
                         row[2] = dblCost;
                         row[35] = dblCost;
                         row[36] = dblCost;
@@ -564,7 +564,7 @@ namespace Zenvono.QG
                     }
                     if (dblEvalDisc != 0)
                     {
-                        dblSell = (double)(dblExt * dblEvalDisc);
+                        dblSell = dblExt * dblEvalDisc;
                         row[5] = dblSell;
                         bFacApplied = true;
                     }
@@ -577,9 +577,9 @@ namespace Zenvono.QG
                         dblMarkup = objQuote.calculateMarkup(dblCost, dblSell);
                         row[3] = dblMargin;
                         row[4] = dblMarkup;
-                        row[8] = (double)((double)dblSell * dblLL);
+                        row[8] = dblSell * dblLL;
                         // Column 42 is set to 1 only on rows whose factors were applied.
-                        row[42] = (int)1;
+                        row[42] = 1;
                     }
                 }
             }

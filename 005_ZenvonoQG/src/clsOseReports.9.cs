@@ -237,7 +237,7 @@ namespace Zenvono.QG
 							dblFieldHeight = dblSectionTopMargin * 2;
 							// A 20-twip offset keeps the text off the border line drawn for the
 							// row above.
-							dblCalcTopY = dblFieldTop + Convert.ToDouble(20);
+							dblCalcTopY = dblFieldTop + 20;
 							objField = objSection.Fields.Add(strFieldName, strFieldContents, dblFieldLeft, dblCalcTopY, dblFieldWidth, dblFieldHeight);
 							objField.Font.Name = strFontName;
 							objField.Font.Size = (float)dblFontSize;
@@ -299,8 +299,8 @@ namespace Zenvono.QG
 						// define "location, notes" row
 						dblFieldTop += dblSectionTopMargin * 2;
 						dblFieldHeight = dblSectionTopMargin;
-						dblFieldLeft = Convert.ToDouble(10);
-						dblFieldWidth = dblPageWidth - Convert.ToDouble(20);
+						dblFieldLeft = 10;
+						dblFieldWidth = dblPageWidth - 20;
 
 						// determine if locations and notes should not be printed
 						if(!bHideText)
@@ -324,8 +324,8 @@ namespace Zenvono.QG
 
 						// define border line below row
 						double dblBorderLineTemp = dblFieldTop + dblFieldHeight;
-						dblFieldHeight = Convert.ToDouble(20);
-						dblFieldWidth = Convert.ToDouble(20);
+						dblFieldHeight = 20;
+						dblFieldWidth = 20;
 						dblFieldLeft = 0;
 						dblFieldWidth = dblPageWidth;
 						strFieldName = "BorderLineRow";
@@ -347,7 +347,7 @@ namespace Zenvono.QG
 					// The notes block is 900 high.
 					dblFieldHeight = dblSectionTopMargin * 3;
 					dblFieldLeft = 50;
-					dblFieldWidth = dblPageWidth - Convert.ToDouble(50);
+					dblFieldWidth = dblPageWidth - 50;
 					strFieldName = "GeneralNotes";
 					strFieldContents = "GENERAL NOTES: " + strGeneralNotes;
 
@@ -360,7 +360,7 @@ namespace Zenvono.QG
 					dblFieldTop = 0;
 					dblFieldHeight = dblSectionHeight;
 					dblFieldLeft = 0;
-					dblFieldWidth = Convert.ToDouble(20);
+					dblFieldWidth = 20;
 					strFieldName = "BorderLineLeftMargin";
 					strFieldContents = "";
 					objField = objSection.Fields.Add(strFieldName, strFieldContents, dblFieldLeft, dblFieldTop, dblFieldWidth, dblFieldHeight);
@@ -374,7 +374,7 @@ namespace Zenvono.QG
 					dblFieldTop = 0;
 					dblFieldHeight = dblSectionHeight;
 					dblFieldLeft = dblPageWidth;
-					dblFieldWidth = Convert.ToDouble(20);
+					dblFieldWidth = 20;
 					strFieldName = "BorderLineRightMargin";
 					strFieldContents = "";
 					objField = objSection.Fields.Add(strFieldName, strFieldContents, dblFieldLeft, dblFieldTop, dblFieldWidth, dblFieldHeight);
@@ -396,7 +396,7 @@ namespace Zenvono.QG
 						dblFieldTop = dblSectionHeight + (dblSectionHeight * (iPageID - 1));
 					}
 
-					dblFieldHeight = Convert.ToDouble(20);
+					dblFieldHeight = 20;
 					dblFieldLeft = 0;
 					dblFieldWidth = dblPageWidth;
 					strFieldName = "BorderLineBottom";
@@ -622,7 +622,7 @@ namespace Zenvono.QG
 					dblFieldTop = dblBorderTop;
 					dblFieldHeight = dblSectionHeight;
 					dblFieldLeft = 0;
-					dblFieldWidth = Convert.ToDouble(20);
+					dblFieldWidth = 20;
 					strFieldName = "BorderLineLeftMargin";
 					strFieldContents = "";
 					objField = objSection.Fields.Add(strFieldName, strFieldContents, dblFieldLeft, dblFieldTop, dblFieldWidth, dblFieldHeight);
@@ -635,7 +635,7 @@ namespace Zenvono.QG
 					dblFieldTop = dblBorderTop;
 					dblFieldHeight = dblSectionHeight;
 					dblFieldLeft = dblPageWidth;
-					dblFieldWidth = Convert.ToDouble(20);
+					dblFieldWidth = 20;
 					strFieldName = "BorderLineRightMargin";
 					strFieldContents = "";
 					objField = objSection.Fields.Add(strFieldName, strFieldContents, dblFieldLeft, dblFieldTop, dblFieldWidth, dblFieldHeight);
@@ -654,7 +654,7 @@ namespace Zenvono.QG
 					{
 						dblFieldTop = dblSectionHeight + (dblSectionHeight * (iPageID - 1));
 					}
-					dblFieldHeight = Convert.ToDouble(20);
+					dblFieldHeight = 20;
 					dblFieldLeft = 0;
 					dblFieldWidth = dblPageWidth;
 					strFieldName = "BorderLineBottom";

@@ -253,7 +253,7 @@ namespace Zenvono.QG
                     strDoor = "";
                     strImage = "";                    
                     strComment = "";
-                    strSku = strObject.ToString();
+                    strSku = strObject;
                 
 
                    
@@ -578,7 +578,7 @@ namespace Zenvono.QG
                     label.Clear();
                     label.TrimToSize();
 
-                    strLabel = strObject1.ToString();
+                    strLabel = strObject1;
 
                     // The label is used as the Usage value in the filter, so each group only
                     // gathers lines whose usage matches its label.
@@ -669,7 +669,7 @@ namespace Zenvono.QG
                             strComment = "";
                             strPhase = "";
 
-                            strSKU = strObject.ToString();
+                            strSKU = strObject;
 
 
                             // The SKU is passed through format_string before it goes into the
@@ -964,7 +964,7 @@ namespace Zenvono.QG
                     }
 
 
-                    strPhase = strObject.ToString();
+                    strPhase = strObject;
 
                     
                         

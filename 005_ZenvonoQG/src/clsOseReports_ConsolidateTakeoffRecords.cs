@@ -168,7 +168,7 @@ namespace Zenvono.QG
 					strUsage = "";
 					strProduct = "";
 					
-					strCPhase = strPhaseC.ToString();
+					strCPhase = strPhaseC;
 					// The phase text goes through format_string before it is placed inside a
 					// quoted Select filter. Every filter built below uses the same treatment.
 					strFieldName = objMisc.format_string(strCPhase,ImpExp.Quote.DR);
@@ -393,7 +393,7 @@ namespace Zenvono.QG
 							intMRecordsPerPage = 0;
 							ConfigurationType = "";
 						
-							strPhase = strPhaseM.ToString();
+							strPhase = strPhaseM;
 
 							arrMExtraItems.Clear();
 							arrMExtraItems.TrimToSize();
@@ -620,7 +620,7 @@ namespace Zenvono.QG
 								foreach(string strMisc in arrExtraItems)
 								{
 									intIndex = -1;
-									strMPhase = strMisc.ToString();
+									strMPhase = strMisc;
 									
 									// Find record with Same Phases
 									intIndex = arrMExtraItems.IndexOf(strMPhase);
@@ -688,7 +688,7 @@ namespace Zenvono.QG
 								foreach(string strMisc in arrThreshold)
 								{
 									intIndex = -1;
-									strMPhase = strMisc.ToString();
+									strMPhase = strMisc;
 									
 									// Find record with Same Phases
 									intIndex = arrMThreshold.IndexOf(strMPhase);

@@ -813,7 +813,7 @@ namespace Zenvono.QG
                         break;
                 }
 
-                if (strExpr.ToString().Length == 0)
+                if (strExpr.Length == 0)
                 {
                     return 0;
                 }

@@ -775,7 +775,7 @@ namespace Zenvono.QG
                 // applied.
                 if (objRows.Length == 0)
                 {
-                    return System.Convert.ToDouble(dblXQty);
+                    return dblXQty;
                 }
 
                 // If several rules match, the last row wins.
