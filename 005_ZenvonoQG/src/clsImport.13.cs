@@ -1004,7 +1004,7 @@ namespace Zenvono.QG
 			string strUnitComment3;
 			string strUnitCommentO;
 			string strSpecNote;
-			string strUphol;
+			string strUPCCode;
 			string strMappedSku;
 			string strMappedSkuSO;
 			int i;
@@ -1042,7 +1042,7 @@ namespace Zenvono.QG
 					strUnitComment1 = "";
 					strUnitComment2 = "";
 					strUnitComment3 = "";
-					strUphol = "";
+					strUPCCode = "";
 					strMappedSku = "";
 
 					if (!(strRecord == null))
@@ -1241,7 +1241,7 @@ namespace Zenvono.QG
 							// the file.
 							drNewSpec[28] = objQuote.objData.OptionApplyTax1RateYN;																	//ItemTax1YN
 							drNewSpec[29] = objQuote.objData.OptionApplyTax2RateYN;																	//PSTYN
-							drNewSpec[30] = strUphol;																								//UPCCode
+							drNewSpec[30] = strUPCCode;																								//UPCCode
 							drNewSpec[31] = objQuote.objData.OptionApplyTax3RateYN;																	//ItemTax3YN
 							drNewSpec[32] = dblUnitPriorOvhd;																						//ExchangeRate
 							drNewSpec[33] = "";																										//HelperFactorCode

@@ -700,14 +700,14 @@ namespace Zenvono.QG
                     // current value.
                     if (arrDataRows.Length > 1)
                     {
-                        bool blnFlagX = false;
+                        bool blnGroupEnds = false;
                         m_strExpr = "SameRecordID = " + iSameRecordID + " AND TakeoffID > " + iPrevTakeoffID;
                         DataRow[] dtrRows = objData.Tables["tblSameRecords"].Select(m_strExpr);
                         if (dtrRows.Length == 0)
                         {
-                            blnFlagX = true;
+                            blnGroupEnds = true;
                         }
-                        if (blnFlagX)
+                        if (blnGroupEnds)
                         {
                             foreach (DataRow dtrRow in arrDataRows)
                             {
@@ -777,7 +777,7 @@ namespace Zenvono.QG
                     // in a DataTable filter expression, so single quotes are doubled to keep the
                     // filter valid.
                     string strCPhase = objMisc.format_string(strTakeoffDesc, 1);
-                    DataRow[] arrDataRowsXX;
+                    DataRow[] arrOrderRows;
                     if (ExteriorDoorsYN)
                     {
                         m_strExpr = "ProjectName = 'ZENVONOTAKEOFF' AND CPhase = '" + strCPhase.Replace("'", "''") + "' AND Usage = '" + "Exterior Doors" + "'";
@@ -786,8 +786,8 @@ namespace Zenvono.QG
                     {
                         m_strExpr = "ProjectName = 'ZENVONOTAKEOFF' AND CPhase = '" + strCPhase.Replace("'", "''") + "' AND Usage = '" + "Interior Doors" + "'";
                     }
-                    arrDataRowsXX = objQuote.dsQuote.Tables["tblOrder"].Select(m_strExpr);
-                    foreach (DataRow dtrRowX in arrDataRowsXX)
+                    arrOrderRows = objQuote.dsQuote.Tables["tblOrder"].Select(m_strExpr);
+                    foreach (DataRow dtrRowX in arrOrderRows)
                     {
                         int iSlabWidth = 0;
                         string strWidth = "";

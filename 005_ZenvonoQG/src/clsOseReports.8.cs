@@ -228,7 +228,7 @@ namespace Zenvono.QG
                             double dblPrice = 0;
                             string strAlignment = "Left";
                             string strSwing = "";
-                            string strTwin = "";
+                            string strDoorType = "";
 
                             strFieldHeader = "";
                             strFieldValue = "";
@@ -252,14 +252,14 @@ namespace Zenvono.QG
                                     // is also drawn bold further down.
                                     if (blnSpecialOrderSlab)
                                         strFieldValue = "*" + strFieldValue;
-                                    strTwin = drDE[4].ToString();
+                                    strDoorType = drDE[4].ToString();
                                     dblTT = (double)dr2[9];
                                     break;
                                 case "HAND":
                                     strFieldValue = drDE[6].ToString();
                                     strSwing = strFieldValue;
                                     dblTH = (double)dr2[9];
-                                    strTwin = drDE[4].ToString();
+                                    strDoorType = drDE[4].ToString();
                                     blnSSwingYN = true;
                                     break;
                                 case "SIZE":
@@ -362,7 +362,7 @@ namespace Zenvono.QG
                             if (blnSSwingYN)
                             {
                                 string strImageFile_SSwing = "";
-                                switch (strTwin)
+                                switch (strDoorType)
                                 {
                                     case "Twin":
                                         // For Twin and 2 Door Stack, a hand other than LHI, LHO,

@@ -524,9 +524,9 @@ namespace Zenvono.QG
 
                 this.dsQuote.Tables["tblImports"].Rows.Add(gridRow);
 
-                bool bDoX = this.UpdateOrder(this.CallingApp, this.SourceApp, frmMainRunningMaximizedYN, strSrcAppPath);
+                bool bOrderUpdated = this.UpdateOrder(this.CallingApp, this.SourceApp, frmMainRunningMaximizedYN, strSrcAppPath);
 
-                if (!bDoX) return false;
+                if (!bOrderUpdated) return false;
 
                 // A non-maximized run is treated as unattended. The imported quote is exported
                 // straight back and the application exits, so nothing after this line runs in that
