@@ -338,7 +338,6 @@ namespace Zenvono.QG
 
             long iCount = 0;
 
-            string strBlank = "";
             string strNull = "";
 
             string strLine = "";
@@ -742,7 +741,6 @@ namespace Zenvono.QG
                 bool bTempDisabled;
                 string rowSku;
                 string rowDescription;
-                double rowTotalPrice;
                 double rowPrice;
                 double qty;
                 bool bIsHeader;
@@ -760,7 +758,6 @@ namespace Zenvono.QG
                         rowDescription = "";
 
                         rowPrice = 0;
-                        rowTotalPrice = 0;
 
                         qty = 0;
 

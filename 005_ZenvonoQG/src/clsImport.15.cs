@@ -23,7 +23,6 @@ namespace Zenvono.QG
 			int intProcessKode = 1;
 			int intLocation1 = -1;
 			int intLocation2 = -1;
-			ArrayList aryWnx = new ArrayList();
 			string sFormatted1 = "UNIT: ";
 			string sFormatted2 = "FRAME SIZE: ";
 			string sFormatted3 = "ROUGH OPENING: ";

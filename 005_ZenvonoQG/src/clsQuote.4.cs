@@ -706,7 +706,6 @@ namespace Zenvono.QG
 					CommentRecordYN = System.Convert.ToBoolean(dwr[22].ToString());
 					ProductNote = dwr[24].ToString();
 					MfgName = dwr[30].ToString();
-					string strGarbage = dwr[40].ToString();
 					MfgDescription = dwr[44].ToString();
 					LFYN = System.Convert.ToBoolean(dwr[45].ToString());
 					Usage = dwr[48].ToString();
