@@ -117,7 +117,7 @@ namespace Zenvono.QG
 						//
 						//	Parts List is only 7 parts per page.
 						//
-						if ((j > 7))
+						if ((j > RECORDS_PER_PAGE_DOOR_PARTS_LIST))
 						{
 							PageNo++;
 							j = 1;
@@ -125,7 +125,7 @@ namespace Zenvono.QG
 					}
 					else
 					{
-						if ((j > 9))
+						if ((j > RECORDS_PER_PAGE_DOORS))
 						{
 							PageNo++;
 							j = 1;
@@ -714,11 +714,11 @@ namespace Zenvono.QG
 				int NoOfOnPage;
 				if (PartsListReportYN)
 				{
-					NoOfOnPage = 7;
+					NoOfOnPage = RECORDS_PER_PAGE_DOOR_PARTS_LIST;
 				}
 				else
 				{
-					NoOfOnPage = 9;
+					NoOfOnPage = RECORDS_PER_PAGE_DOORS;
 				}
 				m_strExpr = "PageID = " + PageNo.ToString();
 				drows = objData.Tables[strTableName].Select(m_strExpr);

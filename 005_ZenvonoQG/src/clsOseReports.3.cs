@@ -206,7 +206,7 @@ namespace Zenvono.QG
                     // A new page starts after 9 rows. The check runs before the row is added, so
                     // the 10th row opens page 2 and intCtr restarts at 1. With 15 rows, page 1
                     // gets 9 and page 2 gets 6.
-                    if (intCtr > 9)
+                    if (intCtr > RECORDS_PER_PAGE_DOORS)
                     {
                         intPageID = intPageID + 1;
                         intCtr = 1;
@@ -323,8 +323,8 @@ namespace Zenvono.QG
 
                 // For example, 6 rows on the last page leave 3 blank rows. A full page gives 0,
                 // and the loop adds nothing.
-                intRemainingRows = 9 - rows.Length;
-                if (intRemainingRows < 9)
+                intRemainingRows = RECORDS_PER_PAGE_DOORS - rows.Length;
+                if (intRemainingRows < RECORDS_PER_PAGE_DOORS)
                 {
                     for (intCtr = 1; intCtr <= intRemainingRows; intCtr = intCtr + 1)
                     {
