@@ -17,7 +17,7 @@ namespace Zenvono.QG
 			System.IO.FileStream objStream = null;
 			System.IO.StreamReader objReader = null;
 			System.Data.DataRow objRow;
-			int xx;
+			int recNo;
 			string strCatalogSku;
 			string strSku;
 			string strDescription;
@@ -52,7 +52,7 @@ namespace Zenvono.QG
 					objStream,
 					System.Text.Encoding.UTF8);
 
-				xx = 1;
+				recNo = 1;
 				strLine = objReader.ReadLine();
 				while (strLine != null)
 				{
@@ -251,11 +251,11 @@ namespace Zenvono.QG
 
 					//Get next line of data.
 					strLine = objReader.ReadLine();
-					// xx is bumped after the message, so the status bar shows the number of the
+					// recNo is bumped after the message, so the status bar shows the number of the
 					// record just stored, starting at 1.
-					strMsg = "Reading in record# " + xx;
+					strMsg = "Reading in record# " + recNo;
 					panel1.Text = strMsg;
-					xx = xx + 1;
+					recNo = recNo + 1;
 				}
 			
 				if(objQuote.dsQuote.Tables["tblImportFile"].Rows.Count == 0) 
@@ -265,12 +265,12 @@ namespace Zenvono.QG
 					objLog.writeMessageToFile(strMsg, MSG_TITLE + strPOSname, false); 
 				}
 			
-				// xx - 1 is the number of lines read. For 10 lines with 8 rows stored, this logs
+				// recNo - 1 is the number of lines read. For 10 lines with 8 rows stored, this logs
 				// "only 8 of 10".
-				if(objQuote.dsQuote.Tables["tblImportFile"].Rows.Count < xx - 1)  
+				if(objQuote.dsQuote.Tables["tblImportFile"].Rows.Count < recNo - 1)  
 				{
 					strMsg = "Warning !\n";
-					strMsg += "only " + objQuote.dsQuote.Tables["tblImportFile"].Rows.Count + " of " + (xx - 1) + " records were Imported.\n";
+					strMsg += "only " + objQuote.dsQuote.Tables["tblImportFile"].Rows.Count + " of " + (recNo - 1) + " records were Imported.\n";
 					objLog = new clsLog();
 					objLog.writeMessageToFile(strMsg, MSG_TITLE + strPOSname, false); 
 				}
@@ -307,7 +307,7 @@ namespace Zenvono.QG
 			System.IO.FileStream aFileStream = null;
 			System.IO.StreamReader aFile = null;
 			System.Data.DataRow dsRow;
-			int xx;
+			int recNo;
 			double dPrice;
 			double dCost1;
 			double dCost2;
@@ -338,7 +338,7 @@ namespace Zenvono.QG
 					aFileStream,
 					System.Text.Encoding.UTF8);
 
-				xx = 1; // Used as record txt file current record counter
+				recNo = 1; // Used as record txt file current record counter
 				strLine = aFile.ReadLine();
 				while (strLine != null)
 				{
@@ -524,9 +524,9 @@ namespace Zenvono.QG
 					
 						//Get next line of data
 						strLine = aFile.ReadLine();
-						strMsg = "Reading in record# " + xx;
+						strMsg = "Reading in record# " + recNo;
 						panel1.Text = strMsg;
-						xx = xx + 1;
+						recNo = recNo + 1;
 					}
 				}
 			
@@ -537,10 +537,10 @@ namespace Zenvono.QG
 					objLog.writeMessageToFile(strMsg, "C_Import:Advantage", false); 
 				}
 			
-				if(objQuote.dsQuote.Tables["tblImportFile"].Rows.Count < xx - 1)  
+				if(objQuote.dsQuote.Tables["tblImportFile"].Rows.Count < recNo - 1)  
 				{
 					strMsg = "Warning !\n";
-					strMsg += "only " + objQuote.dsQuote.Tables["tblImportFile"].Rows.Count + " of " + (xx - 1) + " records were Imported.\n";
+					strMsg += "only " + objQuote.dsQuote.Tables["tblImportFile"].Rows.Count + " of " + (recNo - 1) + " records were Imported.\n";
 					objLog = new clsLog();
 					objLog.writeMessageToFile(strMsg, "C_Import:Advantage", false); 
 				}
@@ -578,7 +578,7 @@ namespace Zenvono.QG
 			System.IO.FileStream aFileStream = null;
 			System.IO.StreamReader aFile = null;
 			System.Data.DataRow dsRow;
-			int xx;
+			int recNo;
 			double dPrice;
 			double dCost1;
 			double dCost2;
@@ -609,7 +609,7 @@ namespace Zenvono.QG
 					aFileStream,
 					System.Text.Encoding.UTF8);
 
-				xx = 1; // Used as record txt file current record counter
+				recNo = 1; // Used as record txt file current record counter
 				strLine = aFile.ReadLine();
 				while (strLine != null)
 				{
@@ -721,7 +721,7 @@ namespace Zenvono.QG
 						}
 
 						// This filter is what makes the rows-versus-lines warning below possible.
-						// Each skipped line leaves Rows.Count one short of xx - 1.
+						// Each skipped line leaves Rows.Count one short of recNo - 1.
 						if (strSku.Length > 0 && strDescription != "Invalid Product Number")
 						{
 							// Now populate the Record to the Data Table
@@ -792,16 +792,16 @@ namespace Zenvono.QG
 						}
 						else
 						{
-							strStatusMessage = strStatusMessage + "\nRecord# " + xx + " NOT Imported (Sku: " + strSku + ", Description: " + strDescription + ")";
+							strStatusMessage = strStatusMessage + "\nRecord# " + recNo + " NOT Imported (Sku: " + strSku + ", Description: " + strDescription + ")";
 						}
 					
 						//Get next line of data
 						strLine = aFile.ReadLine();
 						// Still counted for skipped lines, so record numbers match line numbers in
 						// the file.
-						strMsg = "Reading in record# " + xx;
+						strMsg = "Reading in record# " + recNo;
 						panel1.Text = strMsg;
-						xx = xx + 1;
+						recNo = recNo + 1;
 					}
 				}
 			
@@ -813,10 +813,10 @@ namespace Zenvono.QG
 				}
 			
 				// Example: a file with 100 lines where 3 are invalid logs "only 97 of 100".
-				if(objQuote.dsQuote.Tables["tblImportFile"].Rows.Count < xx - 1)  
+				if(objQuote.dsQuote.Tables["tblImportFile"].Rows.Count < recNo - 1)  
 				{
 					strMsg = "Warning !\n";
-					strMsg += "only " + objQuote.dsQuote.Tables["tblImportFile"].Rows.Count + " of " + (xx - 1) + " records were Imported.\n";
+					strMsg += "only " + objQuote.dsQuote.Tables["tblImportFile"].Rows.Count + " of " + (recNo - 1) + " records were Imported.\n";
 					objLog = new clsLog();
 					objLog.writeMessageToFile(strMsg, "C_Import:BisTrack", false); 
 				}
@@ -851,7 +851,7 @@ namespace Zenvono.QG
 			System.IO.FileStream aFileStream = null;
 			System.IO.StreamReader aFile = null;
 			System.Data.DataRow dsRow;
-			int xx;
+			int recNo;
 			string strMfgPreference;
 			string strSku;
 			string strDescription;
@@ -878,7 +878,7 @@ namespace Zenvono.QG
 					aFileStream,
 					System.Text.Encoding.UTF8);
 
-				xx = 1; // Used as record txt file current record counter
+				recNo = 1; // Used as record txt file current record counter
 				strLine = aFile.ReadLine();
 				while (strLine != null)
 				{
@@ -1047,9 +1047,9 @@ namespace Zenvono.QG
 
 						//Get next line of data
 						strLine = aFile.ReadLine();
-						strMsg = "Reading in record# " + xx;
+						strMsg = "Reading in record# " + recNo;
 						panel1.Text = strMsg;
-						xx = xx + 1;
+						recNo = recNo + 1;
 					}
 				}
 			
@@ -1061,10 +1061,10 @@ namespace Zenvono.QG
 				}
 			
 				// Counts lines dropped for an empty Sku against all lines read.
-				if(objQuote.dsQuote.Tables["tblImportFile"].Rows.Count < xx - 1)  
+				if(objQuote.dsQuote.Tables["tblImportFile"].Rows.Count < recNo - 1)  
 				{
 					strMsg = "Warning !\n";
-					strMsg += "only " + objQuote.dsQuote.Tables["tblImportFile"].Rows.Count + " of " + (xx - 1) + " records were Imported.\n";
+					strMsg += "only " + objQuote.dsQuote.Tables["tblImportFile"].Rows.Count + " of " + (recNo - 1) + " records were Imported.\n";
 					objLog = new clsLog();
 					objLog.writeMessageToFile(strMsg, "C_Import:CSD", false); 
 				}

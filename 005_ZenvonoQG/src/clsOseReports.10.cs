@@ -799,7 +799,7 @@ namespace Zenvono.QG
                         {
                             iIndex = 0;
                             int iStart = 0;
-                            int x1 = 1;
+                            int iPipeNo = 1;
                             int iEnd1 = 0;
                             int iIndexEnd1 = 0;
                             int iIndexStart2 = 0;
@@ -822,7 +822,7 @@ namespace Zenvono.QG
                                 // ends the leading field, and the text between the second and
                                 // third pipe is the second field. With fewer than three pipes, the
                                 // Substring calls below throw.
-                                switch (x1)
+                                switch (iPipeNo)
                                 {
                                     case 1:
                                         iEnd1 = iIndex;
@@ -838,7 +838,7 @@ namespace Zenvono.QG
                                     case 5:
                                         break;
                                 }
-                                x1++;
+                                iPipeNo++;
                             }
                             strRow = strDoorDrilling.Substring(0, iEnd1);
                             strWidth = (strDoorDrilling.Substring(iIndexEnd1 + 1, iIndexStart2 - iIndexEnd1 - 1));
