@@ -373,7 +373,7 @@ namespace Zenvono.QG
                 //Main loops now
                 foreach (int iID in arPageID)
                 {
-                    iPageID = Convert.ToInt32(iID.ToString());
+                    iPageID = iID;
 
                     // iPageIDOld starts at 1, so page 1 uses the initial values without a reset.
                     // Every later page resets the row position, the price column X and the

@@ -817,7 +817,7 @@ namespace Zenvono.QG
                             }
                             foreach (int i in alPipeList)
                             {
-                                iIndex = Convert.ToInt32(i.ToString());
+                                iIndex = i;
                                 // Only the first three pipe positions are used. The first pipe
                                 // ends the leading field, and the text between the second and
                                 // third pipe is the second field. With fewer than three pipes, the
