@@ -210,7 +210,7 @@ namespace Zenvono.QG
                         foreach (DataRow objRow2 in objRows2)
                         {
 
-                            bool bAllowColor = false;
+                            bool bHidePrice = false;
                             bool bIsDirectional = false;
                             bool bSwing = false;
                             bool bWordWrap = false;
@@ -382,10 +382,10 @@ namespace Zenvono.QG
 
                                 case "PRICE":
 
-                                    // For report 11, bAllowColor makes the price and total text
+                                    // For report 11, bHidePrice makes the price and total text
                                     // the same colour as its background, so the amounts do not
                                     // show.
-                                    if (iReportID == 11) bAllowColor = true;
+                                    if (iReportID == 11) bHidePrice = true;
 
                                     // Column 23 must hold a double, or the unboxing cast throws.
                                     // The same applies to column 24 under TOTAL.
@@ -399,7 +399,7 @@ namespace Zenvono.QG
 
                                 case "TOTAL":
 
-                                    if (iReportID == 11) bAllowColor = true;
+                                    if (iReportID == 11) bHidePrice = true;
 
                                     dblPrice = (double)objRow[24];
                                     strVal = string.Format("${0:0.00}", dblPrice);
@@ -582,7 +582,7 @@ namespace Zenvono.QG
                                     oFld.Font.Bold = false;
                                 }
 
-                                if (bHideText || bAllowColor)
+                                if (bHideText || bHidePrice)
                                 {
                                     oFld.ForeColor = oFld.BackColor;
                                 }

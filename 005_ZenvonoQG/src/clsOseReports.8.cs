@@ -217,7 +217,7 @@ namespace Zenvono.QG
 
                         foreach (DataRow dr2 in drL)
                         {
-                            bool blnWords = false;
+                            bool blnHidePrice = false;
                             bool blnSSwingYN = false;
                             bool blnPrice = false;
                             bool blnOversizedYN = false;
@@ -322,7 +322,7 @@ namespace Zenvono.QG
                                     // Report 12 still lays out the price cells, but draws them in
                                     // their back color so the amounts do not show.
                                     if (iReportID == 12)
-                                        blnWords = true;
+                                        blnHidePrice = true;
                                     dblPrice = (double)drDE[23];
                                     strFieldValue = String.Format("${0:0.00}", dblPrice);
                                     blnPrice = true;
@@ -330,7 +330,7 @@ namespace Zenvono.QG
                                     break;
                                 case "TOTAL":
                                     if (iReportID == 12)
-                                        blnWords = true;
+                                        blnHidePrice = true;
                                     dblPrice = (double)drDE[24];
                                     strFieldValue = String.Format("${0:0.00}", dblPrice);
                                     blnPrice = true;
@@ -462,7 +462,7 @@ namespace Zenvono.QG
                                 fld.CanGrow = false;
                                 // Hidden values keep their space in the grid. Only the text color
                                 // changes.
-                                if (blnHideText || blnWords)
+                                if (blnHideText || blnHidePrice)
                                 {
                                     fld.ForeColor = fld.BackColor;
                                 }
