@@ -900,7 +900,7 @@ namespace Zenvono.QG
 
 		public void ExportDToolsPriceUpdateFile(string strDToolsPath, StatusBarPanel Panel1)
 		{
-			bool bVisual = true;
+			bool bDToolsFound = true;
 			string strLine = "";
 			string strExportName = "";
 			try
@@ -909,7 +909,7 @@ namespace Zenvono.QG
 				if (string.IsNullOrEmpty(strDToolsPath))
 				{
 					strExportName = m_strPath_Data + @"Exports\update.now";
-					bVisual = false;
+					bDToolsFound = false;
 				}
 				else
 				{
@@ -936,7 +936,7 @@ namespace Zenvono.QG
 				}
 				sw.Close();
 				
-				if (bVisual)
+				if (bDToolsFound)
 				{
 					msg = "Update File Saved to" + "\n" + strExportName;
 				}

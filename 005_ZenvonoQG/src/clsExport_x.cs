@@ -611,7 +611,7 @@ namespace Zenvono.QG
 			string strNote;
 			int iPos;
 			clsLog objLog;
-			bool blnGoFlag;
+			bool blnDisabledYN;
 
 			try
 			{
@@ -705,8 +705,8 @@ namespace Zenvono.QG
 				foreach (DataRow myRow in tblExportRecords.Rows)
 				{
 					// Disabled rows write nothing, but lngCounter below still counts them.
-					blnGoFlag = System.Convert.ToBoolean(myRow[25].ToString());		//IsDisabled - true means don't Export
-					if (!blnGoFlag)
+					blnDisabledYN = System.Convert.ToBoolean(myRow[25].ToString());		//IsDisabled - true means don't Export
+					if (!blnDisabledYN)
 					{
 						cB = myRow[1].ToString();		//Fabcode = kit sku
 						cC = myRow[2].ToString();		//Description

@@ -645,7 +645,7 @@ namespace Zenvono.QG
         **/
         private bool OpenIStruct(string FileName)
         {
-            bool COPP = false;
+            bool isProductLine = false;
             int counter = 0;
             string CurrentLayout = "NA";
             string line = "";
@@ -688,17 +688,17 @@ namespace Zenvono.QG
                     }
                     else
                     {
-                        COPP = true;
+                        isProductLine = true;
                     }
 
-                    // Known header and label lines are not products; COPP is cleared so they add
+                    // Known header and label lines are not products; isProductLine is cleared so they add
                     // no product row, but some of them set quote details first.
                     if (line.StartsWith("Layout:") || line.StartsWith("Copp") || line.StartsWith("Date Issued:") || line.StartsWith("Customer Name:") || 
                         line.StartsWith("Customer Number:") || line.StartsWith("Site:") || line.StartsWith("Job Description:") || line.StartsWith("Job Path:") 
                         || line.ToUpper().StartsWith("SKU") || line.StartsWith("<EOF>"))
                     {
                         // Ignore these lines
-                        COPP = false;
+                        isProductLine = false;
                         if (line.StartsWith("Customer Number:"))
                         {
                             // Substring(17) assumes the label is followed by exactly one space;
@@ -739,7 +739,7 @@ namespace Zenvono.QG
                     // layout.
                     if (line.StartsWith("@"))
                     {
-                        COPP = false;
+                        isProductLine = false;
                         line = line.Trim();
                         CurrentLayout = line.Substring(1);
                         r = objQuote.dsQuote.Tables["tblImportFile"].NewRow();
@@ -809,7 +809,7 @@ namespace Zenvono.QG
                         objQuote.dsQuote.Tables["tblImportFile"].Rows.Add(r);
                     }
 
-                    if (COPP)
+                    if (isProductLine)
                     {
                         tmpQty = 0;
                         txtPrice = 0;

@@ -638,7 +638,7 @@ namespace Zenvono.QG
             // multiplication below are not checked.
             checked
             {
-                bool flag2;
+                bool blnResult;
                 try
                 {
                     objQuote.dsQuote.Tables["tblImportFile"].Rows.Clear();
@@ -843,14 +843,14 @@ namespace Zenvono.QG
                         strMsg = FileName + " contained NO records to Import";
                         objMisc.displayMessage(strMsg, "C_Import:Wausau", false, true);
                     }
-                    flag2 = true;
+                    blnResult = true;
                 }
                 catch (Exception ex)
                 {
                     objMisc.displayMessage(ex.Message, "C_Import:Wausau", true, true);
-                    flag2 = false;
+                    blnResult = false;
                 }
-                return flag2;
+                return blnResult;
             }
         }
     }
