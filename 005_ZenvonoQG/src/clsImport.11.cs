@@ -954,8 +954,8 @@ namespace Zenvono.QG
                     {
                         string strValue = "";
                         string strcPhase = "";
-                        string strCObject = "";
-                        string strU = "";
+                        string strGroupCategory = "";
+                        string strGroupUsage = "";
                         strRecordType = "";
                         strValue = _enum.Current.ToString();
                         switch (objQuote.objData.DToolsSortOrder ?? "")
@@ -968,13 +968,13 @@ namespace Zenvono.QG
                                 }
                             case "Category":
                                 {
-                                    strCObject = strValue;
+                                    strGroupCategory = strValue;
                                     strRecordType = "Category";
                                     break;
                                 }
                             case "MaterialGroup":
                                 {
-                                    strU = strValue;
+                                    strGroupUsage = strValue;
                                     strRecordType = "Usage";
                                     break;
                                 }
@@ -997,7 +997,7 @@ namespace Zenvono.QG
                         objDRQuote[6] = "";
                         objDRQuote[7] = 0;
                         objDRQuote[8] = 0;
-                        objDRQuote[9] = strCObject;
+                        objDRQuote[9] = strGroupCategory;
                         objDRQuote[10] = strAppName;
                         objDRQuote[11] = strProjectName;
                         objDRQuote[12] = 0;
@@ -1017,10 +1017,10 @@ namespace Zenvono.QG
                         objDRQuote[24] = "";
                         objDRQuote[25] = strValue.ToUpper();
                         objDRQuote[26] = false;
-                        objDRQuote[27] = strU;
+                        objDRQuote[27] = strGroupUsage;
                         objDRQuote[28] = objQuote.objData.OptionApplyTax1RateYN;
                         objDRQuote[29] = objQuote.objData.OptionApplyTax2RateYN;
-                        objDRQuote[30] = strU;
+                        objDRQuote[30] = strGroupUsage;
                         objDRQuote[31] = objQuote.objData.OptionApplyTax3RateYN;
                         objDRQuote[32] = 0;
                         objDRQuote[33] = strRecordType;

@@ -388,31 +388,31 @@ namespace Zenvono.QG {
 				}
 				#endregion
 
-				bool qMsg1 = false;
+				bool blnRecordsDeleted = false;
 
 				msg = "Records Deleted from Import file:  " + QuoteFileName;
 				if (iMfg > 0) {
 					msg = msg + "\n(marked)Mfg count = " + iMfg;
-					qMsg1 = true;
+					blnRecordsDeleted = true;
 				}
 				if (iCmt > 0) {
 					msg = msg + "\nComment count = " + iCmt;
-					qMsg1 = true;
+					blnRecordsDeleted = true;
 				}
 				if (iNonCat > 0) {
 					msg = msg + "\n(non-assigned)Category count = " + iNonCat;
-					qMsg1 = true;
+					blnRecordsDeleted = true;
 				}
 				if (iNonCP > 0) {
 					msg = msg + "\n(non-assigned)CPhase count = " + iNonCP;
-					qMsg1 = true;
+					blnRecordsDeleted = true;
 				}
 				if (iNonMfg > 0) {
 					msg = msg + "\n(non-assigned)Mfg count = " + iNonMfg;
-					qMsg1 = true;
+					blnRecordsDeleted = true;
 				}
 
-				if (qMsg1 == false) {
+				if (blnRecordsDeleted == false) {
 					msg += "\nNo records deleted !";
 				}
 				addQuoteLogEntry(msg, "Filter Import Records", false);
