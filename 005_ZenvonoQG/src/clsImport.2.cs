@@ -291,15 +291,11 @@ namespace Zenvono.QG
                             // format when their column 27 is empty.
                             if ((!(bProtected)) && iID < iQFRecID && (strCategory == "Cabinets") && (strMGroup == "NA") && (strUsg == "Charge"))
                             {
-                                bool bApplyUpCharge = true;
-                                if (bApplyUpCharge)
+                                string strUpChgFmt = "";
+                                strUpChgFmt = rowQImportFile[27].ToString();
+                                if (string.IsNullOrEmpty(strUpChgFmt))
                                 {
-                                    string strUpChgFmt = "";
-                                    strUpChgFmt = rowQImportFile[27].ToString();
-                                    if (string.IsNullOrEmpty(strUpChgFmt))
-                                    {
-                                        rowQImportFile[27] = strUpChargeFmt;
-                                    }
+                                    rowQImportFile[27] = strUpChargeFmt;
                                 }
                             }
                             iPos = -1;
