@@ -618,7 +618,7 @@ namespace Zenvono.QG
 						Boolean boolIsExcludeRecord = Convert.ToBoolean(row[25].ToString());
 						if(boolIsExcludeRecord == false)
 						{
-							Boolean boolIsCorrectRecord=false;
+							Boolean boolIsCommentRow=false;
                             int iSource = 3;
                             string strSKU = "";
                             string strDescription = "";
@@ -630,9 +630,9 @@ namespace Zenvono.QG
 							strDescription = row[2].ToString();
 							dblActualWidth = (double)row[6];
 							strUM = row[7].ToString();
-							boolIsCorrectRecord = Convert.ToBoolean(row[22].ToString() );
+							boolIsCommentRow = Convert.ToBoolean(row[22].ToString() );
 							dblQty = (double)row[61];
-							if(boolIsCorrectRecord == false)
+							if(boolIsCommentRow == false)
 							{
 								iSource = (int)row[59];
 								switch(iSource)
