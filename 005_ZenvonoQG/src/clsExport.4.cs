@@ -98,14 +98,14 @@ namespace Zenvono.QG
 
                     double dblDeliveryPrice = 0.00;
 
-                    bool blnDisabledYN = false;
+                    bool blnCommentRecordYN = false;
                     
 
                     // Begin pulling Values from the Collection Rows (dr)
                     strModelName = dr[21].ToString();
 
                     // Retrieve HeaderOnlyYN flag, If Yes, Output Description only as Header Line
-                    blnDisabledYN = System.Convert.ToBoolean(dr[22].ToString());
+                    blnCommentRecordYN = System.Convert.ToBoolean(dr[22].ToString());
 
                     // Output Header Line
                     if (!string.IsNullOrEmpty(strModelName) && strPrevModelName != strModelName)
@@ -117,7 +117,7 @@ namespace Zenvono.QG
                     }
 
                     // Process Comment only Lines
-                    if (blnDisabledYN)
+                    if (blnCommentRecordYN)
                     {
                         if (!string.IsNullOrEmpty(strModelName))
                         {
@@ -226,16 +226,16 @@ namespace Zenvono.QG
                 // Load each array record into the array variable
                 foreach (DataRow dr in foundRows)
                 {
-                    bool blnDisabledYN;
+                    bool blnCommentRecordYN;
                     string strLineNo;
                     string strPhase;
                     string strItem;
                     double dblSnet;
 
                     // Retrieve HeaderOnlyYN flag, If Yes, Output Description only as Header Line
-                    blnDisabledYN = System.Convert.ToBoolean(dr[22].ToString());
+                    blnCommentRecordYN = System.Convert.ToBoolean(dr[22].ToString());
 
-                    if (!blnDisabledYN)
+                    if (!blnCommentRecordYN)
                     {
                         // Begin pulling Values from the Collection Rows (dr)
                         strLineNo = dr[1].ToString();
@@ -314,7 +314,7 @@ namespace Zenvono.QG
                 // Load each array record into the array variable
                 foreach (DataRow dr in foundRows)
                 {
-                    bool blnDisabledYN;
+                    bool blnCommentRecordYN;
                     string strLineNo;
                     string strDescription;
                     string strUnitType;
@@ -324,15 +324,15 @@ namespace Zenvono.QG
                     string strModelName;
                     double dblGIPPrice;
 
-                    blnDisabledYN = System.Convert.ToBoolean(dr[22].ToString());
+                    blnCommentRecordYN = System.Convert.ToBoolean(dr[22].ToString());
  
-                    if (blnDisabledYN)
+                    if (blnCommentRecordYN)
                     {
                         strUnitName = dr[0].ToString();
                         strUnitPhase = dr[13].ToString();
                         strUnitType = dr[52].ToString();
 
-                        // Only a disabled row whose name and phase both read "ZENVONO DESIGNTOOLS",
+                        // Only a comment row whose name and phase both read "ZENVONO DESIGNTOOLS",
                         // compared without case, and whose unit type is exactly "Associated
                         // Product" arms the flag. The row's description then becomes the unit name
                         // for the next "C,1" line.
@@ -360,7 +360,7 @@ namespace Zenvono.QG
 
 
                         // The flag is cleared once it is used, so a marker row pairs only with the
-                        // next enabled row. Two marker rows in a row leave only the second
+                        // next non-comment row. Two marker rows in a row leave only the second
                         // description in strUnitName.
                         if (blnModuleProcessed)
                         {

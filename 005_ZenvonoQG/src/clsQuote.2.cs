@@ -819,8 +819,8 @@ namespace Zenvono.QG {
 					bool DisabledYN = false;
 					
 					CommentRecordYN = Convert.ToBoolean(dr[22].ToString());
-					LockedYN = Convert.ToBoolean(dr[25].ToString());
-					DisabledYN = Convert.ToBoolean(dr[26].ToString());
+					DisabledYN = Convert.ToBoolean(dr[25].ToString());
+					LockedYN = Convert.ToBoolean(dr[26].ToString());
 
 					if ((CommentRecordYN == false) && (LockedYN == false) && (DisabledYN == false)) {
 						iRecID = (int)dr[51];
