@@ -855,18 +855,18 @@ namespace Zenvono.QG
 
             try
             {
-                bool val;
-                bool val2;
+                bool bCommentRecord;
+                bool bDisabled;
 
                 foreach (DataRow drOrder in dsQuote.Tables["tblOrder"].Rows)
                 {
-                    // Columns 22 and 25 are the disabled and comment flags, converted from their
+                    // Columns 22 and 25 are the comment and disabled flags, converted from their
                     // text form. A value that is not "True" or "False" throws and ends the whole
                     // sum.
-                    val = Convert.ToBoolean(drOrder[22].ToString());
-                    val2 = Convert.ToBoolean(drOrder[25].ToString());
+                    bCommentRecord = Convert.ToBoolean(drOrder[22].ToString());
+                    bDisabled = Convert.ToBoolean(drOrder[25].ToString());
 
-                    if (!val && !val2)       // Check product/data disabled+comment status
+                    if (!bCommentRecord && !bDisabled)       // Check product/data disabled+comment status
                     {
                         double ValueOne = (double)drOrder[8];    // Qty
                         // Weight uses the order quantity in column 8, not the case-extended

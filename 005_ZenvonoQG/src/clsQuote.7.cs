@@ -26,7 +26,7 @@ namespace Zenvono.QG
             //VerifyYN = if true, trigger VerifyProducts() & verifyCustomerInformation, default is false
             // returns: 0=failed, 1=Success, 2=Cancelled
             bool bOldFileYN = false;
-            bool bLPakOrder = false;
+            bool bYN = false;
             byte bResult = 0;
             double dbl = 0;
             string strItem = "";
@@ -425,9 +425,9 @@ namespace Zenvono.QG
                         // Flags are stored as "1" or "0" instead of True/False. Convert.ToBoolean
                         // of a string throws on any text other than "True" or "False", so an empty
                         // cell stops the save.
-                        bLPakOrder = Convert.ToBoolean(dr[22].ToString());
+                        bYN = Convert.ToBoolean(dr[22].ToString());
 
-                        if (bLPakOrder)
+                        if (bYN)
                             localWriter.WriteElementString("CommentRecordYN", "1");
                         else
                             localWriter.WriteElementString("CommentRecordYN", "0");
@@ -436,16 +436,16 @@ namespace Zenvono.QG
                         localWriter.WriteElementString("RecordID", dr[23].ToString());
                         localWriter.WriteElementString("ProductNote", dr[24].ToString());
 
-                        bLPakOrder = Convert.ToBoolean(dr[25].ToString());
+                        bYN = Convert.ToBoolean(dr[25].ToString());
 
-                        if (bLPakOrder)
+                        if (bYN)
                             localWriter.WriteElementString("DisabledYN", "1");
                         else
                             localWriter.WriteElementString("DisabledYN", "0");
 
-                        bLPakOrder = Convert.ToBoolean(dr[26].ToString());
+                        bYN = Convert.ToBoolean(dr[26].ToString());
 
-                        if (bLPakOrder)
+                        if (bYN)
                             localWriter.WriteElementString("LockedYN", "1");
                         else
                             localWriter.WriteElementString("LockedYN", "0");
@@ -462,30 +462,30 @@ namespace Zenvono.QG
                         localWriter.WriteElementString("MaterialCategory", dr[32].ToString());
                         localWriter.WriteElementString("SupplierID", dr[33].ToString());
 
-                        bLPakOrder = Convert.ToBoolean(dr[34].ToString());
+                        bYN = Convert.ToBoolean(dr[34].ToString());
 
-                        if (bLPakOrder)
+                        if (bYN)
                             localWriter.WriteElementString("LabourYN", "1");
                         else
                             localWriter.WriteElementString("LabourYN", "0");
 
-                        bLPakOrder = Convert.ToBoolean(dr[35].ToString());
+                        bYN = Convert.ToBoolean(dr[35].ToString());
 
-                        if (bLPakOrder)
+                        if (bYN)
                             localWriter.WriteElementString("StockedYN", "1");
                         else
                             localWriter.WriteElementString("StockedYN", "0");
 
-                        bLPakOrder = Convert.ToBoolean(dr[36].ToString());
+                        bYN = Convert.ToBoolean(dr[36].ToString());
 
-                        if (bLPakOrder)
+                        if (bYN)
                             localWriter.WriteElementString("SpecialOrderYN", "1");
                         else
                             localWriter.WriteElementString("SpecialOrderYN", "0");
 
-                        bLPakOrder = Convert.ToBoolean(dr[37].ToString());
+                        bYN = Convert.ToBoolean(dr[37].ToString());
 
-                        if (bLPakOrder)
+                        if (bYN)
                             localWriter.WriteElementString("DiscontinuedYN", "1");
                         else
                             localWriter.WriteElementString("DiscontinuedYN", "0");
@@ -495,24 +495,24 @@ namespace Zenvono.QG
                         localWriter.WriteElementString("LPakSkuDescription", dr[40].ToString());
 
 
-                        bLPakOrder = Convert.ToBoolean(dr[41].ToString());
+                        bYN = Convert.ToBoolean(dr[41].ToString());
 
-                        if (bLPakOrder)
+                        if (bYN)
                             localWriter.WriteElementString("usingLPakSkuYN", "1");
                         else
                             localWriter.WriteElementString("usingLPakSkuYN", "0");
 
-                        bLPakOrder = Convert.ToBoolean(dr[42].ToString());
+                        bYN = Convert.ToBoolean(dr[42].ToString());
 
-                        if (bLPakOrder)
+                        if (bYN)
                             localWriter.WriteElementString("ApplyTax1RateYN", "1");
                         else
                             localWriter.WriteElementString("ApplyTax1RateYN", "0");
 
 
-                        bLPakOrder = Convert.ToBoolean(dr[43].ToString());
+                        bYN = Convert.ToBoolean(dr[43].ToString());
 
-                        if (bLPakOrder)
+                        if (bYN)
                             localWriter.WriteElementString("ApplyTax2RateYN", "1");
                         else
                             localWriter.WriteElementString("ApplyTax2RateYN", "0");
@@ -528,11 +528,11 @@ namespace Zenvono.QG
                         localWriter.WriteString("0");
                         localWriter.WriteEndElement();
 
-                        bLPakOrder = Convert.ToBoolean(dr[46].ToString());
+                        bYN = Convert.ToBoolean(dr[46].ToString());
 
                         localWriter.WriteStartElement("RecordExportedYN");
                         localWriter.WriteAttributeString("xmlns", "");
-                        if (bLPakOrder)
+                        if (bYN)
                             localWriter.WriteString("1");
                         else
                             localWriter.WriteString("0");
@@ -549,10 +549,10 @@ namespace Zenvono.QG
                         localWriter.WriteString(dr[48].ToString());
                         localWriter.WriteEndElement();
 
-                        bLPakOrder = Convert.ToBoolean(dr[49].ToString());
+                        bYN = Convert.ToBoolean(dr[49].ToString());
                         localWriter.WriteStartElement("ApplyTax3RateYN");
                         localWriter.WriteAttributeString("xmlns", "");
-                        if (bLPakOrder)
+                        if (bYN)
                             localWriter.WriteString("1");
                         else
                             localWriter.WriteString("0");
@@ -626,11 +626,11 @@ namespace Zenvono.QG
                         localWriter.WriteString(objCultural.Convert_DoubleToString(dbl));
                         localWriter.WriteEndElement();
 
-                        bLPakOrder = Convert.ToBoolean(dr[62].ToString());
+                        bYN = Convert.ToBoolean(dr[62].ToString());
 
                         localWriter.WriteStartElement("UnitConvertedYN");
                         localWriter.WriteAttributeString("xmlns", "");
-                        if (bLPakOrder)
+                        if (bYN)
                             localWriter.WriteString("1");
                         else
                             localWriter.WriteString("0");
@@ -821,9 +821,9 @@ namespace Zenvono.QG
                         localWriter.WriteElementString("EntryDate", dr[0].ToString());
                         localWriter.WriteElementString("EntryTime", dr[1].ToString());
 
-                        bLPakOrder = Convert.ToBoolean(dr[2].ToString());
+                        bYN = Convert.ToBoolean(dr[2].ToString());
 
-                        if (bLPakOrder)
+                        if (bYN)
                             localWriter.WriteElementString("ErrorYN", "1");
                         else
                             localWriter.WriteElementString("ErrorYN", "0");
