@@ -666,8 +666,7 @@ namespace Zenvono.QG
 					// IgnoreSchema keeps the schema loaded above and drops XML data that does not
 					// fit it.
 					dsQGimport.ReadXml(subFolderData + "\\QGimp.xml", XmlReadMode.IgnoreSchema);
-					DataRowCollection dataRowCollection = dsQGimport.Tables["tbl2020Charges"].Rows;
-					foreach (DataRow dr in dataRowCollection)
+					foreach (DataRow dr in dsQGimport.Tables["tbl2020Charges"].Rows)
 					{
 						objData.Tables["tbl2020Charges"].ImportRow(dr);
 					}
@@ -704,15 +703,13 @@ namespace Zenvono.QG
 					DataTable tbl = objQuote.dsQuote.Tables["tblImportFile"].Clone();
 					strExpr = "CommentRecordYN = True AND CommentType = 'Project Header'";
 					DataRow[] foundRows = objQuote.dsQuote.Tables["tblImportFile"].Select(strExpr);
-					DataRow[] array = foundRows;
-					foreach (DataRow row in array)
+					foreach (DataRow row in foundRows)
 					{
 						tbl.ImportRow(row);
 					}
 					strExpr = "CommentRecordYN = False";
 					foundRows = objQuote.dsQuote.Tables["tblImportFile"].Select(strExpr);
-					DataRow[] array2 = foundRows;
-					foreach (DataRow row2 in array2)
+					foreach (DataRow row2 in foundRows)
 					{
 						// Columns 5 and 7 are unboxed as double, so a null or non-double value
 						// throws and the import is left unchanged. For example, qty 2 at cost
@@ -787,8 +784,7 @@ namespace Zenvono.QG
 					newRow[57] = "";
 					newRow[58] = "";
 					tbl.Rows.Add(newRow);
-					DataRowCollection dataRowCollection = objQuote.dsQuote.Tables["tblImportFile"].Rows;
-					foreach (DataRow row3 in dataRowCollection)
+					foreach (DataRow row3 in objQuote.dsQuote.Tables["tblImportFile"].Rows)
 					{
 						// Column 18 flags comment rows. Project headers were already copied at the
 						// top, so they are skipped here to avoid duplicates.
@@ -874,8 +870,7 @@ namespace Zenvono.QG
 					// The source table is cleared only after the new table is fully built, so an
 					// exception before this point leaves the original rows in place.
 					objQuote.dsQuote.Tables["tblImportFile"].Clear();
-					DataRowCollection dataRowCollection2 = tbl.Rows;
-					foreach (DataRow row4 in dataRowCollection2)
+					foreach (DataRow row4 in tbl.Rows)
 					{
 						objQuote.dsQuote.Tables["tblImportFile"].ImportRow(row4);
 					}
