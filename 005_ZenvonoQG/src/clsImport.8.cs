@@ -663,10 +663,10 @@ namespace Zenvono.QG
                         // and detail elements are met in document order.
                         while (xmlNodeReader.Read())
                         {
-                            DateTime Outtime;
-                            double num = 0;
-                            double num2 = 0;
-                            double num3 = 0;
+                            DateTime dtExpiryDate;
+                            double dblQuantity = 0;
+                            double dblUnitCost = 0;
+                            double dblUnitPrice = 0;
                             string str2 = "";
                             string str3 = "";
                             string str4 = "";
@@ -682,8 +682,8 @@ namespace Zenvono.QG
                                         // A missing ExpiryDate gives DateTime.MinValue. An
                                         // unparsable date throws, and the whole import returns
                                         // false.
-                                        Outtime = Convert.ToDateTime(str);
-                                        objQuote.QuoteExpiryDate = Outtime.ToShortDateString();
+                                        dtExpiryDate = Convert.ToDateTime(str);
+                                        objQuote.QuoteExpiryDate = dtExpiryDate.ToShortDateString();
 
                                         // These attributes overwrite the header fields each time,
                                         // with null when an attribute is absent.
@@ -749,32 +749,32 @@ namespace Zenvono.QG
                                         // A missing Quantity converts to 0, which skips the row
                                         // below. Text that is not a number throws, and the import
                                         // returns false.
-                                        num = Convert.ToDouble(str);
+                                        dblQuantity = Convert.ToDouble(str);
                                         str = xmlNodeReader.GetAttribute("UnitPrice");
-                                        num3 = Convert.ToDouble(str);
+                                        dblUnitPrice = Convert.ToDouble(str);
                                         str = xmlNodeReader.GetAttribute("CostAmount");
                                         var dTotal = Convert.ToDouble(str);
                                         // CostAmount is the line total, so the unit cost is the
                                         // total divided by the quantity. For example, 300 / 4 =
                                         // 75. A quantity of 0 gives infinity or NaN, but such rows
                                         // are never added.
-                                        num2 = dTotal / num;
+                                        dblUnitCost = dTotal / dblQuantity;
                                         // Rows are added only when there is a part number and a
                                         // quantity above 0.
-                                        if (!string.IsNullOrEmpty(str2) && num > 0)
+                                        if (!string.IsNullOrEmpty(str2) && dblQuantity > 0)
                                         {
-                                            double margin = objQuote.calculateMargin(num2, num3);
-                                            double markup = objQuote.calculateMarkup(num2, num3);
+                                            double margin = objQuote.calculateMargin(dblUnitCost, dblUnitPrice);
+                                            double markup = objQuote.calculateMarkup(dblUnitCost, dblUnitPrice);
                                             DataRow row = objQuote.dsQuote.Tables["tblImportFile"].NewRow();
                                             row[0] = str2;
                                             row[1] = str3;
-                                            row[2] = num2;
+                                            row[2] = dblUnitCost;
                                             row[3] = margin;
                                             row[4] = markup;
-                                            row[5] = num3;
+                                            row[5] = dblUnitPrice;
                                             row[6] = str4;
-                                            row[7] = num;
-                                            row[8] = num3 * num;
+                                            row[7] = dblQuantity;
+                                            row[8] = dblUnitPrice * dblQuantity;
                                             row[9] = "NA";
                                             row[10] = "Wausau";
                                             row[11] = "";
@@ -806,12 +806,12 @@ namespace Zenvono.QG
                                             row[32] = 0;
                                             row[33] = "";
                                             row[34] = "";
-                                            row[35] = num2;
-                                            row[36] = num2;
+                                            row[35] = dblUnitCost;
+                                            row[36] = dblUnitCost;
                                             row[37] = str4;
-                                            row[38] = num;
+                                            row[38] = dblQuantity;
                                             row[39] = true;
-                                            row[40] = num2;
+                                            row[40] = dblUnitCost;
                                             row[41] = 1;
                                             row[42] = 0;
                                             row[43] = 0;
