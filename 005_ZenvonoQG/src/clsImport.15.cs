@@ -788,8 +788,8 @@ namespace Zenvono.QG
 					{
 						// Column 18 flags comment rows. Project headers were already copied at the
 						// top, so they are skipped here to avoid duplicates.
-						bool isBlank = (bool)row3[18];
-						if (isBlank)
+						bool isComment = (bool)row3[18];
+						if (isComment)
 						{
 							string commentType = row3[33].ToString();
 							if (commentType != "Project Header")
