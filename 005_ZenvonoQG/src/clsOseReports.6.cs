@@ -690,7 +690,7 @@ namespace Zenvono.QG
 
                     // Offset of the bottom grid line from the page top: nine 600-high rows plus a
                     // 900-high notes block, 5400 + 900 = 6300.
-                    lowestQty = FirstPageGridHeight * 2 * 9 + FirstPageGridHeight * 3;
+                    lowestQty = FirstPageGridHeight * 2 * RECORDS_PER_PAGE_DOORS + FirstPageGridHeight * 3;
 
                     string dblTotalString = string.Format("${0:0.00}", dblSubTotal);
                     dblTax = calculateTax(iReportID, objQuote);
@@ -815,7 +815,7 @@ namespace Zenvono.QG
 
                     // Qty Column - Left Vertical Line
                     dblTop = dblPageTop;
-                    dblHeight = FirstPageGridHeight * 2 * 9;
+                    dblHeight = FirstPageGridHeight * 2 * RECORDS_PER_PAGE_DOORS;
                     dblWidth = 20;
                     dblLeft = dblQtyLeft;
 
@@ -832,7 +832,7 @@ namespace Zenvono.QG
 
                     // Total Column - Left Vertical Line
                     dblTop = dblPageTop;
-                    dblHeight = FirstPageGridHeight * 2 * 9;
+                    dblHeight = FirstPageGridHeight * 2 * RECORDS_PER_PAGE_DOORS;
                     dblWidth = 20;
                     dblLeft = dblTotalLeft;
 

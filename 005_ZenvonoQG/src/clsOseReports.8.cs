@@ -557,7 +557,7 @@ namespace Zenvono.QG
 
                     // The grid bottom is fixed at nine rows plus the notes band (6300), no matter
                     // how many rows the page has.
-                    dblBU = dblLineHeight * 2 * 9 + dblLineHeight * 3;
+                    dblBU = dblLineHeight * 2 * RECORDS_PER_PAGE_DOORS + dblLineHeight * 3;
 
                     string strSubTotal = string.Format("${0:0.00}", dblTSub);
                     // The tax is computed from the report and quote, not from the summed rows. The
@@ -644,7 +644,7 @@ namespace Zenvono.QG
                     dblLocation = dblBLoc;
 
                     // Each column divider is nine rows tall (5400) and ends at the notes band.
-                    dblLineWidth = dblLineHeight * 2 * 9;
+                    dblLineWidth = dblLineHeight * 2 * RECORDS_PER_PAGE_DOORS;
                     dblLineLeftWidth = 20;
                     dblLocation2 = dblTT;
                     strFieldHeader = "BorderLineLeftType";
@@ -658,7 +658,7 @@ namespace Zenvono.QG
 
                     dblLocation = dblBLoc;
 
-                    dblLineWidth = dblLineHeight * 2 * 9;
+                    dblLineWidth = dblLineHeight * 2 * RECORDS_PER_PAGE_DOORS;
                     dblLineLeftWidth = 20;
                     dblLocation2 = dblTH;
                     strFieldHeader = "BorderLineLeftSwing";
@@ -672,7 +672,7 @@ namespace Zenvono.QG
 
                     dblLocation = dblBLoc;
 
-                    dblLineWidth = dblLineHeight * 2 * 9;
+                    dblLineWidth = dblLineHeight * 2 * RECORDS_PER_PAGE_DOORS;
                     dblLineLeftWidth = 20;
                     dblLocation2 = dblTSi;
                     strFieldHeader = "BorderLineLeftSize";
@@ -686,7 +686,7 @@ namespace Zenvono.QG
 
                     dblLocation = dblBLoc;
 
-                    dblLineWidth = dblLineHeight * 2 * 9;
+                    dblLineWidth = dblLineHeight * 2 * RECORDS_PER_PAGE_DOORS;
                     dblLineLeftWidth = 20;
                     dblLocation2 = dblTS;
                     strFieldHeader = "BorderLineLeftStyle";
@@ -700,7 +700,7 @@ namespace Zenvono.QG
 
                     dblLocation = dblBLoc;
 
-                    dblLineWidth = dblLineHeight * 2 * 9;
+                    dblLineWidth = dblLineHeight * 2 * RECORDS_PER_PAGE_DOORS;
                     dblLineLeftWidth = 20;
                     dblLocation2 = dblTB;
                     strFieldHeader = "BorderLineLeftBore";
@@ -714,7 +714,7 @@ namespace Zenvono.QG
 
                     dblLocation = dblBLoc;
 
-                    dblLineWidth = dblLineHeight * 2 * 9;
+                    dblLineWidth = dblLineHeight * 2 * RECORDS_PER_PAGE_DOORS;
                     dblLineLeftWidth = 20;
                     dblLocation2 = dblTF;
                     strFieldHeader = "BorderLineLeftFrame";
@@ -728,7 +728,7 @@ namespace Zenvono.QG
 
                     dblLocation = dblBLoc;
 
-                    dblLineWidth = dblLineHeight * 2 * 9;
+                    dblLineWidth = dblLineHeight * 2 * RECORDS_PER_PAGE_DOORS;
                     dblLineLeftWidth = 20;
                     dblLocation2 = dblTHC;
                     strFieldHeader = "BorderLineLeftHCasing";
@@ -742,7 +742,7 @@ namespace Zenvono.QG
 
                     dblLocation = dblBLoc;
 
-                    dblLineWidth = dblLineHeight * 2 * 9;
+                    dblLineWidth = dblLineHeight * 2 * RECORDS_PER_PAGE_DOORS;
                     dblLineLeftWidth = 20;
                     dblLocation2 = dblTOC;
                     strFieldHeader = "BorderLineLeftOCasing";
@@ -756,7 +756,7 @@ namespace Zenvono.QG
 
                     dblLocation = dblBLoc;
 
-                    dblLineWidth = dblLineHeight * 2 * 9;
+                    dblLineWidth = dblLineHeight * 2 * RECORDS_PER_PAGE_DOORS;
                     dblLineLeftWidth = 20;
                     dblLocation2 = dblTHi;
                     strFieldHeader = "BorderLineLeftHinges";
@@ -770,7 +770,7 @@ namespace Zenvono.QG
 
                     dblLocation = dblBLoc;
 
-                    dblLineWidth = dblLineHeight * 2 * 9;
+                    dblLineWidth = dblLineHeight * 2 * RECORDS_PER_PAGE_DOORS;
                     dblLineLeftWidth = 20;
                     dblLocation2 = dblTTh;
                     strFieldHeader = "BorderLineLeftThreshold";
@@ -800,7 +800,7 @@ namespace Zenvono.QG
 
                     dblLocation = dblBLoc;
 
-                    dblLineWidth = dblLineHeight * 2 * 9;
+                    dblLineWidth = dblLineHeight * 2 * RECORDS_PER_PAGE_DOORS;
                     dblLineLeftWidth = 20;
                     dblLocation2 = dblTQ;
                     strFieldHeader = "BorderLineLeftQty";
@@ -814,7 +814,7 @@ namespace Zenvono.QG
 
                     dblLocation = dblBLoc;
 
-                    dblLineWidth = dblLineHeight * 2 * 9;
+                    dblLineWidth = dblLineHeight * 2 * RECORDS_PER_PAGE_DOORS;
                     dblLineLeftWidth = 20;
                     dblLocation2 = dblTA;
                     strFieldHeader = "BorderLineLeftTotal";
@@ -828,7 +828,7 @@ namespace Zenvono.QG
 
                     dblLocation = dblBLoc;
 
-                    dblLineWidth = dblLineHeight * 2 * 9;
+                    dblLineWidth = dblLineHeight * 2 * RECORDS_PER_PAGE_DOORS;
                     dblLineLeftWidth = 20;
                     dblLocation2 = dblTL;
                     strFieldHeader = "BorderLineLeftLocation";
