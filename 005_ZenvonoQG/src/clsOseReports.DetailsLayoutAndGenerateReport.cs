@@ -700,14 +700,14 @@ namespace Zenvono.QG
                     // current value.
                     if (arrDataRows.Length > 1)
                     {
-                        bool blnFlagX = false;
+                        bool blnGroupEnds = false;
                         m_strExpr = "SameRecordID = " + iSameRecordID + " AND TakeoffID > " + iPrevTakeoffID;
                         DataRow[] dtrRows = objData.Tables["tblSameRecords"].Select(m_strExpr);
                         if (dtrRows.Length == 0)
                         {
-                            blnFlagX = true;
+                            blnGroupEnds = true;
                         }
-                        if (blnFlagX)
+                        if (blnGroupEnds)
                         {
                             foreach (DataRow dtrRow in arrDataRows)
                             {
@@ -777,7 +777,7 @@ namespace Zenvono.QG
                     // in a DataTable filter expression, so single quotes are doubled to keep the
                     // filter valid.
                     string strCPhase = objMisc.format_string(strTakeoffDesc, 1);
-                    DataRow[] arrDataRowsXX;
+                    DataRow[] arrOrderRows;
                     if (ExteriorDoorsYN)
                     {
                         m_strExpr = "ProjectName = 'ZENVONOTAKEOFF' AND CPhase = '" + strCPhase.Replace("'", "''") + "' AND Usage = '" + "Exterior Doors" + "'";
@@ -786,8 +786,8 @@ namespace Zenvono.QG
                     {
                         m_strExpr = "ProjectName = 'ZENVONOTAKEOFF' AND CPhase = '" + strCPhase.Replace("'", "''") + "' AND Usage = '" + "Interior Doors" + "'";
                     }
-                    arrDataRowsXX = objQuote.dsQuote.Tables["tblOrder"].Select(m_strExpr);
-                    foreach (DataRow dtrRowX in arrDataRowsXX)
+                    arrOrderRows = objQuote.dsQuote.Tables["tblOrder"].Select(m_strExpr);
+                    foreach (DataRow dtrRowX in arrOrderRows)
                     {
                         int iSlabWidth = 0;
                         string strWidth = "";
@@ -799,7 +799,7 @@ namespace Zenvono.QG
                         {
                             iIndex = 0;
                             int iStart = 0;
-                            int x1 = 1;
+                            int iPipeNo = 1;
                             int iEnd1 = 0;
                             int iIndexEnd1 = 0;
                             int iIndexStart2 = 0;
@@ -817,12 +817,12 @@ namespace Zenvono.QG
                             }
                             foreach (int i in alPipeList)
                             {
-                                iIndex = Convert.ToInt32(i.ToString());
+                                iIndex = i;
                                 // Only the first three pipe positions are used. The first pipe
                                 // ends the leading field, and the text between the second and
                                 // third pipe is the second field. With fewer than three pipes, the
                                 // Substring calls below throw.
-                                switch (x1)
+                                switch (iPipeNo)
                                 {
                                     case 1:
                                         iEnd1 = iIndex;
@@ -838,7 +838,7 @@ namespace Zenvono.QG
                                     case 5:
                                         break;
                                 }
-                                x1++;
+                                iPipeNo++;
                             }
                             strRow = strDoorDrilling.Substring(0, iEnd1);
                             strWidth = (strDoorDrilling.Substring(iIndexEnd1 + 1, iIndexStart2 - iIndexEnd1 - 1));

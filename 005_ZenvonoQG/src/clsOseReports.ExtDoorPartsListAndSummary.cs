@@ -91,12 +91,12 @@ namespace Zenvono.QG
 					{
 						double dblCalcTopY = 0;
 						bool bHighlightParentName = false;
-						string strTypeField = objDataRow[3].ToString();
+						string strDoorStyle = objDataRow[3].ToString();
 						string strSku = objDataRow[9].ToString();
-						bool bOverride_YN = Convert.ToBoolean(objDataRow[25].ToString());
+						bool bHideText = Convert.ToBoolean(objDataRow[25].ToString());
 						// The slab check runs once per row, before strSku is cleared and reused
 						// for the per-column hardware SKUs.
-						bHighlightParentName = IsSpecialOrderSlab(strSku, strTypeField);
+						bHighlightParentName = IsSpecialOrderSlab(strSku, strDoorStyle);
 
 						if(bFirstRun)
 						{
@@ -161,13 +161,13 @@ namespace Zenvono.QG
 									// "BC" and "T-Ast" go on extra lines inside the same fixed
 									// 600-high field. CanGrow is false, so text past that height
 									// is clipped.
-									bool bSizeOverride = Convert.ToBoolean(objDataRow[27].ToString());
-									if(bSizeOverride)
+									bool bBallCatch = Convert.ToBoolean(objDataRow[27].ToString());
+									if(bBallCatch)
 									{
 										strFieldContents += "\n" + "BC";
 									}
-									bool bThresholdOverride = Convert.ToBoolean(objDataRow[29].ToString());
-									if(bThresholdOverride)
+									bool bTAst = Convert.ToBoolean(objDataRow[29].ToString());
+									if(bTAst)
 									{
 										strFieldContents += "\n" + "T-Ast";
 									}
@@ -237,14 +237,14 @@ namespace Zenvono.QG
 							dblFieldHeight = dblSectionTopMargin * 2;
 							// A 20-twip offset keeps the text off the border line drawn for the
 							// row above.
-							dblCalcTopY = dblFieldTop + Convert.ToDouble(20);
+							dblCalcTopY = dblFieldTop + 20;
 							objField = objSection.Fields.Add(strFieldName, strFieldContents, dblFieldLeft, dblCalcTopY, dblFieldWidth, dblFieldHeight);
 							objField.Font.Name = strFontName;
 							objField.Font.Size = (float)dblFontSize;
 							objField.CanGrow = false;
 
-							// set font color to white when signifying override
-							if(bOverride_YN)
+							// hide the text of a blank filler row
+							if(bHideText)
 							{
 								// set foreground color to the same as the background, white text
 								objField.ForeColor = objField.BackColor;
@@ -299,11 +299,11 @@ namespace Zenvono.QG
 						// define "location, notes" row
 						dblFieldTop += dblSectionTopMargin * 2;
 						dblFieldHeight = dblSectionTopMargin;
-						dblFieldLeft = Convert.ToDouble(10);
-						dblFieldWidth = dblPageWidth - Convert.ToDouble(20);
+						dblFieldLeft = 10;
+						dblFieldWidth = dblPageWidth - 20;
 
 						// determine if locations and notes should not be printed
-						if(!bOverride_YN)
+						if(!bHideText)
 						{
 							strFieldContents = "Locations: " + objDataRow[1].ToString() + ", Notes: " + objDataRow[2].ToString();
 						}
@@ -324,8 +324,8 @@ namespace Zenvono.QG
 
 						// define border line below row
 						double dblBorderLineTemp = dblFieldTop + dblFieldHeight;
-						dblFieldHeight = Convert.ToDouble(20);
-						dblFieldWidth = Convert.ToDouble(20);
+						dblFieldHeight = 20;
+						dblFieldWidth = 20;
 						dblFieldLeft = 0;
 						dblFieldWidth = dblPageWidth;
 						strFieldName = "BorderLineRow";
@@ -347,7 +347,7 @@ namespace Zenvono.QG
 					// The notes block is 900 high.
 					dblFieldHeight = dblSectionTopMargin * 3;
 					dblFieldLeft = 50;
-					dblFieldWidth = dblPageWidth - Convert.ToDouble(50);
+					dblFieldWidth = dblPageWidth - 50;
 					strFieldName = "GeneralNotes";
 					strFieldContents = "GENERAL NOTES: " + strGeneralNotes;
 
@@ -360,7 +360,7 @@ namespace Zenvono.QG
 					dblFieldTop = 0;
 					dblFieldHeight = dblSectionHeight;
 					dblFieldLeft = 0;
-					dblFieldWidth = Convert.ToDouble(20);
+					dblFieldWidth = 20;
 					strFieldName = "BorderLineLeftMargin";
 					strFieldContents = "";
 					objField = objSection.Fields.Add(strFieldName, strFieldContents, dblFieldLeft, dblFieldTop, dblFieldWidth, dblFieldHeight);
@@ -374,7 +374,7 @@ namespace Zenvono.QG
 					dblFieldTop = 0;
 					dblFieldHeight = dblSectionHeight;
 					dblFieldLeft = dblPageWidth;
-					dblFieldWidth = Convert.ToDouble(20);
+					dblFieldWidth = 20;
 					strFieldName = "BorderLineRightMargin";
 					strFieldContents = "";
 					objField = objSection.Fields.Add(strFieldName, strFieldContents, dblFieldLeft, dblFieldTop, dblFieldWidth, dblFieldHeight);
@@ -396,7 +396,7 @@ namespace Zenvono.QG
 						dblFieldTop = dblSectionHeight + (dblSectionHeight * (iPageID - 1));
 					}
 
-					dblFieldHeight = Convert.ToDouble(20);
+					dblFieldHeight = 20;
 					dblFieldLeft = 0;
 					dblFieldWidth = dblPageWidth;
 					strFieldName = "BorderLineBottom";
@@ -622,7 +622,7 @@ namespace Zenvono.QG
 					dblFieldTop = dblBorderTop;
 					dblFieldHeight = dblSectionHeight;
 					dblFieldLeft = 0;
-					dblFieldWidth = Convert.ToDouble(20);
+					dblFieldWidth = 20;
 					strFieldName = "BorderLineLeftMargin";
 					strFieldContents = "";
 					objField = objSection.Fields.Add(strFieldName, strFieldContents, dblFieldLeft, dblFieldTop, dblFieldWidth, dblFieldHeight);
@@ -635,7 +635,7 @@ namespace Zenvono.QG
 					dblFieldTop = dblBorderTop;
 					dblFieldHeight = dblSectionHeight;
 					dblFieldLeft = dblPageWidth;
-					dblFieldWidth = Convert.ToDouble(20);
+					dblFieldWidth = 20;
 					strFieldName = "BorderLineRightMargin";
 					strFieldContents = "";
 					objField = objSection.Fields.Add(strFieldName, strFieldContents, dblFieldLeft, dblFieldTop, dblFieldWidth, dblFieldHeight);
@@ -654,7 +654,7 @@ namespace Zenvono.QG
 					{
 						dblFieldTop = dblSectionHeight + (dblSectionHeight * (iPageID - 1));
 					}
-					dblFieldHeight = Convert.ToDouble(20);
+					dblFieldHeight = 20;
 					dblFieldLeft = 0;
 					dblFieldWidth = dblPageWidth;
 					strFieldName = "BorderLineBottom";

@@ -181,14 +181,14 @@ namespace Zenvono.QG
                     foreach (DataRow drDE in dr)
                     {
                         bool blnSpecialOrderSlab = false;
-                        string strDoorLocation = drDE[3].ToString();
-                        string strDoorType = drDE[9].ToString();
+                        string strDoorStyle = drDE[3].ToString();
+                        string strSlabSku = drDE[9].ToString();
                         // Column 25 must hold text that parses as a boolean; Convert.ToBoolean
                         // throws otherwise. When it is true, the row's text is drawn in its back
                         // color, which hides the values.
-                        bool blnPOCCOVerride = Convert.ToBoolean(drDE[25].ToString());
+                        bool blnHideText = Convert.ToBoolean(drDE[25].ToString());
 
-                        blnSpecialOrderSlab = IsSpecialOrderSlab(strDoorType, strDoorLocation);
+                        blnSpecialOrderSlab = IsSpecialOrderSlab(strSlabSku, strDoorStyle);
 
                         // The first row of a page starts at the page's top offset. Later rows step
                         // down by 600, which is two line heights.
@@ -217,7 +217,7 @@ namespace Zenvono.QG
 
                         foreach (DataRow dr2 in drL)
                         {
-                            bool blnWords = false;
+                            bool blnHidePrice = false;
                             bool blnSSwingYN = false;
                             bool blnPrice = false;
                             bool blnOversizedYN = false;
@@ -228,7 +228,7 @@ namespace Zenvono.QG
                             double dblPrice = 0;
                             string strAlignment = "Left";
                             string strSwing = "";
-                            string strTwin = "";
+                            string strDoorType = "";
 
                             strFieldHeader = "";
                             strFieldValue = "";
@@ -252,14 +252,14 @@ namespace Zenvono.QG
                                     // is also drawn bold further down.
                                     if (blnSpecialOrderSlab)
                                         strFieldValue = "*" + strFieldValue;
-                                    strTwin = drDE[4].ToString();
+                                    strDoorType = drDE[4].ToString();
                                     dblTT = (double)dr2[9];
                                     break;
                                 case "HAND":
                                     strFieldValue = drDE[6].ToString();
                                     strSwing = strFieldValue;
                                     dblTH = (double)dr2[9];
-                                    strTwin = drDE[4].ToString();
+                                    strDoorType = drDE[4].ToString();
                                     blnSSwingYN = true;
                                     break;
                                 case "SIZE":
@@ -322,7 +322,7 @@ namespace Zenvono.QG
                                     // Report 12 still lays out the price cells, but draws them in
                                     // their back color so the amounts do not show.
                                     if (iReportID == 12)
-                                        blnWords = true;
+                                        blnHidePrice = true;
                                     dblPrice = (double)drDE[23];
                                     strFieldValue = String.Format("${0:0.00}", dblPrice);
                                     blnPrice = true;
@@ -330,7 +330,7 @@ namespace Zenvono.QG
                                     break;
                                 case "TOTAL":
                                     if (iReportID == 12)
-                                        blnWords = true;
+                                        blnHidePrice = true;
                                     dblPrice = (double)drDE[24];
                                     strFieldValue = String.Format("${0:0.00}", dblPrice);
                                     blnPrice = true;
@@ -362,7 +362,7 @@ namespace Zenvono.QG
                             if (blnSSwingYN)
                             {
                                 string strImageFile_SSwing = "";
-                                switch (strTwin)
+                                switch (strDoorType)
                                 {
                                     case "Twin":
                                         // For Twin and 2 Door Stack, a hand other than LHI, LHO,
@@ -434,7 +434,7 @@ namespace Zenvono.QG
                                     fldD.Font.Size = (float)dblFontSize;
                                     fldD.CanGrow = false;
                                     fldD.Align = C1.C1Report.FieldAlignEnum.CenterTop;
-                                    if (blnPOCCOVerride)
+                                    if (blnHideText)
                                     {
                                         fldD.ForeColor = fldD.BackColor;
                                     }
@@ -462,7 +462,7 @@ namespace Zenvono.QG
                                 fld.CanGrow = false;
                                 // Hidden values keep their space in the grid. Only the text color
                                 // changes.
-                                if (blnPOCCOVerride || blnWords)
+                                if (blnHideText || blnHidePrice)
                                 {
                                     fld.ForeColor = fld.BackColor;
                                 }
@@ -557,7 +557,7 @@ namespace Zenvono.QG
 
                     // The grid bottom is fixed at nine rows plus the notes band (6300), no matter
                     // how many rows the page has.
-                    dblBU = dblLineHeight * 2 * 9 + dblLineHeight * 3;
+                    dblBU = dblLineHeight * 2 * RECORDS_PER_PAGE_DOORS + dblLineHeight * 3;
 
                     string strSubTotal = string.Format("${0:0.00}", dblTSub);
                     // The tax is computed from the report and quote, not from the summed rows. The
@@ -644,7 +644,7 @@ namespace Zenvono.QG
                     dblLocation = dblBLoc;
 
                     // Each column divider is nine rows tall (5400) and ends at the notes band.
-                    dblLineWidth = dblLineHeight * 2 * 9;
+                    dblLineWidth = dblLineHeight * 2 * RECORDS_PER_PAGE_DOORS;
                     dblLineLeftWidth = 20;
                     dblLocation2 = dblTT;
                     strFieldHeader = "BorderLineLeftType";
@@ -658,7 +658,7 @@ namespace Zenvono.QG
 
                     dblLocation = dblBLoc;
 
-                    dblLineWidth = dblLineHeight * 2 * 9;
+                    dblLineWidth = dblLineHeight * 2 * RECORDS_PER_PAGE_DOORS;
                     dblLineLeftWidth = 20;
                     dblLocation2 = dblTH;
                     strFieldHeader = "BorderLineLeftSwing";
@@ -672,7 +672,7 @@ namespace Zenvono.QG
 
                     dblLocation = dblBLoc;
 
-                    dblLineWidth = dblLineHeight * 2 * 9;
+                    dblLineWidth = dblLineHeight * 2 * RECORDS_PER_PAGE_DOORS;
                     dblLineLeftWidth = 20;
                     dblLocation2 = dblTSi;
                     strFieldHeader = "BorderLineLeftSize";
@@ -686,7 +686,7 @@ namespace Zenvono.QG
 
                     dblLocation = dblBLoc;
 
-                    dblLineWidth = dblLineHeight * 2 * 9;
+                    dblLineWidth = dblLineHeight * 2 * RECORDS_PER_PAGE_DOORS;
                     dblLineLeftWidth = 20;
                     dblLocation2 = dblTS;
                     strFieldHeader = "BorderLineLeftStyle";
@@ -700,7 +700,7 @@ namespace Zenvono.QG
 
                     dblLocation = dblBLoc;
 
-                    dblLineWidth = dblLineHeight * 2 * 9;
+                    dblLineWidth = dblLineHeight * 2 * RECORDS_PER_PAGE_DOORS;
                     dblLineLeftWidth = 20;
                     dblLocation2 = dblTB;
                     strFieldHeader = "BorderLineLeftBore";
@@ -714,7 +714,7 @@ namespace Zenvono.QG
 
                     dblLocation = dblBLoc;
 
-                    dblLineWidth = dblLineHeight * 2 * 9;
+                    dblLineWidth = dblLineHeight * 2 * RECORDS_PER_PAGE_DOORS;
                     dblLineLeftWidth = 20;
                     dblLocation2 = dblTF;
                     strFieldHeader = "BorderLineLeftFrame";
@@ -728,7 +728,7 @@ namespace Zenvono.QG
 
                     dblLocation = dblBLoc;
 
-                    dblLineWidth = dblLineHeight * 2 * 9;
+                    dblLineWidth = dblLineHeight * 2 * RECORDS_PER_PAGE_DOORS;
                     dblLineLeftWidth = 20;
                     dblLocation2 = dblTHC;
                     strFieldHeader = "BorderLineLeftHCasing";
@@ -742,7 +742,7 @@ namespace Zenvono.QG
 
                     dblLocation = dblBLoc;
 
-                    dblLineWidth = dblLineHeight * 2 * 9;
+                    dblLineWidth = dblLineHeight * 2 * RECORDS_PER_PAGE_DOORS;
                     dblLineLeftWidth = 20;
                     dblLocation2 = dblTOC;
                     strFieldHeader = "BorderLineLeftOCasing";
@@ -756,7 +756,7 @@ namespace Zenvono.QG
 
                     dblLocation = dblBLoc;
 
-                    dblLineWidth = dblLineHeight * 2 * 9;
+                    dblLineWidth = dblLineHeight * 2 * RECORDS_PER_PAGE_DOORS;
                     dblLineLeftWidth = 20;
                     dblLocation2 = dblTHi;
                     strFieldHeader = "BorderLineLeftHinges";
@@ -770,7 +770,7 @@ namespace Zenvono.QG
 
                     dblLocation = dblBLoc;
 
-                    dblLineWidth = dblLineHeight * 2 * 9;
+                    dblLineWidth = dblLineHeight * 2 * RECORDS_PER_PAGE_DOORS;
                     dblLineLeftWidth = 20;
                     dblLocation2 = dblTTh;
                     strFieldHeader = "BorderLineLeftThreshold";
@@ -800,7 +800,7 @@ namespace Zenvono.QG
 
                     dblLocation = dblBLoc;
 
-                    dblLineWidth = dblLineHeight * 2 * 9;
+                    dblLineWidth = dblLineHeight * 2 * RECORDS_PER_PAGE_DOORS;
                     dblLineLeftWidth = 20;
                     dblLocation2 = dblTQ;
                     strFieldHeader = "BorderLineLeftQty";
@@ -814,7 +814,7 @@ namespace Zenvono.QG
 
                     dblLocation = dblBLoc;
 
-                    dblLineWidth = dblLineHeight * 2 * 9;
+                    dblLineWidth = dblLineHeight * 2 * RECORDS_PER_PAGE_DOORS;
                     dblLineLeftWidth = 20;
                     dblLocation2 = dblTA;
                     strFieldHeader = "BorderLineLeftTotal";
@@ -828,7 +828,7 @@ namespace Zenvono.QG
 
                     dblLocation = dblBLoc;
 
-                    dblLineWidth = dblLineHeight * 2 * 9;
+                    dblLineWidth = dblLineHeight * 2 * RECORDS_PER_PAGE_DOORS;
                     dblLineLeftWidth = 20;
                     dblLocation2 = dblTL;
                     strFieldHeader = "BorderLineLeftLocation";

@@ -175,13 +175,13 @@ namespace Zenvono.QG
                         // CRITICAL: Logic to check if this a Special Order 
                         bool bIsSpecialOrder = false;
 
-                        string strTemp = objRow[3].ToString();
-                        string strTemp2 = objRow[9].ToString();
+                        string strDoorStyle = objRow[3].ToString();
+                        string strSlabSku = objRow[9].ToString();
                         // Column 25 must hold text that parses as a boolean, or Convert.ToBoolean
                         // throws and the catch below ends the whole report.
                         bool bHideText = Convert.ToBoolean(objRow[25].ToString());
 
-                        bIsSpecialOrder = IsSpecialOrderSlab(strTemp2, strTemp);
+                        bIsSpecialOrder = IsSpecialOrderSlab(strSlabSku, strDoorStyle);
 
                         // CRITICAL: Check if we need to change top based on bFirstPage flag
                         if (bFirstPage)
@@ -210,13 +210,13 @@ namespace Zenvono.QG
                         foreach (DataRow objRow2 in objRows2)
                         {
 
-                            bool bAllowColor = false;
+                            bool bHidePrice = false;
                             bool bIsDirectional = false;
                             bool bSwing = false;
                             bool bWordWrap = false;
                             bool bIsSpecialOrderSKU = false;
-                            bool bIsConfigSystem = false;
-                            bool bIsThumbTurn = false;
+                            bool bBallCatch = false;
+                            bool bTAst = false;
                             string strCheck = "";
                             double dblPrice = 0;
                             double dblFieldTop = 0;
@@ -281,16 +281,16 @@ namespace Zenvono.QG
 
                                     // Columns 27 and 29 add extra lines under the size. Column 27
                                     // also decides the Twin swing picture below.
-                                    bIsConfigSystem = Convert.ToBoolean(objRow[27].ToString());
+                                    bBallCatch = Convert.ToBoolean(objRow[27].ToString());
 
-                                    if (bIsConfigSystem)
+                                    if (bBallCatch)
                                     {
                                         strVal += "\n" + "BC";
                                     }
 
-                                    bIsThumbTurn = Convert.ToBoolean(objRow[29].ToString());
+                                    bTAst = Convert.ToBoolean(objRow[29].ToString());
 
-                                    if (bIsThumbTurn)
+                                    if (bTAst)
                                     {
                                         strVal += "\n" + "T-Ast";
                                     }
@@ -382,10 +382,10 @@ namespace Zenvono.QG
 
                                 case "PRICE":
 
-                                    // For report 11, bAllowColor makes the price and total text
+                                    // For report 11, bHidePrice makes the price and total text
                                     // the same colour as its background, so the amounts do not
                                     // show.
-                                    if (iReportID == 11) bAllowColor = true;
+                                    if (iReportID == 11) bHidePrice = true;
 
                                     // Column 23 must hold a double, or the unboxing cast throws.
                                     // The same applies to column 24 under TOTAL.
@@ -399,7 +399,7 @@ namespace Zenvono.QG
 
                                 case "TOTAL":
 
-                                    if (iReportID == 11) bAllowColor = true;
+                                    if (iReportID == 11) bHidePrice = true;
 
                                     dblPrice = (double)objRow[24];
                                     strVal = string.Format("${0:0.00}", dblPrice);
@@ -582,7 +582,7 @@ namespace Zenvono.QG
                                     oFld.Font.Bold = false;
                                 }
 
-                                if (bHideText || bAllowColor)
+                                if (bHideText || bHidePrice)
                                 {
                                     oFld.ForeColor = oFld.BackColor;
                                 }
@@ -690,7 +690,7 @@ namespace Zenvono.QG
 
                     // Offset of the bottom grid line from the page top: nine 600-high rows plus a
                     // 900-high notes block, 5400 + 900 = 6300.
-                    lowestQty = FirstPageGridHeight * 2 * 9 + FirstPageGridHeight * 3;
+                    lowestQty = FirstPageGridHeight * 2 * RECORDS_PER_PAGE_DOORS + FirstPageGridHeight * 3;
 
                     string dblTotalString = string.Format("${0:0.00}", dblSubTotal);
                     dblTax = calculateTax(iReportID, objQuote);
@@ -815,7 +815,7 @@ namespace Zenvono.QG
 
                     // Qty Column - Left Vertical Line
                     dblTop = dblPageTop;
-                    dblHeight = FirstPageGridHeight * 2 * 9;
+                    dblHeight = FirstPageGridHeight * 2 * RECORDS_PER_PAGE_DOORS;
                     dblWidth = 20;
                     dblLeft = dblQtyLeft;
 
@@ -832,7 +832,7 @@ namespace Zenvono.QG
 
                     // Total Column - Left Vertical Line
                     dblTop = dblPageTop;
-                    dblHeight = FirstPageGridHeight * 2 * 9;
+                    dblHeight = FirstPageGridHeight * 2 * RECORDS_PER_PAGE_DOORS;
                     dblWidth = 20;
                     dblLeft = dblTotalLeft;
 
