@@ -921,7 +921,7 @@ namespace GBSClient
 			bool result;
 			try
 			{
-				byte[] array = new byte[4097];
+				byte[] buffer = new byte[4097];
 				FileStream fileStream = new FileStream(SourceZipPath, FileMode.Open, FileAccess.Read);
 				ZipFile zipFile = new ZipFile(fileStream);
 				ZipEntry entry = zipFile.GetEntry(FileName);
@@ -932,7 +932,7 @@ namespace GBSClient
 				else
 				{
 					ICSharpCode.SharpZipLib.Zip.Compression.Streams.InflaterInputStream inflaterInputStream = (ICSharpCode.SharpZipLib.Zip.Compression.Streams.InflaterInputStream)zipFile.GetInputStream(entry);
-					FileStream fileStream2;
+					FileStream destStream;
 					// With OriginalPath 1 the entry's own folder is created relative to the
 					// working directory and DestPath is not used. Any other value writes flat into
 					// DestPath.
@@ -940,23 +940,23 @@ namespace GBSClient
 					{
 						string directoryName = Path.GetDirectoryName(entry.Name);
 						Directory.CreateDirectory(directoryName);
-						fileStream2 = new FileStream(directoryName + "\\" + Path.GetFileName(entry.Name), FileMode.Create, FileAccess.Write);
+						destStream = new FileStream(directoryName + "\\" + Path.GetFileName(entry.Name), FileMode.Create, FileAccess.Write);
 					}
 					else
 					{
-						fileStream2 = new FileStream(DestPath + "\\" + Path.GetFileName(entry.Name), FileMode.Create, FileAccess.Write);
+						destStream = new FileStream(DestPath + "\\" + Path.GetFileName(entry.Name), FileMode.Create, FileAccess.Write);
 					}
-					int num;
+					int bytesRead;
 					// Copies in 4097-byte blocks until Read returns 0. The last pass writes zero
 					// bytes.
 					do
 					{
-						num = inflaterInputStream.Read(array, 0, array.Length);
-						fileStream2.Write(array, 0, num);
+						bytesRead = inflaterInputStream.Read(buffer, 0, buffer.Length);
+						destStream.Write(buffer, 0, bytesRead);
 					}
-					while ((num > 0));
+					while ((bytesRead > 0));
 					inflaterInputStream.Close();
-					fileStream2.Close();
+					destStream.Close();
 					fileStream.Close();
 					result = true;
 				}
@@ -977,16 +977,16 @@ namespace GBSClient
 			// Without "/TmpFile" the whole command line is used as a model file path. A path that
 			// does not exist leaves the label and VRML controls untouched.
 			this.gbXMLFile = Interaction.Command();
-			string[] array = Strings.Split(this.gbXMLFile, " ", -1, CompareMethod.Binary);
-			if (array.Length > 1 && Operators.CompareString(array[0], "/TmpFile", false) == 0)
+			string[] commandArgs = Strings.Split(this.gbXMLFile, " ", -1, CompareMethod.Binary);
+			if (commandArgs.Length > 1 && Operators.CompareString(commandArgs[0], "/TmpFile", false) == 0)
 			{
 				string text;
 				// Quotes are removed and only the last path segment is kept. The archive is always
 				// looked up in the user's temp folder.
-				string[] array2 = ((text = array[1].Replace("\"", null)).Split('\\'));
+				string[] pathParts = ((text = commandArgs[1].Replace("\"", null)).Split('\\'));
 				// model.xml is taken from the archive and written flat into the temp folder. The
 				// file path is switched to it only if extraction succeeded.
-				if (this.ExtractSpecificZipFile(Path.GetTempPath() + array2[array2.Length - 1], "model.xml", Path.GetTempPath(), "none", 0))
+				if (this.ExtractSpecificZipFile(Path.GetTempPath() + pathParts[pathParts.Length - 1], "model.xml", Path.GetTempPath(), "none", 0))
 				{
 					this.gbXMLFile = Path.GetTempPath() + "model.xml";
 				}
@@ -1052,8 +1052,8 @@ namespace GBSClient
 		/// </summary>
 		private void DoNewPasswordLogic(ref Microsoft.Win32.RegistryKey regsubkey)
 		{
-			string text = "";
-			string text2 = "";
+			string encryptedUserName = "";
+			string encryptedPassword = "";
 			ClientSecurity clientSecurity = new ClientSecurity();
 			string userName;
 			string password;
@@ -1065,28 +1065,28 @@ namespace GBSClient
 				regsubkey.DeleteValue("password", false);
 				if ((Operators.CompareString(userName, "", false) != 0) & (Operators.CompareString(password, "", false) != 0))
 				{
-					text = clientSecurity.EncryptString(userName);
-					text2 = clientSecurity.EncryptString(password);
+					encryptedUserName = clientSecurity.EncryptString(userName);
+					encryptedPassword = clientSecurity.EncryptString(password);
 				}
 				// When either value was empty, empty _x1 entries are still written, so the move is
 				// not attempted again on a later run.
-				if (((Operators.CompareString(text, "", false) == 0) | (Operators.CompareString(text2, "", false) == 0)))
+				if (((Operators.CompareString(encryptedUserName, "", false) == 0) | (Operators.CompareString(encryptedPassword, "", false) == 0)))
 				{
 					regsubkey.SetValue("username_x1", "");
 					regsubkey.SetValue("password_x1", "");
 				}
 				else
 				{
-					regsubkey.SetValue("username_x1", text);
-					regsubkey.SetValue("password_x1", text2);
+					regsubkey.SetValue("username_x1", encryptedUserName);
+					regsubkey.SetValue("password_x1", encryptedPassword);
 				}
 			}
 			else
 			{
-				text = Conversions.ToString(regsubkey.GetValue("username_x1", ""));
-				text2 = Conversions.ToString(regsubkey.GetValue("password_x1", ""));
-				userName = clientSecurity.DecryptString(text);
-				password = clientSecurity.DecryptString(text2);
+				encryptedUserName = Conversions.ToString(regsubkey.GetValue("username_x1", ""));
+				encryptedPassword = Conversions.ToString(regsubkey.GetValue("password_x1", ""));
+				userName = clientSecurity.DecryptString(encryptedUserName);
+				password = clientSecurity.DecryptString(encryptedPassword);
 			}
 			// The boxes are filled only when both the name and the password are non-empty.
 			if (((Operators.CompareString(userName, "", false) != 0) & (Operators.CompareString(password, "", false) != 0)))
@@ -1210,8 +1210,8 @@ namespace GBSClient
 					// separate file with ".zip" appended to that name.
 					string fileName = Path.GetTempFileName();
 					FileStream fileStream = File.OpenRead(this.dlgFile.FileName);
-					byte[] array2 = new byte[fileStream.Length];
-					fileStream.Read(array2, 0, array2.Length);
+					byte[] modelBytes = new byte[fileStream.Length];
+					fileStream.Read(modelBytes, 0, modelBytes.Length);
 					Crc32 crc = new Crc32();
 					ZipOutputStream zipOutputStream = new ZipOutputStream(File.Create(fileName + ".zip"));
 					zipOutputStream.SetLevel(9);
@@ -1224,25 +1224,25 @@ namespace GBSClient
 					// Size and CRC are set on the entry before PutNextEntry, so the header written
 					// there already carries them.
 					crc.Reset();
-					crc.Update(array2);
+					crc.Update(modelBytes);
 					zipEntry.Crc = crc.Value;
 					zipOutputStream.PutNextEntry(zipEntry);
-					zipOutputStream.Write(array2, 0, array2.Length);
+					zipOutputStream.Write(modelBytes, 0, modelBytes.Length);
 					zipOutputStream.Finish();
 					zipOutputStream.Close();
 					zipOutputStream.Dispose();
-					string text = fileName + ".zip";
-					byte[] array3 = new byte[FileSystem.FileLen(text)];
-					if (File.Exists(text))
+					string zipPath = fileName + ".zip";
+					byte[] zipBytes = new byte[FileSystem.FileLen(zipPath)];
+					if (File.Exists(zipPath))
 					{
-						FileStream fileStream2 = new FileStream(text, FileMode.Open, FileAccess.Read);
-						BinaryReader binaryReader = new BinaryReader(fileStream2);
-						array3 = binaryReader.ReadBytes(checked((int)FileSystem.FileLen(text)));
-						fileStream2.Close();
+						FileStream zipFileStream = new FileStream(zipPath, FileMode.Open, FileAccess.Read);
+						BinaryReader binaryReader = new BinaryReader(zipFileStream);
+						zipBytes = binaryReader.ReadBytes(checked((int)FileSystem.FileLen(zipPath)));
+						zipFileStream.Close();
 					}
 					// The whole archive is sent base64-encoded in a single call, together with the
 					// token, run title and ProjectID.
-					string string2 = Convert.ToBase64String(array3);
+					string zipBase64 = Convert.ToBase64String(zipBytes);
 					if ((this.Username == null))
 					{
 						Interaction.MsgBox("Invalid inputs", MsgBoxStyle.Information, null);
@@ -1252,25 +1252,25 @@ namespace GBSClient
 						BasicHttpBinding basicHttpBinding = new BasicHttpBinding("ClientBinding");
 						this.setProxyWCFBinding(ref basicHttpBinding);
 						GBS_NewRunClient gBS_NewRunClient = new GBS_NewRunClient(basicHttpBinding, this.serviceaddress);
-						string text3 = gBS_NewRunClient.GBS_NewRun(this.AccessToken, this.txtRunTitle.Text, this.ProjectID, string2);
+						string reply = gBS_NewRunClient.GBS_NewRun(this.AccessToken, this.txtRunTitle.Text, this.ProjectID, zipBase64);
 						// A reply starting with "http" is a results URL and is opened in a browser
 						// process. Any other reply is shown as a message.
-						if ((Operators.CompareString(text3.Substring(0, 4), "http", false) == 0))
+						if ((Operators.CompareString(reply.Substring(0, 4), "http", false) == 0))
 						{
 							Process process = new Process();
 							process.StartInfo.FileName = "iexplore";
-							process.StartInfo.Arguments = text3;
+							process.StartInfo.Arguments = reply;
 							process.Start();
 							// A URL ending in "hasCredit=false" means the run was not added, so
 							// the runs list is refreshed only otherwise.
-							if ((Operators.CompareString(text3.Substring(text3.Length - 15, 15), "hasCredit=false", false) != 0))
+							if ((Operators.CompareString(reply.Substring(reply.Length - 15, 15), "hasCredit=false", false) != 0))
 							{
 								this.RefreshRunsList();
 							}
 						}
 						else
 						{
-							Interaction.MsgBox(text3, MsgBoxStyle.OkOnly, null);
+							Interaction.MsgBox(reply, MsgBoxStyle.OkOnly, null);
 						}
 						gBS_NewRunClient.Close();
 					}
@@ -1463,7 +1463,7 @@ namespace GBSClient
 
 		private bool RefreshProjectList()
 		{
-			bool flag = default;
+			bool bListBound = default;
 			try
 			{
 				this.datProjSet = new DataSet();
@@ -1495,7 +1495,7 @@ namespace GBSClient
 							this.cboProject.DisplayMember = "title";
 							this.cboProject.ValueMember = "id";
 							this.cboProject.Enabled = true;
-							flag = true;
+							bListBound = true;
 						}
 						else if ((Operators.CompareString(text.Substring(0, 21), "<project id='0' date=", false) == 0))
 						{
@@ -1505,7 +1505,7 @@ namespace GBSClient
 							this.cboProject.DisplayMember = "title";
 							this.cboProject.ValueMember = "id";
 							this.cboProject.Enabled = false;
-							flag = true;
+							bListBound = true;
 						}
 						else
 						{
@@ -1527,7 +1527,7 @@ namespace GBSClient
 				ProjectData.ClearProjectError();
 			}
 			// True only when a list was bound. Callers run SetProjectData only in that case.
-			return flag;
+			return bListBound;
 		}
 
 		public void SetProjectData()
@@ -1604,23 +1604,23 @@ namespace GBSClient
 			try
 			{
 				Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.CurrentUser;
-				Microsoft.Win32.RegistryKey registryKey2 = registryKey.OpenSubKey("SOFTWARE\\Autodesk\\Green Building Studio", true);
-				if (((object)registryKey2 == null))
+				Microsoft.Win32.RegistryKey settingsKey = registryKey.OpenSubKey("SOFTWARE\\Autodesk\\Green Building Studio", true);
+				if (((object)settingsKey == null))
 				{
 					registryKey.CreateSubKey("SOFTWARE\\Autodesk\\Green Building Studio");
-					registryKey2 = registryKey.OpenSubKey("SOFTWARE\\Autodesk\\Green Building Studio", true);
+					settingsKey = registryKey.OpenSubKey("SOFTWARE\\Autodesk\\Green Building Studio", true);
 				}
 				// use_proxy is stored as a string, default "false", and is parsed by
 				// Conversions.ToBoolean.
-				bool flag = Conversions.ToBoolean(registryKey2.GetValue("use_proxy", "false"));
+				bool flag = Conversions.ToBoolean(settingsKey.GetValue("use_proxy", "false"));
 				if (flag)
 				{
-					string text2 = Conversions.ToString(registryKey2.GetValue("proxyurl", ""));
-					string text3 = Conversions.ToString(registryKey2.GetValue("proxyport", ""));
-					if (text2.Length > 0 & text3.Length > 0)
+					string proxyUrl = Conversions.ToString(settingsKey.GetValue("proxyurl", ""));
+					string proxyPort = Conversions.ToString(settingsKey.GetValue("proxyport", ""));
+					if (proxyUrl.Length > 0 & proxyPort.Length > 0)
 					{
-						this.sProxyAddress = text2;
-						this.sProxyPort = text3;
+						this.sProxyAddress = proxyUrl;
+						this.sProxyPort = proxyPort;
 						this.bUseProxy = true;
 					}
 					else
@@ -1849,14 +1849,14 @@ namespace GBSClient
 							}
 							// The root must carry both a lengthUnit and an areaUnit attribute.
 							// Otherwise the exception is reported by the catch below.
-							string innerText = xmlDocument.DocumentElement.Attributes.GetNamedItem("lengthUnit").InnerText;
-							string innerText2 = xmlDocument.DocumentElement.Attributes.GetNamedItem("areaUnit").InnerText;
-							double num = this.fLengthFactor(innerText, innerText2);
+							string lengthUnit = xmlDocument.DocumentElement.Attributes.GetNamedItem("lengthUnit").InnerText;
+							string areaUnit = xmlDocument.DocumentElement.Attributes.GetNamedItem("areaUnit").InnerText;
+							double lengthFactor = this.fLengthFactor(lengthUnit, areaUnit);
 							XslTransform xslTransform = new XslTransform();
 							xslTransform.Load(Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\")) + "\\results_tech.xsl");
 							Stream stream = new MemoryStream();
 							XsltArgumentList xsltArgumentList = new XsltArgumentList();
-							xsltArgumentList.AddParam("LengthFactor", "", num);
+							xsltArgumentList.AddParam("LengthFactor", "", lengthFactor);
 							xslTransform.Transform(xmlDocument, xsltArgumentList, stream, null);
 							stream.Position = 0L;
 							StreamReader streamReader = new StreamReader(stream);
