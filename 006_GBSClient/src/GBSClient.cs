@@ -925,7 +925,7 @@ namespace GBSClient
 				FileStream fileStream = new FileStream(SourceZipPath, FileMode.Open, FileAccess.Read);
 				ZipFile zipFile = new ZipFile(fileStream);
 				ZipEntry entry = zipFile.GetEntry(FileName);
-				if (((object)entry == null))
+				if ((entry == null))
 				{
 					result = false;
 				}
@@ -1342,7 +1342,7 @@ namespace GBSClient
 				}
 				if ((openFileDialog.ShowDialog() == DialogResult.OK))
 				{
-					this.gbXMLFile = this.dlgFile.FileName.ToString();
+					this.gbXMLFile = this.dlgFile.FileName;
 					Path.GetDirectoryName(this.gbXMLFile);
 					this.lblFile.Text = openFileDialog.FileName;
 					if (this.lblFile.PreferredWidth > 375)
@@ -1551,7 +1551,7 @@ namespace GBSClient
 				{
 					// Column 1 of the project row holds the creation date and column 2 holds the
 					// rights string. The column order comes from the service XML.
-					this.lblProjInfo.Text = Conversions.ToString(Operators.ConcatenateObject("Project added: " + Strings.Format(Convert.ToDateTime(RuntimeHelpers.GetObjectValue(dataRow[1])), "MMM d, yyyy") + " | Rights: ", dataRow[2]));
+					this.lblProjInfo.Text = Conversions.ToString(Operators.ConcatenateObject("Project added: " + Strings.Format(Convert.ToDateTime(dataRow[1]), "MMM d, yyyy") + " | Rights: ", dataRow[2]));
 					// Characters 1 to 4 are compared, so the first character of the rights string
 					// is skipped. Rights whose second to fifth characters read "Read" disable new
 					// runs.
@@ -1605,7 +1605,7 @@ namespace GBSClient
 			{
 				Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.CurrentUser;
 				Microsoft.Win32.RegistryKey settingsKey = registryKey.OpenSubKey("SOFTWARE\\Autodesk\\Green Building Studio", true);
-				if (((object)settingsKey == null))
+				if ((settingsKey == null))
 				{
 					registryKey.CreateSubKey("SOFTWARE\\Autodesk\\Green Building Studio");
 					settingsKey = registryKey.OpenSubKey("SOFTWARE\\Autodesk\\Green Building Studio", true);
@@ -1688,9 +1688,9 @@ namespace GBSClient
 							XsltArgumentList xsltArgumentList = new XsltArgumentList();
 							// A checked box passes a partial transparency to the stylesheet, 0.4
 							// or 0.6, while an unchecked box passes "1".
-							xsltArgumentList.AddParam("ExteriorTrans", "", RuntimeHelpers.GetObjectValue(Interaction.IIf(this.chkExterior.Checked, "0.4", "1")));
-							xsltArgumentList.AddParam("InteriorTrans", "", RuntimeHelpers.GetObjectValue(Interaction.IIf(this.chkInterior.Checked, "0.6", "1")));
-							xsltArgumentList.AddParam("UndergroundTrans", "", RuntimeHelpers.GetObjectValue(Interaction.IIf(this.chkUnderground.Checked, "0.4", "1")));
+							xsltArgumentList.AddParam("ExteriorTrans", "", Interaction.IIf(this.chkExterior.Checked, "0.4", "1"));
+							xsltArgumentList.AddParam("InteriorTrans", "", Interaction.IIf(this.chkInterior.Checked, "0.6", "1"));
+							xsltArgumentList.AddParam("UndergroundTrans", "", Interaction.IIf(this.chkUnderground.Checked, "0.4", "1"));
 							xslTransform.Transform(xmlDocument, xsltArgumentList, stream, null);
 							stream.Position = 0L;
 							StreamReader streamReader = new StreamReader(stream);
@@ -1926,7 +1926,7 @@ namespace GBSClient
 			// Pressing Enter in the password box signs in, just like the button.
 			if (e.KeyChar == '\r')
 			{
-				this.btnNewUser_Click(RuntimeHelpers.GetObjectValue(sender), e);
+				this.btnNewUser_Click(sender, e);
 			}
 		}
 
