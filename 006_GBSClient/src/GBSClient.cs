@@ -961,10 +961,9 @@ namespace GBSClient
 					result = true;
 				}
 			}
-			catch (Exception projectError)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(projectError);
-				Exception ex = projectError;
+				ProjectData.SetProjectError(ex);
 				Interaction.MsgBox(ex.Message, MsgBoxStyle.OkOnly, null);
 				result = false;
 				ProjectData.ClearProjectError();
@@ -980,10 +979,9 @@ namespace GBSClient
 			string[] commandArgs = Strings.Split(this.gbXMLFile, " ", -1, CompareMethod.Binary);
 			if (commandArgs.Length > 1 && Operators.CompareString(commandArgs[0], "/TmpFile", false) == 0)
 			{
-				string text;
 				// Quotes are removed and only the last path segment is kept. The archive is always
 				// looked up in the user's temp folder.
-				string[] pathParts = ((text = commandArgs[1].Replace("\"", null)).Split('\\'));
+				string[] pathParts = commandArgs[1].Replace("\"", null).Split('\\');
 				// model.xml is taken from the archive and written flat into the temp folder. The
 				// file path is switched to it only if extraction succeeded.
 				if (this.ExtractSpecificZipFile(Path.GetTempPath() + pathParts[pathParts.Length - 1], "model.xml", Path.GetTempPath(), "none", 0))
@@ -1024,10 +1022,9 @@ namespace GBSClient
 					this.helpform.ShowDialog();
 				}
 			}
-			catch (Exception projectError)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(projectError);
-				Exception ex = projectError;
+				ProjectData.SetProjectError(ex);
 				Interaction.MsgBox(ex.Message + " Type: " + ex.GetType().ToString(), MsgBoxStyle.OkOnly, null);
 				ProjectData.ClearProjectError();
 			}
@@ -1161,10 +1158,9 @@ namespace GBSClient
 					this.SetProjectData();
 				}
 			}
-			catch (Exception projectError)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(projectError);
-				Exception ex = projectError;
+				ProjectData.SetProjectError(ex);
 				Interaction.MsgBox(ex.Message, MsgBoxStyle.OkOnly, null);
 				ProjectData.ClearProjectError();
 			}
@@ -1179,10 +1175,9 @@ namespace GBSClient
 					this.SetProjectData();
 				}
 			}
-			catch (Exception projectError)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(projectError);
-				Exception ex = projectError;
+				ProjectData.SetProjectError(ex);
 				Interaction.MsgBox(ex.Message, MsgBoxStyle.OkOnly, null);
 				ProjectData.ClearProjectError();
 			}
@@ -1276,10 +1271,9 @@ namespace GBSClient
 					}
 				}
 			}
-			catch (Exception projectError)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(projectError);
-				Exception ex = projectError;
+				ProjectData.SetProjectError(ex);
 				Interaction.MsgBox(ex.Message, MsgBoxStyle.OkOnly, null);
 				ProjectData.ClearProjectError();
 			}
@@ -1298,8 +1292,7 @@ namespace GBSClient
 					{
 						// Column 4 of the run row holds the status. Results can be viewed only
 						// when it reads "Analysis Completed".
-						DataRow[] array = this.datRunSet.Tables[0].Select("id='" + Conversions.ToString(this.RunID) + "'");
-						DataRow dataRow = array[0];
+						DataRow dataRow = this.datRunSet.Tables[0].Select("id='" + Conversions.ToString(this.RunID) + "'")[0];
 						if (Operators.ConditionalCompareObjectEqual(dataRow[4], "Analysis Completed", false))
 						{
 							this.btnViewRun.Enabled = true;
@@ -1315,10 +1308,9 @@ namespace GBSClient
 					}
 				}
 			}
-			catch (Exception projectError)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(projectError);
-				Exception ex = projectError;
+				ProjectData.SetProjectError(ex);
 				Interaction.MsgBox(ex.Message, MsgBoxStyle.OkOnly, null);
 				ProjectData.ClearProjectError();
 			}
@@ -1355,10 +1347,9 @@ namespace GBSClient
 				}
 				openFileDialog = null;
 			}
-			catch (Exception projectError)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(projectError);
-				Exception ex = projectError;
+				ProjectData.SetProjectError(ex);
 				Interaction.MsgBox(ex.Message, MsgBoxStyle.OkOnly, null);
 				ProjectData.ClearProjectError();
 			}
@@ -1387,10 +1378,9 @@ namespace GBSClient
 				}
 				gBS_GetResultsClient.Close();
 			}
-			catch (Exception projectError)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(projectError);
-				Exception ex = projectError;
+				ProjectData.SetProjectError(ex);
 				Interaction.MsgBox(ex.Message, MsgBoxStyle.OkOnly, null);
 				ProjectData.ClearProjectError();
 			}
@@ -1452,10 +1442,9 @@ namespace GBSClient
 					gBS_ListRunsClient.Close();
 				}
 			}
-			catch (Exception projectError)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(projectError);
-				Exception ex = projectError;
+				ProjectData.SetProjectError(ex);
 				Interaction.MsgBox(ex.Message + " Type: " + ex.GetType().ToString(), MsgBoxStyle.OkOnly, null);
 				ProjectData.ClearProjectError();
 			}
@@ -1519,10 +1508,9 @@ namespace GBSClient
 					gBS_ListProjectsClient.Close();
 				}
 			}
-			catch (Exception projectError)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(projectError);
-				Exception ex = projectError;
+				ProjectData.SetProjectError(ex);
 				Interaction.MsgBox(ex.Message, MsgBoxStyle.Information, null);
 				ProjectData.ClearProjectError();
 			}
@@ -1536,8 +1524,7 @@ namespace GBSClient
 			{
 				Cursor = Cursors.WaitCursor;
 				this.ProjectID = Conversions.ToInteger(this.cboProject.SelectedValue);
-				DataRow[] array = this.datProjSet.Tables[0].Select("id='" + Conversions.ToString(this.ProjectID) + "'");
-				DataRow dataRow = array[0];
+				DataRow dataRow = this.datProjSet.Tables[0].Select("id='" + Conversions.ToString(this.ProjectID) + "'")[0];
 				// ProjectID 0 is the placeholder project. New runs are disabled and the user is
 				// sent to the site to create a project.
 				if ((this.ProjectID == 0))
@@ -1567,10 +1554,9 @@ namespace GBSClient
 					this.btnRunList.Enabled = true;
 				}
 			}
-			catch (Exception projectError)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(projectError);
-				Exception ex = projectError;
+				ProjectData.SetProjectError(ex);
 				Interaction.MsgBox(ex.Message, MsgBoxStyle.OkOnly, null);
 				ProjectData.ClearProjectError();
 			}
@@ -1612,8 +1598,7 @@ namespace GBSClient
 				}
 				// use_proxy is stored as a string, default "false", and is parsed by
 				// Conversions.ToBoolean.
-				bool flag = Conversions.ToBoolean(settingsKey.GetValue("use_proxy", "false"));
-				if (flag)
+				if (Conversions.ToBoolean(settingsKey.GetValue("use_proxy", "false")))
 				{
 					string proxyUrl = Conversions.ToString(settingsKey.GetValue("proxyurl", ""));
 					string proxyPort = Conversions.ToString(settingsKey.GetValue("proxyport", ""));
@@ -1637,10 +1622,9 @@ namespace GBSClient
 					this.bUseProxy = false;
 				}
 			}
-			catch (Exception projectError)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(projectError);
-				Exception ex = projectError;
+				ProjectData.SetProjectError(ex);
 				Interaction.MsgBox(ex.Message + " Type: " + ex.GetType().ToString(), MsgBoxStyle.OkOnly, null);
 				ProjectData.ClearProjectError();
 			}
@@ -1726,10 +1710,9 @@ namespace GBSClient
 					Interaction.MsgBox("The XSLT Stylesheet (" + Application.StartupPath + "\\xml2vrml.xsl) can not be found. It is required for this command to work.", MsgBoxStyle.OkOnly, null);
 				}
 			}
-			catch (Exception projectError)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(projectError);
-				Exception ex = projectError;
+				ProjectData.SetProjectError(ex);
 				Interaction.MsgBox(ex.Message, MsgBoxStyle.OkOnly, null);
 				ProjectData.ClearProjectError();
 			}
@@ -1741,10 +1724,9 @@ namespace GBSClient
 			{
 				this.RefreshRunsList();
 			}
-			catch (Exception projectError)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(projectError);
-				Exception ex = projectError;
+				ProjectData.SetProjectError(ex);
 				Interaction.MsgBox(ex.Message, MsgBoxStyle.OkOnly, null);
 				ProjectData.ClearProjectError();
 			}
@@ -1779,43 +1761,40 @@ namespace GBSClient
 		/// </summary>
 		private double fLengthFactor(string strLengthUnit, string strAreaUnit)
 		{
-			double result;
 			double num = 1.0;
-			string text;
-			if (Operators.CompareString(text = strLengthUnit, "Kilometers", false) == 0)
+			if (Operators.CompareString(strLengthUnit, "Kilometers", false) == 0)
 			{
 				num = 1000.0;
 			}
-			else if (Operators.CompareString(text, "Meters", false) == 0)
+			else if (Operators.CompareString(strLengthUnit, "Meters", false) == 0)
 			{
 				num = 1.0;
 			}
-			else if (Operators.CompareString(text, "Centimeters", false) == 0)
+			else if (Operators.CompareString(strLengthUnit, "Centimeters", false) == 0)
 			{
 				num = 0.01;
 			}
-			else if (Operators.CompareString(text, "Millimeters", false) == 0)
+			else if (Operators.CompareString(strLengthUnit, "Millimeters", false) == 0)
 			{
 				num = 0.001;
 			}
-			else if (Operators.CompareString(text, "Miles", false) == 0)
+			else if (Operators.CompareString(strLengthUnit, "Miles", false) == 0)
 			{
 				num = 1609.344;
 			}
-			else if (Operators.CompareString(text, "Yards", false) == 0)
+			else if (Operators.CompareString(strLengthUnit, "Yards", false) == 0)
 			{
 				num = 0.9144;
 			}
-			else if (Operators.CompareString(text, "Feet", false) == 0)
+			else if (Operators.CompareString(strLengthUnit, "Feet", false) == 0)
 			{
 				num = 0.3048;
 			}
-			else if (Operators.CompareString(text, "Inches", false) == 0)
+			else if (Operators.CompareString(strLengthUnit, "Inches", false) == 0)
 			{
 				num = 0.0254;
 			}
-			result = num;
-			return result;
+			return num;
 		}
 
 		private void btnSurfaces_Click(object sender, EventArgs e)
@@ -1882,10 +1861,9 @@ namespace GBSClient
 					Interaction.MsgBox("The XSLT Stylesheet (" + Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\")) + "\\results_tech.xsl) can not be found. It is required for this command to work.", MsgBoxStyle.OkOnly, null);
 				}
 			}
-			catch (Exception projectError)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(projectError);
-				Exception ex = projectError;
+				ProjectData.SetProjectError(ex);
 				Interaction.MsgBox(ex.Message, MsgBoxStyle.OkOnly, null);
 				ProjectData.ClearProjectError();
 			}
