@@ -362,7 +362,7 @@ namespace ValvoRio
                     objOutFile.Close();
                 }
                 UpdatedBaseTables_OSE(strMVP_UserName, strMVP_TakeoffName, strMVP_AccountName, strTakeoffFileName,
-                                   (Int32)iTakeoffID, iMVP_PosID, strDate, bContainsDataYN);
+                                   iTakeoffID, iMVP_PosID, strDate, bContainsDataYN);
                 return true;
             }
             catch (Exception exc)
@@ -488,7 +488,7 @@ namespace ValvoRio
                     objOutFile.Close();
                 }
                 UpdatedBaseTables_QG(strWebAcct_UserName, strWebAcct_AccountName,
-                                        strTakeoffFileName, strWebAcct_TakeoffName, (Int32)iTakeoffID, strDate);
+                                        strTakeoffFileName, strWebAcct_TakeoffName, iTakeoffID, strDate);
                 return true;
             }
             catch (Exception exc)
