@@ -676,7 +676,7 @@ namespace ValvoRio
 
                 //Open the Connection with the server from which we need the result
                 objWebService.Url = strURL;
-                mvpPayloadData objResult = new mvpPayloadData();
+                mvpPayloadData objResult;
 
                 objResult = objWebService.DataDbRx(strLoginName, strLoginPswrd);
 
@@ -717,7 +717,7 @@ namespace ValvoRio
 
                 //Open the Connection with the server from which we need the result
                 objWebService.Url = strURL;
-                mvpPayloadData objResult = new mvpPayloadData();
+                mvpPayloadData objResult;
 
                 objResult = objWebService.GroupInfo(strLoginName, strLoginPswrd);
 
@@ -751,7 +751,7 @@ namespace ValvoRio
                 //Open the Connection with the server from which we need the result
                 objWebService.Url = strURL;
 
-                List<lstElvoliasku> listElvoliasku = new List<lstElvoliasku>();
+                List<lstElvoliasku> listElvoliasku;
 
                 listElvoliasku = objWebService.DownloadThirdpartySku(strLoginName, strLoginPswrd).ToList();
 
@@ -821,7 +821,7 @@ namespace ValvoRio
 
                 //Open the Connection with the server from which we need the result
                 objWebService.Url = strURL;
-                mvpPayloadDataRev3 objResult = new mvpPayloadDataRev3();
+                mvpPayloadDataRev3 objResult;
 
                 objResult = objWebService.TakeoffRx_Rev3(strLoginName, strLoginPswrd);
 
@@ -879,7 +879,7 @@ namespace ValvoRio
 
                 //Open the Connection with the server from which we need the result
                 objWebService.Url = strURL;
-                mvpPayloadDataRev3 objResult = new mvpPayloadDataRev3();
+                mvpPayloadDataRev3 objResult;
 
                 objResult = objWebService.TakeoffRx_Rev3(strLoginName, strLoginPswrd);
 
@@ -934,7 +934,7 @@ namespace ValvoRio
                 objWebService.Url = strURL;
                 objWebService.Timeout = CONNET_MILLISECS;
 
-                mvpPayloadData objResult = new mvpPayloadData();
+                mvpPayloadData objResult;
 
                 if (iMode == 1)
                 {
@@ -977,7 +977,7 @@ namespace ValvoRio
                 objWebService.Timeout = CONNET_MILLISECS;
 
 
-                mvpPayloadData objResult = new mvpPayloadData();
+                mvpPayloadData objResult;
 
                 objResult = objWebService.TakeoffTx_Rev2(strLoginName, strLoginPswrd, strTakeoffName, iTakeoffID, iMode, strData);
 
@@ -1008,7 +1008,7 @@ namespace ValvoRio
 
                 //Open the Connection with the server from which we need the result
                 objWebService.Url = strURL;
-                mvpPayloadData objResult = new mvpPayloadData();
+                mvpPayloadData objResult;
 
                 objResult = objWebService.ValidateLogin(strLoginName, strLoginPswrd);
 
