@@ -15,7 +15,7 @@ namespace ValvoRio
    public class clsWebService
     {
         const string CLASS_TITLE = "C_WebS";
-        const Int32 CONNET_MILLISECS = 600000;
+        const Int32 TIMEOUT_MILLISECS = 600000;
         #region Variables
         private int iCallingAppID;
         private string m_strMsg;
@@ -106,7 +106,7 @@ namespace ValvoRio
         /// </summary>
         /// <param name="temp"></param>
         /// <returns></returns>
-        private string FormatString(string temp, byte testParemeter)
+        private string FormatString(string temp, byte formatType)
         {
             string temp2 = temp;
             int i = 1;
@@ -116,7 +116,7 @@ namespace ValvoRio
             {
                 if (!String.IsNullOrEmpty(temp))
                 {
-                    switch (testParemeter)
+                    switch (formatType)
                     {
                         case 1:
                             temp2 = temp;
@@ -932,7 +932,7 @@ namespace ValvoRio
 
                 //Open the Connection with the server from which we need the result
                 objWebService.Url = strURL;
-                objWebService.Timeout = CONNET_MILLISECS;
+                objWebService.Timeout = TIMEOUT_MILLISECS;
 
                 mvpPayloadData objResult;
 
@@ -974,7 +974,7 @@ namespace ValvoRio
 
                 //Open the Connection with the server from which we need the result
                 objWebService.Url = strURL;
-                objWebService.Timeout = CONNET_MILLISECS;
+                objWebService.Timeout = TIMEOUT_MILLISECS;
 
 
                 mvpPayloadData objResult;
