@@ -1095,7 +1095,7 @@ namespace GBSClient
 
 		private void btnNewUser_Click(object sender, EventArgs e)
 		{
-			string text;
+			string reply;
 			try
 			{
 				if ((Operators.CompareString(this.txtUsername.Text.Trim(), "", false) == 0))
@@ -1112,21 +1112,21 @@ namespace GBSClient
 					this.txtPassword.Text = this.txtPassword.Text.Trim();
 					Cursor = Cursors.WaitCursor;
 					OAuthAuthenticate oAuthAuthenticate = new OAuthAuthenticate(this.consumerKey, this.secretKey);
-					text = oAuthAuthenticate.GetAccessToken(this.txtUsername.Text, this.txtPassword.Text);
+					reply = oAuthAuthenticate.GetAccessToken(this.txtUsername.Text, this.txtPassword.Text);
 					// An empty reply or one starting with "-" is treated as an error. Its first
 					// three characters are removed and the rest is shown as the message.
-					if ((text.Length == 0) | (Operators.CompareString(text.Substring(0, 1), "-", false) == 0))
+					if ((reply.Length == 0) | (Operators.CompareString(reply.Substring(0, 1), "-", false) == 0))
 					{
-						text = text.Remove(0, 3);
-						Interaction.MsgBox(text, MsgBoxStyle.Exclamation, null);
+						reply = reply.Remove(0, 3);
+						Interaction.MsgBox(reply, MsgBoxStyle.Exclamation, null);
 					}
-					else if (text.Contains(" "))
+					else if (reply.Contains(" "))
 					{
-						Interaction.MsgBox(text, MsgBoxStyle.Exclamation, null);
+						Interaction.MsgBox(reply, MsgBoxStyle.Exclamation, null);
 					}
 					else
 					{
-						this.AccessToken = text;
+						this.AccessToken = reply;
 						this.Username = this.txtUsername.Text;
 						this.Password = this.txtPassword.Text;
 						if (this.RefreshProjectList())
@@ -1364,17 +1364,17 @@ namespace GBSClient
 				GBS_GetResultsClient gBS_GetResultsClient = new GBS_GetResultsClient(basicHttpBinding, this.serviceaddress);
 				// The reply handling matches btnResults_Click: an "http" reply opens in the
 				// browser, and anything else is shown as text.
-				string text = gBS_GetResultsClient.GBS_GetResults(this.AccessToken, this.RunID, 0);
-				if ((Operators.CompareString(text.Substring(0, 4), "http", false) == 0))
+				string reply = gBS_GetResultsClient.GBS_GetResults(this.AccessToken, this.RunID, 0);
+				if ((Operators.CompareString(reply.Substring(0, 4), "http", false) == 0))
 				{
 					Process process = new Process();
 					process.StartInfo.FileName = "iexplore";
-					process.StartInfo.Arguments = text;
+					process.StartInfo.Arguments = reply;
 					process.Start();
 				}
 				else
 				{
-					Interaction.MsgBox(text, MsgBoxStyle.OkOnly, null);
+					Interaction.MsgBox(reply, MsgBoxStyle.OkOnly, null);
 				}
 				gBS_GetResultsClient.Close();
 			}
@@ -1400,22 +1400,22 @@ namespace GBSClient
 					BasicHttpBinding basicHttpBinding = new BasicHttpBinding("ClientBinding");
 					this.setProxyWCFBinding(ref basicHttpBinding);
 					GBS_ListRunsClient gBS_ListRunsClient = new GBS_ListRunsClient(basicHttpBinding, this.serviceaddress);
-					string text = gBS_ListRunsClient.GBS_ListRuns(this.AccessToken, this.ProjectID);
+					string reply = gBS_ListRunsClient.GBS_ListRuns(this.AccessToken, this.ProjectID);
 					// A reply starting with "-" is an error. Its first three characters are
 					// removed, and the list is unbound and disabled before the message is shown.
-					if ((Operators.CompareString(text.Substring(0, 1), "-", false) == 0))
+					if ((Operators.CompareString(reply.Substring(0, 1), "-", false) == 0))
 					{
-						text = text.Remove(0, 3);
+						reply = reply.Remove(0, 3);
 						this.lstRuns.DataBindings.Clear();
 						this.lstRuns.Enabled = false;
-						Interaction.MsgBox(text, MsgBoxStyle.Exclamation, null);
+						Interaction.MsgBox(reply, MsgBoxStyle.Exclamation, null);
 					}
-					else if (text.Length > 21)
+					else if (reply.Length > 21)
 					{
-						if ((Operators.CompareString(text.Substring(0, 21), "<?xml version='1.0'?>", false) == 0))
+						if ((Operators.CompareString(reply.Substring(0, 21), "<?xml version='1.0'?>", false) == 0))
 						{
 							this.lstRuns.DataBindings.Clear();
-							this.LoadXmlToDataSet(ref text, ref this.datRunSet);
+							this.LoadXmlToDataSet(ref reply, ref this.datRunSet);
 							this.lstRuns.DataSource = this.datRunSet.Tables[0];
 							this.lstRuns.DisplayMember = "title";
 							this.lstRuns.ValueMember = "id";
@@ -1424,7 +1424,7 @@ namespace GBSClient
 							// RunID and the View Results button.
 							this.lstRuns.SetSelected(0, true);
 						}
-						else if ((Operators.CompareString(text.Substring(0, 17), "<Run id='0' date=", false) == 0))
+						else if ((Operators.CompareString(reply.Substring(0, 17), "<Run id='0' date=", false) == 0))
 						{
 							this.lstRuns.DataSource = null;
 							this.lstRuns.Items.Clear();
@@ -1432,12 +1432,12 @@ namespace GBSClient
 						}
 						else
 						{
-							Interaction.MsgBox(text, MsgBoxStyle.Information, null);
+							Interaction.MsgBox(reply, MsgBoxStyle.Information, null);
 						}
 					}
 					else
 					{
-						Interaction.MsgBox(text, MsgBoxStyle.Information, null);
+						Interaction.MsgBox(reply, MsgBoxStyle.Information, null);
 					}
 					gBS_ListRunsClient.Close();
 				}
@@ -1465,31 +1465,31 @@ namespace GBSClient
 					BasicHttpBinding basicHttpBinding = new BasicHttpBinding("ClientBinding");
 					this.setProxyWCFBinding(ref basicHttpBinding);
 					GBS_ListProjectsClient gBS_ListProjectsClient = new GBS_ListProjectsClient(basicHttpBinding, this.serviceaddress);
-					string text = gBS_ListProjectsClient.GBS_ListProjects(this.AccessToken);
+					string reply = gBS_ListProjectsClient.GBS_ListProjects(this.AccessToken);
 					// Every reply to be parsed must be longer than 21 characters, because that is
 					// the length of both prefixes compared below. Shorter replies are shown as
 					// messages.
-					if (text.Length > 21)
+					if (reply.Length > 21)
 					{
-						if ((Operators.CompareString(text.Substring(0, 1), "-", false) == 0))
+						if ((Operators.CompareString(reply.Substring(0, 1), "-", false) == 0))
 						{
-							text = text.Remove(0, 3);
-							Interaction.MsgBox(text, MsgBoxStyle.Exclamation, null);
+							reply = reply.Remove(0, 3);
+							Interaction.MsgBox(reply, MsgBoxStyle.Exclamation, null);
 						}
-						else if ((Operators.CompareString(text.Substring(0, 21), "<?xml version='1.0'?>", false) == 0))
+						else if ((Operators.CompareString(reply.Substring(0, 21), "<?xml version='1.0'?>", false) == 0))
 						{
 							this.cboProject.DataBindings.Clear();
-							this.LoadXmlToDataSet(ref text, ref this.datProjSet);
+							this.LoadXmlToDataSet(ref reply, ref this.datProjSet);
 							this.cboProject.DataSource = this.datProjSet.Tables[0];
 							this.cboProject.DisplayMember = "title";
 							this.cboProject.ValueMember = "id";
 							this.cboProject.Enabled = true;
 							bListBound = true;
 						}
-						else if ((Operators.CompareString(text.Substring(0, 21), "<project id='0' date=", false) == 0))
+						else if ((Operators.CompareString(reply.Substring(0, 21), "<project id='0' date=", false) == 0))
 						{
 							this.cboProject.DataBindings.Clear();
-							this.LoadXmlToDataSet(ref text, ref this.datProjSet);
+							this.LoadXmlToDataSet(ref reply, ref this.datProjSet);
 							this.cboProject.DataSource = this.datProjSet.Tables[0];
 							this.cboProject.DisplayMember = "title";
 							this.cboProject.ValueMember = "id";
@@ -1498,12 +1498,12 @@ namespace GBSClient
 						}
 						else
 						{
-							Interaction.MsgBox(text, MsgBoxStyle.Information, null);
+							Interaction.MsgBox(reply, MsgBoxStyle.Information, null);
 						}
 					}
 					else
 					{
-						Interaction.MsgBox(text, MsgBoxStyle.Information, null);
+						Interaction.MsgBox(reply, MsgBoxStyle.Information, null);
 					}
 					gBS_ListProjectsClient.Close();
 				}

@@ -24,9 +24,9 @@ namespace GBSClient
 			BasicHttpBinding basicHttpBinding = new BasicHttpBinding("ClientBinding");
 			EndpointAddress endpointAddress = new EndpointAddress(My.MySettingsProperty.Settings.GBSSoap_ServiceAddress);
 			GBS_oInitializeClient gBS_oInitializeClient = new GBS_oInitializeClient(basicHttpBinding, endpointAddress);
-			string text = gBS_oInitializeClient.GBS_oInitialize(userName, password, this.consumerKey, this.consumerSecret);
+			string reply = gBS_oInitializeClient.GBS_oInitialize(userName, password, this.consumerKey, this.consumerSecret);
 			gBS_oInitializeClient.Close();
-			return text;
+			return reply;
 		}
 	}
 }
