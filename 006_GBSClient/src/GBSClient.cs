@@ -921,18 +921,18 @@ namespace GBSClient
 			bool result;
 			try
 			{
-				byte[] array = new byte[4097];
+				byte[] buffer = new byte[4097];
 				FileStream fileStream = new FileStream(SourceZipPath, FileMode.Open, FileAccess.Read);
 				ZipFile zipFile = new ZipFile(fileStream);
 				ZipEntry entry = zipFile.GetEntry(FileName);
-				if (((object)entry == null))
+				if ((entry == null))
 				{
 					result = false;
 				}
 				else
 				{
 					ICSharpCode.SharpZipLib.Zip.Compression.Streams.InflaterInputStream inflaterInputStream = (ICSharpCode.SharpZipLib.Zip.Compression.Streams.InflaterInputStream)zipFile.GetInputStream(entry);
-					FileStream fileStream2;
+					FileStream destStream;
 					// With OriginalPath 1 the entry's own folder is created relative to the
 					// working directory and DestPath is not used. Any other value writes flat into
 					// DestPath.
@@ -940,31 +940,30 @@ namespace GBSClient
 					{
 						string directoryName = Path.GetDirectoryName(entry.Name);
 						Directory.CreateDirectory(directoryName);
-						fileStream2 = new FileStream(directoryName + "\\" + Path.GetFileName(entry.Name), FileMode.Create, FileAccess.Write);
+						destStream = new FileStream(directoryName + "\\" + Path.GetFileName(entry.Name), FileMode.Create, FileAccess.Write);
 					}
 					else
 					{
-						fileStream2 = new FileStream(DestPath + "\\" + Path.GetFileName(entry.Name), FileMode.Create, FileAccess.Write);
+						destStream = new FileStream(DestPath + "\\" + Path.GetFileName(entry.Name), FileMode.Create, FileAccess.Write);
 					}
-					int num;
+					int bytesRead;
 					// Copies in 4097-byte blocks until Read returns 0. The last pass writes zero
 					// bytes.
 					do
 					{
-						num = inflaterInputStream.Read(array, 0, array.Length);
-						fileStream2.Write(array, 0, num);
+						bytesRead = inflaterInputStream.Read(buffer, 0, buffer.Length);
+						destStream.Write(buffer, 0, bytesRead);
 					}
-					while ((num > 0));
+					while ((bytesRead > 0));
 					inflaterInputStream.Close();
-					fileStream2.Close();
+					destStream.Close();
 					fileStream.Close();
 					result = true;
 				}
 			}
-			catch (Exception projectError)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(projectError);
-				Exception ex = projectError;
+				ProjectData.SetProjectError(ex);
 				Interaction.MsgBox(ex.Message, MsgBoxStyle.OkOnly, null);
 				result = false;
 				ProjectData.ClearProjectError();
@@ -977,16 +976,15 @@ namespace GBSClient
 			// Without "/TmpFile" the whole command line is used as a model file path. A path that
 			// does not exist leaves the label and VRML controls untouched.
 			this.gbXMLFile = Interaction.Command();
-			string[] array = Strings.Split(this.gbXMLFile, " ", -1, CompareMethod.Binary);
-			if (array.Length > 1 && Operators.CompareString(array[0], "/TmpFile", false) == 0)
+			string[] commandArgs = Strings.Split(this.gbXMLFile, " ", -1, CompareMethod.Binary);
+			if (commandArgs.Length > 1 && Operators.CompareString(commandArgs[0], "/TmpFile", false) == 0)
 			{
-				string text;
 				// Quotes are removed and only the last path segment is kept. The archive is always
 				// looked up in the user's temp folder.
-				string[] array2 = ((text = array[1].Replace("\"", null)).Split('\\'));
+				string[] pathParts = commandArgs[1].Replace("\"", null).Split('\\');
 				// model.xml is taken from the archive and written flat into the temp folder. The
 				// file path is switched to it only if extraction succeeded.
-				if (this.ExtractSpecificZipFile(Path.GetTempPath() + array2[array2.Length - 1], "model.xml", Path.GetTempPath(), "none", 0))
+				if (this.ExtractSpecificZipFile(Path.GetTempPath() + pathParts[pathParts.Length - 1], "model.xml", Path.GetTempPath(), "none", 0))
 				{
 					this.gbXMLFile = Path.GetTempPath() + "model.xml";
 				}
@@ -1024,10 +1022,9 @@ namespace GBSClient
 					this.helpform.ShowDialog();
 				}
 			}
-			catch (Exception projectError)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(projectError);
-				Exception ex = projectError;
+				ProjectData.SetProjectError(ex);
 				Interaction.MsgBox(ex.Message + " Type: " + ex.GetType().ToString(), MsgBoxStyle.OkOnly, null);
 				ProjectData.ClearProjectError();
 			}
@@ -1052,8 +1049,8 @@ namespace GBSClient
 		/// </summary>
 		private void DoNewPasswordLogic(ref Microsoft.Win32.RegistryKey regsubkey)
 		{
-			string text = "";
-			string text2 = "";
+			string encryptedUserName = "";
+			string encryptedPassword = "";
 			ClientSecurity clientSecurity = new ClientSecurity();
 			string userName;
 			string password;
@@ -1065,28 +1062,28 @@ namespace GBSClient
 				regsubkey.DeleteValue("password", false);
 				if ((Operators.CompareString(userName, "", false) != 0) & (Operators.CompareString(password, "", false) != 0))
 				{
-					text = clientSecurity.EncryptString(userName);
-					text2 = clientSecurity.EncryptString(password);
+					encryptedUserName = clientSecurity.EncryptString(userName);
+					encryptedPassword = clientSecurity.EncryptString(password);
 				}
 				// When either value was empty, empty _x1 entries are still written, so the move is
 				// not attempted again on a later run.
-				if (((Operators.CompareString(text, "", false) == 0) | (Operators.CompareString(text2, "", false) == 0)))
+				if (((Operators.CompareString(encryptedUserName, "", false) == 0) | (Operators.CompareString(encryptedPassword, "", false) == 0)))
 				{
 					regsubkey.SetValue("username_x1", "");
 					regsubkey.SetValue("password_x1", "");
 				}
 				else
 				{
-					regsubkey.SetValue("username_x1", text);
-					regsubkey.SetValue("password_x1", text2);
+					regsubkey.SetValue("username_x1", encryptedUserName);
+					regsubkey.SetValue("password_x1", encryptedPassword);
 				}
 			}
 			else
 			{
-				text = Conversions.ToString(regsubkey.GetValue("username_x1", ""));
-				text2 = Conversions.ToString(regsubkey.GetValue("password_x1", ""));
-				userName = clientSecurity.DecryptString(text);
-				password = clientSecurity.DecryptString(text2);
+				encryptedUserName = Conversions.ToString(regsubkey.GetValue("username_x1", ""));
+				encryptedPassword = Conversions.ToString(regsubkey.GetValue("password_x1", ""));
+				userName = clientSecurity.DecryptString(encryptedUserName);
+				password = clientSecurity.DecryptString(encryptedPassword);
 			}
 			// The boxes are filled only when both the name and the password are non-empty.
 			if (((Operators.CompareString(userName, "", false) != 0) & (Operators.CompareString(password, "", false) != 0)))
@@ -1098,7 +1095,7 @@ namespace GBSClient
 
 		private void btnNewUser_Click(object sender, EventArgs e)
 		{
-			string text;
+			string reply;
 			try
 			{
 				if ((Operators.CompareString(this.txtUsername.Text.Trim(), "", false) == 0))
@@ -1115,21 +1112,21 @@ namespace GBSClient
 					this.txtPassword.Text = this.txtPassword.Text.Trim();
 					Cursor = Cursors.WaitCursor;
 					OAuthAuthenticate oAuthAuthenticate = new OAuthAuthenticate(this.consumerKey, this.secretKey);
-					text = oAuthAuthenticate.GetAccessToken(this.txtUsername.Text, this.txtPassword.Text);
+					reply = oAuthAuthenticate.GetAccessToken(this.txtUsername.Text, this.txtPassword.Text);
 					// An empty reply or one starting with "-" is treated as an error. Its first
 					// three characters are removed and the rest is shown as the message.
-					if ((text.Length == 0) | (Operators.CompareString(text.Substring(0, 1), "-", false) == 0))
+					if ((reply.Length == 0) | (Operators.CompareString(reply.Substring(0, 1), "-", false) == 0))
 					{
-						text = text.Remove(0, 3);
-						Interaction.MsgBox(text, MsgBoxStyle.Exclamation, null);
+						reply = reply.Remove(0, 3);
+						Interaction.MsgBox(reply, MsgBoxStyle.Exclamation, null);
 					}
-					else if (text.Contains(" "))
+					else if (reply.Contains(" "))
 					{
-						Interaction.MsgBox(text, MsgBoxStyle.Exclamation, null);
+						Interaction.MsgBox(reply, MsgBoxStyle.Exclamation, null);
 					}
 					else
 					{
-						this.AccessToken = text;
+						this.AccessToken = reply;
 						this.Username = this.txtUsername.Text;
 						this.Password = this.txtPassword.Text;
 						if (this.RefreshProjectList())
@@ -1161,10 +1158,9 @@ namespace GBSClient
 					this.SetProjectData();
 				}
 			}
-			catch (Exception projectError)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(projectError);
-				Exception ex = projectError;
+				ProjectData.SetProjectError(ex);
 				Interaction.MsgBox(ex.Message, MsgBoxStyle.OkOnly, null);
 				ProjectData.ClearProjectError();
 			}
@@ -1179,10 +1175,9 @@ namespace GBSClient
 					this.SetProjectData();
 				}
 			}
-			catch (Exception projectError)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(projectError);
-				Exception ex = projectError;
+				ProjectData.SetProjectError(ex);
 				Interaction.MsgBox(ex.Message, MsgBoxStyle.OkOnly, null);
 				ProjectData.ClearProjectError();
 			}
@@ -1210,8 +1205,8 @@ namespace GBSClient
 					// separate file with ".zip" appended to that name.
 					string fileName = Path.GetTempFileName();
 					FileStream fileStream = File.OpenRead(this.dlgFile.FileName);
-					byte[] array2 = new byte[fileStream.Length];
-					fileStream.Read(array2, 0, array2.Length);
+					byte[] modelBytes = new byte[fileStream.Length];
+					fileStream.Read(modelBytes, 0, modelBytes.Length);
 					Crc32 crc = new Crc32();
 					ZipOutputStream zipOutputStream = new ZipOutputStream(File.Create(fileName + ".zip"));
 					zipOutputStream.SetLevel(9);
@@ -1224,25 +1219,25 @@ namespace GBSClient
 					// Size and CRC are set on the entry before PutNextEntry, so the header written
 					// there already carries them.
 					crc.Reset();
-					crc.Update(array2);
+					crc.Update(modelBytes);
 					zipEntry.Crc = crc.Value;
 					zipOutputStream.PutNextEntry(zipEntry);
-					zipOutputStream.Write(array2, 0, array2.Length);
+					zipOutputStream.Write(modelBytes, 0, modelBytes.Length);
 					zipOutputStream.Finish();
 					zipOutputStream.Close();
 					zipOutputStream.Dispose();
-					string text = fileName + ".zip";
-					byte[] array3 = new byte[FileSystem.FileLen(text)];
-					if (File.Exists(text))
+					string zipPath = fileName + ".zip";
+					byte[] zipBytes = new byte[FileSystem.FileLen(zipPath)];
+					if (File.Exists(zipPath))
 					{
-						FileStream fileStream2 = new FileStream(text, FileMode.Open, FileAccess.Read);
-						BinaryReader binaryReader = new BinaryReader(fileStream2);
-						array3 = binaryReader.ReadBytes(checked((int)FileSystem.FileLen(text)));
-						fileStream2.Close();
+						FileStream zipFileStream = new FileStream(zipPath, FileMode.Open, FileAccess.Read);
+						BinaryReader binaryReader = new BinaryReader(zipFileStream);
+						zipBytes = binaryReader.ReadBytes(checked((int)FileSystem.FileLen(zipPath)));
+						zipFileStream.Close();
 					}
 					// The whole archive is sent base64-encoded in a single call, together with the
 					// token, run title and ProjectID.
-					string string2 = Convert.ToBase64String(array3);
+					string zipBase64 = Convert.ToBase64String(zipBytes);
 					if ((this.Username == null))
 					{
 						Interaction.MsgBox("Invalid inputs", MsgBoxStyle.Information, null);
@@ -1252,34 +1247,33 @@ namespace GBSClient
 						BasicHttpBinding basicHttpBinding = new BasicHttpBinding("ClientBinding");
 						this.setProxyWCFBinding(ref basicHttpBinding);
 						GBS_NewRunClient gBS_NewRunClient = new GBS_NewRunClient(basicHttpBinding, this.serviceaddress);
-						string text3 = gBS_NewRunClient.GBS_NewRun(this.AccessToken, this.txtRunTitle.Text, this.ProjectID, string2);
+						string reply = gBS_NewRunClient.GBS_NewRun(this.AccessToken, this.txtRunTitle.Text, this.ProjectID, zipBase64);
 						// A reply starting with "http" is a results URL and is opened in a browser
 						// process. Any other reply is shown as a message.
-						if ((Operators.CompareString(text3.Substring(0, 4), "http", false) == 0))
+						if ((Operators.CompareString(reply.Substring(0, 4), "http", false) == 0))
 						{
 							Process process = new Process();
 							process.StartInfo.FileName = "iexplore";
-							process.StartInfo.Arguments = text3;
+							process.StartInfo.Arguments = reply;
 							process.Start();
 							// A URL ending in "hasCredit=false" means the run was not added, so
 							// the runs list is refreshed only otherwise.
-							if ((Operators.CompareString(text3.Substring(text3.Length - 15, 15), "hasCredit=false", false) != 0))
+							if ((Operators.CompareString(reply.Substring(reply.Length - 15, 15), "hasCredit=false", false) != 0))
 							{
 								this.RefreshRunsList();
 							}
 						}
 						else
 						{
-							Interaction.MsgBox(text3, MsgBoxStyle.OkOnly, null);
+							Interaction.MsgBox(reply, MsgBoxStyle.OkOnly, null);
 						}
 						gBS_NewRunClient.Close();
 					}
 				}
 			}
-			catch (Exception projectError)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(projectError);
-				Exception ex = projectError;
+				ProjectData.SetProjectError(ex);
 				Interaction.MsgBox(ex.Message, MsgBoxStyle.OkOnly, null);
 				ProjectData.ClearProjectError();
 			}
@@ -1298,8 +1292,7 @@ namespace GBSClient
 					{
 						// Column 4 of the run row holds the status. Results can be viewed only
 						// when it reads "Analysis Completed".
-						DataRow[] array = this.datRunSet.Tables[0].Select("id='" + Conversions.ToString(this.RunID) + "'");
-						DataRow dataRow = array[0];
+						DataRow dataRow = this.datRunSet.Tables[0].Select("id='" + Conversions.ToString(this.RunID) + "'")[0];
 						if (Operators.ConditionalCompareObjectEqual(dataRow[4], "Analysis Completed", false))
 						{
 							this.btnViewRun.Enabled = true;
@@ -1315,10 +1308,9 @@ namespace GBSClient
 					}
 				}
 			}
-			catch (Exception projectError)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(projectError);
-				Exception ex = projectError;
+				ProjectData.SetProjectError(ex);
 				Interaction.MsgBox(ex.Message, MsgBoxStyle.OkOnly, null);
 				ProjectData.ClearProjectError();
 			}
@@ -1342,7 +1334,7 @@ namespace GBSClient
 				}
 				if ((openFileDialog.ShowDialog() == DialogResult.OK))
 				{
-					this.gbXMLFile = this.dlgFile.FileName.ToString();
+					this.gbXMLFile = this.dlgFile.FileName;
 					Path.GetDirectoryName(this.gbXMLFile);
 					this.lblFile.Text = openFileDialog.FileName;
 					if (this.lblFile.PreferredWidth > 375)
@@ -1355,10 +1347,9 @@ namespace GBSClient
 				}
 				openFileDialog = null;
 			}
-			catch (Exception projectError)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(projectError);
-				Exception ex = projectError;
+				ProjectData.SetProjectError(ex);
 				Interaction.MsgBox(ex.Message, MsgBoxStyle.OkOnly, null);
 				ProjectData.ClearProjectError();
 			}
@@ -1373,24 +1364,23 @@ namespace GBSClient
 				GBS_GetResultsClient gBS_GetResultsClient = new GBS_GetResultsClient(basicHttpBinding, this.serviceaddress);
 				// The reply handling matches btnResults_Click: an "http" reply opens in the
 				// browser, and anything else is shown as text.
-				string text = gBS_GetResultsClient.GBS_GetResults(this.AccessToken, this.RunID, 0);
-				if ((Operators.CompareString(text.Substring(0, 4), "http", false) == 0))
+				string reply = gBS_GetResultsClient.GBS_GetResults(this.AccessToken, this.RunID, 0);
+				if ((Operators.CompareString(reply.Substring(0, 4), "http", false) == 0))
 				{
 					Process process = new Process();
 					process.StartInfo.FileName = "iexplore";
-					process.StartInfo.Arguments = text;
+					process.StartInfo.Arguments = reply;
 					process.Start();
 				}
 				else
 				{
-					Interaction.MsgBox(text, MsgBoxStyle.OkOnly, null);
+					Interaction.MsgBox(reply, MsgBoxStyle.OkOnly, null);
 				}
 				gBS_GetResultsClient.Close();
 			}
-			catch (Exception projectError)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(projectError);
-				Exception ex = projectError;
+				ProjectData.SetProjectError(ex);
 				Interaction.MsgBox(ex.Message, MsgBoxStyle.OkOnly, null);
 				ProjectData.ClearProjectError();
 			}
@@ -1410,22 +1400,22 @@ namespace GBSClient
 					BasicHttpBinding basicHttpBinding = new BasicHttpBinding("ClientBinding");
 					this.setProxyWCFBinding(ref basicHttpBinding);
 					GBS_ListRunsClient gBS_ListRunsClient = new GBS_ListRunsClient(basicHttpBinding, this.serviceaddress);
-					string text = gBS_ListRunsClient.GBS_ListRuns(this.AccessToken, this.ProjectID);
+					string reply = gBS_ListRunsClient.GBS_ListRuns(this.AccessToken, this.ProjectID);
 					// A reply starting with "-" is an error. Its first three characters are
 					// removed, and the list is unbound and disabled before the message is shown.
-					if ((Operators.CompareString(text.Substring(0, 1), "-", false) == 0))
+					if ((Operators.CompareString(reply.Substring(0, 1), "-", false) == 0))
 					{
-						text = text.Remove(0, 3);
+						reply = reply.Remove(0, 3);
 						this.lstRuns.DataBindings.Clear();
 						this.lstRuns.Enabled = false;
-						Interaction.MsgBox(text, MsgBoxStyle.Exclamation, null);
+						Interaction.MsgBox(reply, MsgBoxStyle.Exclamation, null);
 					}
-					else if (text.Length > 21)
+					else if (reply.Length > 21)
 					{
-						if ((Operators.CompareString(text.Substring(0, 21), "<?xml version='1.0'?>", false) == 0))
+						if ((Operators.CompareString(reply.Substring(0, 21), "<?xml version='1.0'?>", false) == 0))
 						{
 							this.lstRuns.DataBindings.Clear();
-							this.LoadXmlToDataSet(ref text, ref this.datRunSet);
+							this.LoadXmlToDataSet(ref reply, ref this.datRunSet);
 							this.lstRuns.DataSource = this.datRunSet.Tables[0];
 							this.lstRuns.DisplayMember = "title";
 							this.lstRuns.ValueMember = "id";
@@ -1434,7 +1424,7 @@ namespace GBSClient
 							// RunID and the View Results button.
 							this.lstRuns.SetSelected(0, true);
 						}
-						else if ((Operators.CompareString(text.Substring(0, 17), "<Run id='0' date=", false) == 0))
+						else if ((Operators.CompareString(reply.Substring(0, 17), "<Run id='0' date=", false) == 0))
 						{
 							this.lstRuns.DataSource = null;
 							this.lstRuns.Items.Clear();
@@ -1442,20 +1432,19 @@ namespace GBSClient
 						}
 						else
 						{
-							Interaction.MsgBox(text, MsgBoxStyle.Information, null);
+							Interaction.MsgBox(reply, MsgBoxStyle.Information, null);
 						}
 					}
 					else
 					{
-						Interaction.MsgBox(text, MsgBoxStyle.Information, null);
+						Interaction.MsgBox(reply, MsgBoxStyle.Information, null);
 					}
 					gBS_ListRunsClient.Close();
 				}
 			}
-			catch (Exception projectError)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(projectError);
-				Exception ex = projectError;
+				ProjectData.SetProjectError(ex);
 				Interaction.MsgBox(ex.Message + " Type: " + ex.GetType().ToString(), MsgBoxStyle.OkOnly, null);
 				ProjectData.ClearProjectError();
 			}
@@ -1463,7 +1452,7 @@ namespace GBSClient
 
 		private bool RefreshProjectList()
 		{
-			bool flag = default;
+			bool bListBound = default;
 			try
 			{
 				this.datProjSet = new DataSet();
@@ -1476,58 +1465,57 @@ namespace GBSClient
 					BasicHttpBinding basicHttpBinding = new BasicHttpBinding("ClientBinding");
 					this.setProxyWCFBinding(ref basicHttpBinding);
 					GBS_ListProjectsClient gBS_ListProjectsClient = new GBS_ListProjectsClient(basicHttpBinding, this.serviceaddress);
-					string text = gBS_ListProjectsClient.GBS_ListProjects(this.AccessToken);
+					string reply = gBS_ListProjectsClient.GBS_ListProjects(this.AccessToken);
 					// Every reply to be parsed must be longer than 21 characters, because that is
 					// the length of both prefixes compared below. Shorter replies are shown as
 					// messages.
-					if (text.Length > 21)
+					if (reply.Length > 21)
 					{
-						if ((Operators.CompareString(text.Substring(0, 1), "-", false) == 0))
+						if ((Operators.CompareString(reply.Substring(0, 1), "-", false) == 0))
 						{
-							text = text.Remove(0, 3);
-							Interaction.MsgBox(text, MsgBoxStyle.Exclamation, null);
+							reply = reply.Remove(0, 3);
+							Interaction.MsgBox(reply, MsgBoxStyle.Exclamation, null);
 						}
-						else if ((Operators.CompareString(text.Substring(0, 21), "<?xml version='1.0'?>", false) == 0))
+						else if ((Operators.CompareString(reply.Substring(0, 21), "<?xml version='1.0'?>", false) == 0))
 						{
 							this.cboProject.DataBindings.Clear();
-							this.LoadXmlToDataSet(ref text, ref this.datProjSet);
+							this.LoadXmlToDataSet(ref reply, ref this.datProjSet);
 							this.cboProject.DataSource = this.datProjSet.Tables[0];
 							this.cboProject.DisplayMember = "title";
 							this.cboProject.ValueMember = "id";
 							this.cboProject.Enabled = true;
-							flag = true;
+							bListBound = true;
 						}
-						else if ((Operators.CompareString(text.Substring(0, 21), "<project id='0' date=", false) == 0))
+						else if ((Operators.CompareString(reply.Substring(0, 21), "<project id='0' date=", false) == 0))
 						{
 							this.cboProject.DataBindings.Clear();
-							this.LoadXmlToDataSet(ref text, ref this.datProjSet);
+							this.LoadXmlToDataSet(ref reply, ref this.datProjSet);
 							this.cboProject.DataSource = this.datProjSet.Tables[0];
 							this.cboProject.DisplayMember = "title";
 							this.cboProject.ValueMember = "id";
 							this.cboProject.Enabled = false;
-							flag = true;
+							bListBound = true;
 						}
 						else
 						{
-							Interaction.MsgBox(text, MsgBoxStyle.Information, null);
+							Interaction.MsgBox(reply, MsgBoxStyle.Information, null);
 						}
 					}
 					else
 					{
-						Interaction.MsgBox(text, MsgBoxStyle.Information, null);
+						Interaction.MsgBox(reply, MsgBoxStyle.Information, null);
 					}
 					gBS_ListProjectsClient.Close();
 				}
 			}
-			catch (Exception projectError)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(projectError);
-				Exception ex = projectError;
+				ProjectData.SetProjectError(ex);
 				Interaction.MsgBox(ex.Message, MsgBoxStyle.Information, null);
 				ProjectData.ClearProjectError();
 			}
 			// True only when a list was bound. Callers run SetProjectData only in that case.
-			return flag;
+			return bListBound;
 		}
 
 		public void SetProjectData()
@@ -1536,8 +1524,7 @@ namespace GBSClient
 			{
 				Cursor = Cursors.WaitCursor;
 				this.ProjectID = Conversions.ToInteger(this.cboProject.SelectedValue);
-				DataRow[] array = this.datProjSet.Tables[0].Select("id='" + Conversions.ToString(this.ProjectID) + "'");
-				DataRow dataRow = array[0];
+				DataRow dataRow = this.datProjSet.Tables[0].Select("id='" + Conversions.ToString(this.ProjectID) + "'")[0];
 				// ProjectID 0 is the placeholder project. New runs are disabled and the user is
 				// sent to the site to create a project.
 				if ((this.ProjectID == 0))
@@ -1551,7 +1538,7 @@ namespace GBSClient
 				{
 					// Column 1 of the project row holds the creation date and column 2 holds the
 					// rights string. The column order comes from the service XML.
-					this.lblProjInfo.Text = Conversions.ToString(Operators.ConcatenateObject("Project added: " + Strings.Format(Convert.ToDateTime(RuntimeHelpers.GetObjectValue(dataRow[1])), "MMM d, yyyy") + " | Rights: ", dataRow[2]));
+					this.lblProjInfo.Text = Conversions.ToString(Operators.ConcatenateObject("Project added: " + Strings.Format(Convert.ToDateTime(dataRow[1]), "MMM d, yyyy") + " | Rights: ", dataRow[2]));
 					// Characters 1 to 4 are compared, so the first character of the rights string
 					// is skipped. Rights whose second to fifth characters read "Read" disable new
 					// runs.
@@ -1567,10 +1554,9 @@ namespace GBSClient
 					this.btnRunList.Enabled = true;
 				}
 			}
-			catch (Exception projectError)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(projectError);
-				Exception ex = projectError;
+				ProjectData.SetProjectError(ex);
 				Interaction.MsgBox(ex.Message, MsgBoxStyle.OkOnly, null);
 				ProjectData.ClearProjectError();
 			}
@@ -1604,23 +1590,22 @@ namespace GBSClient
 			try
 			{
 				Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.CurrentUser;
-				Microsoft.Win32.RegistryKey registryKey2 = registryKey.OpenSubKey("SOFTWARE\\Autodesk\\Green Building Studio", true);
-				if (((object)registryKey2 == null))
+				Microsoft.Win32.RegistryKey settingsKey = registryKey.OpenSubKey("SOFTWARE\\Autodesk\\Green Building Studio", true);
+				if ((settingsKey == null))
 				{
 					registryKey.CreateSubKey("SOFTWARE\\Autodesk\\Green Building Studio");
-					registryKey2 = registryKey.OpenSubKey("SOFTWARE\\Autodesk\\Green Building Studio", true);
+					settingsKey = registryKey.OpenSubKey("SOFTWARE\\Autodesk\\Green Building Studio", true);
 				}
 				// use_proxy is stored as a string, default "false", and is parsed by
 				// Conversions.ToBoolean.
-				bool flag = Conversions.ToBoolean(registryKey2.GetValue("use_proxy", "false"));
-				if (flag)
+				if (Conversions.ToBoolean(settingsKey.GetValue("use_proxy", "false")))
 				{
-					string text2 = Conversions.ToString(registryKey2.GetValue("proxyurl", ""));
-					string text3 = Conversions.ToString(registryKey2.GetValue("proxyport", ""));
-					if (text2.Length > 0 & text3.Length > 0)
+					string proxyUrl = Conversions.ToString(settingsKey.GetValue("proxyurl", ""));
+					string proxyPort = Conversions.ToString(settingsKey.GetValue("proxyport", ""));
+					if (proxyUrl.Length > 0 & proxyPort.Length > 0)
 					{
-						this.sProxyAddress = text2;
-						this.sProxyPort = text3;
+						this.sProxyAddress = proxyUrl;
+						this.sProxyPort = proxyPort;
 						this.bUseProxy = true;
 					}
 					else
@@ -1637,10 +1622,9 @@ namespace GBSClient
 					this.bUseProxy = false;
 				}
 			}
-			catch (Exception projectError)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(projectError);
-				Exception ex = projectError;
+				ProjectData.SetProjectError(ex);
 				Interaction.MsgBox(ex.Message + " Type: " + ex.GetType().ToString(), MsgBoxStyle.OkOnly, null);
 				ProjectData.ClearProjectError();
 			}
@@ -1688,9 +1672,9 @@ namespace GBSClient
 							XsltArgumentList xsltArgumentList = new XsltArgumentList();
 							// A checked box passes a partial transparency to the stylesheet, 0.4
 							// or 0.6, while an unchecked box passes "1".
-							xsltArgumentList.AddParam("ExteriorTrans", "", RuntimeHelpers.GetObjectValue(Interaction.IIf(this.chkExterior.Checked, "0.4", "1")));
-							xsltArgumentList.AddParam("InteriorTrans", "", RuntimeHelpers.GetObjectValue(Interaction.IIf(this.chkInterior.Checked, "0.6", "1")));
-							xsltArgumentList.AddParam("UndergroundTrans", "", RuntimeHelpers.GetObjectValue(Interaction.IIf(this.chkUnderground.Checked, "0.4", "1")));
+							xsltArgumentList.AddParam("ExteriorTrans", "", Interaction.IIf(this.chkExterior.Checked, "0.4", "1"));
+							xsltArgumentList.AddParam("InteriorTrans", "", Interaction.IIf(this.chkInterior.Checked, "0.6", "1"));
+							xsltArgumentList.AddParam("UndergroundTrans", "", Interaction.IIf(this.chkUnderground.Checked, "0.4", "1"));
 							xslTransform.Transform(xmlDocument, xsltArgumentList, stream, null);
 							stream.Position = 0L;
 							StreamReader streamReader = new StreamReader(stream);
@@ -1726,10 +1710,9 @@ namespace GBSClient
 					Interaction.MsgBox("The XSLT Stylesheet (" + Application.StartupPath + "\\xml2vrml.xsl) can not be found. It is required for this command to work.", MsgBoxStyle.OkOnly, null);
 				}
 			}
-			catch (Exception projectError)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(projectError);
-				Exception ex = projectError;
+				ProjectData.SetProjectError(ex);
 				Interaction.MsgBox(ex.Message, MsgBoxStyle.OkOnly, null);
 				ProjectData.ClearProjectError();
 			}
@@ -1741,10 +1724,9 @@ namespace GBSClient
 			{
 				this.RefreshRunsList();
 			}
-			catch (Exception projectError)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(projectError);
-				Exception ex = projectError;
+				ProjectData.SetProjectError(ex);
 				Interaction.MsgBox(ex.Message, MsgBoxStyle.OkOnly, null);
 				ProjectData.ClearProjectError();
 			}
@@ -1779,43 +1761,40 @@ namespace GBSClient
 		/// </summary>
 		private double fLengthFactor(string strLengthUnit, string strAreaUnit)
 		{
-			double result;
 			double num = 1.0;
-			string text;
-			if (Operators.CompareString(text = strLengthUnit, "Kilometers", false) == 0)
+			if (Operators.CompareString(strLengthUnit, "Kilometers", false) == 0)
 			{
 				num = 1000.0;
 			}
-			else if (Operators.CompareString(text, "Meters", false) == 0)
+			else if (Operators.CompareString(strLengthUnit, "Meters", false) == 0)
 			{
 				num = 1.0;
 			}
-			else if (Operators.CompareString(text, "Centimeters", false) == 0)
+			else if (Operators.CompareString(strLengthUnit, "Centimeters", false) == 0)
 			{
 				num = 0.01;
 			}
-			else if (Operators.CompareString(text, "Millimeters", false) == 0)
+			else if (Operators.CompareString(strLengthUnit, "Millimeters", false) == 0)
 			{
 				num = 0.001;
 			}
-			else if (Operators.CompareString(text, "Miles", false) == 0)
+			else if (Operators.CompareString(strLengthUnit, "Miles", false) == 0)
 			{
 				num = 1609.344;
 			}
-			else if (Operators.CompareString(text, "Yards", false) == 0)
+			else if (Operators.CompareString(strLengthUnit, "Yards", false) == 0)
 			{
 				num = 0.9144;
 			}
-			else if (Operators.CompareString(text, "Feet", false) == 0)
+			else if (Operators.CompareString(strLengthUnit, "Feet", false) == 0)
 			{
 				num = 0.3048;
 			}
-			else if (Operators.CompareString(text, "Inches", false) == 0)
+			else if (Operators.CompareString(strLengthUnit, "Inches", false) == 0)
 			{
 				num = 0.0254;
 			}
-			result = num;
-			return result;
+			return num;
 		}
 
 		private void btnSurfaces_Click(object sender, EventArgs e)
@@ -1849,14 +1828,14 @@ namespace GBSClient
 							}
 							// The root must carry both a lengthUnit and an areaUnit attribute.
 							// Otherwise the exception is reported by the catch below.
-							string innerText = xmlDocument.DocumentElement.Attributes.GetNamedItem("lengthUnit").InnerText;
-							string innerText2 = xmlDocument.DocumentElement.Attributes.GetNamedItem("areaUnit").InnerText;
-							double num = this.fLengthFactor(innerText, innerText2);
+							string lengthUnit = xmlDocument.DocumentElement.Attributes.GetNamedItem("lengthUnit").InnerText;
+							string areaUnit = xmlDocument.DocumentElement.Attributes.GetNamedItem("areaUnit").InnerText;
+							double lengthFactor = this.fLengthFactor(lengthUnit, areaUnit);
 							XslTransform xslTransform = new XslTransform();
 							xslTransform.Load(Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\")) + "\\results_tech.xsl");
 							Stream stream = new MemoryStream();
 							XsltArgumentList xsltArgumentList = new XsltArgumentList();
-							xsltArgumentList.AddParam("LengthFactor", "", num);
+							xsltArgumentList.AddParam("LengthFactor", "", lengthFactor);
 							xslTransform.Transform(xmlDocument, xsltArgumentList, stream, null);
 							stream.Position = 0L;
 							StreamReader streamReader = new StreamReader(stream);
@@ -1882,10 +1861,9 @@ namespace GBSClient
 					Interaction.MsgBox("The XSLT Stylesheet (" + Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\")) + "\\results_tech.xsl) can not be found. It is required for this command to work.", MsgBoxStyle.OkOnly, null);
 				}
 			}
-			catch (Exception projectError)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(projectError);
-				Exception ex = projectError;
+				ProjectData.SetProjectError(ex);
 				Interaction.MsgBox(ex.Message, MsgBoxStyle.OkOnly, null);
 				ProjectData.ClearProjectError();
 			}
@@ -1926,7 +1904,7 @@ namespace GBSClient
 			// Pressing Enter in the password box signs in, just like the button.
 			if (e.KeyChar == '\r')
 			{
-				this.btnNewUser_Click(RuntimeHelpers.GetObjectValue(sender), e);
+				this.btnNewUser_Click(sender, e);
 			}
 		}
 

@@ -15,7 +15,7 @@ namespace ValvoRio
    public class clsWebService
     {
         const string CLASS_TITLE = "C_WebS";
-        const Int32 CONNET_MILLISECS = 600000;
+        const Int32 TIMEOUT_MILLISECS = 600000;
         #region Variables
         private int iCallingAppID;
         private string m_strMsg;
@@ -106,7 +106,7 @@ namespace ValvoRio
         /// </summary>
         /// <param name="temp"></param>
         /// <returns></returns>
-        private string FormatString(string temp, byte testParemeter)
+        private string FormatString(string temp, byte formatType)
         {
             string temp2 = temp;
             int i = 1;
@@ -116,7 +116,7 @@ namespace ValvoRio
             {
                 if (!String.IsNullOrEmpty(temp))
                 {
-                    switch (testParemeter)
+                    switch (formatType)
                     {
                         case 1:
                             temp2 = temp;
@@ -362,7 +362,7 @@ namespace ValvoRio
                     objOutFile.Close();
                 }
                 UpdatedBaseTables_OSE(strMVP_UserName, strMVP_TakeoffName, strMVP_AccountName, strTakeoffFileName,
-                                   (Int32)iTakeoffID, iMVP_PosID, strDate, bContainsDataYN);
+                                   iTakeoffID, iMVP_PosID, strDate, bContainsDataYN);
                 return true;
             }
             catch (Exception exc)
@@ -488,7 +488,7 @@ namespace ValvoRio
                     objOutFile.Close();
                 }
                 UpdatedBaseTables_QG(strWebAcct_UserName, strWebAcct_AccountName,
-                                        strTakeoffFileName, strWebAcct_TakeoffName, (Int32)iTakeoffID, strDate);
+                                        strTakeoffFileName, strWebAcct_TakeoffName, iTakeoffID, strDate);
                 return true;
             }
             catch (Exception exc)
@@ -676,7 +676,7 @@ namespace ValvoRio
 
                 //Open the Connection with the server from which we need the result
                 objWebService.Url = strURL;
-                mvpPayloadData objResult = new mvpPayloadData();
+                mvpPayloadData objResult;
 
                 objResult = objWebService.DataDbRx(strLoginName, strLoginPswrd);
 
@@ -717,7 +717,7 @@ namespace ValvoRio
 
                 //Open the Connection with the server from which we need the result
                 objWebService.Url = strURL;
-                mvpPayloadData objResult = new mvpPayloadData();
+                mvpPayloadData objResult;
 
                 objResult = objWebService.GroupInfo(strLoginName, strLoginPswrd);
 
@@ -751,7 +751,7 @@ namespace ValvoRio
                 //Open the Connection with the server from which we need the result
                 objWebService.Url = strURL;
 
-                List<lstElvoliasku> listElvoliasku = new List<lstElvoliasku>();
+                List<lstElvoliasku> listElvoliasku;
 
                 listElvoliasku = objWebService.DownloadThirdpartySku(strLoginName, strLoginPswrd).ToList();
 
@@ -821,7 +821,7 @@ namespace ValvoRio
 
                 //Open the Connection with the server from which we need the result
                 objWebService.Url = strURL;
-                mvpPayloadDataRev3 objResult = new mvpPayloadDataRev3();
+                mvpPayloadDataRev3 objResult;
 
                 objResult = objWebService.TakeoffRx_Rev3(strLoginName, strLoginPswrd);
 
@@ -879,7 +879,7 @@ namespace ValvoRio
 
                 //Open the Connection with the server from which we need the result
                 objWebService.Url = strURL;
-                mvpPayloadDataRev3 objResult = new mvpPayloadDataRev3();
+                mvpPayloadDataRev3 objResult;
 
                 objResult = objWebService.TakeoffRx_Rev3(strLoginName, strLoginPswrd);
 
@@ -932,9 +932,9 @@ namespace ValvoRio
 
                 //Open the Connection with the server from which we need the result
                 objWebService.Url = strURL;
-                objWebService.Timeout = CONNET_MILLISECS;
+                objWebService.Timeout = TIMEOUT_MILLISECS;
 
-                mvpPayloadData objResult = new mvpPayloadData();
+                mvpPayloadData objResult;
 
                 if (iMode == 1)
                 {
@@ -974,10 +974,10 @@ namespace ValvoRio
 
                 //Open the Connection with the server from which we need the result
                 objWebService.Url = strURL;
-                objWebService.Timeout = CONNET_MILLISECS;
+                objWebService.Timeout = TIMEOUT_MILLISECS;
 
 
-                mvpPayloadData objResult = new mvpPayloadData();
+                mvpPayloadData objResult;
 
                 objResult = objWebService.TakeoffTx_Rev2(strLoginName, strLoginPswrd, strTakeoffName, iTakeoffID, iMode, strData);
 
@@ -1008,7 +1008,7 @@ namespace ValvoRio
 
                 //Open the Connection with the server from which we need the result
                 objWebService.Url = strURL;
-                mvpPayloadData objResult = new mvpPayloadData();
+                mvpPayloadData objResult;
 
                 objResult = objWebService.ValidateLogin(strLoginName, strLoginPswrd);
 
