@@ -286,8 +286,8 @@ namespace GBSClient
 			get { return _btnLogin; }
 			set
 			{
-				// The Sign In button is wired to btnNewUser_Click.
-				EventHandler value2 = new EventHandler(this.btnNewUser_Click);
+				// The Sign In button is wired to btnLogin_Click.
+				EventHandler value2 = new EventHandler(this.btnLogin_Click);
 				Button button = this._btnLogin;
 				if (button != null)
 				{
@@ -1093,7 +1093,7 @@ namespace GBSClient
 			}
 		}
 
-		private void btnNewUser_Click(object sender, EventArgs e)
+		private void btnLogin_Click(object sender, EventArgs e)
 		{
 			string reply;
 			try
@@ -1904,7 +1904,7 @@ namespace GBSClient
 			// Pressing Enter in the password box signs in, just like the button.
 			if (e.KeyChar == '\r')
 			{
-				this.btnNewUser_Click(sender, e);
+				this.btnLogin_Click(sender, e);
 			}
 		}
 

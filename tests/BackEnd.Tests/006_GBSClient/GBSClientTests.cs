@@ -76,7 +76,7 @@ namespace BackEnd.Tests.GBS
 		{
 			d.Set("txtUsername.Text", "ann");
 			d.Set("txtPassword.Text", sPassword);
-			return d.Invoke("btnNewUser_Click");
+			return d.Invoke("btnLogin_Click");
 		}
 
 		private string LastBrowserUrl()
