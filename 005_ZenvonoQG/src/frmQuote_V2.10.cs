@@ -22,15 +22,15 @@ namespace Zenvono.QG
             int UserSkuDatabaseField = 0;
             int UserDescriptionDatabaseField = 0;
             double dbl_DefaultCost = 0;
-            double dbl_PriceLevel = 0;
-            double dbl_Margin = 0;
-            double dbl_UnitConversionFactor = 0;
+            double dbl_RCost = 0;
+            double dbl_MCost = 0;
+            double dbl_Retail = 0;
             double dbl_ConvMultiplier = 0;
             double dbl_LPakConvMultiplier = 0;
             double dbl_LX14 = 0;
             double dbl_Extension = 0;
-            double dbl_BaseCost = 0;
-            double dbl_Multiplier = 0;
+            double dbl_Margin = 0;
+            double dbl_Markup = 0;
             string strXSku2 = "";
             string strXDescription2 = "";
             string strTable = "";
@@ -108,16 +108,16 @@ namespace Zenvono.QG
 
                 foreach (DataRow foundRow in foundRows)
                 {
-                    double dbl_LX10 = (double)foundRow[8];
-                    string strCategoryId = foundRow[7].ToString();
+                    double dbl_Qty = (double)foundRow[8];
+                    string strUnit = foundRow[7].ToString();
 
                     foundRow[1] = strXSku2;
                     foundRow[2] = strXDescription2;
                     foundRow[3] = dbl_DefaultCost;
-                    foundRow[4] = dbl_BaseCost;
-                    foundRow[5] = dbl_Multiplier;
-                    foundRow[6] = dbl_UnitConversionFactor;
-                    foundRow[7] = strCategoryId;
+                    foundRow[4] = dbl_Margin;
+                    foundRow[5] = dbl_Markup;
+                    foundRow[6] = dbl_Retail;
+                    foundRow[7] = strUnit;
                     foundRow[9] = 0;
                     foundRow[16] = dbl_ConvMultiplier;
                     foundRow[17] = dbl_LPakConvMultiplier;
@@ -125,11 +125,11 @@ namespace Zenvono.QG
                     foundRow[19] = dbl_Extension;
                     foundRow[20] = "C"; // Category
                     foundRow[41] = true; // indicates record was mapped
-                    foundRow[57] = dbl_PriceLevel;
-                    foundRow[58] = dbl_Margin;
+                    foundRow[57] = dbl_RCost;
+                    foundRow[58] = dbl_MCost;
                     foundRow[59] = 1;
-                    foundRow[60] = strCategoryId;
-                    foundRow[61] = dbl_LX10;
+                    foundRow[60] = strUnit;
+                    foundRow[61] = dbl_Qty;
                 }
 
                 clsDB_SQL dbSql = new clsDB_SQL();

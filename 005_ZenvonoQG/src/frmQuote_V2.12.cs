@@ -16,13 +16,13 @@ namespace Zenvono.QG
     {
         public void SetGrid_POC1(byte iMode)
         {
-            // X counts the steps reached so far, so the error message can name the step that
+            // iStep counts the steps reached so far, so the error message can name the step that
             // failed.
-            int X = 1;
+            int iStep = 1;
             try
             {
                 clsDB_SQL objDB = new clsDB_SQL();
-                X++;
+                iStep++;
                 // Create new tblGridColumns if it doesn't exist
                 if (objDS.Tables["tblGridColumns"] == null)
                 {
@@ -39,10 +39,10 @@ namespace Zenvono.QG
                     strSQL += " ORDER BY ModeID ASC";
                     if ( !objDB.PopulateTable(strSQL, "tblGridColumns", objDS) )
                     {
-                        objMisc.displayMessage("Error on Process " + X.ToString(), "F_Quote:SG", true, true);
+                        objMisc.displayMessage("Error on Process " + iStep.ToString(), "F_Quote:SG", true, true);
                     }
                 }
-                X++;
+                iStep++;
                 // Grid Prep
                 if (c1GridOrder.Splits.Count > 1)
                 {
@@ -87,7 +87,7 @@ namespace Zenvono.QG
                 c1GridOrder.Splits[0].DisplayColumns["SFL"].Visible = false;
                 c1GridOrder.Splits[0].DisplayColumns["Wt"].Visible = false;
                 c1GridOrder.Splits[0].DisplayColumns["Style"].Visible = false;
-                X++;
+                iStep++;
                 // Only layout rows for this mode are applied; a mode with no stored rows leaves
                 // every listed column hidden.
                 strExpr = ("ModeID = " + iMode);
@@ -110,34 +110,34 @@ namespace Zenvono.QG
             }
             catch (Exception E)
             {
-                // The post-increment adds one to X after the number has been read, so the step
+                // The post-increment adds one to iStep after the number has been read, so the step
                 // number shown is still the one that failed.
-                strMsg = E.Message + "\nError on Process #" + X++;
+                strMsg = E.Message + "\nError on Process #" + iStep++;
                 objMisc.displayMessage(strMsg, "F_Quote:SG", true, true);
             }
         }
 
         public void setRecordNavControls()
         {
-            string temp1 = "";
-            string temp2 = "";
+            string strRecordNo = "";
+            string strRecordCount = "";
             try
             {
                 // A missing or empty order table shows "Record 0 of 0" instead of reading the
                 // grid's row position.
                 if (objQuote.dsQuote.Tables["tblOrder"] == null || objQuote.dsQuote.Tables["tblOrder"].Rows.Count == 0)
                 {
-                    temp1 = "0";
-                    temp2 = "0";
+                    strRecordNo = "0";
+                    strRecordCount = "0";
                 }
                 else
                 {
                     // The grid row is counted from zero, so it is shown plus one. For example, row
                     // 0 of 5 rows reads "Record 1 of 5".
-                    temp1 = (c1GridOrder.Row + 1).ToString();
-                    temp2 = objQuote.dsQuote.Tables["tblOrder"].Rows.Count.ToString();
+                    strRecordNo = (c1GridOrder.Row + 1).ToString();
+                    strRecordCount = objQuote.dsQuote.Tables["tblOrder"].Rows.Count.ToString();
                 }
-                panel3.Text = "Record " + temp1 + " of " + temp2;
+                panel3.Text = "Record " + strRecordNo + " of " + strRecordCount;
             }
             catch (Exception nav)
             {

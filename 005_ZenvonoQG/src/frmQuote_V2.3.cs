@@ -512,11 +512,11 @@ namespace Zenvono.QG
         {
           // A row whose column 22 is true and whose column 52 reads "Associated Product" blocks an
           // insert at this position.
-          bool blah2 = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[currentGridRow - 1][22].ToString());
-          if (blah2)
+          bool blnCommentRecordYN = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[currentGridRow - 1][22].ToString());
+          if (blnCommentRecordYN)
           {
-            string strTemp2 = objQuote.dsQuote.Tables["tblOrder"].Rows[currentGridRow - 1][52].ToString();
-            if (strTemp2 == "Associated Product")
+            string strCommentType = objQuote.dsQuote.Tables["tblOrder"].Rows[currentGridRow - 1][52].ToString();
+            if (strCommentType == "Associated Product")
             {
               strMsg = "A New Product cannot be added to the current row.";
               strMsg += "\n(current Product has an Associated Comment assigned";
@@ -578,11 +578,11 @@ namespace Zenvono.QG
         }
         if (currentGridRow > 1)
         {
-          bool blah2 = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[currentGridRow - 1][22].ToString());
-          if (blah2)
+          bool blnCommentRecordYN = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[currentGridRow - 1][22].ToString());
+          if (blnCommentRecordYN)
           {
-            string strTemp2 = objQuote.dsQuote.Tables["tblOrder"].Rows[currentGridRow - 1][52].ToString();
-            if (strTemp2 == "Associated Product")
+            string strCommentType = objQuote.dsQuote.Tables["tblOrder"].Rows[currentGridRow - 1][52].ToString();
+            if (strCommentType == "Associated Product")
             {
               strMsg = "A New Product cannot be added to the current row.";
               strMsg += "\n(current Product has an Associated Comment assigned";
@@ -649,16 +649,16 @@ namespace Zenvono.QG
         if (iGridRow == objQuote.dsQuote.Tables["tblOrder"].Rows.Count - 1) { bLastRecord = true; }
 
         serialize_tblOrder();
-        // Comment rows (column 25) and disabled rows (column 26) are left out; the ids passed on
-        // come from column 51.
+        // Disabled rows (column 25) and locked rows (column 26) are left out; the UniqueIDs passed
+        // on come from column 51.
         foreach (int iRow in c1GridOrder.SelectedRows)
         {
-          bool blahCommentYN = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[iRow][25].ToString());
-          bool blahDisabled = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[iRow][26].ToString());
-          int blahParentRecordID = (int)objQuote.dsQuote.Tables["tblOrder"].Rows[iRow][51];
-          if (!blahCommentYN && !blahDisabled)
+          bool blnDisabledYN = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[iRow][25].ToString());
+          bool blnLockedYN = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[iRow][26].ToString());
+          int iUniqueID = (int)objQuote.dsQuote.Tables["tblOrder"].Rows[iRow][51];
+          if (!blnDisabledYN && !blnLockedYN)
           {
-            myList.Add(blahParentRecordID);
+            myList.Add(iUniqueID);
           }
         }
 
@@ -700,10 +700,10 @@ namespace Zenvono.QG
     private void mnuSubstitute_Click(object sender, System.EventArgs e)
     {
       bool bUsingStockedSkuYN = false;
-      int iDataRow = 0;
+      int iRecordID = 0;
       string strSTOCKED_SKU = "";
       string strOld_Sku = "", strOld_UM = "", strOld_Desc = "";
-      double dOldOrderQty = (double)0;
+      double dOldCost = (double)0;
       ArrayList myListKeys = new ArrayList();
 
       try
@@ -722,18 +722,17 @@ namespace Zenvono.QG
         }
 
         // Column 22 marks comment records, which cannot be substituted.
-        bool blah3 = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][22].ToString());
-        if (blah3)
+        bool blnCommentRecordYN = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][22].ToString());
+        if (blnCommentRecordYN)
         {
           strMsg = "Cannot substitute Comment records.\nOperation Cancelled !";
           MessageBox.Show(strMsg, "Substitute Product", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
           return;
         }
 
-        // Despite its name, this flag reads column 25 and is reported to the user as the disabled
-        // state.
-        bool blahCommentYN = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][25].ToString());
-        if (blahCommentYN)
+        // Column 25 is the disabled flag.
+        bool blnDisabledYN = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][25].ToString());
+        if (blnDisabledYN)
         {
           strMsg = "Cannot substitute Disabled records.";
           strMsg += "\nEnable record then substitute it for another Product.";
@@ -745,10 +744,10 @@ namespace Zenvono.QG
         strOld_Sku = objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][1].ToString();
         strOld_Desc = objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][2].ToString();
         strOld_UM = objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][7].ToString();
-        dOldOrderQty = (double)objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][3];
+        dOldCost = (double)objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][3];
 
         frmProductSelect objPS = new frmProductSelect(strOld_Sku, strOld_Desc, strOld_UM,
-            dOldOrderQty);
+            dOldCost);
         objPS.ShowDialog();
         bUsingStockedSkuYN = objPS.UsingStockedSkuYN;
         myListKeys = objPS.objAL;
@@ -775,17 +774,17 @@ namespace Zenvono.QG
 
         // Read after serialize_tblOrder, from the same grid row that was checked above.
         strSTOCKED_SKU = objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][1].ToString();
-        iDataRow = (int)objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][23];
+        iRecordID = (int)objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][23];
 
         // The fifth argument is true for the current record only and false for every record with
         // the same Sku.
         if (myDlgResult == DialogResult.No)
         {
-          substituteProduct(c1GridOrder.Row, iDataRow, strSTOCKED_SKU, myListKeys, false, bUsingStockedSkuYN);
+          substituteProduct(c1GridOrder.Row, iRecordID, strSTOCKED_SKU, myListKeys, false, bUsingStockedSkuYN);
         }
         else
         {
-          substituteProduct(c1GridOrder.Row, iDataRow, strSTOCKED_SKU, myListKeys, true, bUsingStockedSkuYN);
+          substituteProduct(c1GridOrder.Row, iRecordID, strSTOCKED_SKU, myListKeys, true, bUsingStockedSkuYN);
         }
         objQuote.UpdateShippingQty();
         c1GridOrder.SelectedRows.Clear();
@@ -799,10 +798,10 @@ namespace Zenvono.QG
     private void mnuMap_Click(object sender, System.EventArgs e)
     {
       int iKey = 0;
-      int iRowType = 0;
+      int iCostCol = 0;
       // 8 is the value passed on for a non-stock row.
       int iDataRow = 8;  // default = non-stock
-      double dOldOrderQty = 0;
+      double dOldXQty = 0;
       int iSelectedRow = 0;
 
       string strNEW_SKU = "", strNew_UM = "";
@@ -835,8 +834,8 @@ namespace Zenvono.QG
           strOld_Desc = objQuote.dsQuote.Tables["tblOrder"].Rows[iRow][2].ToString();
           strOld_UM = objQuote.dsQuote.Tables["tblOrder"].Rows[iRow][7].ToString();
           iKey = (int)objQuote.dsQuote.Tables["tblOrder"].Rows[iRow][51];
-          dOldOrderQty = (double)objQuote.dsQuote.Tables["tblOrder"].Rows[iRow][56];
-          iRowType = (int)objQuote.dsQuote.Tables["tblOrder"].Rows[iRow][59];
+          dOldXQty = (double)objQuote.dsQuote.Tables["tblOrder"].Rows[iRow][56];
+          iCostCol = (int)objQuote.dsQuote.Tables["tblOrder"].Rows[iRow][59];
           iSelectedRow = iRow;
         }
 
@@ -910,7 +909,7 @@ namespace Zenvono.QG
           {
             // OK to Map selected record's Sku with New Sku 
             strInput = objMisc.format_string(strNEW_SKU, 1);
-            objQuote.UpdateRecordNewSku("Sku = '" + strInput + "'", iSelectedRow, dOldOrderQty);
+            objQuote.UpdateRecordNewSku("Sku = '" + strInput + "'", iSelectedRow, dOldXQty);
 
             MapSameQuoteRecords(strOld_Sku, strNEW_SKU);
 
@@ -929,9 +928,9 @@ namespace Zenvono.QG
               if (objUMC.CONVERT(true, strOld_Key, strNEW_SKU, strTemp, strOld_UM, strNew_UM))
               {
                 // Sets the sell UM to the new stock UM, recalculates the quantity in column 61
-                // from the old order quantity, and sets column 62 so the quantity popup is shown.
+                // from the old xQty, and sets column 62 so the quantity popup is shown.
                 objQuote.dsQuote.Tables["tblOrder"].Rows[iSelectedRow][60] = strNew_UM;  // Replace "Sell UM" with "Stock UM"
-                objQuote.dsQuote.Tables["tblOrder"].Rows[iSelectedRow][61] = objQuote.RECALCULATE_PQTY(strNEW_SKU, strOld_Key, dOldOrderQty);
+                objQuote.dsQuote.Tables["tblOrder"].Rows[iSelectedRow][61] = objQuote.RECALCULATE_PQTY(strNEW_SKU, strOld_Key, dOldXQty);
                 objQuote.dsQuote.Tables["tblOrder"].Rows[iSelectedRow][62] = true;  // display QOP Popup Yes/No messagebox
                 objQuote.RECALCULATE_PQTY_PRICES(iKey);
                 bRECALC_PRICING = true;
@@ -939,7 +938,7 @@ namespace Zenvono.QG
             }
             else
             {
-              objQuote.UpdateRecordPricing(iKey, iDataRow, iRowType, dOldOrderQty);
+              objQuote.UpdateRecordPricing(iKey, iDataRow, iCostCol, dOldXQty);
             }//---- END "Sell UM" and "Stock UM" compare
 
             // Runs again after the unit handling, so other rows with the old Sku are mapped after

@@ -19,7 +19,7 @@ namespace Zenvono.QG
         /// </summary>
         private void mnuUnMap_Click(object sender, System.EventArgs e)
         {
-            string UID = "";
+            string Project = "";
             string Sku = "";
             
             try
@@ -77,15 +77,15 @@ namespace Zenvono.QG
                 //---------------
                 foreach (Int32 i in c1GridOrder.SelectedRows)
                 {
-                    UID = objQuote.dsQuote.Tables["tblOrder"].Rows[i][0].ToString();
+                    Project = objQuote.dsQuote.Tables["tblOrder"].Rows[i][0].ToString();
                     Sku = objQuote.dsQuote.Tables["tblOrder"].Rows[i][1].ToString();
                 }
                 
-                // A row with a blank UID or Sku is not passed on to be un-mapped, but the totals
+                // A row with a blank Project or Sku is not passed on to be un-mapped, but the totals
                 // and nav controls below are still refreshed.
-                if (!string.IsNullOrEmpty(Sku) && !string.IsNullOrEmpty(UID))
+                if (!string.IsNullOrEmpty(Sku) && !string.IsNullOrEmpty(Project))
                 {
-                    UnMapQuoteRecords(Sku, UID);
+                    UnMapQuoteRecords(Sku, Project);
                 }
 
                 c1GridOrder.SelectedRows.Clear();
@@ -314,8 +314,8 @@ namespace Zenvono.QG
 
         #region c1GridOrder-->Change Mfg ContextMenu
         /// <summary>
-        /// Same rules as the category change, written to column 30; the local Mnf holds the lock
-        /// flag from column 26.
+        /// Same rules as the category change, written to column 30; LockedYN is the lock flag from
+        /// column 26.
         /// </summary>
         private void mnuMfg_Click(object sender, System.EventArgs e)
         {
@@ -346,13 +346,13 @@ namespace Zenvono.QG
                 }
 
                 serialize_tblOrder();
-                bool DisableYN, Mnf;
+                bool DisableYN, LockedYN;
                 // change the data
                 foreach (Int32 i in c1GridOrder.SelectedRows)
                 {
                     DisableYN = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[i][25].ToString());
-                    Mnf = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[i][26].ToString());
-                    if (!DisableYN && !Mnf)
+                    LockedYN = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[i][26].ToString());
+                    if (!DisableYN && !LockedYN)
                         objQuote.dsQuote.Tables["tblOrder"].Rows[i][30] = choice;
                 }
                 rebindGrid();
@@ -400,16 +400,16 @@ namespace Zenvono.QG
 
                 serialize_tblOrder();
                 string CPhase;
-                bool DisableYN, Mnf;
+                bool DisableYN, LockedYN;
                 // change the data
                 foreach (Int32 i in c1GridOrder.SelectedRows)
                 {
                     CPhase = objQuote.dsQuote.Tables["tblOrder"].Rows[i][21].ToString();
                     DisableYN = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[i][25].ToString());
-                    Mnf = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[i][26].ToString());
+                    LockedYN = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[i][26].ToString());
                     // The metal test reads the row's current CPhase, so a row moved into
                     // POSTFRAME-METAL by this action is skipped by later CPhase and usage changes.
-                    if (!DisableYN && !Mnf && CPhase.ToUpper() != "POSTFRAME-METAL") // skip metal category
+                    if (!DisableYN && !LockedYN && CPhase.ToUpper() != "POSTFRAME-METAL") // skip metal category
                         objQuote.dsQuote.Tables["tblOrder"].Rows[i][21] = choice;
                 }
 
@@ -454,15 +454,15 @@ namespace Zenvono.QG
                 serialize_tblOrder();
 
                 string CPhase;
-                bool DisableYN, Mnf;
+                bool DisableYN, LockedYN;
 
                 // change the data
                 foreach (Int32 i in c1GridOrder.SelectedRows)
                 {
                     CPhase = objQuote.dsQuote.Tables["tblOrder"].Rows[i][21].ToString();
                     DisableYN = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[i][25].ToString());
-                    Mnf = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[i][26].ToString());
-                    if (!DisableYN && !Mnf && CPhase.ToUpper() != "POSTFRAME-METAL") // skip metal category
+                    LockedYN = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[i][26].ToString());
+                    if (!DisableYN && !LockedYN && CPhase.ToUpper() != "POSTFRAME-METAL") // skip metal category
                         objQuote.dsQuote.Tables["tblOrder"].Rows[i][48] = strRetVal;
                 }
 
@@ -618,7 +618,7 @@ namespace Zenvono.QG
                 serialize_tblOrder();
 
                 //7-24-05
-                bool noCostYN;
+                bool CommentYN;
                 bool DisableYN;
                 bool LockedYN;
 
@@ -626,10 +626,10 @@ namespace Zenvono.QG
                 string strSku;
                 foreach (Int32 i in c1GridOrder.SelectedRows)
                 {
-                    // Column 22 marks no-cost rows; those keep their retail price along with
+                    // Column 22 marks comment rows; those keep their retail price along with
                     // disabled and locked rows.
-                    noCostYN = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[i][22].ToString());
-                    if (!noCostYN)
+                    CommentYN = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[i][22].ToString());
+                    if (!CommentYN)
                     {
                         DisableYN = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[i][25].ToString());
                         LockedYN = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[i][26].ToString());
@@ -1107,7 +1107,7 @@ namespace Zenvono.QG
         private void c1GridOrder_BeforeColEdit(object sender, C1.Win.C1TrueDBGrid.BeforeColEditEventArgs e)
         {
             bool isMappedSkuYN = false;
-            string strMappingUID = "";
+            string strSourceApp = "";
             string strSku = "";
             string strTblName = "tblOrder";
             //
@@ -1122,9 +1122,9 @@ namespace Zenvono.QG
 
                 // check sku info against the mapping table
                 // ------------------------------------------
-                // get the current row's mapping uid
-                strMappingUID = objQuote.dsQuote.Tables[strTblName].Rows[c1GridOrder.Row][0].ToString();
-                // Columns 0 and 1 of tblOrder hold the mapping UID and the Sku; the rest of this
+                // get the current row's source app
+                strSourceApp = objQuote.dsQuote.Tables[strTblName].Rows[c1GridOrder.Row][0].ToString();
+                // Columns 0 and 1 of tblOrder hold the source app and the Sku; the rest of this
                 // file relies on the same layout.
                 strSku = objQuote.dsQuote.Tables[strTblName].Rows[c1GridOrder.Row][1].ToString();
                 // The Sku is normalized before the lookup so it matches the form used when testing
@@ -1133,7 +1133,7 @@ namespace Zenvono.QG
 
                 // 04-21-09
                 // Do not allow editing of skus that have mapping content
-                isMappedSkuYN = objQuote.TestForMappedSku(strSku, strMappingUID);
+                isMappedSkuYN = objQuote.TestForMappedSku(strSku, strSourceApp);
                 // For mapped records only Sku and Description are blocked; the pricing checks
                 // below still run and can also cancel the same edit.
                 if (isMappedSkuYN)

@@ -15,20 +15,20 @@ namespace Zenvono.QG
 		private void c1GridOrder_BeforeColUpdate(object sender, 
             C1.Win.C1TrueDBGrid.BeforeColUpdateEventArgs e)
 		{
-            int iOptsUOM = 0;
+            int iQtyMultiplier = 0;
             int iAlterCostID = -1;
 
             double dValue = 0;
             double dRetail = 0;
 
             string strSku = "";
-			string strCAT = "";
+			string strUnit = "";
             string strOldValue = "";
             string strNewValue = "";
             string strDescription = "";
-            string strQuoteType = "";
+            string strProject = "";
             string strWorkUC = "";
-            string strCetegory = "";
+            string strCPhase = "";
 
             System.Collections.ArrayList arCostChgRecords = new System.Collections.ArrayList();
 
@@ -52,27 +52,27 @@ namespace Zenvono.QG
 
                 // Every read and write below uses c1GridOrder.Row as an index into tblOrder. This
                 // relies on grid rows and table rows staying in the same order.
-                strQuoteType = objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][0].ToString();//Qtype
+                strProject = objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][0].ToString();//Project
                 strSku = objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][1].ToString();//Sku
                 strDescription = objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][2].ToString();//Descr
                 // Column 3 holds the average cost. The cost branch uses the same number as its
                 // column ID for "AvgCost".
                 double dCostValue = (double)objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][3];
                 dRetail = (double)objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][6];//Retail
-                strCAT = objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][7].ToString();//Unit
+                strUnit = objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][7].ToString();//Unit
                 strWorkUC = objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][10].ToString();//Utility Code
-                strCetegory = objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][21].ToString();//Cat
+                strCPhase = objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][21].ToString();//CPhase
                 // Flag columns are read as text and parsed with Convert.ToBoolean, so they must
                 // hold "True" or "False". Any other text throws and ends up in the catch below.
-                bool bStockItemYN = 
+                bool bCommentRecordYN = 
                     System.Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][22].ToString());
                 bool bProductDisabledYN = 
                     System.Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][25].ToString());
                 bool bProductLockedYN = 
                     System.Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][26].ToString());
-                string strLPakSku = objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][48].ToString();
-                int iQMultiple = (int)objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][51];
-                double dAverageCost = (double)objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][56];
+                string strUsage = objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][48].ToString();
+                int iUniqueID = (int)objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][51];
+                double dXQty = (double)objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][56];
                 double dRCost = (double)objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][57];
                 double dMCost = (double)objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][58];
                 int iPriceRef = (int)objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][59];//PriceRef
@@ -130,9 +130,9 @@ namespace Zenvono.QG
 				{
                     //#Sku
                     case "Sku":
-                        // Stock-item rows keep their Sku; the cell is put back and the later
+                        // Comment rows keep their Sku; the cell is put back and the later
                         // refresh still runs.
-                        if (bStockItemYN)
+                        if (bCommentRecordYN)
                         {
                             e.Cancel = false;
                             c1GridOrder.Columns["Sku"].Value = e.OldValue;
@@ -154,7 +154,7 @@ namespace Zenvono.QG
                             serialize_tblOrder();
                             objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][1] = strNewValue;
                             objQuote.UpdateRecordNewSku("Sku = '" + strNewSkuValue + "'", 
-                                c1GridOrder.Row, dAverageCost);
+                                c1GridOrder.Row, dXQty);
                             objQuote.QuoteModifiedYN = true;
                             break;
                         }
@@ -163,16 +163,16 @@ namespace Zenvono.QG
                         // not allowed, the edit is rolled back.
                         if (objQuote.testForStockItem("Sku = '" + strNewSkuValue + "'"))
                         {
-                            if (strOldValue.Length > 0 && AllowMapping(strNewValue, strOldValue, strQuoteType))
+                            if (strOldValue.Length > 0 && AllowMapping(strNewValue, strOldValue, strProject))
                             {
                                 // If MapToUserSku returns false, the row is left unchanged apart
                                 // from the cell edit, and the totals are still refreshed.
-                                if (!objData.MapToUserSku(strOldValue, strNewValue, strSkuDescription, strQuoteType, panel1))
+                                if (!objData.MapToUserSku(strOldValue, strNewValue, strSkuDescription, strProject, panel1))
                                 {
                                     break;
                                 }
 
-                                objQuote.UpdateRecordNewSku("Sku = '" + strNewSkuValue + "'", c1GridOrder.Row, dAverageCost);
+                                objQuote.UpdateRecordNewSku("Sku = '" + strNewSkuValue + "'", c1GridOrder.Row, dXQty);
                                 objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][41] = false;
                                 strDescription = ((object)c1GridOrder.Columns["Description"].Value).ToString();
                                 strWorkUC = objData.getStockUnit(strNewValue);
@@ -181,13 +181,13 @@ namespace Zenvono.QG
                                 // Units are converted only when the row's unit differs from the
                                 // stock unit and the conversion succeeds. Only then are columns 60
                                 // to 62 and the quantity prices recalculated.
-                                if (!objUM.COMPARE_UM(strCAT, strWorkUC)
-                                    && objUM.CONVERT(true, strQuoteType, strNewValue, strDescription, strCAT, strWorkUC))
+                                if (!objUM.COMPARE_UM(strUnit, strWorkUC)
+                                    && objUM.CONVERT(true, strProject, strNewValue, strDescription, strUnit, strWorkUC))
                                 {
                                     objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][60] = strWorkUC;
-                                    objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][61] = objQuote.RECALCULATE_PQTY(strNewValue, strQuoteType, dAverageCost);
+                                    objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][61] = objQuote.RECALCULATE_PQTY(strNewValue, strProject, dXQty);
                                     objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][62] = true;
-                                    objQuote.RECALCULATE_PQTY_PRICES(iQMultiple);
+                                    objQuote.RECALCULATE_PQTY_PRICES(iUniqueID);
                                 }
 
                                 // Other rows in this quote that carry the old Sku are remapped as
@@ -210,7 +210,7 @@ namespace Zenvono.QG
                         serialize_tblOrder();
                         objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][1] = strNewValue;
                         objQuote.UpdateRecordNewSku("Sku = '" + strNewSkuValue + "'", 
-                            c1GridOrder.Row, dAverageCost);
+                            c1GridOrder.Row, dXQty);
                         objQuote.QuoteModifiedYN = true;
                         break;
 
@@ -254,8 +254,8 @@ namespace Zenvono.QG
                             break;
                         }
 
-                        // On stock items only the description text changes; no remapping is done.
-                        if (bStockItemYN)
+                        // On comment rows only the description text changes; no remapping is done.
+                        if (bCommentRecordYN)
                         {
                             objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][2] = c1GridOrder.Columns["Description"].Value;
                             objQuote.QuoteModifiedYN = true;
@@ -282,25 +282,25 @@ namespace Zenvono.QG
 
                             // Mapping needs a Sku already on the row. Without one, or when
                             // AllowMapping refuses, the description is rolled back.
-                            if (strFormattedSku.Length > 0 && AllowMapping(strNewSkuNumber, strFormattedSku, strQuoteType))
+                            if (strFormattedSku.Length > 0 && AllowMapping(strNewSkuNumber, strFormattedSku, strProject))
 							{
-                                if (!objData.MapToUserSku(strSku, strUserSku, strOldDescription, strQuoteType, panel1))
+                                if (!objData.MapToUserSku(strSku, strUserSku, strOldDescription, strProject, panel1))
                                 {
                                     break;
                                 }
 
-                                objQuote.UpdateRecordNewSku("Sku = '" + strNewSkuNumber + "'", c1GridOrder.Row, dAverageCost);
+                                objQuote.UpdateRecordNewSku("Sku = '" + strNewSkuNumber + "'", c1GridOrder.Row, dXQty);
                                 objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][41] = false;
                                 strWorkUC = objData.getStockUnit(strUserSku);
 
                                 clsUMconversion objDescUM = new clsUMconversion(objData.dsData);
-                                if (!objDescUM.COMPARE_UM(strCAT, strWorkUC)
-                                    && objDescUM.CONVERT(true, strQuoteType, strUserSku, strDescription, strCAT, strWorkUC))
+                                if (!objDescUM.COMPARE_UM(strUnit, strWorkUC)
+                                    && objDescUM.CONVERT(true, strProject, strUserSku, strDescription, strUnit, strWorkUC))
                                 {
                                     objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][60] = strWorkUC;
-                                    objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][61] = objQuote.RECALCULATE_PQTY(strSku, strQuoteType, dAverageCost);
+                                    objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][61] = objQuote.RECALCULATE_PQTY(strSku, strProject, dXQty);
                                     objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][62] = true;
-                                    objQuote.RECALCULATE_PQTY_PRICES(iQMultiple);
+                                    objQuote.RECALCULATE_PQTY_PRICES(iUniqueID);
                                 }
 
                                 //Mapped from StockFile --> MapToUserSku
@@ -323,8 +323,8 @@ namespace Zenvono.QG
 
 					//#TUnit
 					case "TUnit":
-						// The unit on stock-item rows cannot be edited; the cell is put back.
-						if (bStockItemYN)
+						// The unit on comment rows cannot be edited; the cell is put back.
+						if (bCommentRecordYN)
 						{
 							e.Cancel = false;
 							c1GridOrder.Columns["TUnit"].Value = e.OldValue;
@@ -354,7 +354,7 @@ namespace Zenvono.QG
 					case "AvgCost": case "RCost": case "MCost":
 
                         string strColCaption = c1GridOrder.Columns[e.ColIndex].Caption.ToString(); 
-						if (bStockItemYN)
+						if (bCommentRecordYN)
 						{
 							e.Cancel = false;
                             c1GridOrder.Columns[strColCaption].Value = e.OldValue;
@@ -442,17 +442,17 @@ namespace Zenvono.QG
 							if (dlgRes == DialogResult.No) iOption = 3;
 						}
 											
-						// The list holds QMultiple values, which UpdateRecordPricing takes as its
+						// The list holds UniqueID values, which UpdateRecordPricing takes as its
 						// row key. The current row's key is always added first.
 						if (iOption == 2)
-							arCostChgRecords.Add(iQMultiple);
+							arCostChgRecords.Add(iUniqueID);
 
 						if (iOption == 3)
 						{
-							arCostChgRecords.Add(iQMultiple);
+							arCostChgRecords.Add(iUniqueID);
                             // In takeoff quotes, SLAB items are matched by product name instead of
                             // Sku.
-                            if (strQuoteType.ToUpper() == "ZENVONOTAKEOFF" 
+                            if (strProject.ToUpper() == "ZENVONOTAKEOFF" 
                                 && strWorkUC.ToUpper() == "SLAB")
                             {
                                 strSku = objMisc.format_string(strSku, 1);
@@ -467,18 +467,18 @@ namespace Zenvono.QG
                             foundRows = objQuote.dsQuote.Tables["tblOrder"].Select(strExpr);
                             foreach (DataRow foundRow in foundRows)
                             {
-                                // iQMultiple is reused as a scratch value here, so after this loop
+                                // iUniqueID is reused as a scratch value here, so after this loop
                                 // it no longer holds the current row's key.
-                                iQMultiple = 0;
-                                iQMultiple = (int)foundRow[51];
+                                iUniqueID = 0;
+                                iUniqueID = (int)foundRow[51];
 
                                 int dup = -1;
                                 // IndexOf keeps each key in the list only once. Without this, a
                                 // row found by the search that is also the current row would be
                                 // repriced twice.
-                                dup = (int)arCostChgRecords.IndexOf(iQMultiple);
+                                dup = (int)arCostChgRecords.IndexOf(iUniqueID);
                                 if (dup == -1)
-                                    arCostChgRecords.Add(iQMultiple);
+                                    arCostChgRecords.Add(iUniqueID);
                             }
 						}
 
@@ -505,7 +505,7 @@ namespace Zenvono.QG
 
 					//# Markup
 					case "Markup":
-                        if (bStockItemYN)
+                        if (bCommentRecordYN)
                         {
                             e.Cancel = false;
                             c1GridOrder.Columns["Markup"].Value = e.OldValue;
@@ -525,14 +525,14 @@ namespace Zenvono.QG
                         dValue = System.Convert.ToDouble(((object)c1GridOrder.Columns["Markup"].Value).ToString());
                         // Markup is written through UpdateRecordPricing with column 5, which
                         // recalculates the dependent prices for the row key.
-                        objQuote.UpdateRecordPricing(iQMultiple, 5
+                        objQuote.UpdateRecordPricing(iUniqueID, 5
                                 , iPriceRef, dValue);
 						objQuote.QuoteModifiedYN = true;
 						break;
 
 					//# Margin
 					case "Margin":
-                        if (bStockItemYN)
+                        if (bCommentRecordYN)
                         {
                             e.Cancel = false;
                             c1GridOrder.Columns["Margin"].Value = e.OldValue;
@@ -558,14 +558,14 @@ namespace Zenvono.QG
                             break;
                         }
                         serialize_tblOrder();
-                        objQuote.UpdateRecordPricing(iQMultiple, 4
+                        objQuote.UpdateRecordPricing(iUniqueID, 4
                                 , iPriceRef, dValue);
 						objQuote.QuoteModifiedYN = true;
 						break;
 
 					//# Retail
 					case "Retail":
-                        if (bStockItemYN)
+                        if (bCommentRecordYN)
                         {
                             e.Cancel = false;
                             c1GridOrder.Columns["Retail"].Value = e.OldValue;
@@ -577,13 +577,13 @@ namespace Zenvono.QG
 						// A new retail value goes through UpdateRecordPricing as column 6, so
 						// markup and margin follow it.
 						dValue = System.Convert.ToDouble(((object)c1GridOrder.Columns["Retail"].Value).ToString());
-                        objQuote.UpdateRecordPricing(iQMultiple, 6, iPriceRef, dValue);
+                        objQuote.UpdateRecordPricing(iUniqueID, 6, iPriceRef, dValue);
 					    objQuote.QuoteModifiedYN = true;
                         break;
 
 					//# Qty
 					case "Qty":
-                        if (bStockItemYN)
+                        if (bCommentRecordYN)
                         {
                             e.Cancel = false;
                             c1GridOrder.Columns["Qty"].Value = e.OldValue;
@@ -603,14 +603,14 @@ namespace Zenvono.QG
 						}
 
                         serialize_tblOrder();
-                        objQuote.UpdateRecordPricing(iQMultiple, 8
+                        objQuote.UpdateRecordPricing(iUniqueID, 8
                                 , iPriceRef, dValue);
 						objQuote.QuoteModifiedYN = true;
 						break;
 
 					//# Note
 					case "Note": 
-                        if (bStockItemYN)
+                        if (bCommentRecordYN)
                         {
                             e.Cancel = false;
                             c1GridOrder.Columns["Note"].Value = e.OldValue;
@@ -624,7 +624,7 @@ namespace Zenvono.QG
 
 					//#Taxable for each tax zone
 					case "Tax1":
-                        if (bStockItemYN)
+                        if (bCommentRecordYN)
                         {
                             e.Cancel = false;
                             c1GridOrder.Columns["Tax1"].Value = e.OldValue;
@@ -639,7 +639,7 @@ namespace Zenvono.QG
 						break;
 					
 					case "Tax2":
-                        if (bStockItemYN)
+                        if (bCommentRecordYN)
                         {
                             e.Cancel = false;
                             c1GridOrder.Columns["Tax2"].Value = e.OldValue;
@@ -652,7 +652,7 @@ namespace Zenvono.QG
 						break;
 					
 					case "Tax3":
-                        if (bStockItemYN)
+                        if (bCommentRecordYN)
                         {
                             e.Cancel = false;
                             c1GridOrder.Columns["Tax3"].Value = e.OldValue;
@@ -666,7 +666,7 @@ namespace Zenvono.QG
 
                     //# Usage
 					case "Usage":
-                        if (bStockItemYN)
+                        if (bCommentRecordYN)
                         {
                             e.Cancel = false;
                             c1GridOrder.Columns["Usage"].Value = e.OldValue;
@@ -680,7 +680,7 @@ namespace Zenvono.QG
 
                     //# Discount
 					case "Discount":
-                        if (bStockItemYN)
+                        if (bCommentRecordYN)
                         {
                             e.Cancel = false;
                             c1GridOrder.Columns["Discount"].Value = e.OldValue;
@@ -722,14 +722,14 @@ namespace Zenvono.QG
 						// text is what gets stored in column 50.
 						dValue = System.Convert.ToDouble(((object)c1GridOrder.Columns["Discount"].Value).ToString());
                         iAlterCostID = 50;
-                        objQuote.UpdateRecordPricing(iQMultiple, iAlterCostID
+                        objQuote.UpdateRecordPricing(iUniqueID, iAlterCostID
                                 , iPriceRef, dValue);
 						objQuote.QuoteModifiedYN = true;
 						break;
 
 					//# Q-Multiple
 					case "QMultiple":
-                        if (bStockItemYN)
+                        if (bCommentRecordYN)
                         {
                             e.Cancel = false;
                             c1GridOrder.Columns["QMultiple"].Value = e.OldValue;
@@ -739,18 +739,18 @@ namespace Zenvono.QG
                         serialize_tblOrder();
                         // The new multiple is converted to an integer. Text that is not a whole
                         // number throws and reaches the catch.
-                        iOptsUOM = System.Convert.ToInt32(((object)c1GridOrder.Columns["QMultiple"].Value).ToString());
+                        iQtyMultiplier = System.Convert.ToInt32(((object)c1GridOrder.Columns["QMultiple"].Value).ToString());
                         iAlterCostID = 55;
-                        objQuote.UpdateRecordPricing(iQMultiple, iAlterCostID
-                                , iPriceRef, iOptsUOM);
+                        objQuote.UpdateRecordPricing(iUniqueID, iAlterCostID
+                                , iPriceRef, iQtyMultiplier);
 						objQuote.QuoteModifiedYN = true;
 						break;
 
 					//# List
 					case "List":
-                        // On non-stock rows, edits to List are left in the cell without being
-                        // written to tblOrder.
-                        if (bStockItemYN)
+                        // On comment rows the List edit is put back; on other rows it is left in
+                        // the cell without being written to tblOrder.
+                        if (bCommentRecordYN)
                         {
                             e.Cancel = false;
                             c1GridOrder.Columns["List"].Value = e.OldValue;
@@ -759,7 +759,7 @@ namespace Zenvono.QG
 
 					//# CF
 					case "CF":
-                        if (bStockItemYN)
+                        if (bCommentRecordYN)
                         {
                             e.Cancel = false;
                             c1GridOrder.Columns["CF"].Value = e.OldValue;
@@ -780,8 +780,8 @@ namespace Zenvono.QG
 
                         serialize_tblOrder();
                         iAlterCostID = 64;
-                        objQuote.UpdateRecordPricing(iQMultiple, iAlterCostID
-                                , iPriceRef, iOptsUOM);
+                        objQuote.UpdateRecordPricing(iUniqueID, iAlterCostID
+                                , iPriceRef, iQtyMultiplier);
 						objQuote.QuoteModifiedYN = true;
 						break;
 				}
@@ -792,15 +792,15 @@ namespace Zenvono.QG
 				rebindGrid();
 				GridInEditModeYN = false;
 
-                // Rows in the POSTFRAME-METAL category also update their linked LPak detail
+                // Rows in the POSTFRAME-METAL CPhase also update their linked LPak detail
                 // records.
-                if (strCetegory.ToUpper() == "POSTFRAME-METAL")   
+                if (strCPhase.ToUpper() == "POSTFRAME-METAL")   
                 { objQuote.UpdateLPakDetailRecords(); }
 
-                // Takeoff quotes rebuild their price statement for the row's LPak Sku and
-                // category.
-                if (strQuoteType.ToUpper() == "ZENVONOTAKEOFF")
-                { OSE_UpdatePriceStatement(strLPakSku, strCetegory); }
+                // Takeoff quotes rebuild their price statement for the row's usage and
+                // CPhase.
+                if (strProject.ToUpper() == "ZENVONOTAKEOFF")
+                { OSE_UpdatePriceStatement(strUsage, strCPhase); }
 
 
             }

@@ -37,15 +37,15 @@ namespace Zenvono.QG
           return;
         }
 
-        // Column 22 is the locked flag (it greys the row in FetchCellStyle); a locked row keeps
+        // Column 22 is the comment flag (it greys the row in FetchCellStyle); a comment row keeps
         // its current list and opens no editing.
-        bool lockedYN = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][22].ToString());
-        if (lockedYN)
+        bool commentRecordYN = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][22].ToString());
+        if (commentRecordYN)
           return;
         // Column 25 is the row's disabled flag, shown as discontinued in FetchCellStyle; the list
         // is cleared so no value can be picked until the row is enabled.
-        bool ckDesign = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][25].ToString());
-        if (ckDesign)
+        bool disabledYN = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][25].ToString());
+        if (disabledYN)
         {
           strMsg = "Record has been DISABLED !\nENABLE record to modify.\nOperation Cancelled !";
           objMisc.displayMessage(strMsg, "Select Drop Down option", false, false);
@@ -176,17 +176,17 @@ namespace Zenvono.QG
         if (c1GridOrder.RowCount > objQuote.dsQuote.Tables["tblOrder"].Rows.Count)
           return;
 
-        string mfgLM = objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][0].ToString();
+        string project = objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][0].ToString();
         string sku = objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][1].ToString();
         string desc = objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][2].ToString();
-        string usage = objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][21].ToString();
-        bool lockedYN = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][22].ToString());
-        string sfl = objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][48].ToString();
+        string cPhase = objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][21].ToString();
+        bool commentRecordYN = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][22].ToString());
+        string usage = objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][48].ToString();
         // Column 51 is cast straight to int, so a null or non-int value there throws and is caught
         // below before any change is made.
-        int sizeUID = (int)objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][51];
+        int uniqueID = (int)objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][51];
 
-        if (lockedYN)
+        if (commentRecordYN)
           return;
 
         int row = c1GridOrder.Row;
@@ -224,24 +224,24 @@ namespace Zenvono.QG
 
             // A conversion that returns false stops the unit change, but the grid is still rebound
             // and the quote marked as modified.
-            if (!objUMconversion.CONVERT(false, mfgLM, sku, desc, uFROM, uTO))
+            if (!objUMconversion.CONVERT(false, project, sku, desc, uFROM, uTO))
               break;
 
             objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][60] = uTO;
 
             // Column 56 is the multiple (xQty); the new PQty in column 61 is worked out from it,
             // and column 62 records that the PQty was recalculated.
-            double list7 = (double)objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][56];
+            double xQty = (double)objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][56];
 
             objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][61] =
-                objQuote.RECALCULATE_PQTY(sku, mfgLM, list7);
+                objQuote.RECALCULATE_PQTY(sku, project, xQty);
             objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][62] = true;
 
             // Order matters: the PQty of this row is written first, then prices follow for the
             // size, then other rows with the same sku and mfg take the new unit.
-            objQuote.RECALCULATE_PQTY_PRICES(sizeUID);
+            objQuote.RECALCULATE_PQTY_PRICES(uniqueID);
 
-            objQuote.RECALCULATE_PVALUES_SAME_SKUS(sku, mfgLM, uTO, sizeUID);
+            objQuote.RECALCULATE_PVALUES_SAME_SKUS(sku, project, uTO, uniqueID);
             displayTotals();
 
             strText = objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][21].ToString();
@@ -310,17 +310,17 @@ namespace Zenvono.QG
 
             //recalculate pricing on selected row, still not saved...
             valueTO = (double)objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][colValueTO];
-            objQuote.UpdateRecordPricing(sizeUID, colValueTO, colCostColTO, valueTO);
+            objQuote.UpdateRecordPricing(uniqueID, colValueTO, colCostColTO, valueTO);
             displayTotals();
 
             break;
         }
 
-        // Only ZENVONOTAKEOFF lines refresh the price statement, using the sfl and usage read
+        // Only ZENVONOTAKEOFF lines refresh the price statement, using the usage and CPhase read
         // before the switch.
-        if (mfgLM.ToUpper() == "ZENVONOTAKEOFF")
+        if (project.ToUpper() == "ZENVONOTAKEOFF")
         {
-          OSE_UpdatePriceStatement(sfl, usage);
+          OSE_UpdatePriceStatement(usage, cPhase);
         }
 
         rebindGrid();
@@ -404,9 +404,9 @@ namespace Zenvono.QG
 
           double multiple = 1d;
           string mCol = "Black";
-          bool graySkuYN = false;
-          bool manualyDiscontinuedYN = false;
-          bool specialYN = false;
+          bool commentRecordYN = false;
+          bool disabledYN = false;
+          bool lockedYN = false;
           bool blueYN = false;
 
           avgCost = (double)objQuote.dsQuote.Tables["tblOrder"].Rows[e.Row][3];
@@ -417,9 +417,9 @@ namespace Zenvono.QG
           total = (double)objQuote.dsQuote.Tables["tblOrder"].Rows[e.Row][9];
 
           mCol = objQuote.dsQuote.Tables["tblOrder"].Rows[e.Row][11].ToString();
-          graySkuYN = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[e.Row][22].ToString());
-          manualyDiscontinuedYN = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[e.Row][25].ToString());
-          specialYN = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[e.Row][26].ToString());
+          commentRecordYN = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[e.Row][22].ToString());
+          disabledYN = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[e.Row][25].ToString());
+          lockedYN = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[e.Row][26].ToString());
           blueYN = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[e.Row][41].ToString());
 
           multiple = (double)objQuote.dsQuote.Tables["tblOrder"].Rows[e.Row][56];
@@ -435,23 +435,23 @@ namespace Zenvono.QG
           switch (c1GridOrder.Columns[e.Col].Caption)
           {
             case "Sku":
-              // Order of checks sets priority: locked grey beats discontinued or special, which
+              // Order of checks sets priority: comment grey beats disabled or locked, which
               // beat blue, which beats the mCol text colour.
-              if (graySkuYN)
+              if (commentRecordYN)
               {
                 e.CellStyle.ForeColor = Color.Gray;
                 e.CellStyle.BackColor = Color.Gray;
               }
-              else if (manualyDiscontinuedYN || specialYN)
+              else if (disabledYN || lockedYN)
               {
-                if (manualyDiscontinuedYN)
+                if (disabledYN)
                 {
                   e.CellStyle.ForeColor = Color.WhiteSmoke;
                   e.CellStyle.BackColor = Color.Goldenrod;
                 }
-                // When a row is both discontinued and special, this runs second, so black wins
+                // When a row is both disabled and locked, this runs second, so black wins
                 // over goldenrod.
-                if (specialYN)
+                if (lockedYN)
                 {
                   e.CellStyle.ForeColor = Color.WhiteSmoke;
                   e.CellStyle.BackColor = Color.Black;
@@ -473,19 +473,19 @@ namespace Zenvono.QG
               break;
 
             case "Description":
-              if (graySkuYN)
+              if (commentRecordYN)
               {
                 e.CellStyle.ForeColor = Color.White;
                 e.CellStyle.BackColor = Color.Gray;
               }
-              else if (manualyDiscontinuedYN || specialYN)
+              else if (disabledYN || lockedYN)
               {
-                if (manualyDiscontinuedYN)
+                if (disabledYN)
                 {
                   e.CellStyle.ForeColor = Color.WhiteSmoke;
                   e.CellStyle.BackColor = Color.Goldenrod;
                 }
-                if (specialYN)
+                if (lockedYN)
                 {
                   e.CellStyle.ForeColor = Color.WhiteSmoke;
                   e.CellStyle.BackColor = Color.Black;
@@ -494,7 +494,7 @@ namespace Zenvono.QG
               break;
 
             case "AvgCost":
-              if (graySkuYN)
+              if (commentRecordYN)
               {
                 e.CellStyle.ForeColor = Color.Gray;
                 e.CellStyle.BackColor = Color.Gray;
@@ -515,7 +515,7 @@ namespace Zenvono.QG
               break;
 
             case "Markup":
-              if (graySkuYN)
+              if (commentRecordYN)
               {
                 e.CellStyle.ForeColor = Color.Gray;
                 e.CellStyle.BackColor = Color.Gray;
@@ -531,7 +531,7 @@ namespace Zenvono.QG
               break;
 
             case "Margin":
-              if (graySkuYN)
+              if (commentRecordYN)
               {
                 e.CellStyle.ForeColor = Color.Gray;
                 e.CellStyle.BackColor = Color.Gray;
@@ -547,7 +547,7 @@ namespace Zenvono.QG
               break;
 
             case "Retail":
-              if (graySkuYN)
+              if (commentRecordYN)
               {
                 e.CellStyle.ForeColor = Color.Gray;
                 e.CellStyle.BackColor = Color.Gray;
@@ -570,7 +570,7 @@ namespace Zenvono.QG
               break;
 
             case "Total":
-              if (graySkuYN)
+              if (commentRecordYN)
               {
                 e.CellStyle.ForeColor = Color.Gray;
                 e.CellStyle.BackColor = Color.Gray;
@@ -583,7 +583,7 @@ namespace Zenvono.QG
               break;
 
             case "Profit":
-              if (graySkuYN)
+              if (commentRecordYN)
               {
                 e.CellStyle.ForeColor = Color.Gray;
                 e.CellStyle.BackColor = Color.Gray;
@@ -594,26 +594,26 @@ namespace Zenvono.QG
 
               else
               {
-                int UID = 3;
-                double test = 0d;
+                int costColumn = 3;
+                double costValue = 0d;
                 // Picks the cost column that matches the row's cost basis in column 59; any other
                 // value keeps column 3, the average cost. A column value of 2 reads 57, for
                 // instance.
                 switch (costCol)
                 {
                   case 1:
-                    UID = 3;
+                    costColumn = 3;
                     break;
                   case 2:
-                    UID = 57;
+                    costColumn = 57;
                     break;
                   case 3:
-                    UID = 58;
+                    costColumn = 58;
                     break;
                 }
-                test = (double)objQuote.dsQuote.Tables["tblOrder"].Rows[e.Row][UID];
+                costValue = (double)objQuote.dsQuote.Tables["tblOrder"].Rows[e.Row][costColumn];
                 double rebate = (double)objQuote.dsQuote.Tables["tblOrder"].Rows[e.Row][50];
-                double profit = objQuote.calculateProfit(pQty, test, retail, rebate);
+                double profit = objQuote.calculateProfit(pQty, costValue, retail, rebate);
 
                 if (profit <= 0d)
                 {
@@ -626,7 +626,7 @@ namespace Zenvono.QG
             case "Tax1":
             case "Tax2":
             case "Tax3":
-              if (graySkuYN)
+              if (commentRecordYN)
               {
                 e.CellStyle.ForeColor = Color.Gray;
                 e.CellStyle.BackColor = Color.Gray;
@@ -641,7 +641,7 @@ namespace Zenvono.QG
               break;
 
             case "RCost":
-              if (graySkuYN)
+              if (commentRecordYN)
               {
                 e.CellStyle.ForeColor = Color.Gray;
                 e.CellStyle.BackColor = Color.Gray;
@@ -662,7 +662,7 @@ namespace Zenvono.QG
               break;
 
             case "MCost":
-              if (graySkuYN)
+              if (commentRecordYN)
               {
                 e.CellStyle.ForeColor = Color.Gray;
                 e.CellStyle.BackColor = Color.Gray;
@@ -683,7 +683,7 @@ namespace Zenvono.QG
               break;
 
             case "CostCol":
-              if (graySkuYN)
+              if (commentRecordYN)
               {
                 e.CellStyle.ForeColor = Color.Gray;
                 e.CellStyle.BackColor = Color.Gray;
@@ -693,7 +693,7 @@ namespace Zenvono.QG
               break;
 
             case "Qty":
-              if (graySkuYN)
+              if (commentRecordYN)
               {
                 e.CellStyle.ForeColor = Color.Gray;
                 e.CellStyle.BackColor = Color.Gray;
@@ -706,7 +706,7 @@ namespace Zenvono.QG
               break;
 
             case "xQty":
-              if (graySkuYN)
+              if (commentRecordYN)
               {
                 e.CellStyle.ForeColor = Color.Gray;
                 e.CellStyle.BackColor = Color.Gray;
@@ -719,7 +719,7 @@ namespace Zenvono.QG
               break;
 
             case "PQty":
-              if (graySkuYN)
+              if (commentRecordYN)
               {
                 e.CellStyle.ForeColor = Color.Gray;
                 e.CellStyle.BackColor = Color.Gray;
@@ -732,7 +732,7 @@ namespace Zenvono.QG
               break;
 
             case "List":
-              if (graySkuYN)
+              if (commentRecordYN)
               {
                 e.CellStyle.ForeColor = Color.Gray;
                 e.CellStyle.BackColor = Color.Gray;
@@ -748,7 +748,7 @@ namespace Zenvono.QG
               break;
 
             case "CF":
-              if (graySkuYN)
+              if (commentRecordYN)
               {
                 e.CellStyle.ForeColor = Color.Gray;
                 e.CellStyle.BackColor = Color.Gray;
@@ -758,7 +758,7 @@ namespace Zenvono.QG
               break;
 
             default:
-              if (graySkuYN)
+              if (commentRecordYN)
               {
                 e.CellStyle.ForeColor = Color.Gray;
                 e.CellStyle.BackColor = Color.Gray;

@@ -19,7 +19,7 @@ namespace Zenvono.QG
         private bool AllowMapping(string strUserSku, string strGridSku, string strProject)
         //---------------------------------------------------------------------------
         {
-            bool X = false;
+            bool bAllowMapping = false;
             string strTable = "";
 
             try
@@ -156,11 +156,11 @@ namespace Zenvono.QG
                     case "20-20 KITCHEN":
                         if (objData.iImportPricingMethod2020 == 3)
                         {
-                            X = true;
+                            bAllowMapping = true;
                         }
                         else
                         {
-                            X = false;
+                            bAllowMapping = false;
                         }
                         break;
                     case "ENVISIONEER":
@@ -170,11 +170,11 @@ namespace Zenvono.QG
                     case "QG":
                     case "QUOTE GENERATOR":
                     case "WEYERHAEUSER":
-                        X = true;
+                        bAllowMapping = true;
                         break;
                     // Projects not listed here can never be mapped.
                     default:
-                        X = false;
+                        bAllowMapping = false;
                         break;
                 }
             }
@@ -182,7 +182,7 @@ namespace Zenvono.QG
             {
                 objMisc.displayMessage(e.Message, "F_Quote:AM", true, true);
             }
-            return X;
+            return bAllowMapping;
         }
 
         /// <summary>
@@ -264,14 +264,14 @@ namespace Zenvono.QG
                 //-- ITERATE GRID - ChangeCost column & update prices
                 //====================================================
                 int iCostCol = 1;
-                int iCostCol1 = 3;
-                double dblMCost = 1;
+                int iCostColIndex = 3;
+                double dblXQty = 1;
                 double dblCost = 0;
-                double dblJobMSRP = 0;
+                double dblBaseCost = 0;
                 double dblRetail = 0;
-                double dblJobDealer = 0;
+                double dblMargin = 0;
                 double dblProductTotal = 0;
-                double dblProdTotalPercent = 0;
+                double dblRetailDiscount = 0;
 
                 string strComment = "";
 
@@ -279,40 +279,40 @@ namespace Zenvono.QG
                 {
                     //-- reset
                     iCostCol = 1;
-                    iCostCol1 = 3;
-                    dblMCost = 1;
+                    iCostColIndex = 3;
+                    dblXQty = 1;
                     dblCost = 0;
-                    dblJobMSRP = 0;
+                    dblBaseCost = 0;
                     dblRetail = 0;
-                    dblJobDealer = 0;
+                    dblMargin = 0;
                     dblProductTotal = 0;
-                    dblProdTotalPercent = 0;
+                    dblRetailDiscount = 0;
                     // Column 59 picks which cost column is the base: 1 reads column 3, 2 reads
                     // column 57, 3 reads column 58; any other value falls back to column 3.
                     iCostCol = (int)foundRows2[59];
                     switch (iCostCol)
                     {
                         case 1:
-                            iCostCol1 = 3;
+                            iCostColIndex = 3;
                             break;
                         case 2:
-                            iCostCol1 = 57;
+                            iCostColIndex = 57;
                             break;
                         case 3:
-                            iCostCol1 = 58;
+                            iCostColIndex = 58;
                             break;
                     }
                               
-                    dblJobMSRP = (double)foundRows2[iCostCol1];
-                    dblJobDealer = (double)foundRows2[4];
-                    dblProdTotalPercent = (double)foundRows2[50];
-                    dblMCost = (double)foundRows2[56];
+                    dblBaseCost = (double)foundRows2[iCostColIndex];
+                    dblMargin = (double)foundRows2[4];
+                    dblRetailDiscount = (double)foundRows2[50];
+                    dblXQty = (double)foundRows2[56];
 
                     // The rate is a percentage, e.g. base 200 with rate 15 gives 200 + 200 * 0.15
                     // = 230.
-                    dblCost = dblJobMSRP + (dblJobMSRP * (dblUpchargeRate / 100));
-                    dblRetail = objQuote.calculateRetail(dblCost, dblJobDealer, true);
-                    dblProductTotal = objQuote.calculateProductTotal(dblMCost, dblRetail, dblProdTotalPercent);
+                    dblCost = dblBaseCost + (dblBaseCost * (dblUpchargeRate / 100));
+                    dblRetail = objQuote.calculateRetail(dblCost, dblMargin, true);
+                    dblProductTotal = objQuote.calculateProductTotal(dblXQty, dblRetail, dblRetailDiscount);
 
                     // The new cost is always written to column 3, whichever column it was read
                     // from, so running this twice compounds the surcharge on rows whose base is
@@ -327,9 +327,9 @@ namespace Zenvono.QG
                     strComment = "Upcharge applied !";
                 }
 
-                // The footer comment takes its sort value from the row at currentGridRow.
-                string strSort = objQuote.dsQuote.Tables[strTable].Rows[currentGridRow][0].ToString();
-                objQuote.CommentAdd(strComment, "Quote Footer", strSort, 0, "", "", "", "None");
+                // The footer comment takes its project from the row at currentGridRow.
+                string strProject = objQuote.dsQuote.Tables[strTable].Rows[currentGridRow][0].ToString();
+                objQuote.CommentAdd(strComment, "Quote Footer", strProject, 0, "", "", "", "None");
 
                 rebindGrid();
                 OSE_UpdatePriceStatementAll();
@@ -344,8 +344,9 @@ namespace Zenvono.QG
         }
 
         /// <summary>
-        /// Copies current cost, retail, product cost and mill cost from tblProducts into matching
-        /// quote rows, skipping comment rows and products whose update flag in column 22 is false.
+        /// Copies current cost, retail, replacement cost and market cost from tblProducts into
+        /// matching quote rows, skipping comment rows and products whose stock-item flag in column
+        /// 22 is false.
         /// </summary>
         private void ApplyCurrentPricing()
         //-------------------------------
@@ -389,8 +390,8 @@ namespace Zenvono.QG
                 string strLog = "Records NOT Updated";
                 string strCheck = "";
 
-                double dblJobMSRP = 0;
-                double dblProdTotalPercent = 0;
+                double dblQty = 0;
+                double dblRetailDiscount = 0;
                 int iCostCol = 1;
 
                 strExpr = "CommentRecordYN = False";
@@ -398,13 +399,13 @@ namespace Zenvono.QG
                 foreach (DataRow QItems in foundRows2)
                 {
                     iCostCol = 1;
-                    dblJobMSRP = 0;
-                    dblProdTotalPercent = 0;
+                    dblQty = 0;
+                    dblRetailDiscount = 0;
                     strCheck = "";
 
                     strCheck = QItems[1].ToString();
-                    dblJobMSRP = (double)QItems[8];
-                    dblProdTotalPercent = (double)QItems[50];
+                    dblQty = (double)QItems[8];
+                    dblRetailDiscount = (double)QItems[50];
                     iCostCol = (int)QItems[59];
 
                     // Quote skus are formatted the same way as in the other lookups before being
@@ -429,48 +430,48 @@ namespace Zenvono.QG
                     //------------------------
                     foreach (DataRow Found3 in foundRows3)
                     {
-                        bool bUpdateRecordYN = true;
+                        bool bStockItemYN = true;
                         double DT_COST = 0;
-                        double DT_FACTORYM = 0;
-                        double DT_DEALERM = 0;
-                        double PR_COST = 0;
-                        double PR_MILL = 0;
+                        double DT_RETAIL = 0;
+                        double DT_BASECOST = 0;
+                        double PR_RCOST = 0;
+                        double PR_MCOST = 0;
 
                         DT_COST = (double)Found3[4];
-                        DT_FACTORYM = (double)Found3[5];
-                        PR_COST = (double)Found3[16];
-                        PR_MILL = (double)Found3[17];
-                        bUpdateRecordYN = System.Convert.ToBoolean(Found3[22].ToString());
+                        DT_RETAIL = (double)Found3[5];
+                        PR_RCOST = (double)Found3[16];
+                        PR_MCOST = (double)Found3[17];
+                        bStockItemYN = System.Convert.ToBoolean(Found3[22].ToString());
 
-                        if (bUpdateRecordYN)
+                        if (bStockItemYN)
                         {
                             QItems[3] = DT_COST;
-                            QItems[6] = DT_FACTORYM;
-                            QItems[57] = PR_COST;
-                            QItems[58] = PR_MILL;
+                            QItems[6] = DT_RETAIL;
+                            QItems[57] = PR_RCOST;
+                            QItems[58] = PR_MCOST;
 
                             // The dealer cost used for margin and markup follows the row's cost
                             // column setting; any value other than 1 to 3 leaves it at 0.
                             switch (iCostCol)
 		                    {
 			                    case 1:
-				                    DT_DEALERM = DT_COST;
+				                    DT_BASECOST = DT_COST;
 				                    break;
 
 			                    case 2:
-				                    DT_DEALERM = PR_COST;
+				                    DT_BASECOST = PR_RCOST;
 				                    break;
 
 			                    case 3:
-				                    DT_DEALERM = PR_MILL;
+				                    DT_BASECOST = PR_MCOST;
 				                    break;
 		                    }
         
-                            QItems[4] = objQuote.calculateMargin(DT_DEALERM, DT_FACTORYM);
-                            QItems[5] = objQuote.calculateMarkup(DT_DEALERM, DT_FACTORYM);
+                            QItems[4] = objQuote.calculateMargin(DT_BASECOST, DT_RETAIL);
+                            QItems[5] = objQuote.calculateMarkup(DT_BASECOST, DT_RETAIL);
                             // The product total reads column 8 of the quote row, not the newly
                             // copied cost.
-                            QItems[9] = objQuote.calculateProductTotal(dblJobMSRP, DT_FACTORYM, dblProdTotalPercent);
+                            QItems[9] = objQuote.calculateProductTotal(dblQty, DT_RETAIL, dblRetailDiscount);
                         }
                     }
                 }
@@ -543,15 +544,15 @@ namespace Zenvono.QG
 				foreach (DataRow FoundRows1 in arrRows)
 				{
 					bool bApplySellFactorValueYES = false;
-					double dblIMSRP = 0.0;
+					double dblCost = 0.0;
 					double dblMillCost = 0.0;
 					double dblIDealer = 0.0;
 					double dblMargin = 0.0;
 					double dblMarkup = 0.0;
-					double dblProductTotal = 0.0;
+					double dblQty = 0.0;
 
 					string strStyleInfo = "";
-					string strBin = "";
+					string strMfgID = "";
 					string strCatalogName = "";
 					string strDesignName = "";
 					//--------------------------
@@ -599,15 +600,15 @@ namespace Zenvono.QG
 						int iCatalogID = 0;
 						double dblFactor = 0.0;
 
-						dblIMSRP  = (double)FoundRows1[3];
+						dblCost  = (double)FoundRows1[3];
 						dblIDealer = (double)FoundRows1[6];
-						dblProductTotal = (double)FoundRows1[8];
+						dblQty = (double)FoundRows1[8];
 
-						strBin = FoundRows1[30].ToString();
+						strMfgID = FoundRows1[30].ToString();
 						dblMillCost = (double)FoundRows1[63];
                         
 						//-- get CatalogID
-						strExpr = "Name = '" + strBin + "'";
+						strExpr = "Name = '" + strMfgID + "'";
 						// An unknown catalog name leaves iCatalogID at 0, so the factor lookups
 						// below search for CatalogID 0.
 						arrRows = objQuote.objData.dsData.Tables["tblCatalogs"].Select(strExpr);
@@ -650,13 +651,13 @@ namespace Zenvono.QG
 							dblIDealer = dblMillCost * dblFactor;
 							FoundRows1[6] = dblIDealer;
 
-							dblMargin = objQuote.calculateMargin(dblIMSRP, dblIDealer);
-							dblMarkup = objQuote.calculateMarkup(dblIMSRP, dblIDealer);
+							dblMargin = objQuote.calculateMargin(dblCost, dblIDealer);
+							dblMarkup = objQuote.calculateMarkup(dblCost, dblIDealer);
 							FoundRows1[4] = dblMargin;
 							FoundRows1[5] = dblMarkup;
 
 							// Column 8 is used here as a multiplier for the product total.
-							FoundRows1[9] = dblIDealer * dblProductTotal;
+							FoundRows1[9] = dblIDealer * dblQty;
 
 							//-- mark the row as one that has the
 							//		Cost Sell Factor applied 
@@ -712,7 +713,7 @@ namespace Zenvono.QG
 
             string strComment = "";
             string strType = "";
-            string strSort = "";
+            string strProject = "";
             string strCategory = "";
             string strCPhase = "";
             string strUsage = "";
@@ -758,12 +759,12 @@ namespace Zenvono.QG
                 switch (strType)
                 {
                     case "Associated Product":
-                        bool bProductYN = false;
-                        bProductYN = System.Convert.ToBoolean(
+                        bool bCommentRecordYN = false;
+                        bCommentRecordYN = System.Convert.ToBoolean(
                             objQuote.dsQuote.Tables[strTable].Rows[iRow][22].ToString());
-                        // Column 22 being true marks a row that is not a product, so an Associated
-                        // Product comment is refused there.
-                        if (bProductYN == true)
+                        // Column 22 marks a comment row, so an Associated Product comment is
+                        // refused there.
+                        if (bCommentRecordYN == true)
                         {
                             strMsg = "An Associated Product Comment can only be associated with";
                             strMsg += "\na Product record. Select a Product record then try again.";
@@ -777,9 +778,9 @@ namespace Zenvono.QG
                         if (objQuote.dsQuote.Tables[strTable].Rows.Count > 0)
                         {
                             // Column 51 links the comment to its product, and column 0 supplies
-                            // the sort position for the insert.
+                            // the project.
                             iProdUID = (int)objQuote.dsQuote.Tables[strTable].Rows[iRow][51];
-                            strSort = objQuote.dsQuote.Tables[strTable].Rows[iRow][0].ToString();
+                            strProject = objQuote.dsQuote.Tables[strTable].Rows[iRow][0].ToString();
                         }
                         break;
 
@@ -787,11 +788,11 @@ namespace Zenvono.QG
                     case "Project Footer":
                         if (objQuote.dsQuote.Tables[strTable].Rows.Count > 0)
                         {
-                            strSort = objQuote.dsQuote.Tables[strTable].Rows[currentGridRow][0].ToString();
+                            strProject = objQuote.dsQuote.Tables[strTable].Rows[currentGridRow][0].ToString();
                         }
                         else
                         {
-                            strSort = "Project 1";
+                            strProject = "Project 1";
                         }
                         break;
 
@@ -847,7 +848,7 @@ namespace Zenvono.QG
                     }
                 }
 
-                objQuote.CommentAdd(strComment, strType, strSort, iProdUID,
+                objQuote.CommentAdd(strComment, strType, strProject, iProdUID,
                     strCategory, strCPhase, strUsage, strSortOrderField);
                 // Sorting by RecordID brings the new row into place before the grid row is
                 // restored to where the user was.
@@ -1009,18 +1010,18 @@ namespace Zenvono.QG
                 //-- if so, do not proceed
                 foreach (int iRow in c1GridOrder.SelectedRows)
                 {
-                    string strProdUID = "";
-                    strProdUID = objQuote.dsQuote.Tables["tblOrder"].Rows[iRow][0].ToString();
+                    string strSourceApp = "";
+                    strSourceApp = objQuote.dsQuote.Tables["tblOrder"].Rows[iRow][0].ToString();
                     strSKU = objQuote.dsQuote.Tables["tblOrder"].Rows[iRow][1].ToString();
 
-                    string strUnformattedSku = objMisc.format_string(strSKU, 1);
-                    bool bStockSkuYES = objQuote.testForStockItem("Sku = '" + strUnformattedSku + "'");
+                    string strFormattedSku = objMisc.format_string(strSKU, 1);
+                    bool bStockSkuYES = objQuote.testForStockItem("Sku = '" + strFormattedSku + "'");
                     if (bStockSkuYES)
                     {
                         bOKtoProceed = false;
                     }
 
-                    if (objQuote.TestForMappedSku(strSKU, strProdUID))
+                    if (objQuote.TestForMappedSku(strSKU, strSourceApp))
                     {
                         bOKtoProceed = false;
                     }

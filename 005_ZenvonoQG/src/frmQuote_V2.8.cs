@@ -264,11 +264,11 @@ namespace Zenvono.QG
             string strUM_Sell = "";
             try
             {
-                string strTestNewSku = objMisc.format_string(strOrgSku, 1);
-                string strTestOrgSku = objMisc.format_string(strNewSku, 1);
+                string strTestOrgSku = objMisc.format_string(strOrgSku, 1);
+                string strTestNewSku = objMisc.format_string(strNewSku, 1);
 
                 // Get info for comparison on matching (QG DB) Sku number
-                strExpr = "Sku = '" + strTestOrgSku + "'";
+                strExpr = "Sku = '" + strTestNewSku + "'";
                 // If several catalogue rows match, the last one wins. If none match, every copied
                 // value stays 0 or "" and is still written to the quote lines.
                 foundRows = objQuote.objData.dsData.Tables["tblProducts"].Select(strExpr);
@@ -289,7 +289,7 @@ namespace Zenvono.QG
                 }
 
                 //Update records in (QG) tblOrder where strOrgSku exists
-                strExpr = "ProductSku = '" + strTestNewSku + "'";
+                strExpr = "ProductSku = '" + strTestOrgSku + "'";
                 foundRows = objQuote.dsQuote.Tables["tblOrder"].Select(strExpr);
                 foreach (DataRow foundRow in foundRows)
                 {

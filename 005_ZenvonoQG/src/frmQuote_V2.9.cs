@@ -727,7 +727,7 @@ namespace Zenvono.QG
 			double subResurCost = 0;
 			double modWeight = 0;
 			double subMatCost = 0;
-			double pQty = 0;
+			double retailDiscount = 0;
 			double modSell = 0;
 			
 			string strNewSku = "";
@@ -828,7 +828,7 @@ namespace Zenvono.QG
 					// even when several records are being replaced.
 					strProjectName = objQuote.dsQuote.Tables["tblOrder"].Rows[iGridRowID][0].ToString();	//ProjectName
 					orgPUM = objQuote.dsQuote.Tables["tblOrder"].Rows[iGridRowID][7].ToString();	//PUM
-					pQty = (double)objQuote.dsQuote.Tables["tblOrder"].Rows[iGridRowID][50];		//PQty
+					retailDiscount = (double)objQuote.dsQuote.Tables["tblOrder"].Rows[iGridRowID][50];		//RetailDiscount
 					sQty = (double)objQuote.dsQuote.Tables["tblOrder"].Rows[iGridRowID][56];		//sQty
 
 					if(arrModRecordIDs.Count == 0)
@@ -872,7 +872,7 @@ namespace Zenvono.QG
 						{
 							modMarkup = objQuote.calculateMarkup(modRetail, modCost);
 							modMargin = objQuote.calculateMargin(modRetail, modCost);
-							modSell = objQuote.calculateProductTotal(subQty, modCost, pQty);
+							modSell = objQuote.calculateProductTotal(subQty, modCost, retailDiscount);
 						}
 
 						strExpr = "RecordID = " + tblOrderRecordID;
@@ -941,7 +941,7 @@ namespace Zenvono.QG
 		private void UpdateRecordPricing(string strColName)
 		{
 			bool ModifySameSkuProducts = false;
-			bool _IntYN = true;
+			bool _DoubleYN = true;
 
 			int _ColNo = 0;
 			int _UniqueID;
@@ -1023,11 +1023,11 @@ namespace Zenvono.QG
 					case "QtyMultiplier":
 						strMsg = "Enter Qty Multiplier value";
 						_ColNo = 55;
-						_IntYN = false;
+						_DoubleYN = false;
 						break;
 				}
 
-				_Value = objMisc.displayNumericDialogbox(strMsg, _IntYN);
+				_Value = objMisc.displayNumericDialogbox(strMsg, _DoubleYN);
 
 				// -1 from the dialog means it was cancelled, so -1 itself can never be entered as
 				// a value.
@@ -1040,19 +1040,19 @@ namespace Zenvono.QG
 				// undone.
 				serialize_tblOrder();
 
-				bool _associatedYN;
-				bool _primaryOnlyYN;
+				bool _disabledYN;
+				bool _lockedYN;
 
 				foreach(int rowNo in c1GridOrder.SelectedRows)
 				{
-					_associatedYN = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[rowNo][25].ToString());
-					_primaryOnlyYN = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[rowNo][26].ToString());
+					_disabledYN = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[rowNo][25].ToString());
+					_lockedYN = Convert.ToBoolean(objQuote.dsQuote.Tables["tblOrder"].Rows[rowNo][26].ToString());
 
 					_UniqueID = ((int)objQuote.dsQuote.Tables["tblOrder"].Rows[rowNo][51]);						//Unique ID
 
-					// Associated and primary-only lines are never changed, either directly or
-					// through the same-Sku sweep.
-					if(_associatedYN == false && _primaryOnlyYN == false)
+					// Disabled and locked lines are never changed, either directly or through
+					// the same-Sku sweep.
+					if(_disabledYN == false && _lockedYN == false)
 					{
 						if(_PUM_No > 0)											//Cost items ONLY require a "same" PUM type to include in modification (Standard Cost, Resurface cost, Materials cost)
 						{
@@ -1089,12 +1089,12 @@ namespace Zenvono.QG
 
 						foreach(DataRow objRow in foundRows)
 						{
-							_associatedYN = Convert.ToBoolean(objRow[25].ToString());
-							_primaryOnlyYN = Convert.ToBoolean(objRow[26].ToString());
+							_disabledYN = Convert.ToBoolean(objRow[25].ToString());
+							_lockedYN = Convert.ToBoolean(objRow[26].ToString());
 							
 							_UniqueID = ((int)objRow[51]);							//Unique ID
 
-							if(_associatedYN == false && _primaryOnlyYN == false)
+							if(_disabledYN == false && _lockedYN == false)
 							{
 								if (_PUM_No > 0)											//Cost items ONLY require a "same" PUM type to include in modification (Standard Cost, Resurface cost, Materials cost)
 								{

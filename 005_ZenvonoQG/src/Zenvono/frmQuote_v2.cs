@@ -611,18 +611,18 @@ namespace Zenvono
                         query = objQuote.dsQuote.Tables["tblOrder"].Rows[currentGridRow][1].ToString(); // 1-Sku
 
                         // Read before UpdateRecordNewSku replaces the row's values, so the earlier
-                        // quantity adjustment can be carried over.
-                        double facadjWas = (double)objQuote.dsQuote.Tables["tblOrder"].Rows[currentGridRow][56];
+                        // xQty can be carried over.
+                        double xQtyWas = (double)objQuote.dsQuote.Tables["tblOrder"].Rows[currentGridRow][56];
 
                         if (query.Length > 0)
                         {
-                            // Key, description, unit, line number, cost column and pricing unit
+                            // Project, description, unit, UniqueID, cost column and pricing unit
                             // are all captured here because the row is overwritten by the new
                             // stock item below.
-                            string lineKey = objQuote.dsQuote.Tables["tblOrder"].Rows[currentGridRow][0].ToString();
+                            string project = objQuote.dsQuote.Tables["tblOrder"].Rows[currentGridRow][0].ToString();
                             descr = objQuote.dsQuote.Tables["tblOrder"].Rows[currentGridRow][2].ToString();
                             string unitWas = objQuote.dsQuote.Tables["tblOrder"].Rows[currentGridRow][7].ToString();
-                            int lineNumber = (int)objQuote.dsQuote.Tables["tblOrder"].Rows[currentGridRow][51];
+                            int uniqueID = (int)objQuote.dsQuote.Tables["tblOrder"].Rows[currentGridRow][51];
                             int costColumn = (int)objQuote.dsQuote.Tables["tblOrder"].Rows[currentGridRow][59];
                             string tmpUm = objQuote.dsQuote.Tables["tblOrder"].Rows[currentGridRow][60].ToString();
                             int newPiceType = 8; // 'price level'
@@ -641,16 +641,16 @@ namespace Zenvono
                             }
 
                             // MAPPING considerations
-                            if (AllowMapping(mappedStockSku, query, lineKey))
+                            if (AllowMapping(mappedStockSku, query, project))
                             {
                                 // When MapToUserSku returns false, the row is left as typed, but
                                 // totals, rebind and the modified flag still run below.
-                                if (objData.MapToUserSku(query, mappedStockSku, descr, lineKey, panel1))
+                                if (objData.MapToUserSku(query, mappedStockSku, descr, project, panel1))
                                 {
                                     // The Sku passes through format_string before it is placed
                                     // inside the quoted filter expression.
-                                    string stmp = objMisc.format_string(mappedStockSku, 1);
-                                    objQuote.UpdateRecordNewSku("Sku = '" + stmp + "'", currentGridRow, facadjWas);
+                                    string formattedSku = objMisc.format_string(mappedStockSku, 1);
+                                    objQuote.UpdateRecordNewSku("Sku = '" + formattedSku + "'", currentGridRow, xQtyWas);
                                     // Mapping is applied to other lines of this quote carrying the
                                     // same customer code, both here and again after pricing below.
                                     MapSameQuoteRecords(query, mappedStockSku);
@@ -673,24 +673,23 @@ namespace Zenvono
                                         // The pricing unit, PQty and converted flag are written
                                         // only when CONVERT succeeds. A failed conversion leaves
                                         // the line in its old unit and skips the repricing below.
-                                        if (objUM.CONVERT(true, lineKey, mappedStockSku, description, unitWas, tmpUm))
+                                        if (objUM.CONVERT(true, project, mappedStockSku, description, unitWas, tmpUm))
                                         {
                                             objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][60] = tmpUm;
-                                            objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][61] = objQuote.RECALCULATE_PQTY(mappedStockSku, lineKey, facadjWas);
+                                            objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][61] = objQuote.RECALCULATE_PQTY(mappedStockSku, project, xQtyWas);
                                             objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][62] = true;
 
                                             // Must follow the PQty write above, since the prices
                                             // are recalculated from that quantity.
-                                            objQuote.RECALCULATE_PQTY_PRICES(lineNumber);
+                                            objQuote.RECALCULATE_PQTY_PRICES(uniqueID);
                                             umConverted = true;
                                         }
                                     }
                                     else
                                     {
                                         // When the units already match, the line is repriced at
-                                        // price type 8 with its original cost column and quantity
-                                        // adjustment.
-                                        objQuote.UpdateRecordPricing(lineNumber, newPiceType, costColumn, facadjWas);
+                                        // price type 8 with its original cost column and xQty.
+                                        objQuote.UpdateRecordPricing(uniqueID, newPiceType, costColumn, xQtyWas);
                                     }
 
                                     MapSameQuoteRecords(query, mappedStockSku);
@@ -699,7 +698,7 @@ namespace Zenvono
                                     {
                                         // Only after a unit conversion are other lines with the
                                         // same stock Sku brought onto the new unit.
-                                        objQuote.RECALCULATE_PVALUES_SAME_SKUS(mappedStockSku, lineKey, tmpUm, lineNumber);
+                                        objQuote.RECALCULATE_PVALUES_SAME_SKUS(mappedStockSku, project, tmpUm, uniqueID);
                                     }
                                 }
                             }
@@ -740,7 +739,7 @@ namespace Zenvono
 
                                 if (currentGridCol == 1)
                                 {
-                                    string tmpSku = "";
+                                    string foundSku = "";
                                     strExpr = "Description = '" + value + "'";
 
                                     foundRows = objData.dsData.Tables["tblProducts"].Select(strExpr);
@@ -748,15 +747,15 @@ namespace Zenvono
                                     // last match is used.
                                     foreach (DataRow currentRow in foundRows)
                                     {
-                                        tmpSku = currentRow[0].ToString();
+                                        foundSku = currentRow[0].ToString();
                                     }
 
-                                    string stmp2 = objMisc.format_string(tmpSku, 1);
-                                    objQuote.UpdateRecordNewSku("Sku = '" + stmp2 + "'", currentGridRow, facadjWas);
+                                    string formattedSku = objMisc.format_string(foundSku, 1);
+                                    objQuote.UpdateRecordNewSku("Sku = '" + formattedSku + "'", currentGridRow, xQtyWas);
                                 }
                                 else
                                 {
-                                    objQuote.UpdateRecordNewSku("Sku = '" + value + "'", currentGridRow, facadjWas);
+                                    objQuote.UpdateRecordNewSku("Sku = '" + value + "'", currentGridRow, xQtyWas);
                                 }
                             }
                         }
@@ -814,17 +813,17 @@ namespace Zenvono
                             strQuery = objQuote.dsQuote.Tables["tblOrder"].Rows[currentGridRow][1].ToString(); // 1-Sku
 
                             // Read before UpdateRecordNewSku replaces the row's values.
-                            double facadjWas = (double)objQuote.dsQuote.Tables["tblOrder"].Rows[currentGridRow][56];
+                            double xQtyWas = (double)objQuote.dsQuote.Tables["tblOrder"].Rows[currentGridRow][56];
 
                             if (strQuery.Length > 0)
                             {
-                                // Key, description, unit, line number, cost column and pricing
+                                // Project, description, unit, UniqueID, cost column and pricing
                                 // unit are captured before the row is overwritten by the new stock
                                 // item below.
-                                string lineKey = objQuote.dsQuote.Tables["tblOrder"].Rows[currentGridRow][0].ToString();
+                                string project = objQuote.dsQuote.Tables["tblOrder"].Rows[currentGridRow][0].ToString();
                                 strDescr = objQuote.dsQuote.Tables["tblOrder"].Rows[currentGridRow][2].ToString();
                                 string unitWas = objQuote.dsQuote.Tables["tblOrder"].Rows[currentGridRow][7].ToString();
-                                int lineNumber = (int)objQuote.dsQuote.Tables["tblOrder"].Rows[currentGridRow][51];
+                                int uniqueID = (int)objQuote.dsQuote.Tables["tblOrder"].Rows[currentGridRow][51];
                                 int costColumn = (int)objQuote.dsQuote.Tables["tblOrder"].Rows[currentGridRow][59];
                                 string tmpUm = objQuote.dsQuote.Tables["tblOrder"].Rows[currentGridRow][60].ToString();
                                 int newPiceType = 8; // 'price level'
@@ -843,12 +842,12 @@ namespace Zenvono
                                 }
 
                                 // MAPPING considerations
-                                if (AllowMapping(original, strQuery, lineKey))
+                                if (AllowMapping(original, strQuery, project))
                                 {
-                                    if (objData.MapToUserSku(strQuery, mappedStockSku, strDescr, lineKey, panel1))
+                                    if (objData.MapToUserSku(strQuery, mappedStockSku, strDescr, project, panel1))
                                     {
-                                        string stmp = objMisc.format_string(mappedStockSku, 1);
-                                        objQuote.UpdateRecordNewSku("Sku = '" + stmp + "'", currentGridRow, facadjWas);
+                                        string formattedSku = objMisc.format_string(mappedStockSku, 1);
+                                        objQuote.UpdateRecordNewSku("Sku = '" + formattedSku + "'", currentGridRow, xQtyWas);
                                         MapSameQuoteRecords(strQuery, mappedStockSku);
 
                                         objQuote.dsQuote.Tables["tblOrder"].Rows[currentGridRow][41] = false;
@@ -865,15 +864,15 @@ namespace Zenvono
                                             // Unit, PQty and converted flag are written only when
                                             // CONVERT succeeds. A failed conversion leaves the
                                             // line in its old unit and skips the repricing below.
-                                            if (objUM.CONVERT(true, lineKey, mappedStockSku, strDescription, unitWas, tmpUm))
+                                            if (objUM.CONVERT(true, project, mappedStockSku, strDescription, unitWas, tmpUm))
                                             {
                                                 objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][60] = tmpUm;
-                                                objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][61] = objQuote.RECALCULATE_PQTY(mappedStockSku, lineKey, facadjWas);
+                                                objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][61] = objQuote.RECALCULATE_PQTY(mappedStockSku, project, xQtyWas);
                                                 objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][62] = true;
 
                                                 // Must follow the PQty write above, since the prices
                                                 // are recalculated from that quantity.
-                                                objQuote.RECALCULATE_PQTY_PRICES(lineNumber);
+                                                objQuote.RECALCULATE_PQTY_PRICES(uniqueID);
                                                 umConverted = true;
                                             }
                                         }
@@ -881,8 +880,8 @@ namespace Zenvono
                                         {
                                             // When the units already match, the line is repriced
                                             // at price type 8 with its original cost column and
-                                            // quantity adjustment.
-                                            objQuote.UpdateRecordPricing(lineNumber, newPiceType, costColumn, facadjWas);
+                                            // xQty.
+                                            objQuote.UpdateRecordPricing(uniqueID, newPiceType, costColumn, xQtyWas);
                                         }
 
                                         MapSameQuoteRecords(strQuery, mappedStockSku);
@@ -891,7 +890,7 @@ namespace Zenvono
                                         {
                                             // Only after a unit conversion are other lines with
                                             // the same stock Sku brought onto the new unit.
-                                            objQuote.RECALCULATE_PVALUES_SAME_SKUS(mappedStockSku, lineKey, tmpUm, lineNumber);
+                                            objQuote.RECALCULATE_PVALUES_SAME_SKUS(mappedStockSku, project, tmpUm, uniqueID);
                                         }
                                     }
                                 }
@@ -929,7 +928,7 @@ namespace Zenvono
 
                                     if (currentGridCol == 1)
                                     {
-                                        string tmpSku = "";
+                                        string foundSku = "";
                                         strExpr = "Description = '" + value + "'";
 
                                         // If several products share the description, the Sku of
@@ -937,15 +936,15 @@ namespace Zenvono
                                         foundRows = objData.dsData.Tables["tblProducts"].Select(strExpr);
                                         foreach (DataRow currentRow in foundRows)
                                         {
-                                            tmpSku = currentRow[0].ToString();
+                                            foundSku = currentRow[0].ToString();
                                         }
 
-                                        string stmp2 = objMisc.format_string(tmpSku, 1);
-                                        objQuote.UpdateRecordNewSku("Sku = '" + stmp2 + "'", currentGridRow, facadjWas);
+                                        string formattedSku = objMisc.format_string(foundSku, 1);
+                                        objQuote.UpdateRecordNewSku("Sku = '" + formattedSku + "'", currentGridRow, xQtyWas);
                                     }
                                     else
                                     {
-                                        objQuote.UpdateRecordNewSku("Sku = '" + value + "'", currentGridRow, facadjWas);
+                                        objQuote.UpdateRecordNewSku("Sku = '" + value + "'", currentGridRow, xQtyWas);
                                     }
                                 }
                             }
