@@ -879,13 +879,13 @@ namespace Zenvono.QG
 
                         int recordID = 0;
                         int uniqueID = 0;
-                        double origQty = 0;
                         double origRetail = 0;
-                        double retailSum = 0;
+                        double origCost = 0;
+                        double pQtySum = 0;
                         double priceSum = 0;
 
                         string reportDescription = "";
-                        string recManufacturer = "";
+                        string recUnit = "";
 
                         strExpr = "";
                         switch (primaryGroup)
@@ -915,20 +915,20 @@ namespace Zenvono.QG
                         if (!string.IsNullOrEmpty(strExpr))
                         {
                             foundRows = tblExportRecords.Select(strExpr);
-                            // Each source row adds column 61 to retailSum and Qty * column 61 to
-                            // priceSum. For example, rows (Qty 2, 5.00) and (Qty 3, 5.00) give
-                            // retailSum 10 and priceSum 25. Description, Retail, Qty and
-                            // Manufacturer keep the last row's values.
+                            // Each source row adds its PQty (column 61) to pQtySum and retail *
+                            // PQty to priceSum. For example, rows (retail 2, PQty 5) and (retail
+                            // 3, PQty 5) give pQtySum 10 and priceSum 25. Description, cost,
+                            // retail and unit keep the last row's values.
                             foreach (DataRow subrow in foundRows)
                             {
                                 reportDescription = subrow[2].ToString();
-                                origRetail = (double)subrow[3];
-                                origQty = (double)subrow[6];
-                                recManufacturer = subrow[7].ToString();
+                                origCost = (double)subrow[3];
+                                origRetail = (double)subrow[6];
+                                recUnit = subrow[7].ToString();
                                 recordID = (int)subrow[51];
-                                double subRetail1 = (double)subrow[61];
-                                retailSum += subRetail1;
-                                priceSum += origQty * subRetail1;
+                                double subPQty = (double)subrow[61];
+                                pQtySum += subPQty;
+                                priceSum += origRetail * subPQty;
                                 // Column 25 (HideRecordYN in the new-row layout) is set true on
                                 // the source rows, and their IDs are collected in objAL_SameSkus
                                 // so the originals can be told apart from the summary row.
@@ -1004,12 +1004,12 @@ namespace Zenvono.QG
                         }
                         row[1] = loopSameSku;                       // ProductSku
                         row[2] = reportDescription;          // Description   
-                        row[3] = origRetail;            // Retail  
+                        row[3] = origCost;            // CostPrice
                         row[4] = 0;            // Surcharge     
                         row[5] = 0;                        // Discount      
-                        row[6] = origQty;            // Qty
-                        row[7] = recManufacturer;                 // Manufacturer
-                        row[8] = retailSum;     // Extended Retail
+                        row[6] = origRetail;            // RetailPrice
+                        row[7] = recUnit;                 // Unit
+                        row[8] = pQtySum;     // Qty
                         row[9] = Math.Round(priceSum, 2);     // Price
                         if (primaryGroup == "Category")
                         {
@@ -1087,12 +1087,12 @@ namespace Zenvono.QG
                         // SameSkuCount and SameSkuQtySum are fixed at 1 rather than the number of
                         // combined rows, while Qty holds the last source row's quantity.
                         row[55] = 1;                               // SameSkuCount
-                        row[56] = retailSum;                       // SameSkuRetailSum
-                        row[57] = origRetail;                        // OrigRetail
-                        row[58] = origRetail;                             // SameSkuRetail
+                        row[56] = pQtySum;                       // xQty
+                        row[57] = origCost;                        // ReplacementCost
+                        row[58] = origCost;                             // MarketCost
                         row[59] = 1;                                      // SameSkuQtySum
                         row[60] = "";                 // SameSkuList 
-                        row[61] = retailSum;                       // Retail
+                        row[61] = pQtySum;                       // PQty
                         row[62] = true;                                  // Extended Retail Totaling YN  
                         row[63] = 0;     // MktgHDrawerOpenings
                         row[64] = 0;  // MktgHDrawerHeight    

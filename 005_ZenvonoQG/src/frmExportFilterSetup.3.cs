@@ -55,17 +55,17 @@ namespace Zenvono.QG
                 // Step 2. Set the Export flag to False of records based on the Sku array.
                 //         Get the Sum Qty, Sum Ext Price, phase, skus, recDesc
                 string Sku;
-                string temp;
-                double Qty;
-                int AssyYN;
+                string TrimmedDescription;
+                double Cost;
+                int SourceUniqueID;
                 int RecordID;
                 int UniqueID;
                 double UnitPrice;
-                double ExtPricePer;
-                double ExtPrice;
-                double ExtCost;
-                string CPhase;
-                string ItemCategory;
+                double PQty;
+                double PQtySum;
+                double TotalPrice;
+                string Description;
+                string Unit;
                 bool SlabYN;
                 int idx1;
                 int idx2;
@@ -76,41 +76,40 @@ namespace Zenvono.QG
                     Sku = currentSku.ToString();
                     RecordID = 0;
                     UniqueID = 0;
-                    AssyYN = 0;
-                    Qty = 0;
+                    SourceUniqueID = 0;
+                    Cost = 0;
                     UnitPrice = 0;
-                    ExtPricePer = 0;
-                    ExtPrice = 0;
-                    ExtCost = 0;
-                    CPhase = "";
-                    ItemCategory = "";
+                    PQty = 0;
+                    PQtySum = 0;
+                    TotalPrice = 0;
+                    Description = "";
+                    Unit = "";
                     // This filter also requires CommentType to be empty, so it is stricter than
                     // the step 1 filter. A sku counted there can match fewer rows here.
                     strExpr = "ProductSku = '" + Sku.Replace("'", "''") + "' AND DisabledYN = False AND CommentRecordYN = False AND CommentType = ''";
                     foundRows = tblExportRecords.Select(strExpr);
                     foreach (System.Data.DataRow rowData in foundRows)
                     {
-                        // CPhase, Qty, UnitPrice and ItemCategory are overwritten on each row, so
-                        // the combined line takes them from the last matching row. Only ExtPrice
-                        // and ExtCost are summed.
-                        CPhase = rowData[2].ToString();
-                        Qty = (double) rowData[3];
+                        // Description, Cost, UnitPrice and Unit are overwritten on each row, so
+                        // the combined line takes them from the last matching row. Only PQtySum
+                        // and TotalPrice are summed.
+                        Description = rowData[2].ToString();
+                        Cost = (double) rowData[3];
                         UnitPrice = (double) rowData[6];
-                        ItemCategory = rowData[7].ToString();
-                        AssyYN = (int) rowData[51];
-                        ExtPricePer = (double) rowData[61];
-                        ExtPrice = ExtPrice + ExtPricePer;
-                        // Cost is weighted per line. For example, rows with UnitPrice 2 and
-                        // ExtPricePer 10, and UnitPrice 3 and ExtPricePer 15, give ExtPrice 25 and
-                        // ExtCost 2*10 + 3*15 = 65.
-                        ExtCost = ExtCost + (UnitPrice * ExtPricePer);
+                        Unit = rowData[7].ToString();
+                        SourceUniqueID = (int) rowData[51];
+                        PQty = (double) rowData[61];
+                        PQtySum = PQtySum + PQty;
+                        // The price is summed per line. For example, rows with UnitPrice 2 and
+                        // PQty 10, and UnitPrice 3 and PQty 15, give PQtySum 25 and TotalPrice
+                        // 2*10 + 3*15 = 65.
+                        TotalPrice = TotalPrice + (UnitPrice * PQty);
                         // Column 25 is set true on each source line. The combined line writes
                         // false into the same column, which keeps it apart from the lines it
                         // replaces.
                         rowData[25] = true;
-                        // The value read from column 51 is recorded for every merged line.
-                        // AssignUniqueID reads column 51 as the UniqueID.
-                        objAL_SameSkus.Add(AssyYN);
+                        // The UniqueID read from column 51 is recorded for every merged line.
+                        objAL_SameSkus.Add(SourceUniqueID);
                     }
 
                     // Step 3. Assign the next Record ID
@@ -124,66 +123,66 @@ namespace Zenvono.QG
                     idx1 = -1;
                     idx2 = -1;
                     idx3 = -1;
-                    temp = CPhase;
-                    // Slab phases are trimmed only when they contain "Sheets". The text is cut at
-                    // the first apostrophe, or, if there is none, at the first double quote; then
-                    // the last space-separated word is dropped. For example, "Sheets 1/2 4' x 8'"
+                    TrimmedDescription = Description;
+                    // Slab descriptions are trimmed only when they contain "Sheets". The text is
+                    // cut at the first apostrophe, or, if there is none, at the first double quote;
+                    // then the last space-separated word is dropped. For example, "Sheets 1/2 4' x 8'"
                     // becomes "Sheets 1/2 4" and then "Sheets 1/2".
-                    idx1 = temp.IndexOf("Sheets");
+                    idx1 = TrimmedDescription.IndexOf("Sheets");
                     if (idx1 > -1)
                     {
                         idx2 = -1;
-                        idx2 = temp.IndexOf("\'");
+                        idx2 = TrimmedDescription.IndexOf("\'");
                         // The double-quote cut is tried only when there is no apostrophe anywhere
                         // in the text.
                         if (idx2 == -1)
                         {
                             idx3 = -1;
-                            idx3 = temp.IndexOf("\"");
+                            idx3 = TrimmedDescription.IndexOf("\"");
                             if (idx3 > -1)
                             {
-                                temp = temp.Remove(idx3);
-                                idx2 = temp.LastIndexOf(" ");
+                                TrimmedDescription = TrimmedDescription.Remove(idx3);
+                                idx2 = TrimmedDescription.LastIndexOf(" ");
                                 if (idx2 > -1)
                                 {
-                                    temp = temp.Remove(idx2);
+                                    TrimmedDescription = TrimmedDescription.Remove(idx2);
                                     SlabYN = true;
                                 }
                             }
                         }
                         else
                         {
-                            temp = temp.Remove(idx2);
-                            idx2 = temp.LastIndexOf(" ");
+                            TrimmedDescription = TrimmedDescription.Remove(idx2);
+                            idx2 = TrimmedDescription.LastIndexOf(" ");
                             if (idx2 > -1)
                             {
-                                temp = temp.Remove(idx2);
+                                TrimmedDescription = TrimmedDescription.Remove(idx2);
                                 SlabYN = true;
                             }
                         }
                     }
 
-                    // CPhase is replaced only when both cuts succeeded. Otherwise the last row's
-                    // phase is kept unchanged.
+                    // Description is replaced only when both cuts succeeded. Otherwise the last
+                    // row's description is kept unchanged.
                     if (SlabYN)
                     {
-                        CPhase = temp;
+                        Description = TrimmedDescription;
                     }
 
                     // Step 6. Add the new record
                     RecordRow = tblExportRecords.NewRow();
                     RecordRow[0] = "";
                     RecordRow[1] = Sku;
-                    RecordRow[2] = CPhase;
-                    RecordRow[3] = Qty;
+                    RecordRow[2] = Description;
+                    RecordRow[3] = Cost;
                     RecordRow[4] = 0;
                     RecordRow[5] = 0;
                     RecordRow[6] = UnitPrice;
-                    RecordRow[7] = ItemCategory;
-                    RecordRow[8] = ExtPrice;
-                    // Only the cost is rounded to two decimals. ExtPrice is stored unrounded in
-                    // columns 8, 56 and 61.
-                    RecordRow[9] = System.Math.Round(ExtCost, 2);
+                    RecordRow[7] = Unit;
+                    RecordRow[8] = PQtySum;
+                    // Only the total price is rounded to two decimals. PQtySum is stored
+                    // unrounded in columns 8, 56 and 61.
+                    RecordRow[9] = System.Math.Round(TotalPrice, 2);
                     RecordRow[10] = "";
                     RecordRow[11] = "Black";
                     RecordRow[12] = 0;
@@ -231,16 +230,16 @@ namespace Zenvono.QG
                     RecordRow[53] = "";
                     RecordRow[54] = 0;
                     RecordRow[55] = 1;
-                    // Columns 56 and 61 both carry the summed ExtPrice. Column 61 is the per-line
-                    // price that step 2 adds up.
-                    RecordRow[56] = ExtPrice;
-                    RecordRow[57] = Qty;
-                    // Columns 57 and 58 both carry Qty, which comes from the last merged row and
-                    // is not a sum.
-                    RecordRow[58] = Qty;
+                    // Columns 56 and 61 both carry PQtySum. Column 61 is the per-line PQty that
+                    // step 2 adds up.
+                    RecordRow[56] = PQtySum;
+                    RecordRow[57] = Cost;
+                    // Columns 57 and 58 both carry Cost, which comes from the last merged row
+                    // and is not a sum.
+                    RecordRow[58] = Cost;
                     RecordRow[59] = 1;
                     RecordRow[60] = "";
-                    RecordRow[61] = ExtPrice;
+                    RecordRow[61] = PQtySum;
                     RecordRow[62] = true;
                     RecordRow[63] = 0;
                     RecordRow[64] = 0;
@@ -276,7 +275,7 @@ namespace Zenvono.QG
         /// <summary>
         /// Same merge as AddSameSkuRecords_NoGrouping, but lines whose column 48 is an interior or
         /// exterior door usage are left out of the sums and are not flagged. There is also no slab
-        /// phase trimming.
+        /// description trimming.
         /// </summary>
         private void AddSameSkuRecords_OSE()
         {
@@ -313,86 +312,86 @@ namespace Zenvono.QG
 
                 // Step 2. Set the Export flag to False of records based on the Sku array.
                 //         Get the Sum Qty, Sum Ext Price, phase, skus, recDesc
-                string temp;
-                double Qty;
-                int AssyYN;
+                string Sku;
+                double Cost;
+                int SourceUniqueID;
                 double UnitPrice;
-                double ExtPricePer;
-                double ExtPrice;
-                double ExtCost;
-                string CPhase;
-                string ItemCategory;
-                string Misc;
-                bool DoorsOnlyYN;
-                int idx1;
-                int idx2;
+                double PQty;
+                double PQtySum;
+                double TotalPrice;
+                string Description;
+                string Unit;
+                string Usage;
+                bool NotDoorYN;
+                int RecordID;
+                int UniqueID;
 
                 foreach (object currentSku in aSkus)
                 {
-                    temp = currentSku.ToString();
-                    idx1 = 0;
-                    idx2 = 0;
-                    AssyYN = 0;
-                    Qty = 0;
+                    Sku = currentSku.ToString();
+                    RecordID = 0;
+                    UniqueID = 0;
+                    SourceUniqueID = 0;
+                    Cost = 0;
                     UnitPrice = 0;
-                    ExtPricePer = 0;
-                    ExtPrice = 0;
-                    ExtCost = 0;
-                    CPhase = "";
-                    ItemCategory = "";
+                    PQty = 0;
+                    PQtySum = 0;
+                    TotalPrice = 0;
+                    Description = "";
+                    Unit = "";
                     // Single quotes in the sku are doubled for the filter, as in step 1.
-                    strExpr = "ProductSku = '" + temp.Replace("'", "''") + "' AND DisabledYN = False AND CommentRecordYN = False AND CommentType = ''";
+                    strExpr = "ProductSku = '" + Sku.Replace("'", "''") + "' AND DisabledYN = False AND CommentRecordYN = False AND CommentType = ''";
                     foundRows = tblExportRecords.Select(strExpr);
                     foreach (System.Data.DataRow rowData in foundRows)
                     {
-                        DoorsOnlyYN = true;
-                        Misc = "";
-                        // CPhase is read before the door test. The combined line can therefore
-                        // take its phase from a door row even though that row is not summed.
-                        CPhase = rowData[2].ToString();
-                        Misc = rowData[48].ToString();
+                        NotDoorYN = true;
+                        Usage = "";
+                        // Description is read before the door test. The combined line can
+                        // therefore take its description from a door row even though that row is
+                        // not summed.
+                        Description = rowData[2].ToString();
+                        Usage = rowData[48].ToString();
                         // The comparison is case-insensitive through ToUpper, so "interior doors"
                         // is excluded as well.
-                        if (Misc.ToUpper() == "INTERIOR DOORS" || Misc.ToUpper() == "EXTERIOR DOORS")
+                        if (Usage.ToUpper() == "INTERIOR DOORS" || Usage.ToUpper() == "EXTERIOR DOORS")
                         {
-                            DoorsOnlyYN = false;
+                            NotDoorYN = false;
                         }
 
-                        if (DoorsOnlyYN)
+                        if (NotDoorYN)
                         {
-                            Qty = (double) rowData[3];
+                            Cost = (double) rowData[3];
                             UnitPrice = (double) rowData[6];
-                            ItemCategory = rowData[7].ToString();
-                            AssyYN = (int) rowData[51];
-                            ExtPricePer = (double) rowData[61];
-                            ExtPrice = ExtPrice + ExtPricePer;
-                            // The summed price and weighted cost work as in the NoGrouping
-                            // variant.
-                            ExtCost = ExtCost + (UnitPrice * ExtPricePer);
+                            Unit = rowData[7].ToString();
+                            SourceUniqueID = (int) rowData[51];
+                            PQty = (double) rowData[61];
+                            PQtySum = PQtySum + PQty;
+                            // PQtySum and TotalPrice are summed as in the NoGrouping variant.
+                            TotalPrice = TotalPrice + (UnitPrice * PQty);
                             // Only non-door rows are flagged as merged.
                             rowData[25] = true;
-                            objAL_SameSkus.Add(AssyYN);
+                            objAL_SameSkus.Add(SourceUniqueID);
                         }
                     }
 
                     // Step 3. Assign the next Record ID
-                    idx1 = AssignRecordID();
+                    RecordID = AssignRecordID();
 
                     // Step 4. Assign the next Unique ID
-                    idx2 = AssignUniqueID();
+                    UniqueID = AssignUniqueID();
 
                     // Step 5. Add the new record
                     RecordRow = tblExportRecords.NewRow();
                     RecordRow[0] = "";
-                    RecordRow[1] = temp;
-                    RecordRow[2] = CPhase;
-                    RecordRow[3] = Qty;
+                    RecordRow[1] = Sku;
+                    RecordRow[2] = Description;
+                    RecordRow[3] = Cost;
                     RecordRow[4] = 0;
                     RecordRow[5] = 0;
                     RecordRow[6] = UnitPrice;
-                    RecordRow[7] = ItemCategory;
-                    RecordRow[8] = ExtPrice;
-                    RecordRow[9] = System.Math.Round(ExtCost, 2);
+                    RecordRow[7] = Unit;
+                    RecordRow[8] = PQtySum;
+                    RecordRow[9] = System.Math.Round(TotalPrice, 2);
                     RecordRow[10] = "";
                     RecordRow[11] = "Black";
                     RecordRow[12] = 0;
@@ -406,7 +405,7 @@ namespace Zenvono.QG
                     RecordRow[20] = "C";
                     RecordRow[21] = "";
                     RecordRow[22] = false;
-                    RecordRow[23] = idx1;
+                    RecordRow[23] = RecordID;
                     RecordRow[24] = "";
                     RecordRow[25] = false;
                     RecordRow[26] = false;
@@ -434,17 +433,17 @@ namespace Zenvono.QG
                     RecordRow[48] = "";
                     RecordRow[49] = false;
                     RecordRow[50] = 0;
-                    RecordRow[51] = idx2;
+                    RecordRow[51] = UniqueID;
                     RecordRow[52] = "Same Sku";
                     RecordRow[53] = "";
                     RecordRow[54] = 0;
                     RecordRow[55] = 1;
-                    RecordRow[56] = ExtPrice;
-                    RecordRow[57] = Qty;
-                    RecordRow[58] = Qty;
+                    RecordRow[56] = PQtySum;
+                    RecordRow[57] = Cost;
+                    RecordRow[58] = Cost;
                     RecordRow[59] = 1;
                     RecordRow[60] = "";
-                    RecordRow[61] = ExtPrice;
+                    RecordRow[61] = PQtySum;
                     RecordRow[62] = true;
                     RecordRow[63] = 0;
                     RecordRow[64] = 0;
@@ -492,10 +491,10 @@ namespace Zenvono.QG
                 System.Data.DataRow[] rows = tblExportRecords.Select(strExpr, strSort);
                 if (rows.Length > 0)
                 {
-                    int temp = (int) rows[0][51];
+                    int iMaxUniqueID = (int) rows[0][51];
                     // checked makes an increment past int.MaxValue throw instead of wrapping to a
                     // negative ID. The catch then returns 0.
-                    val = checked(temp + 1);
+                    val = checked(iMaxUniqueID + 1);
                 }
             }
             catch (System.Exception ex)
@@ -524,8 +523,8 @@ namespace Zenvono.QG
                 {
                     // The cast assumes column 23 holds a boxed int. Any other type throws, and the
                     // method then returns 0.
-                    int temp = (int) rows[0][23];
-                    id = checked(temp + 1);
+                    int iMaxRecordID = (int) rows[0][23];
+                    id = checked(iMaxRecordID + 1);
                 }
             }
             catch (System.Exception ex)
@@ -895,44 +894,44 @@ namespace Zenvono.QG
             string OrgNotesField_Target = "";
 
             System.Data.DataRow[] foundRows;
-            string temp;
+            string strNotes;
             string strPhase_Src;
             string strPhase_Target;
-            string strCharValue;
+            string strFormattedUsage;
 
             try
             {
                 val = false;
                 // Usage and both phases are passed through format_string before being placed
                 // inside quoted filter literals.
-                strCharValue = objMisc.format_string(strUsage, 1);
+                strFormattedUsage = objMisc.format_string(strUsage, 1);
                 strPhase_Src = objMisc.format_string(strCPhase_Src, 1);
                 strPhase_Target = objMisc.format_string(strCPhase_Target, 1);
 
                 //Get Source Data
-                strExpr = @"CPhase = '" + strPhase_Src + "'" + " AND " + @"CommentRecordYN = False" + " AND Status = 'Slab'" + " AND Usage = '" + strCharValue + "'";
+                strExpr = @"CPhase = '" + strPhase_Src + "'" + " AND " + @"CommentRecordYN = False" + " AND Status = 'Slab'" + " AND Usage = '" + strFormattedUsage + "'";
                 foundRows = tblExportRecords.Select(strExpr);
                 foreach (System.Data.DataRow rowData in foundRows)
                 {
-                    temp = "";
+                    strNotes = "";
                     // When several rows match, the last non-empty column 44 value wins.
-                    temp = rowData[44].ToString();
-                    if (!(string.IsNullOrEmpty(temp)))
+                    strNotes = rowData[44].ToString();
+                    if (!(string.IsNullOrEmpty(strNotes)))
                     {
-                        OrgNotes_Src = temp;
+                        OrgNotes_Src = strNotes;
                     }
                 }
 
                 //Get Target Data
-                strExpr = @"CPhase = '" + strPhase_Target + "'" + " AND " + @"CommentRecordYN = False" + " AND Status = 'Slab'" + " AND Usage = '" + strCharValue + "'";
+                strExpr = @"CPhase = '" + strPhase_Target + "'" + " AND " + @"CommentRecordYN = False" + " AND Status = 'Slab'" + " AND Usage = '" + strFormattedUsage + "'";
                 foundRows = tblExportRecords.Select(strExpr);
                 foreach (System.Data.DataRow rowData in foundRows)
                 {
-                    temp = "";
-                    temp = rowData[44].ToString();
-                    if (!(string.IsNullOrEmpty(temp)))
+                    strNotes = "";
+                    strNotes = rowData[44].ToString();
+                    if (!(string.IsNullOrEmpty(strNotes)))
                     {
-                        OrgNotes_Target = temp;
+                        OrgNotes_Target = strNotes;
                     }
                 }
 
@@ -1023,45 +1022,45 @@ namespace Zenvono.QG
             string OrgNotesField_Target = "";
 
             System.Data.DataRow[] foundRows;
-            string temp;
+            string strNotes;
             string strPhase_Src;
             string strPhase_Target;
-            string strCharValue;
+            string strFormattedUsage;
 
             try
             {
                 val = false;
-                strCharValue = objMisc.format_string(strUsage, 1);
+                strFormattedUsage = objMisc.format_string(strUsage, 1);
                 strPhase_Src = objMisc.format_string(strCPhase_Src, 1);
                 strPhase_Target = objMisc.format_string(strCPhase_Target, 1);
 
                 //Get Source Data
-                strExpr = @"CPhase = '" + strPhase_Src + "'" + " AND " + @"CommentRecordYN = True" + " AND Usage = '" + strCharValue + "'";
+                strExpr = @"CPhase = '" + strPhase_Src + "'" + " AND " + @"CommentRecordYN = True" + " AND Usage = '" + strFormattedUsage + "'";
                 foundRows = tblExportRecords.Select(strExpr);
                 foreach (System.Data.DataRow rowData in foundRows)
                 {
-                    temp = "";
-                    temp = rowData[44].ToString();
-                    if (!(string.IsNullOrEmpty(temp)))
+                    strNotes = "";
+                    strNotes = rowData[44].ToString();
+                    if (!(string.IsNullOrEmpty(strNotes)))
                     {
                         // OrgNotes is extracted inside the loop from the same row that supplies
                         // the notes, so both come from the last non-empty row.
-                        OrgNotes_Src = temp;
-                        OrgNotesField_Src = ExtractMiscData_OSE(temp, "OrgNotes");
+                        OrgNotes_Src = strNotes;
+                        OrgNotesField_Src = ExtractMiscData_OSE(strNotes, "OrgNotes");
                     }
                 }
 
                 //Get Target Data
-                strExpr = @"CPhase = '" + strPhase_Target + "'" + " AND " + @"CommentRecordYN = True" + " AND Usage = '" + strCharValue + "'";
+                strExpr = @"CPhase = '" + strPhase_Target + "'" + " AND " + @"CommentRecordYN = True" + " AND Usage = '" + strFormattedUsage + "'";
                 foundRows = tblExportRecords.Select(strExpr);
                 foreach (System.Data.DataRow rowData in foundRows)
                 {
-                    temp = "";
-                    temp = rowData[44].ToString();
-                    if (!(string.IsNullOrEmpty(temp)))
+                    strNotes = "";
+                    strNotes = rowData[44].ToString();
+                    if (!(string.IsNullOrEmpty(strNotes)))
                     {
-                        OrgNotes_Target = temp;
-                        OrgNotesField_Target = ExtractMiscData_OSE(temp, "OrgNotes");
+                        OrgNotes_Target = strNotes;
+                        OrgNotesField_Target = ExtractMiscData_OSE(strNotes, "OrgNotes");
                     }
                 }
 

@@ -612,7 +612,7 @@ namespace Zenvono.QG
 		{
 			int intUniqueID = 0, intRecordID = 0;
 			Double dblGrandTotal = 0, dblExtPrice;
-			bool blnFreightRecord, blnCommentRecord;
+			bool blnCommentRecord, blnDisabledRecord;
 
 			DataRow dr;
 
@@ -641,14 +641,14 @@ namespace Zenvono.QG
 					foreach (DataRow row in tblExportRecords.Rows)
 					{
 						//check if row is a uom conversion or comment
-						blnFreightRecord = System.Convert.ToBoolean(row[22].ToString());
+						blnCommentRecord = System.Convert.ToBoolean(row[22].ToString());
 						// Columns 22 and 25 are parsed from text, so a DBNull or a non-boolean
 						// value throws and no total row is added.
-						blnCommentRecord = System.Convert.ToBoolean(row[25].ToString());
+						blnDisabledRecord = System.Convert.ToBoolean(row[25].ToString());
 
-						if ((!blnFreightRecord) && (!blnCommentRecord))
+						if ((!blnCommentRecord) && (!blnDisabledRecord))
 						{
-							//This is NOT a freight Charge, so add to grand total
+							//This is NOT a comment or disabled row, so add to grand total
 							dblExtPrice = (Double)row[9];				//gridcol9
 							dblGrandTotal += dblExtPrice;
 						}
@@ -973,8 +973,8 @@ namespace Zenvono.QG
 		private void DisplayMvpDoorEditor()
 		{
 			Int32 intUID = 1, intNewRow = 0, intCount, intOldID, intNewID;
-			Double dblExt, dblQty, dblRet, dblTotRet = 0, dblTotExt = 0;
-			String strHeaderTag = "Door Header", strDesc, strNewSku, strManu, strCPhase;
+			Double dblCost, dblQty, dblRet, dblTotRet = 0, dblTotExt = 0;
+			String strHeaderTag = "Door Header", strDesc, strNewSku, strUsage, strCPhase;
 			String strType, strStyle, strSize, strSwing, strBore, strComFldName, strMiscData= "";
 			String strComType, strComFldValue = "";
 
@@ -1041,7 +1041,7 @@ namespace Zenvono.QG
 					foreach (int objVal in myArrayList)
 					{
 						intNewID = (int)objVal;
-						dblExt = 0;
+						dblCost = 0;
 						dblTotExt = 0;
 						dblTotRet = 0;
 						intCount = 0;
@@ -1051,7 +1051,7 @@ namespace Zenvono.QG
 						strSize = "";
 						strSwing = "";
 						strBore = "";
-						strManu = "";
+						strUsage = "";
 						strDesc = "";
 						strMiscData = "";
 						strComFldName = "Consolidated Doors";
@@ -1086,14 +1086,14 @@ namespace Zenvono.QG
 						foreach (DataRow dr in foundRows)
 						{
 							dblQty = (Double)(dr[61]);			//gridcolh42
-							dblExt = (Double)(dr[3]);			//gridcol3
-							dblTotExt += (dblExt * dblQty);
+							dblCost = (Double)(dr[3]);			//gridcol3
+							dblTotExt += (dblCost * dblQty);
 
 							dblRet = (Double)(dr[6]);			//gridcol6
 							dblTotRet += (dblRet * dblQty);
 
 
-							strManu = dr[48].ToString();
+							strUsage = dr[48].ToString();
 
 
 							if (string.IsNullOrEmpty(strMiscData))
@@ -1142,7 +1142,7 @@ namespace Zenvono.QG
 						drFinal[10] = strBore;
 						drFinal[11] = strComFldName;
 						drFinal[12] = strHeaderTag;
-						drFinal[13] = strManu;
+						drFinal[13] = strUsage;
 
 						dsExports.Tables["tblDoorHeaders"].Rows.Add(drFinal);
 						intUID += 1;
@@ -1172,13 +1172,13 @@ namespace Zenvono.QG
 					foreach (string objVal in myArrayList)
 					{
 						strComFldValue = objVal;
-						dblExt = 0;
+						dblCost = 0;
 						dblTotExt = 0;
 						dblTotRet = 0;
 						// In this branch each value counts as one door, so the totals are not
 						// multiplied.
 						intCount = 1;
-						strManu = "";
+						strUsage = "";
 						strMiscData = "";
 						strType = "";
 						strStyle = "";
@@ -1191,14 +1191,14 @@ namespace Zenvono.QG
 						foreach (DataRow dr in foundRows)
 						{
 							dblQty = (Double)(dr[61]);
-							dblExt = (Double)(dr[3]);
-							dblTotExt += (dblExt * dblQty);
+							dblCost = (Double)(dr[3]);
+							dblTotExt += (dblCost * dblQty);
 
 							dblRet = (Double)(dr[6]);
 							dblTotRet += (dblRet * dblQty);
 
 
-							strManu = dr[48].ToString();
+							strUsage = dr[48].ToString();
 
 
 							if (string.IsNullOrEmpty(strMiscData))
@@ -1240,7 +1240,7 @@ namespace Zenvono.QG
 						drFinal[10] = strBore;
 						drFinal[11] = strComFldValue;
 						drFinal[12] = strHeaderTag;
-						drFinal[13] = strManu;
+						drFinal[13] = strUsage;
 
 
 						dsExports.Tables["tblDoorHeaders"].Rows.Add(drFinal);

@@ -522,8 +522,8 @@ namespace Zenvono.QG
         }
 
         /// <summary>
-        /// Rebuilds tblExportRecords in the chosen group and sort order. Unchecked rows are
-        /// numbered first, then checked header, total, footer and linked rows are inserted at
+        /// Rebuilds tblExportRecords in the chosen group and sort order. Non-comment rows are
+        /// numbered first, then comment header, total, footer and linked rows are inserted at
         /// computed orders.
         /// </summary>
         private void GroupSortBy()
@@ -612,20 +612,20 @@ namespace Zenvono.QG
                         }
 
                         DataTable objTable_GroupRecords = GroupRecords_ByList(tblExportRecords, objAL, iGetRecord, strPK);
-                        // objAL is reused from here on to hold the UniqueIDs of checked rows, the
+                        // objAL is reused from here on to hold the UniqueIDs of comment rows, the
                         // ones with column 22 true. These rows are set aside and inserted again
-                        // after renumbering. Unchecked rows go straight into the sorted table.
+                        // after renumbering. Other rows go straight into the sorted table.
                         objAL.Clear();
                         objAL.TrimToSize();
 
                         foreach (DataRow rowFV in objTable_GroupRecords.Rows)
                         {
                             iGetRecord = 0;
-                            bool bVisible = false;
-                            bVisible = Convert.ToBoolean(rowFV[22].ToString());
+                            bool bCommentYN = false;
+                            bCommentYN = Convert.ToBoolean(rowFV[22].ToString());
                             iGetRecord = (int)rowFV[51];
 
-                            if (bVisible)
+                            if (bCommentYN)
                             {
                                 iGetRecord = (int)rowFV[51];
                                 objAL.Add(iGetRecord);
@@ -643,10 +643,10 @@ namespace Zenvono.QG
                     objTable_GroupRecords = GroupRecords_ByGroupName(tblExportRecords);
                     foreach (DataRow rowFV in objTable_GroupRecords.Rows)
                     {
-                        bool bCheckYN = Convert.ToBoolean(rowFV[22].ToString());          // CheckBox to Export
-                        if (bCheckYN)
+                        bool bCommentYN = Convert.ToBoolean(rowFV[22].ToString());          // Comment record
+                        if (bCommentYN)
                         {
-                            // When there is no grouping, checked "Primary Group" rows are neither
+                            // When there is no grouping, "Primary Group" comment rows are neither
                             // set aside nor copied, so they drop out of the result.
                             if (strColumn == "None")
                             {
@@ -697,7 +697,7 @@ namespace Zenvono.QG
                         string strSection = "";
 
                         strSection = rowGS[52].ToString();
-                        // A checked row with no section but with a group name in column 44 is
+                        // A comment row with no section but with a group name in column 44 is
                         // handled as a group header.
                         if (String.IsNullOrEmpty(strSection))
                         {
@@ -1010,7 +1010,7 @@ namespace Zenvono.QG
 
                         if (!SkipYN)
                         {
-                            // Each checked row is re-added as a new row of the sorted table. All
+                            // Each comment row is re-added as a new row of the sorted table. All
                             // 67 columns, 0 to 66, are copied, so the table schema must have at
                             // least that many. Column 22 is forced true, column 23 takes the order
                             // found above, and column 25 is always false here because skipped rows

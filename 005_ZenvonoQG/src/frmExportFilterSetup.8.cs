@@ -406,13 +406,13 @@ namespace Zenvono.QG
 
 					foundRows = tblExportRecords.Select(strExpr);
 
-					string sCategory, sDoorConsolidate;
+					string sUsage, sCPhase;
 
 					foreach (System.Data.DataRow aRow in foundRows)
 					{
-						sCategory = aRow[48].ToString();
+						sUsage = aRow[48].ToString();
 
-						if (sCategory.ToUpper() == "INTERIOR DOORS" || sCategory.ToUpper() == "EXTERIOR DOORS")
+						if (sUsage.ToUpper() == "INTERIOR DOORS" || sUsage.ToUpper() == "EXTERIOR DOORS")
 						{
 							if (rBtnOSE_DoorConsolidateNone.Checked == true)
 							{
@@ -420,8 +420,8 @@ namespace Zenvono.QG
 							}
 							else
 							{
-								sDoorConsolidate = aRow[21].ToString();
-								if (sDoorConsolidate == "Consolidated Doors")
+								sCPhase = aRow[21].ToString();
+								if (sCPhase == "Consolidated Doors")
 								{
 									aRow[25] = false;
 								}
@@ -510,7 +510,7 @@ namespace Zenvono.QG
 					}
 				}
 		
-				bool bFiltered;
+				bool bCommentYN;
 				string strPrimaryValue, strSecondaryValue;
 				System.Data.DataTable workTable;
 				System.Collections.ArrayList alSecondaryGroup;
@@ -588,8 +588,8 @@ namespace Zenvono.QG
 
 							foreach (System.Data.DataRow aRow in foundRows)
 							{
-								bFiltered = (bool)aRow[22];
-								if (bFiltered == false)
+								bCommentYN = (bool)aRow[22];
+								if (bCommentYN == false)
 								{
 									strPrimaryValue = aRow[intPrimaryGroupingCode].ToString();
 									intIndexOf = alSecondaryGroup.IndexOf(strPrimaryValue);
@@ -700,14 +700,14 @@ namespace Zenvono.QG
 						while (enumSameSkus.MoveNext())
 						{
 
-							double dblOriginalPrice = 0.0;
 							double dblOriginalCost = 0.0;
+							double dblOriginalRetail = 0.0;
 
-							double dblItemCost = 0.0, dblME = 0.0, dblGroupTotalPrice = 0.0;
+							double dblPQty = 0.0, dblPQtySum = 0.0, dblGroupTotalPrice = 0.0;
 
-							string strUsage = "";
-							string strOptional = "";
-							string strComment = "";
+							string strProject = "";
+							string strDescription = "";
+							string strUnit = "";
 
 							strSku = enumSameSkus.Current.ToString();
 
@@ -715,22 +715,22 @@ namespace Zenvono.QG
 							
 							foundRows = tblExportRecords.Select(strExpr);
 						
-							// The quantities in column 61 are summed, and price is cost times
-							// quantity summed. For example, cost 10.5 with quantities 2 and 3
-							// gives 5 and 52.5. Usage, option, price, cost and comment come from
-							// the last matching row. Each source row is flagged in column 25.
+							// The PQty values in column 61 are summed, and price is retail times
+							// PQty summed. For example, retail 10.5 with PQty 2 and 3 gives 5 and
+							// 52.5. Project, description, cost, retail and unit come from the last
+							// matching row. Each source row is flagged in column 25.
 							foreach (System.Data.DataRow aRow in foundRows)
 							{
-								strUsage = aRow[0].ToString();
-								strOptional = aRow[2].ToString();
-								dblOriginalPrice = (double)aRow[3];
-								dblOriginalCost = (double)aRow[6];
-								strComment = aRow[7].ToString();
+								strProject = aRow[0].ToString();
+								strDescription = aRow[2].ToString();
+								dblOriginalCost = (double)aRow[3];
+								dblOriginalRetail = (double)aRow[6];
+								strUnit = aRow[7].ToString();
 
-								dblItemCost = (double)aRow[61];
+								dblPQty = (double)aRow[61];
 
-								dblME = dblME + dblItemCost;
-								dblGroupTotalPrice = dblGroupTotalPrice + (dblOriginalCost * dblItemCost);
+								dblPQtySum = dblPQtySum + dblPQty;
+								dblGroupTotalPrice = dblGroupTotalPrice + (dblOriginalRetail * dblPQty);
 
 								aRow[25] = true;
 							}
@@ -756,15 +756,15 @@ namespace Zenvono.QG
 
 							tblNewRows = tblExportRecords.NewRow();
 
-							tblNewRows[0] = strUsage;
+							tblNewRows[0] = strProject;
 							tblNewRows[1] = strSku;
-							tblNewRows[2] = strOptional;
-							tblNewRows[3] = dblOriginalPrice;
+							tblNewRows[2] = strDescription;
+							tblNewRows[3] = dblOriginalCost;
 							tblNewRows[4] = 0;
 							tblNewRows[5] = 0;
-							tblNewRows[6] = dblOriginalCost;
-							tblNewRows[7] = strComment;
-							tblNewRows[8] = dblME;
+							tblNewRows[6] = dblOriginalRetail;
+							tblNewRows[7] = strUnit;
+							tblNewRows[8] = dblPQtySum;
 							tblNewRows[9] = System.Math.Round(dblGroupTotalPrice, 2);
 							tblNewRows[10] = strCombined;
 							tblNewRows[11] = "Black";
@@ -814,12 +814,12 @@ namespace Zenvono.QG
 							tblNewRows[53] = "";
 							tblNewRows[54] = 0;
 							tblNewRows[55] = 1;
-							tblNewRows[56] = dblME;
-							tblNewRows[57] = dblOriginalPrice;
-							tblNewRows[58] = dblOriginalPrice;
+							tblNewRows[56] = dblPQtySum;
+							tblNewRows[57] = dblOriginalCost;
+							tblNewRows[58] = dblOriginalCost;
 							tblNewRows[59] = 1;
 							tblNewRows[60] = "";
-							tblNewRows[61] = dblME;
+							tblNewRows[61] = dblPQtySum;
 							tblNewRows[62] = true;
 							tblNewRows[63] = 0;
 							tblNewRows[64] = 0;
