@@ -15,7 +15,7 @@ namespace Zenvono.QG
 		#region  "- Export Estimate Functions -"
 		/// <summary>
 		/// Writes the fixed-width .EST file: one customer record starting with "1", one header
-		/// record starting with "2" holding today's date, then one "3" record per non-comment row.
+		/// record starting with "2" holding today's date, then one "3" record per enabled row.
 		/// Returns false after showing the error if anything throws; a partly written file stays on
 		/// disk.
 		/// </summary>
@@ -160,13 +160,13 @@ namespace Zenvono.QG
 				sw.WriteLine(strLine);
 				#endregion
 
-				#region "Process Detail Items - if not a comment Item: Process the Option / Accessory stuff for this Item"
+				#region "Process Detail Items - if not a disabled Item: Process the Comment stuff for this Item"
 				foreach (DataRow dRow in tblExportRecords.Rows)
 				{
-					// Column 25 is the comment flag. Comment rows write no line but still go
+					// Column 25 is the disabled flag. Disabled rows write no line but still go
 					// through the count below.
-					bool IsCommentItem = System.Convert.ToBoolean(dRow[25].ToString());
-					if (!IsCommentItem)
+					bool IsDisabledItem = System.Convert.ToBoolean(dRow[25].ToString());
+					if (!IsDisabledItem)
 					{
 						#region "- Item Detail Portion must have Item # -"
 						string strBlank;
@@ -184,8 +184,8 @@ namespace Zenvono.QG
 						string itemUM;
 						itemUM = dRow[7].ToString();
 
-						bool OptionAccessory;
-						OptionAccessory = System.Convert.ToBoolean(dRow[22].ToString());
+						bool CommentItem;
+						CommentItem = System.Convert.ToBoolean(dRow[22].ToString());
 
 						double itemQty;
 						itemQty = (double)dRow[61];
@@ -196,10 +196,10 @@ namespace Zenvono.QG
 						// The unit of measure read from column 7 is always replaced by "EACH".
 						itemUM = "EACH";
 
-						// flag desc with dash if option or accessory
-						if (OptionAccessory)
+						// flag desc with dash if comment
+						if (CommentItem)
 						{
-							// Option and accessory rows are written as "3*" lines with the
+							// Comment rows are written as "3*" lines with the
 							// description only, a dash in front, and zero quantity and prices.
 							itemDesc = "- " + itemDesc;
 							// enforce strict Enterprise field name length
@@ -223,7 +223,7 @@ namespace Zenvono.QG
 						}
 						#endregion
 
-					} //end Ignore this Item if it's a comment only item
+					} //end Ignore this Item if it's a disabled item
 
 					// count all Items even those not printed, for tblExportRecords.Rows.Count to work
 					lngCount++;
@@ -387,18 +387,18 @@ namespace Zenvono.QG
 				sw.WriteLine(strLine);
 
 				#region "Loop 1 - calc transaction total"
-				// First pass: adds the rounded ext of each non-comment, non-option row so the TRNS
+				// First pass: adds the rounded ext of each non-disabled, non-comment row so the TRNS
 				// amount equals the sum of the SPL lines written below.
 				double dblTransTotal;
 				dblTransTotal = 0;
 				foreach (DataRow dr in tblExportRecords.Rows)
 				{
-					bool OptionAccessory, CommentItem;
-					OptionAccessory = System.Convert.ToBoolean(dr[22].ToString());
-					CommentItem = System.Convert.ToBoolean(dr[25].ToString());
-					if (!CommentItem)
+					bool CommentItem, DisabledItem;
+					CommentItem = System.Convert.ToBoolean(dr[22].ToString());
+					DisabledItem = System.Convert.ToBoolean(dr[25].ToString());
+					if (!DisabledItem)
 					{
-						if (!OptionAccessory)
+						if (!CommentItem)
 						{
 							double dblNormalItemExt;
 							dblNormalItemExt = (double)dr[9];
@@ -424,45 +424,45 @@ namespace Zenvono.QG
 				#region "Loop 2 - prep SPL items"
 				foreach (DataRow dRow in tblExportRecords.Rows)
 				{
-					bool OptionAccessory, CommentItem;
-					OptionAccessory = System.Convert.ToBoolean(dRow[22].ToString());
-					CommentItem = System.Convert.ToBoolean(dRow[25].ToString());
-					if (!CommentItem)
+					bool CommentItem, DisabledItem;
+					CommentItem = System.Convert.ToBoolean(dRow[22].ToString());
+					DisabledItem = System.Convert.ToBoolean(dRow[25].ToString());
+					if (!DisabledItem)
 					{
-						if (!OptionAccessory)
+						if (!CommentItem)
 						{
 							// localize data fields
 							string strSplID;
 							// SPLID is left empty.
 							strSplID = "";      //Intuit will asign ID
+							string itemSku;
 							string itemDesc;
-							string itemUnits;
-							string itemPriceLevel;
-							itemDesc = dRow[1].ToString();
-							itemUnits = dRow[2].ToString();
-							itemPriceLevel = dRow[7].ToString();
+							string itemUnit;
+							itemSku = dRow[1].ToString();
+							itemDesc = dRow[2].ToString();
+							itemUnit = dRow[7].ToString();
 
 							double itemExt;
 							itemExt = (double)dRow[9];
 
-							double itemPrice;
+							double itemQty;
 							// Column 61 goes into the QNTY field of the SPL row.
-							itemPrice = (double)dRow[61];
+							itemQty = (double)dRow[61];
 							itemExt = System.Math.Round(itemExt, 2);
-							string strItemPrice;
+							string strItemQty;
 							string strItemExt;
-							strItemPrice = itemPrice.ToString();
+							strItemQty = itemQty.ToString();
 							strItemExt = itemExt.ToString();
 
 							#region "Item string"
-							int intPriceLevel;
-							intPriceLevel = 3;
+							int intCostCol;
+							intCostCol = 3;
 							double dblUnitPrice;
 							dblUnitPrice = 0;
 							// Column 59 picks which column the unit price comes from: 3 uses
 							// column 58, 2 uses column 57, and any other value uses column 3.
-							intPriceLevel = (int)dRow[59];
-							switch (intPriceLevel)
+							intCostCol = (int)dRow[59];
+							switch (intCostCol)
 							{
 								case 3:
 									dblUnitPrice = (double)dRow[58];
@@ -484,7 +484,7 @@ namespace Zenvono.QG
 							// "--".
 							strLine = "SPL\t{0}\t{1}\t{2}\t-{3}\t{4}\t-{5}\t{6}\t{7}";
 							strLine = string.Format(strLine, strSplID, strDate, strInvItems, strItemExt, dblUnitPrice.ToString(),
-								strItemPrice, itemDesc, itemUnits);
+								strItemQty, itemSku, itemDesc);
 							sw.WriteLine(strLine);
 							#endregion
 
@@ -737,7 +737,7 @@ namespace Zenvono.QG
 					var dcCostPrice = (double)r[3];
 					var dcUnitPrice = (double)r[6];			// tblExportRecords.UnitPrice
 					var dcExtPrice = (double)r[9];			// tblExportRecords.Ext
-					var sgAcctng = r[40].ToString();
+					var sgPrefVendor = r[40].ToString();
 					// Column 42 ("made" tax) alone decides the item's TAXABLE flag.
 					var TxMade = System.Convert.ToBoolean(r[42].ToString());	// ItemTaxware.Tax-Made-Checkbox
 					if (TxMade == false) sgTaxble = "N";
@@ -749,11 +749,11 @@ namespace Zenvono.QG
 					// TRNS amount.
 					runningTot = runningTot + dcExtPrice;
 					// Format alphanumeric str
-					string sgUnUnit;
+					string sgUnitPrice;
 					// A nonzero unit price is written with a "-" in front; a zero price is written
 					// as it is.
-					if (dcUnitPrice == 0) sgUnUnit = dcUnitPrice.ToString();
-					else sgUnUnit = "-" + dcUnitPrice.ToString();
+					if (dcUnitPrice == 0) sgUnitPrice = dcUnitPrice.ToString();
+					else sgUnitPrice = "-" + dcUnitPrice.ToString();
 				#endregion
 					// Format TestStringForSingleDoubleQuotes
 					#region " single double quotes "
@@ -767,42 +767,42 @@ namespace Zenvono.QG
 						sgItemID = objMisc.FindFormat_DoubleQuotes(sgItemID);
 						sgItemID = "\"" + sgItemID + "\"";
 					}
-					if (objMisc.testStringForSingleDoubleQuotes(sgAcctng))
+					if (objMisc.testStringForSingleDoubleQuotes(sgPrefVendor))
 					{
-						sgAcctng = objMisc.FindFormat_DoubleQuotes(sgAcctng);
-						sgAcctng = "\"" + sgAcctng + "\"";
+						sgPrefVendor = objMisc.FindFormat_DoubleQuotes(sgPrefVendor);
+						sgPrefVendor = "\"" + sgPrefVendor + "\"";
 					}
 					#endregion
 					// INVITEM columns: preferred vendor gets column 40, name gets the item id,
 					// then type INVENTORY, description, the three accounts, price, cost, taxable
 					// and tax code.
 					var sgInvItemMakeRow = "INVITEM\t{0}\t{1}\tINVENTORY\t{2}\t{3}\t{4}\t{5}\t{6}\t{7}\t{8}\t{9}\t\t\t\t\t";
-					var expo = new object[]{ sgAcctng, sgItemID, sgItemDesc, QB2013SalesIncomeAccount, QB2013InventoryAssetAccount,
-						QB2013COGSAccount, sgUnUnit, dcCostPrice, sgTaxble, QB2013SalesTaxCode};
+					var expo = new object[]{ sgPrefVendor, sgItemID, sgItemDesc, QB2013SalesIncomeAccount, QB2013InventoryAssetAccount,
+						QB2013COGSAccount, sgUnitPrice, dcCostPrice, sgTaxble, QB2013SalesTaxCode};
 					strLine = string.Format(sgInvItemMakeRow, expo);
 					sw.WriteLine(strLine);
 				} //end foreach row in ET export record
 				#endregion
 
 				#region " Build Transaction Header Lines "
-				var sgCmTx = "Y";
-				var dbTxT = 0.00;
+				var sgCustTaxable = "Y";
+				var dbTaxTotal = 0.00;
 				{
 					// Total tax is the sum of the three rates from CalculateTotalTax; if it is
 					// zero, the customer and transaction are marked not taxable.
-					dbTxT = objQuote.CalculateTotalTax(1, tblExportRecords);
-					dbTxT = dbTxT + objQuote.CalculateTotalTax(2, tblExportRecords);
-					dbTxT = dbTxT + objQuote.CalculateTotalTax(3, tblExportRecords);
-					if (dbTxT == 0) sgCmTx = "N";
+					dbTaxTotal = objQuote.CalculateTotalTax(1, tblExportRecords);
+					dbTaxTotal = dbTaxTotal + objQuote.CalculateTotalTax(2, tblExportRecords);
+					dbTaxTotal = dbTaxTotal + objQuote.CalculateTotalTax(3, tblExportRecords);
+					if (dbTaxTotal == 0) sgCustTaxable = "N";
 				}
 				// CustomerID column
 				var sgCustomerColumn = "CUST\t{0}\t{1}\t{2}\t{3}\t{4}\t{5}\t{6}\t{7}\t{8}\t{9}\t{10}\t{11}\t{12}\t{13}\t{14}\t{15}";
 				var str = new object[] {objQuote.QuoteSoldToCompanyName, objQuote.QuoteSoldToAddress, objQuote.QuoteSoldToCity,
 					objQuote.QuoteSoldToState, objQuote.QuoteSoldToZip, sgBlank, sgBlank, sgBlank, sgBlank,
-					objQuote.QuoteSoldToPhone, sgBlank, objQuote.QuoteSoldToCompanyName, objQuote.QuoteSoldToFirstName, objQuote.QuoteSoldToLastName, sgCmTx, QB2013SalesTaxCode};
+					objQuote.QuoteSoldToPhone, sgBlank, objQuote.QuoteSoldToCompanyName, objQuote.QuoteSoldToFirstName, objQuote.QuoteSoldToLastName, sgCustTaxable, QB2013SalesTaxCode};
 				strLine = string.Format(sgCustomerColumn, str);
 				sw.WriteLine(strLine);
-				runningTot = runningTot + dbTxT;
+				runningTot = runningTot + dbTaxTotal;
 				// Est Hdr Fmt
 				var dqEstAcct = objQuote.QuoteSoldToCompanyName + ":" + objQuote.Quote_Name;
 				var sgWhat4Incoming = "Estimates";
@@ -815,7 +815,7 @@ namespace Zenvono.QG
 				var sgTRNSRow = "TRNS\tESTIMATE\t{0}\t{1}\t{2}\t{3}\t{4}\t{5}\t{6}\t{7}\t{8}\t\t\t\t\t{9}\t";
 				// runningTot is formatted with default double formatting, so it can show more than
 				// two decimals after adding the tax.
-				str = new object[] { strDate, sgWhat4Incoming, dqEstAcct, runningTot, sgCmTx,
+				str = new object[] { strDate, sgWhat4Incoming, dqEstAcct, runningTot, sgCustTaxable,
 						objQuote.QuoteSoldToAddress, objQuote.QuoteSoldToCity, objQuote.QuoteSoldToState, objQuote.QuoteSoldToZip,
 						objQuote.QuoteEstimatorName};
 				strLine = string.Format(sgTRNSRow, str);
@@ -887,11 +887,11 @@ namespace Zenvono.QG
 					}
 					#endregion
 					#region "Item string"
-					var strSPLseemsVar1 =
+					var sgSPLItemRow =
 					"SPL\tESTIMATE\t{0}\t{1}\t{2}\t{3}\t{4}\t{5}\t{6}\t{7}\t{8}\t{9}\t{10}\tNOTHING\t\t\t";
 					var expo = new object[] { sgBlank, strDate, sgBlank, QB2013SalesIncomeAccount, txItm, sgItemExt, itemPrice.ToString(),
 							sgItemQty, sgItemID, itemDesc, sgBlank };
-					strLine = string.Format(strSPLseemsVar1, expo);
+					strLine = string.Format(sgSPLItemRow, expo);
 					sw.WriteLine(strLine);
 					#endregion
 				}				
@@ -904,16 +904,16 @@ namespace Zenvono.QG
 				est = est + (dblTx1Total * (QbObjData.Tax2Rate / 100));
 				est = est + (dblTx2Total * (QbObjData.Tax3Rate / 100));
 				est = System.Math.Round(est, 2);
-				var se2 = "-" + est;
-				var subStrSeTa2 = System.Math.Round(QbObjData.Tax1Rate, 2);
+				var sgTaxAmount = "-" + est;
+				var dblTax1Rate = System.Math.Round(QbObjData.Tax1Rate, 2);
 				// The PRICE column shows only Tax1Rate, e.g. "8.5%", even when the other rates add
 				// tax.
-				var se1 = subStrSeTa2.ToString() + "%";
-				var expostr2 = new object[] { sgBlank, sgBlank, QB2013SalesTaxVendor, QB2013SalesTaxLiabilityAccount,
-						se2, se1, sgBlank, QB2013SalesTaxInventoryItem, sgBlank };
-				var strSPLseemsVar2 =
+				var sgTaxRate = dblTax1Rate.ToString() + "%";
+				var expoTax = new object[] { sgBlank, sgBlank, QB2013SalesTaxVendor, QB2013SalesTaxLiabilityAccount,
+						sgTaxAmount, sgTaxRate, sgBlank, QB2013SalesTaxInventoryItem, sgBlank };
+				var sgSPLTaxRow =
 					"SPL\tESTIMATE\t{0}\t{1}\t{2}\t{3}\tN\t{4}\t{5}\t{6}\t{7}\t{8}\tAUTOSTAX\tNOTHING\t\t\t";
-				strLine = string.Format(strSPLseemsVar2, expostr2);
+				strLine = string.Format(sgSPLTaxRow, expoTax);
 				sw.WriteLine(strLine);
 				#endregion
 
