@@ -591,17 +591,17 @@ namespace Zenvono.QG
 		
 				System.Data.DataRow recRow;
 
-				bool bol = false;
+				bool bUnitAssignedYN = false;
 				string strUnit = "NA";
 			
 				foreach (DataRow row in objData.dsData.Tables["tblProducts"].Rows)
 				{	
-					bol = false;
+					bUnitAssignedYN = false;
 					strUnit = "NA";
 
 					// set unitYN value
-					bol = Convert.ToBoolean(row[18].ToString());
-					if (bol == true)
+					bUnitAssignedYN = Convert.ToBoolean(row[18].ToString());
+					if (bUnitAssignedYN == true)
 					{
 						// set new QGUnit value
 						strUnit = row[19].ToString();
@@ -613,7 +613,7 @@ namespace Zenvono.QG
 					recRow[1] = row[1];
 					recRow[2] = row[2];
 					recRow[3] = strUnit;
-					recRow[4] = bol;
+					recRow[4] = bUnitAssignedYN;
 					recRow[5] = false;
 
 					// add row to data table

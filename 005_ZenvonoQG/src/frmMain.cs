@@ -4894,7 +4894,7 @@ namespace Zenvono.QG
 		}
 
 		/// <summary>
-		/// Reports whether the quote holds MVP rows that are not custom SKUs, and whether the notes
+		/// Reports whether the quote holds MVP rows that are not comment rows, and whether the notes
 		/// mark it as priced.
 		/// </summary>
 		private int ValidateMVP()
@@ -4906,15 +4906,15 @@ namespace Zenvono.QG
 				// hidden.
 				if (objQuote.dsQuote.Tables["tblOrder"].Rows.Count == 0) { return -1; }
 
-				string tempSKU;
-				bool tempCustomSKU;
+				string strJob;
+				bool bCommentRecordYN;
 				foreach (DataRow drOrder in objQuote.dsQuote.Tables["tblOrder"].Rows) {
-					tempSKU = drOrder[13].ToString();
+					strJob = drOrder[13].ToString();
 					// Column positions 13 and 22 are fixed ordinals into tblOrder. If the table
 					// schema is reordered, this reads the wrong fields. Convert.ToBoolean throws
 					// on text other than "True" or "False", and the catch then returns -1.
-					tempCustomSKU = Convert.ToBoolean(drOrder[22].ToString());
-					if (!tempCustomSKU && tempSKU.ToUpper() == "MVP") {
+					bCommentRecordYN = Convert.ToBoolean(drOrder[22].ToString());
+					if (!bCommentRecordYN && strJob.ToUpper() == "MVP") {
 						foundMVP = true;
 					}
 				}

@@ -713,19 +713,19 @@ namespace Zenvono.QG
 		//**************************************************
 		private void substituteProduct(int iGridRowID, int recordID, string strOrgSku, ArrayList objAL_PI, bool singleRecordOnlyYN, bool UsingStockedSkuYN)
 		{
-			bool requiresLotSerialNoYN = false;
+			bool discontinuedYN = false;
 			
 			double subQty = 1;
 			double sQty = 1;
-			double modCost = 0;
-			double modResurCost = 0;
-			double modMatCost = 0;
+			double modRetail = 0;
+			double modRetail2 = 0;
+			double modRetail3 = 0;
 			double modMargin = 0;
 			double modMarkup = 0;
-			double modRetail = 0;
-			double modSize = 0;
+			double modCost = 0;
+			double modRetail4 = 0;
 			double subResurCost = 0;
-			double modWeight = 0;
+			double modRetail5 = 0;
 			double subMatCost = 0;
 			double retailDiscount = 0;
 			double modSell = 0;
@@ -733,12 +733,12 @@ namespace Zenvono.QG
 			string strNewSku = "";
 			string modDescr = "";
 			string subPUMBy = "";
-			string modCategory = "";
-			string modPUM = "";
-			string modOlb = "";
+			string modLPakSku = "";
+			string modMfgID = "";
+			string modLPakSkuDescription = "";
 			string strProjectName = "";
 			string orgPUM = "";
-			string modSubPhase = "";
+			string modMfgSku = "";
 			
 			ArrayList arrModRecordIDs = new ArrayList();
 			
@@ -746,7 +746,7 @@ namespace Zenvono.QG
 			{
 				// With a single item, the argument is a Sku or a Description to look up in
 				// tblProducts, and the last matching row wins. Otherwise the items are Sku,
-				// Description, purchase unit and retail, with retail also used for both sub-costs.
+				// Description, purchase unit and cost, with cost also used for both sub-costs.
 				if(objAL_PI.Count == 1)
 				{
 					modDescr = objAL_PI[0].ToString();
@@ -772,17 +772,17 @@ namespace Zenvono.QG
 						strNewSku = row[0].ToString();
 						modDescr = row[1].ToString();
 						subPUMBy = row[2].ToString();
-						modRetail = (double)row[4];
-						modCost = (double)row[5];
-						modResurCost = (double)row[6];
-						modMatCost = (double)row[7];
-						modSize = (double)row[8];
-						modWeight = (double)row[9];
-						modCategory = row[10].ToString();
-						modSubPhase = row[11].ToString();
-						modPUM = row[12].ToString();
-						modOlb = row[13].ToString();
-						requiresLotSerialNoYN = Convert.ToBoolean(row[14].ToString());
+						modCost = (double)row[4];
+						modRetail = (double)row[5];
+						modRetail2 = (double)row[6];
+						modRetail3 = (double)row[7];
+						modRetail4 = (double)row[8];
+						modRetail5 = (double)row[9];
+						modLPakSku = row[10].ToString();
+						modMfgSku = row[11].ToString();
+						modMfgID = row[12].ToString();
+						modLPakSkuDescription = row[13].ToString();
+						discontinuedYN = Convert.ToBoolean(row[14].ToString());
 						subResurCost = (double)row[16];
 						subMatCost = (double)row[17];
 					}
@@ -792,10 +792,10 @@ namespace Zenvono.QG
 					strNewSku = objAL_PI[0].ToString();
 					modDescr = objAL_PI[1].ToString();
 					subPUMBy = objAL_PI[2].ToString();
-					modRetail = Convert.ToDouble(objAL_PI[3].ToString());
-					subResurCost = modRetail;
-					subMatCost = modRetail;
-					requiresLotSerialNoYN = false;          //closed product source ONLY
+					modCost = Convert.ToDouble(objAL_PI[3].ToString());
+					subResurCost = modCost;
+					subMatCost = modCost;
+					discontinuedYN = false;          //closed product source ONLY
 				}
 
 				// No product was found, so the method does nothing and shows no message.
@@ -866,13 +866,13 @@ namespace Zenvono.QG
 							subQty = sQty;
 						}
 
-						// Markup, margin and sell are only worked out when retail is above zero.
+						// Markup, margin and sell are only worked out when cost is above zero.
 						// Otherwise the values from the previous loop pass, or zero, are written.
-						if(modRetail > 0)
+						if(modCost > 0)
 						{
-							modMarkup = objQuote.calculateMarkup(modRetail, modCost);
-							modMargin = objQuote.calculateMargin(modRetail, modCost);
-							modSell = objQuote.calculateProductTotal(subQty, modCost, retailDiscount);
+							modMarkup = objQuote.calculateMarkup(modCost, modRetail);
+							modMargin = objQuote.calculateMargin(modCost, modRetail);
+							modSell = objQuote.calculateProductTotal(subQty, modRetail, retailDiscount);
 						}
 
 						strExpr = "RecordID = " + tblOrderRecordID;
@@ -882,25 +882,25 @@ namespace Zenvono.QG
 						{
 							row[1] = strNewSku;						//ProductSku
 							row[2] = modDescr;						//ProductDescr
-							row[3] = modRetail;						//Retail
+							row[3] = modCost;						//Cost
 							row[4] = modMargin;						//Margin
 							row[5] = modMarkup;						//Markup
-							row[6] = modCost;						//AvgCost/Cost
-							// The original PUM is kept on the line. The new product's own units go
-							// into columns 30 and 60.
+							row[6] = modRetail;						//Retail
+							// The original PUM is kept on the line. The new product's own unit goes
+							// into column 60.
 							row[7] = orgPUM;						//PUM
 							row[9] = modSell;						//Sell (Total)
-							row[15] = modCost;						//ECost
-							row[16] = modResurCost;					//RCost
-							row[17] = modMatCost;					//MCost
-							row[18] = modSize;						//Size
-							row[19] = modWeight;					//Weight
+							row[15] = modRetail;
+							row[16] = modRetail2;
+							row[17] = modRetail3;
+							row[18] = modRetail4;
+							row[19] = modRetail5;
 							row[20] = 1;							//QtyMultiplier
-							row[30] = modPUM;
-							row[31] = modSubPhase;					//PSGrp
-							row[37] = requiresLotSerialNoYN;		//ReqLotSer
-							row[39] = modCategory;					//Category
-							row[40] = modOlb;
+							row[30] = modMfgID;
+							row[31] = modMfgSku;					//MfgSku
+							row[37] = discontinuedYN;		//DiscontinuedYN
+							row[39] = modLPakSku;					//LPakSku
+							row[40] = modLPakSkuDescription;
 							row[41] = false;						//hideYN
 							row[44] = "";							//OldDescr
 							row[45] = false;						//SubbedYN

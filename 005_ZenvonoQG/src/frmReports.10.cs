@@ -65,15 +65,15 @@ namespace Zenvono.QG
 				strSort = "Status Asc";
 				foundRows = objQuote.dsQuote.Tables["tblOrder"].Select(strExpr, strSort);
 				String strStatus;
-				bool bAccessories;
+				bool bCategoryCommentYN;
 				foreach (DataRow foundRow in foundRows) 
 				{
 					strStatus = foundRow[10].ToString();
 					// Lines with column 22 true are left out of the category, phase, usage and
 					// manufacturer lists, but not the project list. Column 22 must hold True or
 					// False; any other text throws, and the lists after it are not rebuilt.
-					bAccessories = System.Convert.ToBoolean((foundRow[22]).ToString());
-					if (bAccessories == false) 
+					bCategoryCommentYN = System.Convert.ToBoolean((foundRow[22]).ToString());
+					if (bCategoryCommentYN == false) 
 					{
 						if (strCheck != strStatus) 
 						{
@@ -94,12 +94,12 @@ namespace Zenvono.QG
 				strSort = "CPhase Asc";
 				foundRows = objQuote.dsQuote.Tables["tblOrder"].Select(strExpr, strSort);
 				String strCPhase;
-				bool bCPhase;
+				bool bCPhaseCommentYN;
 				foreach (DataRow foundRow in foundRows) 
 				{
 					strCPhase = foundRow[21].ToString();
-					bCPhase = System.Convert.ToBoolean((foundRow[22]).ToString());
-					if (bCPhase == false) 
+					bCPhaseCommentYN = System.Convert.ToBoolean((foundRow[22]).ToString());
+					if (bCPhaseCommentYN == false) 
 					{
 						if (strCheck != strCPhase) 
 						{
@@ -120,12 +120,12 @@ namespace Zenvono.QG
 				strSort = "Usage Asc";
 				foundRows = objQuote.dsQuote.Tables["tblOrder"].Select(strExpr, strSort);
 				String strUsage;
-				bool bUsage;
+				bool bUsageCommentYN;
 				foreach (DataRow foundRow in foundRows) 
 				{
 					strUsage = foundRow[48].ToString();
-					bUsage = System.Convert.ToBoolean((foundRow[22]).ToString());
-					if (bUsage == false) 
+					bUsageCommentYN = System.Convert.ToBoolean((foundRow[22]).ToString());
+					if (bUsageCommentYN == false) 
 					{
 						if (strCheck != strUsage) 
 						{
@@ -146,12 +146,12 @@ namespace Zenvono.QG
 				strSort = "MfgID Asc";
 				foundRows = objQuote.dsQuote.Tables["tblOrder"].Select(strExpr, strSort);
 				String strMfg;
-				bool bMfg;
+				bool bMfgCommentYN;
 				foreach (DataRow foundRow in foundRows) 
 				{
 					strMfg = foundRow[30].ToString();
-					bMfg = System.Convert.ToBoolean((foundRow[22]).ToString());
-					if (bMfg == false) 
+					bMfgCommentYN = System.Convert.ToBoolean((foundRow[22]).ToString());
+					if (bMfgCommentYN == false) 
 					{
 						if (strCheck != strMfg) 
 						{
