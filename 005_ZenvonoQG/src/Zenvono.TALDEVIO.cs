@@ -555,12 +555,12 @@ namespace Zenvono.QG
 
 				foreach (DataRow dRow in QB2013Row)
 				{
-					string x;
+					string strSettingName;
 					// Column 1 holds the setting name and column 3 its value; names not listed are
 					// ignored, and a repeated name keeps its last value.
-					x = dRow[1].ToString();
+					strSettingName = dRow[1].ToString();
 					
-					switch (x)
+					switch (strSettingName)
 					{
 						case "Sales Income Account":
 							QB2013SalesIncomeAccount = dRow[3].ToString();

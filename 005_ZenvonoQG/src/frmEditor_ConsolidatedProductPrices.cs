@@ -77,7 +77,7 @@ namespace Zenvono.QG
 				
 				string strOldValue;
 				string strNewValue;
-				double dbOldValue;
+				double dbNewValue;
 				switch (strCaption) {
 					case "Sku":
 						strOldValue = e.OldValue.ToString();
@@ -114,12 +114,11 @@ namespace Zenvono.QG
 						objDS.Tables[tableName].Rows[c1Grid.Row][8] = strOldValue;
 						break;
 					case "Retail":
-						// Despite its name this is the value just typed, and it becomes the new
-						// retail price. Text that is not a number throws and is shown as an error
-						// by the catch below.
-						dbOldValue = Convert.ToDouble(c1Grid.Columns[strCaption].Value.ToString());
+						// The value just typed becomes the new retail price. Text that is not a
+						// number throws and is shown as an error by the catch below.
+						dbNewValue = Convert.ToDouble(c1Grid.Columns[strCaption].Value.ToString());
 
-						objDS.Tables[tableName].Rows[c1Grid.Row][5] = dbOldValue;	// Retail
+						objDS.Tables[tableName].Rows[c1Grid.Row][5] = dbNewValue;	// Retail
 						objDS.Tables[tableName].Rows[c1Grid.Row][6] = true;			// changed price flag
 						c1Grid.Rebind(true);
 						break;

@@ -432,7 +432,7 @@ namespace Zenvono.QG
                 DataTable objTable = null;
 								frmEditor_AddMultipleProducts objEditor = new frmEditor_AddMultipleProducts(objData.dsData.Tables["tblProducts"], null, false);
                 objEditor.ShowDialog();
-                bool intRecordsSavedYN = objEditor.RecordsModifiedYN;
+                bool blnRecordsSavedYN = objEditor.RecordsModifiedYN;
                 objTable = objEditor.objTable_Skus.Copy();
                 objEditor.Dispose();
 
@@ -441,7 +441,7 @@ namespace Zenvono.QG
                 {
                     blnVerified = true;
                     strSku = row[0].ToString();
-                    double intQty = (double)row[1];
+                    double dblQty = (double)row[1];
 
                     //////////////////////////////
                     // Validate Kit-Product //
@@ -475,7 +475,7 @@ namespace Zenvono.QG
                         drNewRow[2] = intPartID;
                         drNewRow[3] = false;
                         drNewRow[4] = strSku;
-                        drNewRow[5] = intQty;
+                        drNewRow[5] = dblQty;
                         drNewRow[6] = 1;
                         drNewRow[7] = 0;
 												drNewRow[8] = 0;
@@ -724,7 +724,7 @@ namespace Zenvono.QG
                     int intPartGrpID = (int)dr[1];
                     string strPartSku = dr[2].ToString();
                     string strPartDesc = dr[3].ToString();
-                    bool intExportYN = (bool)dr[4];
+                    bool blnExportYN = (bool)dr[4];
 										string strUsage = dr[5].ToString();
 
                     strPartSku = objMisc.format_string(strPartSku, 1);
@@ -747,7 +747,7 @@ namespace Zenvono.QG
                         m_strSQL += intPartGrpID + ", ";
                         m_strSQL += "'" + strPartSku + "', ";
                         m_strSQL += "'" + strPartDesc + "', ";
-                        if (intExportYN == true)
+                        if (blnExportYN == true)
                         {
                             m_strSQL += "1, ";
                         }
@@ -765,7 +765,7 @@ namespace Zenvono.QG
                         m_strSQL = "UPDATE tblKitParts SET ";
                         m_strSQL += "PartSku = '" + strPartSku + "', ";
                         m_strSQL += "Description = '" + strPartDesc + "', ";
-                        if (intExportYN == true)
+                        if (blnExportYN == true)
                         {
                             m_strSQL += "ExportYN = 1, ";
                         }

@@ -48,7 +48,7 @@ namespace Zenvono.QG {
 						MessageBox.Show(m_strMsg, "Alias list", MessageBoxButtons.OK, MessageBoxIcon.Information);
 					}
 
-					bool intAnswer = true;
+					bool blnFileChosen = true;
 					OpenFileDialog objFileDialog = new OpenFileDialog();
 					objFileDialog.Multiselect = false;
 					objFileDialog.Title = "Mapping Alias List";
@@ -56,10 +56,10 @@ namespace Zenvono.QG {
 					objFileDialog.Filter = "Alias File (*.xlsx)|*.xlsx| Alias File (*.xls)|*.xls";
 
 					if(objFileDialog.ShowDialog() == DialogResult.Cancel) {
-						intAnswer = false;
+						blnFileChosen = false;
 					}
 					objFileDialog.Dispose();
-					if(!intAnswer) {
+					if(!blnFileChosen) {
 						return;
 					}
 
