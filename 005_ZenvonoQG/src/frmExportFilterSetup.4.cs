@@ -128,38 +128,38 @@ namespace Zenvono.QG
                         // phase has no such part. A compared phase that also lacks the part
                         // therefore never meets these values, and the part-count check decides
                         // instead.
-                        double dSlabLength = 0;
-                        double dSlabWidth = 0;
+                        double dSlabCost = 0;
+                        double dSlabRetail = 0;
 
-                        double dJambLength = 0;
-                        double dJambWidth = 0;
+                        double dJambCost = 0;
+                        double dJambRetail = 0;
 
-                        double dHCasingLength = 0;
-                        double dHCasingWidth = 0;
+                        double dHCasingCost = 0;
+                        double dHCasingRetail = 0;
 
-                        double dOCasingLength = 0;
-                        double dOCasingWidth = 0;
+                        double dOCasingCost = 0;
+                        double dOCasingRetail = 0;
 
-                        double dHingesLength = 0;
-                        double dHingesWidth = 0;
+                        double dHingesCost = 0;
+                        double dHingesRetail = 0;
 
-                        double dStopsLength = 0;
-                        double dStopsWidth = 0;
+                        double dStopsCost = 0;
+                        double dStopsRetail = 0;
 
-                        double dWStripLength = 0;
-                        double dWStripWidth = 0;
+                        double dWStripCost = 0;
+                        double dWStripRetail = 0;
 
                         string strTemp = "";
-                        string strSpecies = "";
-                        string strSlabSpecies = "";
-                        string strJambSpecies = "";
-                        string strHCasingSpecies = "";
-                        string strOCasingSpecies = "";
-                        string strHingesSpecies = "";
-                        string strStopsSpecies = "";
-                        string strWStripSpecies = "";
+                        string strStatus = "";
+                        string strSlabDescr = "";
+                        string strJambSkuDescr = "";
+                        string strHCasingSkuDescr = "";
+                        string strOCasingSkuDescr = "";
+                        string strHingesSkuDescr = "";
+                        string strStopsSkuDescr = "";
+                        string strWStripSkuDescr = "";
                         string strMisc = "";
-                        string strOperation = "";
+                        string strUsage = "";
                         string strSubPhase = "";
                         bool bExteriorDoorYN = false;
 
@@ -208,7 +208,7 @@ namespace Zenvono.QG
                             {
                                 strTemp = "";
                                 // Column 30 holds the order ID of the reference phase. It is used
-                                // later to look up Misc and Threshold sizes. If the column is
+                                // later to look up Misc and Threshold prices. If the column is
                                 // empty, the value from the previous reference is kept.
                                 strTemp = eRows[0][30].ToString();
 
@@ -217,9 +217,9 @@ namespace Zenvono.QG
                                     iOrgOrderID = Convert.ToInt32(strTemp);
                                 }
 
-                                strOperation = eRows[0][48].ToString();
+                                strUsage = eRows[0][48].ToString();
 
-                                if (strOperation.ToUpper() == "EXTERIOR DOORS")
+                                if (strUsage.ToUpper() == "EXTERIOR DOORS")
                                 {
                                     bExteriorDoorYN = true;
                                 }
@@ -238,7 +238,7 @@ namespace Zenvono.QG
 
                             // The reference profile is built only from enabled rows. If the phase
                             // has several rows of the same part type, the last one read wins for
-                            // species and sizes, but each row still adds to iCountSpecs.
+                            // sku, cost and retail, but each row still adds to iCountSpecs.
                             strExpr = "CPhase = '" + strTempPhase + "' AND DisabledYN = False";
                             eRows = tblExportRecords.Select(strExpr);
 
@@ -246,24 +246,24 @@ namespace Zenvono.QG
                             {
                                 foreach (DataRow oRow in eRows)
                                 {
-                                    strSpecies = oRow[10].ToString();
-                                    strOperation = oRow[48].ToString();
+                                    strStatus = oRow[10].ToString();
+                                    strUsage = oRow[48].ToString();
 
-                                    if (strOperation.ToUpper() == "EXTERIOR DOORS")
+                                    if (strUsage.ToUpper() == "EXTERIOR DOORS")
                                     {
                                         bExteriorDoorYN = true;
                                     }
 
-                                    switch (strSpecies)
+                                    switch (strStatus)
                                     {
 
                                         case "Slab":
 
-                                            // The slab compares column 2 as its species. All other
-                                            // part types use column 1.
-                                            strSlabSpecies = oRow[2].ToString();
-                                            dSlabLength = (double)oRow[3];
-                                            dSlabWidth = (double)oRow[6];
+                                            // The slab compares column 2, its description. All
+                                            // other part types use column 1, the sku.
+                                            strSlabDescr = oRow[2].ToString();
+                                            dSlabCost = (double)oRow[3];
+                                            dSlabRetail = (double)oRow[6];
                                             bSlab = true;
                                             ++iCountSpecs;
 
@@ -272,54 +272,54 @@ namespace Zenvono.QG
                                         case "Jambs":
                                         case "Exterior Jambs":
 
-                                            strJambSpecies = oRow[1].ToString();
-                                            dJambLength = (double)oRow[3];
-                                            dJambWidth = (double)oRow[6];
+                                            strJambSkuDescr = oRow[1].ToString();
+                                            dJambCost = (double)oRow[3];
+                                            dJambRetail = (double)oRow[6];
                                             ++iCountSpecs;
 
                                             break;
 
                                         case "HCasing":
 
-                                            strHCasingSpecies = oRow[1].ToString();
-                                            dHCasingLength = (double)oRow[3];
-                                            dHCasingWidth = (double)oRow[6];
+                                            strHCasingSkuDescr = oRow[1].ToString();
+                                            dHCasingCost = (double)oRow[3];
+                                            dHCasingRetail = (double)oRow[6];
                                             ++iCountSpecs;
 
                                             break;
 
                                         case "OCasing":
 
-                                            strOCasingSpecies = oRow[1].ToString();
-                                            dOCasingLength = (double)oRow[3];
-                                            dOCasingWidth = (double)oRow[6];
+                                            strOCasingSkuDescr = oRow[1].ToString();
+                                            dOCasingCost = (double)oRow[3];
+                                            dOCasingRetail = (double)oRow[6];
                                             ++iCountSpecs;
 
                                             break;
 
                                         case "Hinges":
 
-                                            strHingesSpecies = oRow[1].ToString();
-                                            dHingesLength = (double)oRow[3];
-                                            dHingesWidth = (double)oRow[6];
+                                            strHingesSkuDescr = oRow[1].ToString();
+                                            dHingesCost = (double)oRow[3];
+                                            dHingesRetail = (double)oRow[6];
                                             ++iCountSpecs;
 
                                             break;
 
                                         case "Stops":
 
-                                            strStopsSpecies = oRow[1].ToString();
-                                            dStopsLength = (double)oRow[3];
-                                            dStopsWidth = (double)oRow[6];
+                                            strStopsSkuDescr = oRow[1].ToString();
+                                            dStopsCost = (double)oRow[3];
+                                            dStopsRetail = (double)oRow[6];
                                             ++iCountSpecs;
 
                                             break;
 
                                         case "Weather Strip":
 
-                                            strWStripSpecies = oRow[1].ToString();
-                                            dWStripLength = (double)oRow[3];
-                                            dWStripWidth = (double)oRow[6];
+                                            strWStripSkuDescr = oRow[1].ToString();
+                                            dWStripCost = (double)oRow[3];
+                                            dWStripRetail = (double)oRow[6];
                                             ++iCountSpecs;
 
                                             break;
@@ -327,7 +327,7 @@ namespace Zenvono.QG
                                         case "Misc":
 
                                             // Misc and Threshold keep only their names here. Their
-                                            // sizes are compared later through the order lookup,
+                                            // prices are compared later through the order lookup,
                                             // not from this row.
                                             strMisc = oRow[1].ToString();
                                             alMisc.Add(strMisc);
@@ -371,7 +371,7 @@ namespace Zenvono.QG
                                 // last enabled row and must not be the reference itself, empty or
                                 // "NA". Each candidate is listed once because the rows are sorted
                                 // by CPhase ascending.
-                                strExpr = "Usage = '" + strOperation + "' AND CPhase <> '" + strTempPhase + "' AND CPhase <> 'NA' AND CPhase <> '' AND DisabledYN = False";
+                                strExpr = "Usage = '" + strUsage + "' AND CPhase <> '" + strTempPhase + "' AND CPhase <> 'NA' AND CPhase <> '' AND DisabledYN = False";
                                 strSort = "CPhase ASC";
                                 eRows = tblExportRecords.Select(strExpr, strSort);
 
@@ -400,11 +400,11 @@ namespace Zenvono.QG
                                     int iCountRows = 0;
                                     int iCountHere = 0;
 
-                                    double dLength = 0;
-                                    double dWidth = 0;
+                                    double dCost = 0;
+                                    double dRetail = 0;
 
-                                    string strEachSpecies = "";
-                                    string strSpeciesNotes = "";
+                                    string strEachSkuDescr = "";
+                                    string strOrgNotes = "";
 
                                     strSubPhase = epSub1.ToString();
 
@@ -418,15 +418,15 @@ namespace Zenvono.QG
 
                                     foreach (DataRow eRow in eSameRows)
                                     {
-                                        dLength = 0;
-                                        dWidth = 0;
-                                        strEachSpecies = "";
-                                        strSpeciesNotes = "";
+                                        dCost = 0;
+                                        dRetail = 0;
+                                        strEachSkuDescr = "";
+                                        strOrgNotes = "";
 
-                                        strSpecies = eRow[10].ToString();
+                                        strStatus = eRow[10].ToString();
                                         // iCountHere ends up as the order ID of the last enabled
                                         // row read for this candidate. It is stored as the group
-                                        // member's order ID and used for the size lookups.
+                                        // member's order ID and used for the price lookups.
                                         strTemp = eRow[30].ToString();
 
                                         if (!string.IsNullOrEmpty(strTemp))
@@ -434,22 +434,22 @@ namespace Zenvono.QG
                                             iCountHere = Convert.ToInt32(strTemp);
                                         }
 
-                                        switch (strSpecies)
+                                        switch (strStatus)
                                         {
 
                                             case "NA":
 
-                                                // A family sample that carries original notes is
+                                                // A comment row that carries original notes is
                                                 // never merged with others. Its notes would be lost
                                                 // in the consolidated row.
-                                                bool boolFamilySample = (bool)eRow[22];
+                                                bool boolCommentRecord = (bool)eRow[22];
 
-                                                if (boolFamilySample)
+                                                if (boolCommentRecord)
                                                 {
-                                                    string strImageFile = eRow[44].ToString();
-                                                    strSpeciesNotes = ExtractMiscData_OSE(strImageFile, "OrgNotes");
+                                                    string strXMLData = eRow[44].ToString();
+                                                    strOrgNotes = ExtractMiscData_OSE(strXMLData, "OrgNotes");
 
-                                                    if (!string.IsNullOrEmpty(strSpeciesNotes))
+                                                    if (!string.IsNullOrEmpty(strOrgNotes))
                                                     {
                                                         bSameYN = false;
                                                     }
@@ -459,33 +459,33 @@ namespace Zenvono.QG
 
                                             case "Slab":
 
-                                                strEachSpecies = eRow[2].ToString();
-                                                dLength = (double)eRow[3];
-                                                dWidth = (double)eRow[6];
-                                                int iSlabThickness = (int)eRow[23];
+                                                strEachSkuDescr = eRow[2].ToString();
+                                                dCost = (double)eRow[3];
+                                                dRetail = (double)eRow[6];
+                                                int iSlabRecordID = (int)eRow[23];
 
-                                                // For a slab, the matching species check sends the
-                                                // decision to CompareDoorSpecs. The length and width
-                                                // checks that follow can still clear the result, but
-                                                // they cannot restore a match.
-                                                if (strSlabSpecies == strEachSpecies)
+                                                // For a slab, the matching description check sends
+                                                // the decision to CompareDoorSpecs. The cost and
+                                                // retail checks that follow can still clear the
+                                                // result, but they cannot restore a match.
+                                                if (strSlabDescr == strEachSkuDescr)
                                                 {
-                                                    bSameYN = CompareDoorSpecs(strTempPhase, strSubPhase, strOperation);
+                                                    bSameYN = CompareDoorSpecs(strTempPhase, strSubPhase, strUsage);
                                                 }
                                                 else
                                                 {
                                                     bSameYN = false;
                                                 }
 
-                                                // Sizes are compared as doubles for exact equality.
+                                                // Prices are compared as doubles for exact equality.
                                                 // A tiny difference in a stored value is enough to
                                                 // keep two doors apart.
-                                                if (dLength != dSlabLength)
+                                                if (dCost != dSlabCost)
                                                 {
                                                     bSameYN = false;
                                                 }
 
-                                                if (dWidth != dSlabWidth)
+                                                if (dRetail != dSlabRetail)
                                                 {
                                                     bSameYN = false;
                                                 }
@@ -499,21 +499,21 @@ namespace Zenvono.QG
                                             case "Jambs":
                                             case "Exterior Jambs":
 
-                                                strEachSpecies = eRow[1].ToString();
-                                                dLength = (double)eRow[3];
-                                                dWidth = (double)eRow[6];
+                                                strEachSkuDescr = eRow[1].ToString();
+                                                dCost = (double)eRow[3];
+                                                dRetail = (double)eRow[6];
 
-                                                if (strEachSpecies != strJambSpecies)
+                                                if (strEachSkuDescr != strJambSkuDescr)
                                                 {
                                                     bSameYN = false;
                                                 }
 
-                                                if (dLength != dJambLength)
+                                                if (dCost != dJambCost)
                                                 {
                                                     bSameYN = false;
                                                 }
 
-                                                if (dWidth != dJambWidth)
+                                                if (dRetail != dJambRetail)
                                                 {
                                                     bSameYN = false;
                                                 }
@@ -524,21 +524,21 @@ namespace Zenvono.QG
 
                                             case "HCasing":
 
-                                                strEachSpecies = eRow[1].ToString();
-                                                dLength = (double)eRow[3];
-                                                dWidth = (double)eRow[6];
+                                                strEachSkuDescr = eRow[1].ToString();
+                                                dCost = (double)eRow[3];
+                                                dRetail = (double)eRow[6];
 
-                                                if (strEachSpecies != strHCasingSpecies)
+                                                if (strEachSkuDescr != strHCasingSkuDescr)
                                                 {
                                                     bSameYN = false;
                                                 }
 
-                                                if (dLength != dHCasingLength)
+                                                if (dCost != dHCasingCost)
                                                 {
                                                     bSameYN = false;
                                                 }
 
-                                                if (dWidth != dHCasingWidth)
+                                                if (dRetail != dHCasingRetail)
                                                 {
                                                     bSameYN = false;
                                                 }
@@ -549,21 +549,21 @@ namespace Zenvono.QG
 
                                             case "OCasing":
 
-                                                strEachSpecies = eRow[1].ToString();
-                                                dLength = (double)eRow[3];
-                                                dWidth = (double)eRow[6];
+                                                strEachSkuDescr = eRow[1].ToString();
+                                                dCost = (double)eRow[3];
+                                                dRetail = (double)eRow[6];
 
-                                                if (strEachSpecies != strOCasingSpecies)
+                                                if (strEachSkuDescr != strOCasingSkuDescr)
                                                 {
                                                     bSameYN = false;
                                                 }
 
-                                                if (dLength != dOCasingLength)
+                                                if (dCost != dOCasingCost)
                                                 {
                                                     bSameYN = false;
                                                 }
 
-                                                if (dWidth != dOCasingWidth)
+                                                if (dRetail != dOCasingRetail)
                                                 {
                                                     bSameYN = false;
                                                 }
@@ -574,21 +574,21 @@ namespace Zenvono.QG
 
                                             case "Hinges":
 
-                                                strEachSpecies = eRow[1].ToString();
-                                                dLength = (double)eRow[3];
-                                                dWidth = (double)eRow[6];
+                                                strEachSkuDescr = eRow[1].ToString();
+                                                dCost = (double)eRow[3];
+                                                dRetail = (double)eRow[6];
 
-                                                if (strEachSpecies != strHingesSpecies)
+                                                if (strEachSkuDescr != strHingesSkuDescr)
                                                 {
                                                     bSameYN = false;
                                                 }
 
-                                                if (dLength != dHingesLength)
+                                                if (dCost != dHingesCost)
                                                 {
                                                     bSameYN = false;
                                                 }
 
-                                                if (dWidth != dHingesWidth)
+                                                if (dRetail != dHingesRetail)
                                                 {
                                                     bSameYN = false;
                                                 }
@@ -598,21 +598,21 @@ namespace Zenvono.QG
                                                 break;
 
                                             case "Stops":
-                                                strEachSpecies = eRow[1].ToString();
-                                                dLength = (double)eRow[3];
-                                                dWidth = (double)eRow[6];
+                                                strEachSkuDescr = eRow[1].ToString();
+                                                dCost = (double)eRow[3];
+                                                dRetail = (double)eRow[6];
 
-                                                if (strEachSpecies != strStopsSpecies)
+                                                if (strEachSkuDescr != strStopsSkuDescr)
                                                 {
                                                     bSameYN = false;
                                                 }
 
-                                                if (dLength != dStopsLength)
+                                                if (dCost != dStopsCost)
                                                 {
                                                     bSameYN = false;
                                                 }
 
-                                                if (dWidth != dStopsWidth)
+                                                if (dRetail != dStopsRetail)
                                                 {
                                                     bSameYN = false;
                                                 }
@@ -623,21 +623,21 @@ namespace Zenvono.QG
 
                                             case "Weather Strip":
 
-                                                strEachSpecies = eRow[1].ToString();
-                                                dLength = (double)eRow[3];
-                                                dWidth = (double)eRow[6];
+                                                strEachSkuDescr = eRow[1].ToString();
+                                                dCost = (double)eRow[3];
+                                                dRetail = (double)eRow[6];
 
-                                                if (strEachSpecies != strWStripSpecies)
+                                                if (strEachSkuDescr != strWStripSkuDescr)
                                                 {
                                                     bSameYN = false;
                                                 }
 
-                                                if (dLength != dWStripLength)
+                                                if (dCost != dWStripCost)
                                                 {
                                                     bSameYN = false;
                                                 }
 
-                                                if (dWidth != dWStripWidth)
+                                                if (dRetail != dWStripRetail)
                                                 {
                                                     bSameYN = false;
                                                 }
@@ -648,16 +648,16 @@ namespace Zenvono.QG
 
                                             case "Misc":
 
-                                                strEachSpecies = eRow[1].ToString();
-                                                alTempMisc.Add(strEachSpecies);
+                                                strEachSkuDescr = eRow[1].ToString();
+                                                alTempMisc.Add(strEachSkuDescr);
                                                 ++iCountRows;
 
                                                 break;
 
                                             case "Threshold":
 
-                                                strEachSpecies = eRow[1].ToString();
-                                                alTempExtraParts.Add(strEachSpecies);
+                                                strEachSkuDescr = eRow[1].ToString();
+                                                alTempExtraParts.Add(strEachSkuDescr);
                                                 ++iCountRows;
 
                                                 break;
@@ -699,21 +699,21 @@ namespace Zenvono.QG
                                             }
                                             else
                                             {
-                                                double dEachLength = 0;
-                                                double dEachWidth = 0;
-                                                double dDummyLength = 0;
-                                                double dDummyWidth = 0;
+                                                double dEachCost = 0;
+                                                double dEachRetail = 0;
+                                                double dDummyCost = 0;
+                                                double dDummyRetail = 0;
 
-                                                // Misc sizes come from the order tables and not from
+                                                // Misc prices come from the order tables and not from
                                                 // the export rows. The reference order ID is
                                                 // compared with the candidate order ID for column 3
-                                                // (length) and column 6 (width). A missing value
+                                                // (cost) and column 6 (retail). A missing value
                                                 // counts as zero on both sides.
                                                 oValue = this.GetValue_tblOrder(3, iOrgOrderID, strMisc);
 
                                                 if (oValue != null)
                                                 {
-                                                    dEachLength = (double)oValue;
+                                                    dEachCost = (double)oValue;
                                                 }
 
                                                 oValue = null;
@@ -721,7 +721,7 @@ namespace Zenvono.QG
 
                                                 if (oValue != null)
                                                 {
-                                                    dEachWidth = (double)oValue;
+                                                    dEachRetail = (double)oValue;
                                                 }
 
                                                 oValue = null;
@@ -729,7 +729,7 @@ namespace Zenvono.QG
 
                                                 if (oValue != null)
                                                 {
-                                                    dDummyLength = (double)oValue;
+                                                    dDummyCost = (double)oValue;
                                                 }
 
                                                 oValue = null;
@@ -737,15 +737,15 @@ namespace Zenvono.QG
 
                                                 if (oValue != null)
                                                 {
-                                                    dDummyWidth = (double)oValue;
+                                                    dDummyRetail = (double)oValue;
                                                 }
 
-                                                if (dEachLength != dDummyLength)
+                                                if (dEachCost != dDummyCost)
                                                 {
                                                     bSameYN = false;
                                                 }
 
-                                                if (dEachWidth != dDummyWidth)
+                                                if (dEachRetail != dDummyRetail)
                                                 {
                                                     bSameYN = false;
                                                 }
@@ -757,7 +757,7 @@ namespace Zenvono.QG
                                         bSameYN = false;
                                     }
 
-                                    // Threshold parts use the same count, name and size rules as
+                                    // Threshold parts use the same count, name and price rules as
                                     // Misc.
                                     if (alTempExtraParts.Count == alExtraParts.Count)
                                     {
@@ -774,16 +774,16 @@ namespace Zenvono.QG
                                             }
                                             else
                                             {
-                                                double dEachLength = 0;
-                                                double dEachWidth = 0;
-                                                double dDummyLength = 0;
-                                                double dDummyWidth = 0;
+                                                double dEachCost = 0;
+                                                double dEachRetail = 0;
+                                                double dDummyCost = 0;
+                                                double dDummyRetail = 0;
 
                                                 oValue = this.GetValue_tblOrder(3, iOrgOrderID, strMisc);
 
                                                 if (oValue != null)
                                                 {
-                                                    dEachLength = (double)oValue;
+                                                    dEachCost = (double)oValue;
                                                 }
 
                                                 oValue = null;
@@ -791,7 +791,7 @@ namespace Zenvono.QG
 
                                                 if (oValue != null)
                                                 {
-                                                    dEachWidth = (double)oValue;
+                                                    dEachRetail = (double)oValue;
                                                 }
 
                                                 oValue = null;
@@ -799,7 +799,7 @@ namespace Zenvono.QG
 
                                                 if (oValue != null)
                                                 {
-                                                    dDummyLength = (double)oValue;
+                                                    dDummyCost = (double)oValue;
                                                 }
 
                                                 oValue = null;
@@ -807,15 +807,15 @@ namespace Zenvono.QG
 
                                                 if (oValue != null)
                                                 {
-                                                    dDummyWidth = (double)oValue;
+                                                    dDummyRetail = (double)oValue;
                                                 }
 
-                                                if (dEachLength != dDummyLength)
+                                                if (dEachCost != dDummyCost)
                                                 {
                                                     bSameYN = false;
                                                 }
 
-                                                if (dEachWidth != dDummyWidth)
+                                                if (dEachRetail != dDummyRetail)
                                                 {
                                                     bSameYN = false;
                                                 }
@@ -834,7 +834,7 @@ namespace Zenvono.QG
                                     {
                                         if (bSameYN)
                                         {
-                                            bSameYN = CompareNonSlabTakeoffProperties(strTempPhase, strSubPhase, strOperation);
+                                            bSameYN = CompareNonSlabTakeoffProperties(strTempPhase, strSubPhase, strUsage);
                                         }
                                     }
 
@@ -906,7 +906,7 @@ namespace Zenvono.QG
                         int iRecordID = 0;
                         int iUniqueID = 0;
                         string strSlashedList = "";
-                        string strOperation = "";
+                        string strUsage = "";
 
                         SamePhase = "";
 
@@ -943,7 +943,7 @@ namespace Zenvono.QG
 
                         if (eRows.Length > 0)
                         {
-                            strOperation = eRows[0][48].ToString();
+                            strUsage = eRows[0][48].ToString();
                         }
 
                         iRecordID = this.AssignRecordID();
@@ -1003,7 +1003,7 @@ namespace Zenvono.QG
                         dr[45] = false;
                         dr[46] = false;
                         dr[47] = "";
-                        dr[48] = strOperation;
+                        dr[48] = strUsage;
                         dr[49] = false;
                         dr[50] = 0;
                         dr[51] = iUniqueID;
@@ -1037,24 +1037,24 @@ namespace Zenvono.QG
                         eRows = tblExportRecords.Select(strExpr);
 
                         // One consolidated row is written per non-comment part of the template
-                        // phase, including disabled rows. Only the template phase's sizes are
-                        // copied, which is correct because every member matched it.
+                        // phase, including disabled rows. Only the template phase's quantities
+                        // and totals are copied, which is correct because every member matched it.
                         foreach (DataRow sRow in eRows)
                         {
-                            double dLength = 0;
-                            double dWidth = 0;
-                            double dSQF = 0;
-                            double dPQF = 0;
+                            double dQty = 0;
+                            double dTotalPrice = 0;
+                            double dGroupQty = 0;
+                            double dGroupTotalPrice = 0;
 
-                            dLength = (double)sRow[8];
-                            dWidth = (double)sRow[9];
+                            dQty = (double)sRow[8];
+                            dTotalPrice = (double)sRow[9];
 
                             // Columns 8 and 9 are multiplied by the group size. For example, with
                             // 3 matching doors, 2.5 in column 8 becomes 7.5 and 1 in column 9
                             // becomes 3. Columns 56 and 61 take the same multiplied value as
                             // column 8.
-                            dSQF = dLength * iHowMany;
-                            dPQF = dWidth * iHowMany;
+                            dGroupQty = dQty * iHowMany;
+                            dGroupTotalPrice = dTotalPrice * iHowMany;
 
                             iRecordID = this.AssignRecordID();
                             iUniqueID = this.AssignUniqueID();
@@ -1068,8 +1068,8 @@ namespace Zenvono.QG
                             dr[5] = sRow[5];
                             dr[6] = sRow[6];
                             dr[7] = sRow[7];
-                            dr[8] = dSQF;
-                            dr[9] = dPQF;
+                            dr[8] = dGroupQty;
+                            dr[9] = dGroupTotalPrice;
                             dr[10] = sRow[10];
                             dr[11] = "Black";
                             dr[12] = sRow[12];
@@ -1108,7 +1108,7 @@ namespace Zenvono.QG
                             dr[45] = sRow[45];
                             dr[46] = false;
                             dr[47] = "";
-                            dr[48] = strOperation;
+                            dr[48] = strUsage;
                             dr[49] = sRow[49];
                             dr[50] = 0;
                             dr[51] = iUniqueID;
@@ -1116,12 +1116,12 @@ namespace Zenvono.QG
                             dr[53] = "";
                             dr[54] = 0;
                             dr[55] = 1;
-                            dr[56] = dSQF;
+                            dr[56] = dGroupQty;
                             dr[57] = sRow[57];
                             dr[58] = sRow[58];
                             dr[59] = 1;
                             dr[60] = sRow[60];
-                            dr[61] = dSQF;
+                            dr[61] = dGroupQty;
                             dr[62] = sRow[62];
 
                             for (int i = 63; i <= 76; i++)
