@@ -1012,7 +1012,7 @@ namespace Zenvono.QG
 		/// </summary>
 		private void ConsolidateOseDoorTakeoffRecords(bool ExteriorDoorsYN)
 		{
-			bool boolCommentMatch = false;
+			bool boolCommentRecord = false;
 			int iUniqueRecordID = 1;
 			int iStartingTakeoffIDFound = 0;
 			int iAttrCount = 0;
@@ -1099,7 +1099,7 @@ namespace Zenvono.QG
 					double dblWeatherStRetail = 0;
 					double dblTempCost = 0;
 					double dblTempRetail = 0;
-					string strThresholdCPhase = "";
+					string strUsageFormatted = "";
 					string strDoorStyle = "";
 					string strDoorSize = "";
 					string strDoorType = "";
@@ -1263,13 +1263,13 @@ namespace Zenvono.QG
 										break;
 									case "Misc":
 									case "Extra Items":
-										string strTemp1 = x[1].ToString();
-										arrayListed_Misc.Add(strTemp1);
+										string strMiscName = x[1].ToString();
+										arrayListed_Misc.Add(strMiscName);
 										iAttrCount += 1;
 										break;
 									case "Threshold":
-										string strTemp2 = x[1].ToString();
-										arrayListed_ThreshM.Add(strTemp2);
+										string strThresholdName = x[1].ToString();
+										arrayListed_ThreshM.Add(strThresholdName);
 										iAttrCount += 1;
 										break;
 								}
@@ -1289,8 +1289,8 @@ namespace Zenvono.QG
 							arrayListed_DSPhases.TrimToSize();
 
 							strCPhaseFormatted = objMsg.format_string(strCPhase, 1);
-							strThresholdCPhase = objMsg.format_string(strUsage, 1);
-							m_strExpr = "Usage = '" + strThresholdCPhase +
+							strUsageFormatted = objMsg.format_string(strUsage, 1);
+							m_strExpr = "Usage = '" + strUsageFormatted +
 								"' AND CPhase <> '" + strCPhaseFormatted +
 								"' AND CPhase <> 'NA' AND CPhase <> '' AND DisabledYN = False";
 							m_strSort = "CPhase ASC";
@@ -1315,7 +1315,7 @@ namespace Zenvono.QG
 								bool boolIsTheSame = true;
 								bool boolIterationDN = false;
 								int iCheckAttrCount = 0;
-								int iTargetAttrCount = 0;
+								int iTargetTakeoffID = 0;
 								string strCheckWith = "";
 								string strData = "";
 
@@ -1326,8 +1326,8 @@ namespace Zenvono.QG
 
 								//Create the inner loop 
 								strIteratedCPhase = objMsg.format_string(strTargetCPhases, 1);
-								strThresholdCPhase = objMsg.format_string(strUsage, 1);
-								m_strExpr = "CPhase = '" + strIteratedCPhase + "' AND DisabledYN = False AND Usage = '" + strThresholdCPhase + "'";
+								strUsageFormatted = objMsg.format_string(strUsage, 1);
+								m_strExpr = "CPhase = '" + strIteratedCPhase + "' AND DisabledYN = False AND Usage = '" + strUsageFormatted + "'";
 								dr = objQuote.dsQuote.Tables["tblOrder"].Select(m_strExpr);
 								foreach (DataRow x in dr)
 								{
@@ -1337,14 +1337,14 @@ namespace Zenvono.QG
 									strStatus = x[10].ToString();
 									strCheckWith = "";
 
-									string strTempProduct1 = x[30].ToString();
-									if (!string.IsNullOrEmpty(strTempProduct1))
+									string strTakeoffID = x[30].ToString();
+									if (!string.IsNullOrEmpty(strTakeoffID))
 									{
 										// Column 30 holds the takeoff ID. Each row overwrites it,
 										// so the last row's value is used to look up the target's
 										// Misc and Threshold prices and is stored as the member's
 										// TakeoffID.
-										iTargetAttrCount = Convert.ToInt32(strTempProduct1);
+										iTargetTakeoffID = Convert.ToInt32(strTakeoffID);
 									}
 
 									switch (strStatus)
@@ -1353,8 +1353,8 @@ namespace Zenvono.QG
 										// flagged and holds OrgNotes. The continue skips the
 										// switch for that row.
 										case "NA":
-											boolCommentMatch = (bool)x[22];
-											if (!boolCommentMatch)
+											boolCommentRecord = (bool)x[22];
+											if (!boolCommentRecord)
 												continue;
 
 											// Get the XML data
@@ -1373,7 +1373,7 @@ namespace Zenvono.QG
 											strData = x[2].ToString();
 											dblTempCost = (double)x[3];
 											dblTempRetail = (double)x[6];
-											int iSlabCount = (int)x[23];
+											int iSlabRecordID = (int)x[23];
 											strXMLData = x[44].ToString();
 
 											// For slabs, the SKU description must match and the
@@ -1582,11 +1582,11 @@ namespace Zenvono.QG
 
 											// Get Target Values
 											Val = null;
-											Val = GetValue_tblOrder(3, iTargetAttrCount, strData);
+											Val = GetValue_tblOrder(3, iTargetTakeoffID, strData);
 											if (Val != null)
 												dblTempCost2 = (double)Val;
 											Val = null;
-											Val = GetValue_tblOrder(6, iTargetAttrCount, strData);
+											Val = GetValue_tblOrder(6, iTargetTakeoffID, strData);
 											if (Val != null)
 												dblTempRetail2 = (double)Val;
 
@@ -1635,11 +1635,11 @@ namespace Zenvono.QG
 
 											// Get Target Values
 											Val = null;
-											Val = GetValue_tblOrder(3, iTargetAttrCount, strData);
+											Val = GetValue_tblOrder(3, iTargetTakeoffID, strData);
 											if (Val != null)
 												dblTempCost2 = (double)Val;
 											Val = null;
-											Val = GetValue_tblOrder(6, iTargetAttrCount, strData);
+											Val = GetValue_tblOrder(6, iTargetTakeoffID, strData);
 											if (Val != null)
 												dblTempRetail2 = (double)Val;
 
@@ -1692,7 +1692,7 @@ namespace Zenvono.QG
 										drRows[0] = iUniqueRecordID;
 										drRows[1] = strTargetCPhases;
 										drRows[2] = ExteriorDoorsYN;
-										drRows[3] = iTargetAttrCount;
+										drRows[3] = iTargetTakeoffID;
 										drRows[4] = strDoorStyle;
 										drRows[5] = strDoorSize;
 										drRows[6] = strDoorType;
