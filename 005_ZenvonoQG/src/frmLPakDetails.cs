@@ -516,13 +516,13 @@ namespace Zenvono.QG
 
 				foreach (DataRow dr in foundRows)
 				{
-					string temprowtext = dr[0].ToString();
+					string strProjectName = dr[0].ToString();
 					// Duplicate names are dropped only because the rows are sorted by ProjectName,
 					// so equal names sit next to each other. Without the sort, a name could appear
 					// more than once in the tree.
-					if (temprowtext != TempString)
+					if (strProjectName != TempString)
 					{
-						TempString = temprowtext;
+						TempString = strProjectName;
 						treeLPakJobs.Nodes.Add(TempString);
 					}
 				}
@@ -751,18 +751,18 @@ namespace Zenvono.QG
 
 				// Get the number of rows in the local metal table.
 				int rcount = dsLocal.Tables["tblLPakMetalAssignments"].Rows.Count;
-				string Temp = "";
+				string strArea = "";
 
 				// EmptyRows is on, so the grid can ask for rows beyond the table. Those rows keep
-				// Temp empty and take the default black colour.
+				// strArea empty and take the default black colour.
 				if (rcount > 0 && e.Row <= rcount -1)
 				{
-					Temp = dsLocal.Tables["tblLPakMetalAssignments"].Rows[e.Row][0].ToString();
+					strArea = dsLocal.Tables["tblLPakMetalAssignments"].Rows[e.Row][0].ToString();
 				}
 
 				// The match is exact and case-sensitive on the Area text, so "roof" or "Roof "
 				// falls to black.
-				switch(Temp)
+				switch(strArea)
 				{
 					case "Roof":
 						// Color Roof styles                       

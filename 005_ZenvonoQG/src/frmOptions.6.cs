@@ -101,7 +101,7 @@ namespace Zenvono.QG
         private void btnEstimatorDelete_Click(System.Object sender, System.EventArgs e)
         {
             int iRow = -1;
-            string s = "";
+            string strName = "";
             try
             {
                 iRow = c1GridEstimators.Row;
@@ -109,12 +109,12 @@ namespace Zenvono.QG
                 {
                     // Reads through the table row index. This assumes the grid row order matches
                     // the table's Rows order.
-                    s = objDS_Local.Tables["tblEstimators"].Rows[iRow][0].ToString();
-                    if (s.Length > 0)
+                    strName = objDS_Local.Tables["tblEstimators"].Rows[iRow][0].ToString();
+                    if (strName.Length > 0)
                     {
                         // Single quotes are doubled so that a name like O'Neil stays a valid
                         // DataTable filter literal. For example, O'Neil becomes Name = 'O''Neil'.
-                        string strFilter = "Name = '" + s.Replace("'", "''") + "'";
+                        string strFilter = "Name = '" + strName.Replace("'", "''") + "'";
                         DataRow[] dr = objDS_Local.Tables["tblEstimators"].Select(strFilter);
                         foreach (DataRow dr2 in dr) { dr2.Delete(); }
                         // AcceptChanges removes the deleted rows from Rows right away. Without it

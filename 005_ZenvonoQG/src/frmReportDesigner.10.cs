@@ -670,9 +670,9 @@ namespace Zenvono.QG
 				foundRows = objReports.dsReports.Tables["RD_tblReportLayoutOptions"].Select(strExpr);
 				foreach (DataRow dr in foundRows)
 				{
-					bool iTest;
-					iTest = Convert.ToBoolean(dr[1].ToString()); // Portrait
-					if (iTest == true)
+					bool bPortrait;
+					bPortrait = Convert.ToBoolean(dr[1].ToString()); // Portrait
+					if (bPortrait == true)
 					{ // Options for Page Layout for 'TAB Page Layout':
 						radioBtnPortrait.Checked = true;
 						radioBtnLandscape.Checked = false;

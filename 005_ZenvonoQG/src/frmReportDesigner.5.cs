@@ -149,17 +149,17 @@ namespace Zenvono.QG
         // NOTE:  The default section height, Panel Height, RDL properties TopMargin, LeftMargin, BottomMargin are in INCHES.
         private void createReportLayout(int ReportID)
         {
-            Boolean bMaxIMEI = false;
-            Boolean bFileLocation = false;
+            Boolean bIncludeNotes = false;
+            Boolean bIncludeTaxes = false;
 
-            Boolean bSumGroupby = false;
-            Boolean bSumUsage = false;
-            Boolean bSumCategory = false;
-            Boolean bSumProject = false;
-            Boolean bSumTotalCount = false;
-            Boolean bSumTotalUnitCost = false;
-            Boolean bSumTotalUsage = false;
-            Boolean bSumTotalGradeCost = false;
+            Boolean bIncludeDisclaimer = false;
+            Boolean bIncludeLPakDetails = false;
+            Boolean bIncludeDToolsSummary = false;
+            Boolean bIncludeCustSignature = false;
+            Boolean bIncludeEstSignature = false;
+            Boolean bIncludeGrandTotal = false;
+            Boolean bIncludeTotalWeight = false;
+            Boolean bIncludeTotalCost = false;
 
             try
             {
@@ -179,20 +179,20 @@ namespace Zenvono.QG
                     // These flags are also read by column position. A DBNull or any text other
                     // than "True" or "False" makes Convert.ToBoolean throw. If no row matches,
                     // every flag stays false and no report footer is built.
-                    bMaxIMEI = Convert.ToBoolean(row[3].ToString());
-                    bFileLocation = Convert.ToBoolean(row[4].ToString());
-                    bSumGroupby = Convert.ToBoolean(row[5].ToString());
-                    bSumUsage = Convert.ToBoolean(row[17].ToString());
-                    bSumCategory = Convert.ToBoolean(row[23].ToString());
-                    bSumProject = Convert.ToBoolean(row[26].ToString());
-                    bSumTotalCount = Convert.ToBoolean(row[27].ToString());
-                    bSumTotalUnitCost = Convert.ToBoolean(row[33].ToString());
-                    bSumTotalUsage = Convert.ToBoolean(row[35].ToString());
-                    bSumTotalGradeCost = Convert.ToBoolean(row[40].ToString());
+                    bIncludeNotes = Convert.ToBoolean(row[3].ToString());
+                    bIncludeTaxes = Convert.ToBoolean(row[4].ToString());
+                    bIncludeDisclaimer = Convert.ToBoolean(row[5].ToString());
+                    bIncludeLPakDetails = Convert.ToBoolean(row[17].ToString());
+                    bIncludeDToolsSummary = Convert.ToBoolean(row[23].ToString());
+                    bIncludeCustSignature = Convert.ToBoolean(row[26].ToString());
+                    bIncludeEstSignature = Convert.ToBoolean(row[27].ToString());
+                    bIncludeGrandTotal = Convert.ToBoolean(row[33].ToString());
+                    bIncludeTotalWeight = Convert.ToBoolean(row[35].ToString());
+                    bIncludeTotalCost = Convert.ToBoolean(row[40].ToString());
                 }
 
                 //-----Create Report Footer Sections------
-                if (bMaxIMEI || bFileLocation || bSumGroupby || bSumUsage || bSumCategory || bSumProject || bSumTotalCount || bSumTotalUnitCost || bSumTotalUsage || bSumTotalGradeCost)
+                if (bIncludeNotes || bIncludeTaxes || bIncludeDisclaimer || bIncludeLPakDetails || bIncludeDToolsSummary || bIncludeCustSignature || bIncludeEstSignature || bIncludeGrandTotal || bIncludeTotalWeight || bIncludeTotalCost)
                     createReportFooterLayout(ReportID, rptLayout.Width);
             }
             catch (Exception ex) { classMisc.displayMessage(ex.Message, "Report Designer:CRL", true, true); }

@@ -20,7 +20,7 @@ namespace Zenvono.QG
         private void createReportHeaderLayout(int ReportID)
         {
 			int iDisplayType = 1;
-			bool bShowLabels = false;
+			bool bShowSoldTo = false;
 			bool bShowShipTo = false;
 			bool bHeaderLine = true;
 			double nCompanyHeight = 0;
@@ -40,7 +40,7 @@ namespace Zenvono.QG
 				iDisplayType = Convert.ToInt32(dr[1].ToString());
 				// Convert.ToBoolean on the text accepts only "True" or "False" in any case, with
 				// surrounding spaces allowed. Other text throws into the catch at the end.
-				bShowLabels = Convert.ToBoolean(dr[2].ToString());
+				bShowSoldTo = Convert.ToBoolean(dr[2].ToString());
 				// The cast needs a double in this column. DBNull or another numeric type throws,
 				// and the catch at the end reports it with only the fields added so far left in
 				// the section.
@@ -416,7 +416,7 @@ namespace Zenvono.QG
 			nHeaderHeight = nCompanyHeight;
 
             //soldto | shipto
-            if (bShowLabels) {
+            if (bShowSoldTo) {
 				colTop = nHeaderHeight;
 				colWidth = 1000;
 				colHeight = 300;
@@ -633,7 +633,7 @@ namespace Zenvono.QG
 			// 2800 twips are reserved whenever either address block is shown. The sold-to block,
 			// the taller of the two, ends 2600 below its start. With a company height of 2160,
 			// nHeaderHeight becomes 4960 with the blocks and stays 2160 without them.
-			if (bShowLabels || bShowShipTo) {
+			if (bShowSoldTo || bShowShipTo) {
 				nOffSetHeight = 2800;
 			}
 
@@ -795,8 +795,8 @@ namespace Zenvono.QG
                 foundRows = objReports.dsReports.Tables["RD_tblReportLayout"].Select(strExpr,strSort);
                 foreach (DataRow dr in foundRows) {
                     // Only rows flagged true in column 2 get a label.
-                    bool bets = Convert.ToBoolean(dr[2].ToString());
-                    if (bets) {
+                    bool bIncludeYN = Convert.ToBoolean(dr[2].ToString());
+                    if (bIncludeYN) {
                         // All labels share one top, 500 below the title's top, which leaves 100
                         // twips under the 400-tall title.
                         colTop = nHeaderHeight + 500;

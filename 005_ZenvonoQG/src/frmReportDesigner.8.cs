@@ -42,14 +42,14 @@ namespace Zenvono.QG
             bool ShowCustomerBlock = false;
             bool ShowEstimatorBlock = false;
             bool showDTSummary = false;
-            bool showFlooringInfo = false;
+            bool showTotalWeight = false;
             bool ShowNotes = false;
-            bool ShowSubTotals = false;
-            bool showDeckingInfo = false;
-            bool showTaxesInfo = false;
-            bool showUploadFileInfo = false;
+            bool ShowTaxes = false;
+            bool showDefaultExtFile = false;
+            bool showGrandTotal = false;
+            bool showDisclaimer = false;
             bool showWoodInfo = false;
-            bool showWeightCalc = false;
+            bool showTotalCost = false;
             bool showCostExt = false;
 
             double nextTop = 0;
@@ -59,7 +59,7 @@ namespace Zenvono.QG
             // Defaults kept when no layout-options row matches.
             string fontName = "System";
 			
-			string dToolsSummary = string.Empty;
+			string strExternalFile = string.Empty;
 			
 			try
 			{
@@ -106,23 +106,24 @@ namespace Zenvono.QG
                     // surrounding white space. Any other text, including a null column, throws
                     // FormatException and ends the layout.
                     ShowNotes = Convert.ToBoolean(aRow[3].ToString());
-                    ShowSubTotals = Convert.ToBoolean(aRow[4].ToString());
-                    showUploadFileInfo = Convert.ToBoolean(aRow[5].ToString());
+                    ShowTaxes = Convert.ToBoolean(aRow[4].ToString());
+                    showDisclaimer = Convert.ToBoolean(aRow[5].ToString());
 
                     showWoodInfo = Convert.ToBoolean(aRow[17].ToString());
 
                     showCostExt = Convert.ToBoolean(aRow[20].ToString());
 
                     showDTSummary = Convert.ToBoolean(aRow[23].ToString());
-                    // Column 25 is kept as the external file path whether or not the upload option
-                    // is set. It is replaced further down when the decking option is on.
-                    dToolsSummary = aRow[25].ToString();
+                    // Column 25 is kept as the external file path whether or not the disclaimer
+                    // option is set. It is replaced further down when the default external file
+                    // option is on.
+                    strExternalFile = aRow[25].ToString();
                     ShowCustomerBlock = Convert.ToBoolean(aRow[26].ToString());
                     ShowEstimatorBlock = Convert.ToBoolean(aRow[27].ToString());
-                    showDeckingInfo = Convert.ToBoolean(aRow[31].ToString());
-                    showTaxesInfo = Convert.ToBoolean(aRow[33].ToString());
-                    showFlooringInfo = Convert.ToBoolean(aRow[35].ToString());
-                    showWeightCalc = Convert.ToBoolean(aRow[40].ToString());
+                    showDefaultExtFile = Convert.ToBoolean(aRow[31].ToString());
+                    showGrandTotal = Convert.ToBoolean(aRow[33].ToString());
+                    showTotalWeight = Convert.ToBoolean(aRow[35].ToString());
+                    showTotalCost = Convert.ToBoolean(aRow[40].ToString());
 
                 }
 
@@ -415,9 +416,9 @@ namespace Zenvono.QG
                                     {
                                         double hPos7 = hPos6;
                                         // The full-width rule is drawn once if any of the weight,
-                                        // subtotal or tax options is on. The rows below start one
+                                        // taxes or grand-total options is on. The rows below start one
                                         // line spacing beneath it.
-                                        if (showFlooringInfo || ShowSubTotals || showTaxesInfo)
+                                        if (showTotalWeight || ShowTaxes || showGrandTotal)
                                         {
                                             colTop = hPos6;
                                             colWidth = rptCustomerReports.Layout.Width;
@@ -441,7 +442,7 @@ namespace Zenvono.QG
                                         // columns. With pageWidth 12000, the weight label spans
                                         // 5500 to 7000 and its value 7000 to 8500; the subtotal
                                         // label spans 8500 to 10500 and its value 10500 to 12000.
-                                        if (showFlooringInfo)
+                                        if (showTotalWeight)
                                         {
                                             colTop = hPos6;
                                             colWidth = 1500;
@@ -480,7 +481,7 @@ namespace Zenvono.QG
                                         // The subtotal row is followed by three tax rows, each one
                                         // line spacing lower. hPos6 is left on the third tax row,
                                         // not below it.
-                                        if (ShowSubTotals)
+                                        if (ShowTaxes)
                                         {
                                             colTop = hPos6;
                                             colWidth = 2000;
@@ -608,13 +609,13 @@ namespace Zenvono.QG
                                         }
 
                                         // The short rule under the tax rows is drawn only when
-                                        // both subtotals and taxes are shown. It starts one line
+                                        // both taxes and the grand total are shown. It starts one line
                                         // plus 50 below the last tax row and is 3250 wide, ending
                                         // at pageWidth. It therefore begins 250 inside the 3500
                                         // taken by the label and value columns.
-                                        if (ShowSubTotals)
+                                        if (ShowTaxes)
                                         {
-                                            if (showTaxesInfo)
+                                            if (showGrandTotal)
                                             {
                                                 hPos6 = hPos6 + iLineSpacing + 50;
                                                 colTop = hPos6;
@@ -630,10 +631,10 @@ namespace Zenvono.QG
                                             }
                                         }
 
-                                        // Total goes one line plus 25 below hPos6. When subtotals
+                                        // Total goes one line plus 25 below hPos6. When taxes
                                         // are on, that is below the short rule; otherwise it is
                                         // measured from the row under the full-width rule.
-                                        if (showTaxesInfo)
+                                        if (showGrandTotal)
                                         {
 
                                             // The extra 25 keeps the total clear of the rule drawn
@@ -664,11 +665,11 @@ namespace Zenvono.QG
                                             currentField.Font.Bold = false;
                                             currentField.ForeColor = Color.FromArgb(0x0, 0x0, 0x0);
                                             currentField.Align = FieldAlignEnum.RightBottom;
-                                            // Without subtotals, a bold message row is added one
+                                            // Without taxes, a bold message row is added one
                                             // line plus 25 under the total. It is 2000 wide and
                                             // flush with the right edge, so it does not line up
                                             // with the label column.
-                                            if (!ShowSubTotals)
+                                            if (!ShowTaxes)
                                             {
 
                                                 hPos6 = hPos6 + iLineSpacing + 25;
@@ -691,7 +692,7 @@ namespace Zenvono.QG
 
                                         // The total cost row follows whatever was placed last, one
                                         // line plus 25 lower, in the same label and value columns.
-                                        if (showWeightCalc)
+                                        if (showTotalCost)
                                         {
 
                                             hPos6 = hPos6 + iLineSpacing + 25;
@@ -727,7 +728,7 @@ namespace Zenvono.QG
                                         // hPos6 marks the top of the last totals row, not its
                                         // bottom; the next area adds its own gap. Unlike the
                                         // blocks above, this one always moves nextTop, so even
-                                        // with the weight, subtotal and tax flags all off it still
+                                        // with the weight, taxes and grand-total flags all off it still
                                         // adds 250.
                                         hPos7 = hPos6;
                                         nextTop = hPos7;
@@ -751,26 +752,26 @@ namespace Zenvono.QG
                                     {
 
 
-                                        // The external file prints only when the upload option is
-                                        // on. With the decking option also on, the path from
-                                        // column 25 is replaced by ReportExtFile.txt under
-                                        // m_strPath_Data.
-                                        if (showUploadFileInfo)
+                                        // The external file prints only when the disclaimer option
+                                        // is on. With the default external file option also on, the
+                                        // path from column 25 is replaced by ReportExtFile.txt
+                                        // under m_strPath_Data.
+                                        if (showDisclaimer)
                                         {
-                                            if (showDeckingInfo)
+                                            if (showDefaultExtFile)
                                             {
-                                                dToolsSummary = m_strPath_Data + "ReportExtFile.txt";
+                                                strExternalFile = m_strPath_Data + "ReportExtFile.txt";
 
                                             }
 
                                             // An empty path skips the file with no message. A path
                                             // to a missing file shows a message and the layout
                                             // carries on with the signature blocks.
-                                            if (dToolsSummary.Length > 0)
+                                            if (strExternalFile.Length > 0)
                                             {
                                                 // The @ prefix only marks a verbatim identifier; it
-                                                // reads the same dToolsSummary variable.
-                                                if (System.IO.File.Exists(@dToolsSummary))
+                                                // reads the same strExternalFile variable.
+                                                if (System.IO.File.Exists(@strExternalFile))
                                                 {
                                                     colTop = hPos8;
                                                     colLeft = 0;
@@ -779,7 +780,7 @@ namespace Zenvono.QG
                                                     // width from setMaxWidth and wraps and grows to fit.
                                                     colWidth = setMaxWidth(ReportID);
                                                     colLabel = "ExternalFile";
-                                                    colText = classMisc.openFileTEXT(dToolsSummary);
+                                                    colText = classMisc.openFileTEXT(strExternalFile);
 
                                                     currentField = aSections.Fields.Add(colLabel, colText, colLeft, colTop, colWidth, iLineSpacing);
                                                     currentField.WordWrap = true;
@@ -790,7 +791,7 @@ namespace Zenvono.QG
 
                                                     // The extension test is case-sensitive, so a name
                                                     // ending in .RTF is treated as plain text.
-                                                    if (dToolsSummary.EndsWith(".rtf"))
+                                                    if (strExternalFile.EndsWith(".rtf"))
                                                     {
                                                         currentField.RTF = true;
                                                     }
@@ -808,7 +809,7 @@ namespace Zenvono.QG
                                                 }
                                                 else
                                                 {
-                                                    msg = "External File\n" + dToolsSummary + "\ndoes not exist in specified location !";
+                                                    msg = "External File\n" + strExternalFile + "\ndoes not exist in specified location !";
                                                     classMisc.displayMessage(msg, "Report Footer", true, false);
                                                 }
                                             }
