@@ -366,15 +366,15 @@ namespace Zenvono.QG
                     {
                         objDataSet.Tables["tblReportWithRecords"].ImportRow(foundRow2);
                     }
-                    bool bAccessories;
-                    string strCategory;
+                    bool bCommentRecord;
+                    string strCommentType;
                     foreach (DataRow foundRow2 in objDataSet.Tables["tblReportWithRecords"].Rows)
                     {
-                        bAccessories = System.Convert.ToBoolean((foundRow2[22]).ToString());
-                        strCategory = (foundRow2[52]).ToString();
-                        // Only accessory lines whose column 52 is "GroupHeader" are hidden; every
-                        // other line, accessory or not, is shown.
-                        if (bAccessories && (strCategory == "GroupHeader"))
+                        bCommentRecord = System.Convert.ToBoolean((foundRow2[22]).ToString());
+                        strCommentType = (foundRow2[52]).ToString();
+                        // Only comment lines whose comment type (column 52) is "GroupHeader" are
+                        // hidden; every other line, comment or not, is shown.
+                        if (bCommentRecord && (strCommentType == "GroupHeader"))
                         {
                             foundRow2["DisplayYN"] = false;
                         }
@@ -737,23 +737,23 @@ namespace Zenvono.QG
 
                         // if the vendor product sku is not found OR found with a display value of YES, then show the ordered item
                         bool bShowItem;
-                        bool bAccessories;
+                        bool bCommentRecord;
                         string strSku;
                         foreach (DataRow foundRow in objDataSet.Tables["tblReportWithRecords"].Rows)
                         {
                             bShowItem = true;
-                            bAccessories = false;
+                            bCommentRecord = false;
                             strSku = "";
                             strSku = foundRow[1].ToString();
-                            bAccessories = System.Convert.ToBoolean((foundRow[22]).ToString());
+                            bCommentRecord = System.Convert.ToBoolean((foundRow[22]).ToString());
                             // The products lookup uses format mode 1, unlike the mode 3 used for
                             // the combine filter.
                             strSku = classMisc.format_string(strSku, 1);
-                            // Accessory lines are always shown. For other lines, the formatted sku
+                            // Comment lines are always shown. For other lines, the formatted sku
                             // is looked up in tblProducts, and column 15 of the last matching
                             // product decides. When no product matches, the line is hidden only if
                             // the flag read above is true.
-                            if (bAccessories == false)
+                            if (bCommentRecord == false)
                             {
                                 strExpr = "Sku = '" + strSku + "'";
                                 foundRows = objData.dsData.Tables["tblProducts"].Select(strExpr);

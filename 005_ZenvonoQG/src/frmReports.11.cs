@@ -78,27 +78,27 @@ namespace Zenvono.QG {
 			
                 foreach (DataRow dataRow1 in dtReportLayout.Rows) {
 
-                    string record;
-                    string comment;
+                    string project;
+                    string usage;
                     bool includePseudorows;
                     string PseudoRowName;
-                    string Sort;
+                    string job;
                     string rowType;
 
                     includePseudorows = false;
                     rowType = "";
-                    record = "";
-                    Sort = "";
+                    project = "";
+                    job = "";
                     PseudoRowName = "";
-                    comment = "";
+                    usage = "";
 
-                    record = dataRow1[0].ToString();
+                    project = dataRow1[0].ToString();
                     PseudoRowName = dataRow1[10].ToString();    // 10=Category
-                    Sort = dataRow1[13].ToString();
+                    job = dataRow1[13].ToString();
                     // An empty or non-boolean value here throws. The catch then ends the layout
                     // for all remaining records, and the fields already added stay in the section.
                     includePseudorows = Convert.ToBoolean(dataRow1[22].ToString());
-                    comment = dataRow1[48].ToString();
+                    usage = dataRow1[48].ToString();
                     rowType = dataRow1[52].ToString();
 
                     // Row height follows the caption size: 14 or more gives 325, exactly 12 gives
@@ -366,15 +366,15 @@ namespace Zenvono.QG {
                                     blnPriceYN = false;
                             
                                     // Door details are appended only when all of these hold: the
-                                    // record name matches the literal below (ignoring case), Sort
+                                    // project matches the literal below (ignoring case), the job
                                     // is MVP, Category is Slab, column 48 is one of the two door
                                     // usages, and ItemAppendNote is not empty. Otherwise the plain
                                     // note is shown; when they hold, the result reads "note
                                     // (details)".
-                                    if (record.ToUpper() != "ZENVONOTAKEOFF") break;
-                                    if (Sort.ToUpper() != "MVP") break;
+                                    if (project.ToUpper() != "ZENVONOTAKEOFF") break;
+                                    if (job.ToUpper() != "MVP") break;
                                     if (PseudoRowName != "Slab") break;
-                                    if (comment != "Exterior Doors" && comment != "Interior Doors") break;
+                                    if (usage != "Exterior Doors" && usage != "Interior Doors") break;
 
                                     key_value = "";
                                     key_value = dataRow1[44].ToString();    // ItemAppendNote
@@ -753,8 +753,8 @@ namespace Zenvono.QG {
                     strExpr = strModelType + " = '" + objKeyValue.Replace("'", "''") + "'";
                     foundRows = dt_filtdRecs.Select(strExpr);
                     foreach (DataRow data_row2 in foundRows) {
-                        double var = (double) data_row2[9];
-                        sum += var;
+                        double dblPrice = (double) data_row2[9];
+                        sum += dblPrice;
                         // subValue ends up as column 14 of the last matching row; it is used only
                         // for keys with the prefix checked below.
                         subValue = data_row2[14].ToString();
@@ -901,9 +901,9 @@ namespace Zenvono.QG {
                 dt_filtdRecs = filteredReportRecords();
                 foreach (DataRow dataRow in dt_filtdRecs.Rows) {
 
-                    double single;
-                    single = (double)dataRow[9];      // use price
-                    sum += single;
+                    double dblPrice;
+                    dblPrice = (double)dataRow[9];      // use price
+                    sum += dblPrice;
                 }
 			
                 C1.C1Report.Section objSection = rptCustomerReports.Sections[SectionTypeEnum.Detail];
