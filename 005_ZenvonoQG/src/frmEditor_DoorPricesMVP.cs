@@ -1962,7 +1962,7 @@ namespace Zenvono.QG
 				}
 
 				// Loop through the list of SameRecord IDs and get all the records with the same ID and put them to the screen
-				foreach (int strLst in arrayListed_Slabs)
+				foreach (int iCx in arrayListed_Slabs)
 				{
 					bool boolDoor = false;
 					int iDoorCount = 0;
@@ -1972,10 +1972,9 @@ namespace Zenvono.QG
 					string strSize = "";
 					string strType = "";
 
-					int iCx = Convert.ToInt32(strLst.ToString());
 					m_strExpr = "SameRecordID = " + iCx;
 					drSW = objDS.Tables["tblSameRecords"].Select(m_strExpr);
-					iDoorCount = (int)drSW.Length;
+					iDoorCount = drSW.Length;
 					foreach (DataRow dr in drSW)
 					{
 						if (string.IsNullOrEmpty(strLocations))
@@ -2242,9 +2241,9 @@ namespace Zenvono.QG
 				}
 
 				// Loop through a sub loop to update the records
-				foreach (int strLst in arrayListed_TakeoffRecords)
+				foreach (int iListedTakeoffID in arrayListed_TakeoffRecords)
 				{
-					iTakeoffID = Convert.ToInt32(strLst.ToString());
+					iTakeoffID = iListedTakeoffID;
 
 					// Get records with the same product and Takeoff
 					m_strExpr = "MfgID = '" + iTakeoffID.ToString() +

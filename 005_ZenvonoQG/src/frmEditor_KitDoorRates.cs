@@ -568,8 +568,8 @@ namespace Zenvono.QG
                     m_iNextAvailableUID += 1;
                     objNewRow = m_objDS.Tables[strTable].NewRow();
 
-                    objNewRow[0] = (int)m_iNextAvailableUID;
-                    objNewRow[1] = (int)m_iKitID;
+                    objNewRow[0] = m_iNextAvailableUID;
+                    objNewRow[1] = m_iKitID;
                     objNewRow[2] = objRow1[2];
                     objNewRow[3] = objRow1[3];
                     objNewRow[4] = objRow1[4];

@@ -104,7 +104,7 @@ namespace Zenvono.QG
 				{
 					case "Min Size":
 						dblValue = Convert.ToDouble(c1Grid.Columns["Min Size"].Value.ToString());
-						this.m_objDS.Tables[strTableName].Rows[c1Grid.Row][1] = (double)dblValue;
+						this.m_objDS.Tables[strTableName].Rows[c1Grid.Row][1] = dblValue;
 						// The grid column order is Min, Max, Coverage, at 1, 2 and 3. These map to
 						// 3, 4 and 5 in tblKitPaintStainCoverage, which is the shift UpdateRecord
 						// relies on.
@@ -112,12 +112,12 @@ namespace Zenvono.QG
 						break;
 					case "Max Size":
 						dblValue = Convert.ToDouble(c1Grid.Columns["Max Size"].Value.ToString());
-						this.m_objDS.Tables[strTableName].Rows[c1Grid.Row][2] = (double)dblValue;
+						this.m_objDS.Tables[strTableName].Rows[c1Grid.Row][2] = dblValue;
 						UpdateRecord(intValue, 4, dblValue);
 						break;
 					case "Coverage (mL)":
 						dblValue = Convert.ToDouble(c1Grid.Columns["Coverage (mL)"].Value.ToString());
-						this.m_objDS.Tables[strTableName].Rows[c1Grid.Row][3] = (double)dblValue;
+						this.m_objDS.Tables[strTableName].Rows[c1Grid.Row][3] = dblValue;
 						UpdateRecord(intValue, 5, dblValue);
 						break;
 				}
@@ -479,14 +479,14 @@ namespace Zenvono.QG
 				this.m_iNextAvailableUID += 1;
 
 				DataRow objNewDR = this.m_objDS.Tables[strTableName].NewRow();
-				objNewDR[0] = (int)this.m_iNextAvailableUID;
-				objNewDR[1] = (int)this.m_iKitID;
-				objNewDR[2] = (string)this.m_strSku;
-				objNewDR[3] = (double)dblMinSize;
-				objNewDR[4] = (double)dblMaxSize;
-				objNewDR[5] = (double)dblCoverage;
-				objNewDR[6] = (string)"mL";
-				objNewDR[7] = (int)1;
+				objNewDR[0] = this.m_iNextAvailableUID;
+				objNewDR[1] = this.m_iKitID;
+				objNewDR[2] = this.m_strSku;
+				objNewDR[3] = dblMinSize;
+				objNewDR[4] = dblMaxSize;
+				objNewDR[5] = dblCoverage;
+				objNewDR[6] = "mL";
+				objNewDR[7] = 1;
 				this.m_objDS.Tables[strTableName].Rows.Add(objNewDR);
 
 				UpdateGrid();

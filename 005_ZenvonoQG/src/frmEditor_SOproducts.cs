@@ -343,7 +343,7 @@ namespace Zenvono.QG
                     dr = objDS.Tables["tblMSkus_SO"].Select(m_strExpr);
                     foreach (DataRow fila in dr)
                     {
-                        fila[3] = (int)2;
+                        fila[3] = 2;
                     }
                 }
 
@@ -500,7 +500,7 @@ namespace Zenvono.QG
                     dr = objDS.Tables["tblMSkus_SO"].Select(m_strExpr);
                     foreach (DataRow fila in dr)
                     {
-                        fila[3] = (int)2;
+                        fila[3] = 2;
                     }
                 }
 
@@ -661,7 +661,7 @@ namespace Zenvono.QG
                     dr = objDS.Tables["tblMSkus_SO"].Select(m_strExpr);
                     foreach (DataRow fila in dr)
                     {
-                        fila[3] = (int)2;
+                        fila[3] = 2;
                     }
                 }
 
@@ -815,7 +815,7 @@ namespace Zenvono.QG
                     dr = objDS.Tables["tblMSkus_SO"].Select(m_strExpr);
                     foreach (DataRow fila in dr)
                     {
-                        fila[3] = (int)2;
+                        fila[3] = 2;
                     }
                 }
 
@@ -969,7 +969,7 @@ namespace Zenvono.QG
                     dr = objDS.Tables["tblMSkus_SO"].Select(m_strExpr);
                     foreach (DataRow fila in dr)
                     {
-                        fila[3] = (int)2;
+                        fila[3] = 2;
                     }
                 }
 
@@ -1122,7 +1122,7 @@ namespace Zenvono.QG
                 }
                 foreach (DataRow fila in objDS.Tables[strTableName].Rows)
                 {
-                    fila[2] = (int)0;
+                    fila[2] = 0;
                 }
 
                 iProcess++;
@@ -1140,7 +1140,7 @@ namespace Zenvono.QG
                 }
                 foreach (DataRow fila in objDS.Tables[strTableName].Rows)
                 {
-                    fila[3] = (int)0;
+                    fila[3] = 0;
                 }
 
                 iProcess++;
@@ -1300,7 +1300,7 @@ namespace Zenvono.QG
                             drNew[0] = m_iCurrentProductID;
                             drNew[1] = str3rdPartyApp;
                             drNew[2] = strSku;
-                            drNew[3] = (int)1;
+                            drNew[3] = 1;
                             objDS.Tables["tblMSkus_SO"].Rows.Add(drNew);
                             UpdateGrid_3rdPartyApps();
                             m_RecordsModifiedYN = true;
@@ -1325,7 +1325,7 @@ namespace Zenvono.QG
                     drNew = objDS.Tables["tblProducts_SO"].NewRow();
                     drNew[0] = iMaxID;
                     drNew[1] = strSku;
-                    drNew[2] = (int)1;
+                    drNew[2] = 1;
                     objDS.Tables["tblProducts_SO"].Rows.Add(drNew);
                     UpdateGrid_ProductsSO();
                     UpdateGrid_3rdPartyApps();
@@ -1374,14 +1374,14 @@ namespace Zenvono.QG
                         drList = objDS.Tables["tblProducts_SO"].Select(m_strExpr);
                         foreach (DataRow fila in drList)
                         {
-                            fila[2] = (int)2;
+                            fila[2] = 2;
                         }
 
                         m_strExpr = "ProductID = " + iProductID;
                         drList = objDS.Tables["tblMSkus_SO"].Select(m_strExpr);
                         foreach (DataRow fila in drList)
                         {
-                            fila[3] = (int)2;
+                            fila[3] = 2;
                         }
                     }
 
@@ -1404,7 +1404,7 @@ namespace Zenvono.QG
                         drList = objDS.Tables["tblMSkus_SO"].Select(m_strExpr);
                         foreach (DataRow fila in drList)
                         {
-                            fila[3] = (int)2;
+                            fila[3] = 2;
                         }
                     }
 
@@ -1482,7 +1482,7 @@ namespace Zenvono.QG
                                 m_strSQL += ")";
                                 objDB.ExecuteNonQuery(m_strSQL);
 
-                                fila2[3] = (int)0;
+                                fila2[3] = 0;
                             }
                             break;
 
@@ -1532,7 +1532,7 @@ namespace Zenvono.QG
                                 m_strSQL += ")";
                                 objDB.ExecuteNonQuery(m_strSQL);
 
-                                fila[3] = (int)0;
+                                fila[3] = 0;
                             }
 
                             break;

@@ -1078,7 +1078,7 @@ namespace Zenvono.QG
 					foreach(int i2 in objAL_DeleteSynonymsUnitIDs)
 					{
 						iUnitID = 0;
-						iUnitID = (int)i2;
+						iUnitID = i2;
 						
 						m_strSQL = "DELETE FROM tblUnitSynonyms WHERE ID = " + iUnitID;
 				

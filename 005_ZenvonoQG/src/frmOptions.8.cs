@@ -820,7 +820,7 @@ namespace Zenvono.QG
                 cboExport_TransferType.Text = objData.Export_strTransferType;
                 // Export_iServerPort is cast to decimal. A port outside the control's range throws
                 // and skips the fields after it.
-                numericExport_ServerPort.Value = (decimal)objData.Export_iServerPort;
+                numericExport_ServerPort.Value = objData.Export_iServerPort;
                 txtExport_ServerAddress.Text = objData.Export_strServerAddress;
                 txtExport_UserName.Text = objData.Export_strUserName;
                 txtExport_Password.Text = objData.Export_strPassword;

@@ -143,7 +143,7 @@ namespace Zenvono.QG
 				// NumericUpDown.Value throws when the port lies outside Minimum..Maximum. The
 				// catch then shows the message, and the host, user and e-mail fields below stay
 				// unfilled.
-				numericEMailServerPort.Value = (decimal)objData.iPort;
+				numericEMailServerPort.Value = objData.iPort;
 				txtHost.Text = objData.strHost;
 				txtUserName.Text = objData.strUserName;
 				txtUserPassword.Text = objData.strUserPassword;

@@ -703,7 +703,7 @@ namespace Zenvono.QG
       int iRecordID = 0;
       string strSTOCKED_SKU = "";
       string strOld_Sku = "", strOld_UM = "", strOld_Desc = "";
-      double dOldCost = (double)0;
+      double dOldCost = 0;
       ArrayList myListKeys = new ArrayList();
 
       try

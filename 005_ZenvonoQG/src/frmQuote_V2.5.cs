@@ -138,8 +138,8 @@ namespace Zenvono.QG
                             c1GridOrder.Columns["Sku"].Value = e.OldValue;
                             break;
                         }
-						strOldValue = ((object)e.OldValue).ToString();
-						strNewValue = ((object)c1GridOrder.Columns["Sku"].Value).ToString();
+						strOldValue = e.OldValue.ToString();
+						strNewValue = c1GridOrder.Columns["Sku"].Value.ToString();
                         string strSkuDescription = objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][2].ToString();
 						
 						// strOldValue is replaced here by the formatted Sku stored in the row, not
@@ -174,7 +174,7 @@ namespace Zenvono.QG
 
                                 objQuote.UpdateRecordNewSku("Sku = '" + strNewSkuValue + "'", c1GridOrder.Row, dXQty);
                                 objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][41] = false;
-                                strDescription = ((object)c1GridOrder.Columns["Description"].Value).ToString();
+                                strDescription = c1GridOrder.Columns["Description"].Value.ToString();
                                 strWorkUC = objData.getStockUnit(strNewValue);
 
                                 clsUMconversion objUM = new clsUMconversion(objData.dsData);
@@ -222,7 +222,7 @@ namespace Zenvono.QG
                         strDescription = "";
                         strDescSku = objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][1].ToString();
                         strOldDescription = objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][2].ToString();
-                        strDescription = ((object)c1GridOrder.Columns["Description"].Value).ToString();
+                        strDescription = c1GridOrder.Columns["Description"].Value.ToString();
                         strNewDescription = objMisc.format_string(strDescription, 1);
 
                         // A row with no description is treated as a new line. If it also has no
@@ -378,7 +378,7 @@ namespace Zenvono.QG
 							break;
 						}
 
-                        dValue = System.Convert.ToDouble(((object)c1GridOrder.Columns[strColCaption].Value).ToString());
+                        dValue = System.Convert.ToDouble(c1GridOrder.Columns[strColCaption].Value.ToString());
 						// Zero is accepted as a cost; only negative values are refused.
 						if (dValue < 0)
 						{
@@ -476,7 +476,7 @@ namespace Zenvono.QG
                                 // IndexOf keeps each key in the list only once. Without this, a
                                 // row found by the search that is also the current row would be
                                 // repriced twice.
-                                dup = (int)arCostChgRecords.IndexOf(iUniqueID);
+                                dup = arCostChgRecords.IndexOf(iUniqueID);
                                 if (dup == -1)
                                     arCostChgRecords.Add(iUniqueID);
                             }
@@ -522,7 +522,7 @@ namespace Zenvono.QG
 
                         serialize_tblOrder();
 
-                        dValue = System.Convert.ToDouble(((object)c1GridOrder.Columns["Markup"].Value).ToString());
+                        dValue = System.Convert.ToDouble(c1GridOrder.Columns["Markup"].Value.ToString());
                         // Markup is written through UpdateRecordPricing with column 5, which
                         // recalculates the dependent prices for the row key.
                         objQuote.UpdateRecordPricing(iUniqueID, 5
@@ -545,7 +545,7 @@ namespace Zenvono.QG
 							objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][4] = 0;
 							break;
 						}
-                        dValue = System.Convert.ToDouble(((object)c1GridOrder.Columns["Margin"].Value).ToString());
+                        dValue = System.Convert.ToDouble(c1GridOrder.Columns["Margin"].Value.ToString());
                         // Cost is known to be non-zero here, and a retail price cannot leave a
                         // 100% margin over a non-zero cost, so exactly 100 is refused.
                         if (dValue == 100)
@@ -576,7 +576,7 @@ namespace Zenvono.QG
 
 						// A new retail value goes through UpdateRecordPricing as column 6, so
 						// markup and margin follow it.
-						dValue = System.Convert.ToDouble(((object)c1GridOrder.Columns["Retail"].Value).ToString());
+						dValue = System.Convert.ToDouble(c1GridOrder.Columns["Retail"].Value.ToString());
                         objQuote.UpdateRecordPricing(iUniqueID, 6, iPriceRef, dValue);
 					    objQuote.QuoteModifiedYN = true;
                         break;
@@ -590,7 +590,7 @@ namespace Zenvono.QG
                             break;
                         }
 
-						dValue = System.Convert.ToDouble(((object)c1GridOrder.Columns["Qty"].Value).ToString());
+						dValue = System.Convert.ToDouble(c1GridOrder.Columns["Qty"].Value.ToString());
 						// Zero quantity is refused; negative quantities are not checked here.
 						if (dValue == 0)
 						{
@@ -634,7 +634,7 @@ namespace Zenvono.QG
 						serialize_tblOrder();
 						// Tax flags are stored as the strings "True" or "False". Text that is not
 						// a boolean throws and reaches the catch.
-						objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][42] = System.Convert.ToString(System.Convert.ToBoolean(((object)c1GridOrder.Columns["Tax1"].Value).ToString()));
+						objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][42] = System.Convert.ToString(System.Convert.ToBoolean(c1GridOrder.Columns["Tax1"].Value.ToString()));
 						objQuote.QuoteModifiedYN = true;
 						break;
 					
@@ -647,7 +647,7 @@ namespace Zenvono.QG
                         }
 
 						serialize_tblOrder();
-						objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][43] = System.Convert.ToString(System.Convert.ToBoolean(((object)c1GridOrder.Columns["Tax2"].Value).ToString()));
+						objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][43] = System.Convert.ToString(System.Convert.ToBoolean(c1GridOrder.Columns["Tax2"].Value.ToString()));
 						objQuote.QuoteModifiedYN = true;
 						break;
 					
@@ -660,7 +660,7 @@ namespace Zenvono.QG
                         }
 
 						serialize_tblOrder();
-						objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][49] = System.Convert.ToString(System.Convert.ToBoolean(((object)c1GridOrder.Columns["Tax3"].Value).ToString()));
+						objQuote.dsQuote.Tables["tblOrder"].Rows[c1GridOrder.Row][49] = System.Convert.ToString(System.Convert.ToBoolean(c1GridOrder.Columns["Tax3"].Value.ToString()));
 						objQuote.QuoteModifiedYN = true;
 						break;
 
@@ -702,7 +702,7 @@ namespace Zenvono.QG
 							bCheckTaxable = false;
 						}
                         
-                        dValue = System.Convert.ToDouble(((object)c1GridOrder.Columns["Discount"].Value).ToString());
+                        dValue = System.Convert.ToDouble(c1GridOrder.Columns["Discount"].Value.ToString());
                         // Both checks run, so an invalid discount on a zero-retail row shows two
                         // messages. bCheckTaxable then stops the update.
                         if (dValue < 0 || dValue > 100)
@@ -720,7 +720,7 @@ namespace Zenvono.QG
                         serialize_tblOrder();
 						// The value is read again after serialize_tblOrder, so the converted cell
 						// text is what gets stored in column 50.
-						dValue = System.Convert.ToDouble(((object)c1GridOrder.Columns["Discount"].Value).ToString());
+						dValue = System.Convert.ToDouble(c1GridOrder.Columns["Discount"].Value.ToString());
                         iAlterCostID = 50;
                         objQuote.UpdateRecordPricing(iUniqueID, iAlterCostID
                                 , iPriceRef, dValue);
@@ -739,7 +739,7 @@ namespace Zenvono.QG
                         serialize_tblOrder();
                         // The new multiple is converted to an integer. Text that is not a whole
                         // number throws and reaches the catch.
-                        iQtyMultiplier = System.Convert.ToInt32(((object)c1GridOrder.Columns["QMultiple"].Value).ToString());
+                        iQtyMultiplier = System.Convert.ToInt32(c1GridOrder.Columns["QMultiple"].Value.ToString());
                         iAlterCostID = 55;
                         objQuote.UpdateRecordPricing(iUniqueID, iAlterCostID
                                 , iPriceRef, iQtyMultiplier);
@@ -766,7 +766,7 @@ namespace Zenvono.QG
                             break;
                         }
 
-						dValue = System.Convert.ToDouble(((object)c1GridOrder.Columns["CF"].Value).ToString());
+						dValue = System.Convert.ToDouble(c1GridOrder.Columns["CF"].Value.ToString());
 						// Only values above 1 are refused; the lower bound of 0 in the message is
 						// not checked.
 						if (dValue > 1)

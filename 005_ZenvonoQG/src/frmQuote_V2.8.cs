@@ -1002,7 +1002,7 @@ namespace Zenvono.QG
                 if (iNew16 > 0)
                 {
                     strNewProdSku = strMfgSku + "16";
-                    if (!objQuote.ProductAdd(strNewProdSku, (double)iNew16))
+                    if (!objQuote.ProductAdd(strNewProdSku, iNew16))
                     {
                         isAddedOk = false;
                     }
@@ -1011,7 +1011,7 @@ namespace Zenvono.QG
                 if (iNew20 > 0)
                 {
                     strNewProdSku = strMfgSku + "20";
-                    if (!objQuote.ProductAdd(strNewProdSku, (double)iNew20))
+                    if (!objQuote.ProductAdd(strNewProdSku, iNew20))
                     {
                         isAddedOk = false;
                     }

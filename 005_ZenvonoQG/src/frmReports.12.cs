@@ -43,7 +43,7 @@ namespace Zenvono.QG
                 EnableDisableAllControls(false);  //disable all controls
 
                 strExpr = "ReportID = " + ReportID;
-                foundRows = ((DataTable)objReports.dsReports.Tables["RD_tblReportDetailOptions"]).Select(strExpr);
+                foundRows = objReports.dsReports.Tables["RD_tblReportDetailOptions"].Select(strExpr);
                 foreach (System.Data.DataRow oDataRow in foundRows)
                 {
                     grpCode = (int)oDataRow[14];  //get the current groupID for the particular report
@@ -180,7 +180,7 @@ namespace Zenvono.QG
                 }
 
                 strExpr = "ReportID = " + ReportID;
-                foundRows = ((DataTable)objReports.dsReports.Tables["RD_GRID_tblReport"]).Select(strExpr);
+                foundRows = objReports.dsReports.Tables["RD_GRID_tblReport"].Select(strExpr);
                 foreach (System.Data.DataRow odataRow in foundRows)
                 { //Does the user have the option of selecting the grid items???
                     // If the report has no grid row, viewCommentsYN stays true and the full set of
@@ -215,7 +215,7 @@ namespace Zenvono.QG
                     }
 
                     strExpr = "ReportID = " + ReportID;
-                    foundRows = ((DataTable)objReports.dsReports.Tables["RD_tblReportDetailOptions"]).Select(strExpr);
+                    foundRows = objReports.dsReports.Tables["RD_tblReportDetailOptions"].Select(strExpr);
                     foreach (System.Data.DataRow odataRow in foundRows)
                     {  //Sort Options
 
@@ -374,7 +374,7 @@ namespace Zenvono.QG
                 }
 
                 strExpr = "ReportID = " + ReportID;
-                foundRows = ((DataTable)objReports.dsReports.Tables["RD_tblReportDetailOptions"]).Select(strExpr);
+                foundRows = objReports.dsReports.Tables["RD_tblReportDetailOptions"].Select(strExpr);
                 foreach (System.Data.DataRow oDataRow in foundRows)
                 {  //is the specified report set as a Sort the grid ReportListing??
                     bool SortGridOrderYN = false;
@@ -488,7 +488,7 @@ namespace Zenvono.QG
             try
             {
                 strExpr = "ReportID = " + ReportID;
-                foundRows = ((DataTable)objReports.dsReports.Tables["RD_tblReportLayoutOptions"]).Select(strExpr);
+                foundRows = objReports.dsReports.Tables["RD_tblReportLayoutOptions"].Select(strExpr);
                 foreach (System.Data.DataRow oDataRow in foundRows)
                 {
                     landscape = System.Convert.ToBoolean(oDataRow[1].ToString());
@@ -530,7 +530,7 @@ namespace Zenvono.QG
             try
             {
                 strExpr = "ReportID = " + ReportID;
-                foundRows = ((DataTable)objReports.dsReports.Tables["RD_tblReportLayoutOptions"]).Select(strExpr);
+                foundRows = objReports.dsReports.Tables["RD_tblReportLayoutOptions"].Select(strExpr);
                 foreach (System.Data.DataRow oDataRow in foundRows)
                 {
                     landscape = System.Convert.ToBoolean(oDataRow[1].ToString());
@@ -764,7 +764,7 @@ namespace Zenvono.QG
                             varPK = classMisc.format_string(varPK, 1);
 
                             strExpr = "ReportID = " + iReportID + " AND Group = '" + varPK + "'";
-                            foundRows = ((DataTable)objReports.dsReports.Tables["tblGroupByFilter"]).Select(strExpr);
+                            foundRows = objReports.dsReports.Tables["tblGroupByFilter"].Select(strExpr);
                             if (foundRows.Length == 0)
                             {  //no such item (check if "don't" merge as a primary condition!!!
                                 if (IncludeNonListedGroupsYN)

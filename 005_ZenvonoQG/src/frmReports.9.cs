@@ -500,7 +500,7 @@ namespace Zenvono.QG
                         }
                         tsLabel2.Text = "Generating  QuickPrint Reports !";
                         C1.C1Report.C1Report objReport_NP = null;
-                        objReport_NP = (C1.C1Report.C1Report)objOseReports.GenerateReport(iReportID, objQuote);
+                        objReport_NP = objOseReports.GenerateReport(iReportID, objQuote);
                         objReport_NP.Document.Print();
                         btnGenerate.Enabled = true;
                         btnGenerate.Visible = true;
@@ -515,7 +515,7 @@ namespace Zenvono.QG
                         }
                         tsLabel2.Text = "Generating Report !";
                         C1.C1Report.C1Report objReport = null;
-                        objReport = (C1.C1Report.C1Report)objOseReports.GenerateReport(iReportID, objQuote);
+                        objReport = objOseReports.GenerateReport(iReportID, objQuote);
                         if (!objReport.IsBusy && objReport != null && ppvCustomerReports != null)
                         {   //rptCustomerReports.IsBusy set to false when the report generation completes
                             ppvCustomerReports.Document = objReport;
