@@ -38,7 +38,7 @@ namespace Zenvono.QG
             try
             {
                 strExpr = "";
-                strSQL = ""; // Q-CEP145
+                strSQL = "";
                 string strFormattedSku = objMisc.format_string(strSku, 1);
 
                 switch (strProject.ToUpper())
@@ -49,7 +49,7 @@ namespace Zenvono.QG
                         UserSkuDatabaseField = 10;
                         UserDescriptionDatabaseField = 13;
                         strExpr = "Sku = '" + strFormattedSku + "'";
-                        strSQL = "UPDATE tblProducts SET "; // Q-CEP145
+                        strSQL = "UPDATE tblProducts SET ";
                         strSQL += "LPakSku = '" + strXSku2 + "', ";
                         strSQL += "LPakSkuDescription = '" + strXDescription2 + "' ";
                         strSQL += "WHERE Sku = '" + strFormattedSku + "'";
@@ -62,7 +62,7 @@ namespace Zenvono.QG
                         UserSkuDatabaseField = 1;
                         UserDescriptionDatabaseField = 2;
                         strExpr = "UserSku = '" + strFormattedSku + "'";
-                        strSQL = "UPDATE tblMSkus SET "; // Q-CEP145
+                        strSQL = "UPDATE tblMSkus SET ";
                         strSQL += "CadSoftSku = '" + strXSku2 + "', ";
                         strSQL += "CadSoftDescription = '" + strXDescription2 + "' ";
                         strSQL += "WHERE UserSku = '" + strFormattedSku + "'";
@@ -74,7 +74,7 @@ namespace Zenvono.QG
                         UserSkuDatabaseField = 3;
                         UserDescriptionDatabaseField = 4;
                         strExpr = "UserSku = '" + strFormattedSku + "'";
-                        strSQL = "UPDATE tblMSkus SET "; // Q-CEP145
+                        strSQL = "UPDATE tblMSkus SET ";
                         strSQL += "OseSku = '" + strXSku2 + "', ";
                         strSQL += "OseDescription = '" + strXDescription2 + "' ";
                         strSQL += "WHERE UserSku = '" + strFormattedSku + "'";
@@ -170,13 +170,13 @@ namespace Zenvono.QG
 
                         if (!FileExist)
                         {
-                            /* write version record Q-CEP246 */
+                            /* write version record */
                             strRecword = String.Format("{0}|{1}", "VERSION ", "1.0");
                             Expstream.WriteLine(strRecword);
                         }
 
                         strExpr = "Sku = '" + strFormattedSku + "'";
-                        foundRows = objData.dsData.Tables["tblProducts"].Select(strExpr); // QCEP103
+                        foundRows = objData.dsData.Tables["tblProducts"].Select(strExpr);
 
                         foreach (DataRow foundRow in foundRows)
                         {
@@ -375,7 +375,7 @@ namespace Zenvono.QG
                 }
 
 
-                frmEditor_ConsolidatedProductPrices frm = new frmEditor_ConsolidatedProductPrices(objQuote.dsQuote.Tables["tblOrder"], objQuote); // Q-CEP241
+                frmEditor_ConsolidatedProductPrices frm = new frmEditor_ConsolidatedProductPrices(objQuote.dsQuote.Tables["tblOrder"], objQuote);
                 frm.ShowDialog();
 
                 RecordsModifiedYN = frm.RecordsModifiedYN;
@@ -421,14 +421,14 @@ namespace Zenvono.QG
                     strOutput = string.Format("{0:#0.00}", dbl_TotalDiscount);
                     txtDiscount.Text = strOutput;
 
-                    numericGrandTotal.Enabled = false; // Q-CEP151
+                    numericGrandTotal.Enabled = false;
                 }
                 else
                 {
                     lblDiscount.Visible = false;
                     txtDiscount.Visible = false;
 
-                    numericGrandTotal.Enabled = true; // Q-CEP151
+                    numericGrandTotal.Enabled = true;
                 }
 
                 double dblGrandExt = objQuote.calculateCostExtension();
@@ -446,7 +446,7 @@ namespace Zenvono.QG
                 strOutput = string.Format("{0:$#.00}", dblGrandExt);
                 txtExtension.Text = strOutput;
 
-                double dblProfit = dbl_TotalWithDiscounts - dblGrandExt; // Q-CEP163
+                double dblProfit = dbl_TotalWithDiscounts - dblGrandExt;
                 if (dblProfit == 0)
                 {
                     txtTotalProfit.BackColor = Color.Red;

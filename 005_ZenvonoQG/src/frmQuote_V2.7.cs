@@ -584,12 +584,12 @@ namespace Zenvono.QG
 						//-- check the 'Selected Style' with current record
 						if (strSelectedStyle.ToUpper() == "ALL")
 						{
-							//700113: allow FactorValue to be applied to ALL records
+							//allow FactorValue to be applied to ALL records
 							bApplySellFactorValueYES = true;
 						}
 						else if (strCatalogName == strSelectedStyle)
 						{
-							//700113: allow FactorValue to be applied
+							//allow FactorValue to be applied
 							//			ONLY to selected records
 							bApplySellFactorValueYES = true;
 						}
@@ -1175,7 +1175,6 @@ namespace Zenvono.QG
                     }
                 }
 
-                //-- 711172
                 //-- recalculate pricing of the modified records
                 if (arrUID.Count > 0)
                 {
