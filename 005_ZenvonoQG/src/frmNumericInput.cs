@@ -142,7 +142,7 @@ namespace Zenvono.QG
         private void numericUpDown1_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
             // Enter in the spinner commits the value just as the OK button does.
-            if(e.KeyChar == (char)13)
+            if(e.KeyChar == (char)Keys.Enter)
             {
                 ProcessValue();
             }

@@ -18,126 +18,126 @@ namespace Zenvono.QG
 	{
         /// <summary>
         /// Maps a key to the character it types on a US layout. keyValue is the Keys text, such as
-        /// "D1" or "D1, Shift", and asciiValue is the key code. Any code not listed here, including
+        /// "D1" or "D1, Shift", and keyCode is the key code. Any code not listed here, including
         /// the numpad decimal key, returns "".
         /// </summary>
-        private string ConvertKeyToString(string keyValue, Int32 asciiValue)
+        private string ConvertKeyToString(string keyValue, Int32 keyCode)
         {
             string sRetVal = "";
             try
             {
-                switch (asciiValue)
+                switch (keyCode)
                 {
                     #region D0 - D9
                     // Only the exact text "<key>, Shift" gives the shifted symbol. A combination
                     // such as "D1, Shift, Control" does not match, so it falls back to the digit.
-                    case 48: //D0
+                    case (int)Keys.D0:
                         if (keyValue == "D0, Shift") sRetVal = ")"; else sRetVal = "0";
                         break;
-                    case 49: //D1
+                    case (int)Keys.D1:
                         if (keyValue == "D1, Shift") sRetVal = "!"; else sRetVal = "1";
                         break;
-                    case 50: //D2
+                    case (int)Keys.D2:
                         if (keyValue == "D2, Shift") sRetVal = "@"; else sRetVal = "2";
                         break;
-                    case 51: //D3
+                    case (int)Keys.D3:
                         if (keyValue == "D3, Shift") sRetVal = "#"; else sRetVal = "3";
                         break;
-                    case 52: //D4
+                    case (int)Keys.D4:
                         if (keyValue == "D4, Shift") sRetVal = "$"; else sRetVal = "4";
                         break;
-                    case 53: //D5
+                    case (int)Keys.D5:
                         if (keyValue == "D5, Shift") sRetVal = "%"; else sRetVal = "5";
                         break;
-                    case 54: //D6
+                    case (int)Keys.D6:
                         if (keyValue == "D6, Shift") sRetVal = "^"; else sRetVal = "6";
                         break;
-                    case 55: //D7
+                    case (int)Keys.D7:
                         if (keyValue == "D7, Shift") sRetVal = "&"; else sRetVal = "7";
                         break;
-                    case 56: //D8
+                    case (int)Keys.D8:
                         if (keyValue == "D8, Shift") sRetVal = "*"; else sRetVal = "8";
                         break;
-                    case 57: //D9
+                    case (int)Keys.D9:
                         if (keyValue == "D9, Shift") sRetVal = "("; else sRetVal = "9";
                         break;
                     #endregion
                     #region Numpad0 - Numpad9
                     // Numpad keys ignore Shift. Each key always returns the same character.
-                    case 96: //Numpad0
+                    case (int)Keys.NumPad0:
                         sRetVal = "0";
                         break;
-                    case 97: //Numpad1
+                    case (int)Keys.NumPad1:
                         sRetVal = "1";
                         break;
-                    case 98: //Numpad2
+                    case (int)Keys.NumPad2:
                         sRetVal = "2";
                         break;
-                    case 99: //Numpad3
+                    case (int)Keys.NumPad3:
                         sRetVal = "3";
                         break;
-                    case 100: //Numpad4
+                    case (int)Keys.NumPad4:
                         sRetVal = "4";
                         break;
-                    case 101: //Numpad5
+                    case (int)Keys.NumPad5:
                         sRetVal = "5";
                         break;
-                    case 102: //Numpad6
+                    case (int)Keys.NumPad6:
                         sRetVal = "6";
                         break;
-                    case 103: //Numpad7
+                    case (int)Keys.NumPad7:
                         sRetVal = "7";
                         break;
-                    case 104: //Numpad8
+                    case (int)Keys.NumPad8:
                         sRetVal = "8";
                         break;
-                    case 105: //Numpad9
+                    case (int)Keys.NumPad9:
                         sRetVal = "9";
                         break;
-                    case 106: //Numpad*
+                    case (int)Keys.Multiply:
                         sRetVal = "*";
                         break;
-                    case 107: //Numpad+
+                    case (int)Keys.Add:
                         sRetVal = "+";
                         break;
-                    case 109: //Numpad-
+                    case (int)Keys.Subtract:
                         sRetVal = "-";
                         break;
-                    case 111: //Numpad/
+                    case (int)Keys.Divide:
                         sRetVal = "/";
                         break;
                     #endregion
                     #region Symbols
                     // The keyValue test strings must match the Keys enum names exactly, including
                     // their spelling and case, or the unshifted character is returned.
-                    case 186: //OemSemicolan
+                    case (int)Keys.OemSemicolon:
                         if (keyValue == "OemSemicolan, Shift") sRetVal = ":"; else sRetVal = ";";
                         break;
-                    case 187: //Oemplus
+                    case (int)Keys.Oemplus:
                         if (keyValue == "Oemplus, Shift") sRetVal = "+"; else sRetVal = "=";
                         break;
-                    case 188: //Oemcomma
+                    case (int)Keys.Oemcomma:
                         if (keyValue == "Oemcomma, Shift") sRetVal = "<"; else sRetVal = ",";
                         break;
-                    case 189: //OemMinus
+                    case (int)Keys.OemMinus:
                         if (keyValue == "OemMinus, Shift") sRetVal = "_"; else sRetVal = "-";
                         break;
-                    case 190: //OemPeriod
+                    case (int)Keys.OemPeriod:
                         if (keyValue == "OemPeriod, Shift") sRetVal = ">"; else sRetVal = ".";
                         break;
-                    case 191: //OemQuestion
+                    case (int)Keys.OemQuestion:
                         if (keyValue == "OemQuestion, Shift") sRetVal = "?"; else sRetVal = "/";
                         break;
-                    case 219: //OemOpenBrackets
+                    case (int)Keys.OemOpenBrackets:
                         if (keyValue == "OemOpenBrackets, Shift") sRetVal = "{"; else sRetVal = "[";
                         break;
-                    case 220: //OemPipe
+                    case (int)Keys.OemPipe:
                         if (keyValue == "OemPipe, Shift") sRetVal = "|"; else sRetVal = "\\";
                         break;
-                    case 221: //OemCloseBrackets
+                    case (int)Keys.OemCloseBrackets:
                         if (keyValue == "OemCloseBrackets, Shift") sRetVal = "}"; else sRetVal = "]";
                         break;
-                    case 222: //OemQuotes
+                    case (int)Keys.OemQuotes:
                         if (keyValue == "OemQuotes, Shift") sRetVal = "\""; else sRetVal = "'";
                         break;
                     #endregion

@@ -114,7 +114,7 @@ namespace Zenvono.QG
 		}
 
 		//**************************************************
-		private void removeCharacter(int GridColID, int GridRowID, int characterPosition, int asciiValue)
+		private void removeCharacter(int GridColID, int GridRowID, int characterPosition, int keyCode)
 		{
 			try
 			{
@@ -135,9 +135,9 @@ namespace Zenvono.QG
 					{                     
 						string editStr = objQuote.dsQuote.Tables["tblOrder"].Rows[currentGridRow][currentGridCol].ToString();
                         
-						switch(asciiValue)	                //8=backspace | 46=delete
+						switch(keyCode)	                //8=backspace | 46=delete
 						{
-							case 8:
+							case (int)Keys.Back:
 								// This throws on an empty cell. The exception is caught and
 								// reported by the handler below.
 								editStr = editStr.Remove(editStr.Length - 1, 1);    //remove last charater
@@ -146,7 +146,7 @@ namespace Zenvono.QG
 								// so a further backspace goes through the RemoveAt branch below.
 								currentCharacterPostion = editStr.Length - 1;
 							break;
-							case 46:
+							case (int)Keys.Delete:
 								editStr = editStr.Remove(0,1);                      //remove 1st character
 								currentCharacterPostion = -1;
 							break;
@@ -162,9 +162,9 @@ namespace Zenvono.QG
 				}
 				else	                                                //Remove selected character
 				{
-					switch(asciiValue)	                                //8=backspace | 46=delete
+					switch(keyCode)	                                //8=backspace | 46=delete
 					{
-						case 8:
+						case (int)Keys.Back:
 							// A backspace removes the character at the cursor and moves the cursor
 							// left. Delete removes the character after the cursor and leaves the
 							// cursor where it is. Both throw when the index is outside arrFilter.
@@ -173,7 +173,7 @@ namespace Zenvono.QG
 							currentCharacterPostion --;
 						break;
 
-						case 46:
+						case (int)Keys.Delete:
 							arrFilter.RemoveAt(currentCharacterPostion + 1);
 						break;
 					}
