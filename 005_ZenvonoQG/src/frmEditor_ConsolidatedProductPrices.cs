@@ -210,7 +210,7 @@ namespace Zenvono.QG
 
 		private bool IsMapped(string strSku)
 		{
-			bool r = false;
+			bool bMappedYN = false;
 			int i;
 			string strSupplier;
 			try {
@@ -231,8 +231,8 @@ namespace Zenvono.QG
 							break;
 					}
 
-					r = objQuote.TestForMappedSku(strSku, strSupplier);
-					if (!(r)) {
+					bMappedYN = objQuote.TestForMappedSku(strSku, strSupplier);
+					if (!(bMappedYN)) {
 						// One unmapped supplier is enough to count the code as not mapped.
 						return false;												// Sku not mapped yet
 					}
@@ -241,7 +241,7 @@ namespace Zenvono.QG
 			catch (Exception exc) {
 				objMsg.displayMessage(exc.Message, MSG_TITLE + ":IM", true, true);
 			}
-			return r;
+			return bMappedYN;
 		}
 
 		/// <summary>

@@ -131,8 +131,8 @@ namespace Zenvono.QG
 		/********************************************************/
 		private void Populate()
 		{
-			bool txtWindowsAuthenticationYN = true;
-			bool txtExpressYN = false;
+			bool bWindowsAuthenticationYN = true;
+			bool bExpressYN = false;
 			string txtServerName = "";
 			string txtDbaseName = "";
 			string txtLoginName = "";
@@ -148,15 +148,15 @@ namespace Zenvono.QG
 					txtDbaseName = dr[3].ToString();
 					txtLoginName = dr[4].ToString();
 					txtLoginPswrd = dr[5].ToString();
-					txtWindowsAuthenticationYN  = (System.Boolean)dr[6];
-					txtExpressYN  = (System.Boolean)dr[7];
+					bWindowsAuthenticationYN  = (System.Boolean)dr[6];
+					bExpressYN  = (System.Boolean)dr[7];
 				}
 				this.txtServerName.Text = txtServerName;
 				this.txtDbaseName.Text = txtDbaseName;
 				this.txtLoginName.Text = txtLoginName;
 				this.txtLoginPswrd.Text = txtLoginPswrd;
 
-				if(txtWindowsAuthenticationYN) 
+				if(bWindowsAuthenticationYN) 
 				{
 					this.checkUseWindowsAuthentication.Checked = true;
 				}
@@ -165,7 +165,7 @@ namespace Zenvono.QG
 					this.checkUseWindowsAuthentication.Checked = false;
 				}
 
-				if(txtExpressYN) 
+				if(bExpressYN) 
 				{
 					this.checkExpress.Checked = true;
 				}

@@ -840,7 +840,7 @@ namespace Zenvono.QG
 		}
 		private DataTable filteredReportRecords()
 		{
-			bool bMain4YN = false;
+			bool bIncludeNonListedGroupsYN = false;
             string strGroup_1 = "";
             DataColumn objColumn;
             DataRow[] foundRows3 = null;
@@ -918,7 +918,7 @@ namespace Zenvono.QG
                     // If several option rows match the report ID, the last one decides. A value
                     // that is not "True" or "False" throws, and the table comes back before any
                     // filtering.
-                    bMain4YN = Convert.ToBoolean(objRow4[32].ToString());
+                    bIncludeNonListedGroupsYN = Convert.ToBoolean(objRow4[32].ToString());
                 }
 
                 //delete Projects not selected
@@ -945,7 +945,7 @@ namespace Zenvono.QG
                 tblOrder.AcceptChanges();
 
                 //delete all "NA" Projects if primary grouping is Project
-                if (bMain4YN == false && strGroup_1 == "Project")
+                if (bIncludeNonListedGroupsYN == false && strGroup_1 == "Project")
                 {
                     strExpr = "ProjectName = 'NA' AND CommentType <> 'GroupHeader' AND CommentType <> 'GroupTotalPrice'";
 
@@ -977,7 +977,7 @@ namespace Zenvono.QG
                 tblOrder.AcceptChanges();
 
                 //delete all "NA" Category if primary grouping is Category
-                if (bMain4YN == false && strGroup_1 == "Category")
+                if (bIncludeNonListedGroupsYN == false && strGroup_1 == "Category")
                 {
                     strExpr = "Status = 'NA' AND CommentType <> 'GroupHeader' AND CommentType <> 'GroupTotalPrice'";
 
@@ -1008,7 +1008,7 @@ namespace Zenvono.QG
                 tblOrder.AcceptChanges();
 
                 //delete all "NA" CPhase if primary grouping is CPhase
-                if (bMain4YN == false && strGroup_1 == "CPhase")
+                if (bIncludeNonListedGroupsYN == false && strGroup_1 == "CPhase")
                 {
                     strExpr = "CPhase = 'NA' AND CommentType <> 'GroupHeader' AND CommentType <> 'GroupTotalPrice'";
 
@@ -1040,7 +1040,7 @@ namespace Zenvono.QG
                 tblOrder.AcceptChanges();
 
                 //delete all "NA" Mfgs if primary grouping is Mfg
-                if (bMain4YN == false && strGroup_1 == "Mfg")
+                if (bIncludeNonListedGroupsYN == false && strGroup_1 == "Mfg")
                 {
                     strExpr = "MfgID = 'NA' AND CommentType <> 'GroupHeader' AND CommentType <> 'GroupTotalPrice'";
 
@@ -1071,7 +1071,7 @@ namespace Zenvono.QG
                 tblOrder.AcceptChanges();
 
                 //delete all "NA" Usage if primary grouping is Usage
-                if (bMain4YN == false && strGroup_1 == "Usage")
+                if (bIncludeNonListedGroupsYN == false && strGroup_1 == "Usage")
                 {
                     strExpr = "Usage = 'NA' AND CommentType <> 'GroupHeader' AND CommentType <> 'GroupTotalPrice'";
 
