@@ -832,7 +832,7 @@ namespace Zenvono.QG
 				foreach (DataRow dRow in SPLstuff)
 				{
 					// Items with the "made" box unchecked are written as not taxable.
-					var txItm = "Y";
+					var sgItemTaxable = "Y";
 					#region " Local Vars "
 					var sgItemID = dRow[1].ToString();		// tblExportRecords.ItemNumber
 					var itemDesc = dRow[2].ToString();		// tblExportRecords.ItemDescription
@@ -850,7 +850,7 @@ namespace Zenvono.QG
 					}
 					else
 					{
-						txItm = "N";
+						sgItemTaxable = "N";
 					}
 					if (Tx1 == true)
 					{
@@ -889,7 +889,7 @@ namespace Zenvono.QG
 					#region "Item string"
 					var sgSPLItemRow =
 					"SPL\tESTIMATE\t{0}\t{1}\t{2}\t{3}\t{4}\t{5}\t{6}\t{7}\t{8}\t{9}\t{10}\tNOTHING\t\t\t";
-					var expo = new object[] { sgBlank, strDate, sgBlank, QB2013SalesIncomeAccount, txItm, sgItemExt, itemPrice.ToString(),
+					var expo = new object[] { sgBlank, strDate, sgBlank, QB2013SalesIncomeAccount, sgItemTaxable, sgItemExt, itemPrice.ToString(),
 							sgItemQty, sgItemID, itemDesc, sgBlank };
 					strLine = string.Format(sgSPLItemRow, expo);
 					sw.WriteLine(strLine);

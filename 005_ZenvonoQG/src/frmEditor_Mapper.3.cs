@@ -532,8 +532,8 @@ namespace Zenvono.QG {
 
 				strValue = strValue.Trim();
 				char[] chrArray = strValue.ToCharArray();
-				foreach (char chrEem in chrArray) {
-					if (chrEem == '+') {
+				foreach (char ch in chrArray) {
+					if (ch == '+') {
 						intIndexes.Add(intIndex);
 					}
 					intIndex += 1;

@@ -131,7 +131,7 @@ namespace Zenvono.QG
         // Misc Data (eg: OSE Options)
         private string ExtractMiscData_OSE(string strData1, string strElement)
         {
-            int iLoo = 0;
+            int iLabelLength = 0;
             int iPos = -1;
 
             string strElementValue = "";
@@ -159,23 +159,23 @@ namespace Zenvono.QG
                     case "Type":
                     case "Size":
                     case "Bore":
-                        iLoo = 5;      // len("Type:");
+                        iLabelLength = 5;      // len("Type:");
                         break;
 
                     case "OrgNotes":
-                        iLoo = 9;      // len("OrgNotes:");
+                        iLabelLength = 9;      // len("OrgNotes:");
                         break;
 
                     case "Style":
                     case "Swing":
-                        iLoo = 6;      // len("Style:");
+                        iLabelLength = 6;      // len("Style:");
                         break;
 
                     default:
                         break;
                 }
 
-                strElementValue = strElementValue.Remove(0, iLoo);
+                strElementValue = strElementValue.Remove(0, iLabelLength);
                 strReturn = strElementValue.Trim();
             }
             catch (Exception eMD)
