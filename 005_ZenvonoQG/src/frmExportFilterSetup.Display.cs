@@ -288,8 +288,8 @@ namespace Zenvono.QG
 							
 							dr[2] = strKeyTotal;			//gridcol2 - Tag
 							dr[3] = (float)0;				//gridcol3
-							dr[4] = (int)0;					//gridcol4
-							dr[5] = (int)0;					//gridcol5
+							dr[4] = 0;					//gridcol4
+							dr[5] = 0;					//gridcol5
 							dr[6] = (float)0;				//gridcol6
 							dr[7] = "";						//gridcol7
 							dr[8] = 0;						//gridcol8
@@ -370,24 +370,24 @@ namespace Zenvono.QG
 							dr[51] = intUniqueID;			//gridcolh33
 							dr[52] = "Group Header";		//gridcolh34
 							dr[53] = "";					//gridcolh35
-							dr[54] = (int)0;				//gridcolh36
-							dr[55] = (int)1;				//gridcolh37
-							dr[56] = (int)0;				//gridcolh38
-							dr[57] = (int)0;				//gridcolh39
-							dr[58] = (int)0;				//gridcolh40
-							dr[59] = (int)1;				//gridcolh41
+							dr[54] = 0;				//gridcolh36
+							dr[55] = 1;				//gridcolh37
+							dr[56] = 0;				//gridcolh38
+							dr[57] = 0;				//gridcolh39
+							dr[58] = 0;				//gridcolh40
+							dr[59] = 1;				//gridcolh41
 							dr[60] = "";					//gridcolh42
-							dr[61] = (int)0;				//gridcolh43
+							dr[61] = 0;				//gridcolh43
 							dr[62] = true;					//gridcolh44
 							dr[63] = (Decimal)0.0000;		//gridcolh45
 							dr[64] = (Decimal)0.00;			//gridcolh46
-							dr[65] = (int)0;				//gridcolh47
-							dr[66] = (int)0;				//gridcolh48
-							dr[67] = (int)0;				//gridcolh49
-							dr[68] = (int)0;				//gridcolh50
-							dr[69] = (int)0;				//gridcolh51
-							dr[70] = (int)0;				//gridcolh52
-							dr[71] = (int)0;				//gridcolh53
+							dr[65] = 0;				//gridcolh47
+							dr[66] = 0;				//gridcolh48
+							dr[67] = 0;				//gridcolh49
+							dr[68] = 0;				//gridcolh50
+							dr[69] = 0;				//gridcolh51
+							dr[70] = 0;				//gridcolh52
+							dr[71] = 0;				//gridcolh53
 							dr[72] = (float)0;				//gridcolh54
 							dr[73] = (float)0;				//gridcolh55
 							dr[74] = (float)0;				//gridcolh56
@@ -427,8 +427,8 @@ namespace Zenvono.QG
 							// total is 0, with no leading zero.
 							dr[2] = strKeyTotal + " Group Total:  " + "$" + String.Format("{0:#.00}",dblTotal);	//gridcol2
 							dr[3] = (float)0;				//gridcol3
-							dr[4] = (int)0;					//gridcol4
-							dr[5] = (int)0;					//gridcol5
+							dr[4] = 0;					//gridcol4
+							dr[5] = 0;					//gridcol5
 							dr[6] = dblTotal;				//gridcol6
 							dr[7] = "EA";					//gridcol7
 							dr[8] = 1;						//gridcol8
@@ -510,24 +510,24 @@ namespace Zenvono.QG
 							// Must match the 'Group Total' delete filter exactly.
 							dr[52] = "Group Total";			//gridcolh34
 							dr[53] = "";					//gridcolh35
-							dr[54] = (int)0;				//gridcolh36
-							dr[55] = (int)1;				//gridcolh37
-							dr[56] = (int)1;				//gridcolh38
-							dr[57] = (int)0;				//gridcolh39
-							dr[58] = (int)0;				//gridcolh40
-							dr[59] = (int)1;				//gridcolh41
+							dr[54] = 0;				//gridcolh36
+							dr[55] = 1;				//gridcolh37
+							dr[56] = 1;				//gridcolh38
+							dr[57] = 0;				//gridcolh39
+							dr[58] = 0;				//gridcolh40
+							dr[59] = 1;				//gridcolh41
 							dr[60] = "";					//gridcolh42
-							dr[61] = (int)1;				//gridcolh43
+							dr[61] = 1;				//gridcolh43
 							dr[62] = true;					//gridcolh44
 							dr[63] = (Decimal)0.0000;		//gridcolh45
 							dr[64] = (Decimal)0.00;			//gridcolh46
-							dr[65] = (int)0;				//gridcolh47
-							dr[66] = (int)0;				//gridcolh48
-							dr[67] = (int)0;				//gridcolh49
-							dr[68] = (int)0;				//gridcolh50
-							dr[69] = (int)0;				//gridcolh51
-							dr[70] = (int)0;				//gridcolh52
-							dr[71] = (int)0;				//gridcolh53
+							dr[65] = 0;				//gridcolh47
+							dr[66] = 0;				//gridcolh48
+							dr[67] = 0;				//gridcolh49
+							dr[68] = 0;				//gridcolh50
+							dr[69] = 0;				//gridcolh51
+							dr[70] = 0;				//gridcolh52
+							dr[71] = 0;				//gridcolh53
 							dr[72] = (float)0;				//gridcolh54
 							dr[73] = (float)0;				//gridcolh55
 							dr[74] = (float)0;				//gridcolh56
@@ -612,7 +612,7 @@ namespace Zenvono.QG
 		{
 			int intUniqueID = 0, intRecordID = 0;
 			Double dblGrandTotal = 0, dblExtPrice;
-			bool blnFreightRecord, blnCommentRecord;
+			bool blnCommentRecord, blnDisabledRecord;
 
 			DataRow dr;
 
@@ -641,14 +641,14 @@ namespace Zenvono.QG
 					foreach (DataRow row in tblExportRecords.Rows)
 					{
 						//check if row is a uom conversion or comment
-						blnFreightRecord = System.Convert.ToBoolean(row[22].ToString());
+						blnCommentRecord = System.Convert.ToBoolean(row[22].ToString());
 						// Columns 22 and 25 are parsed from text, so a DBNull or a non-boolean
 						// value throws and no total row is added.
-						blnCommentRecord = System.Convert.ToBoolean(row[25].ToString());
+						blnDisabledRecord = System.Convert.ToBoolean(row[25].ToString());
 
-						if ((!blnFreightRecord) && (!blnCommentRecord))
+						if ((!blnCommentRecord) && (!blnDisabledRecord))
 						{
-							//This is NOT a freight Charge, so add to grand total
+							//This is NOT a comment or disabled row, so add to grand total
 							dblExtPrice = (Double)row[9];				//gridcol9
 							dblGrandTotal += dblExtPrice;
 						}
@@ -663,8 +663,8 @@ namespace Zenvono.QG
 					dr[1] = "";						//gridcol1
 					dr[2] = "Grand Total (not including taxs)";	//gridcol2
 					dr[3] = (float)0;				//gridcol3
-					dr[4] = (int)0;					//gridcol4
-					dr[5] = (int)0;					//gridcol5
+					dr[4] = 0;					//gridcol4
+					dr[5] = 0;					//gridcol5
 					dr[6] = dblGrandTotal;			//gridcol6
 					dr[7] = "EA";					//gridcol7
 					dr[8] = 1;						//gridcol8
@@ -715,24 +715,24 @@ namespace Zenvono.QG
 					// stack up total rows.
 					dr[52] = "Grand Total";			//gridcolh34
 					dr[53] = "";					//gridcolh35
-					dr[54] = (int)0;				//gridcolh36
-					dr[55] = (int)1;				//gridcolh37
-					dr[56] = (int)1;				//gridcolh38
-					dr[57] = (int)0;				//gridcolh39
-					dr[58] = (int)0;				//gridcolh40
-					dr[59] = (int)1;				//gridcolh41
+					dr[54] = 0;				//gridcolh36
+					dr[55] = 1;				//gridcolh37
+					dr[56] = 1;				//gridcolh38
+					dr[57] = 0;				//gridcolh39
+					dr[58] = 0;				//gridcolh40
+					dr[59] = 1;				//gridcolh41
 					dr[60] = "";					//gridcolh42
-					dr[61] = (int)1;				//gridcolh43
+					dr[61] = 1;				//gridcolh43
 					dr[62] = true;					//gridcolh44
 					dr[63] = (Decimal)0.0000;		//gridcolh45
 					dr[64] = (Decimal)0.00;			//gridcolh46
-					dr[65] = (int)0;				//gridcolh47
-					dr[66] = (int)0;				//gridcolh48
-					dr[67] = (int)0;				//gridcolh49
-					dr[68] = (int)0;				//gridcolh50
-					dr[69] = (int)0;				//gridcolh51
-					dr[70] = (int)0;				//gridcolh52
-					dr[71] = (int)0;				//gridcolh53
+					dr[65] = 0;				//gridcolh47
+					dr[66] = 0;				//gridcolh48
+					dr[67] = 0;				//gridcolh49
+					dr[68] = 0;				//gridcolh50
+					dr[69] = 0;				//gridcolh51
+					dr[70] = 0;				//gridcolh52
+					dr[71] = 0;				//gridcolh53
 					dr[72] = (float)0;				//gridcolh54
 					dr[73] = (float)0;				//gridcolh55
 					dr[74] = (float)0;				//gridcolh56
@@ -973,8 +973,8 @@ namespace Zenvono.QG
 		private void DisplayMvpDoorEditor()
 		{
 			Int32 intUID = 1, intNewRow = 0, intCount, intOldID, intNewID;
-			Double dblExt, dblQty, dblRet, dblTotRet = 0, dblTotExt = 0;
-			String strHeaderTag = "Door Header", strDesc, strNewSku, strManu, strCPhase;
+			Double dblCost, dblQty, dblRet, dblTotRet = 0, dblTotExt = 0;
+			String strHeaderTag = "Door Header", strDesc, strNewSku, strUsage, strCPhase;
 			String strType, strStyle, strSize, strSwing, strBore, strComFldName, strMiscData= "";
 			String strComType, strComFldValue = "";
 
@@ -1040,8 +1040,8 @@ namespace Zenvono.QG
 
 					foreach (int objVal in myArrayList)
 					{
-						intNewID = (int)objVal;
-						dblExt = 0;
+						intNewID = objVal;
+						dblCost = 0;
 						dblTotExt = 0;
 						dblTotRet = 0;
 						intCount = 0;
@@ -1051,7 +1051,7 @@ namespace Zenvono.QG
 						strSize = "";
 						strSwing = "";
 						strBore = "";
-						strManu = "";
+						strUsage = "";
 						strDesc = "";
 						strMiscData = "";
 						strComFldName = "Consolidated Doors";
@@ -1086,14 +1086,14 @@ namespace Zenvono.QG
 						foreach (DataRow dr in foundRows)
 						{
 							dblQty = (Double)(dr[61]);			//gridcolh42
-							dblExt = (Double)(dr[3]);			//gridcol3
-							dblTotExt += (dblExt * dblQty);
+							dblCost = (Double)(dr[3]);			//gridcol3
+							dblTotExt += (dblCost * dblQty);
 
 							dblRet = (Double)(dr[6]);			//gridcol6
 							dblTotRet += (dblRet * dblQty);
 
 
-							strManu = dr[48].ToString();
+							strUsage = dr[48].ToString();
 
 
 							if (string.IsNullOrEmpty(strMiscData))
@@ -1142,7 +1142,7 @@ namespace Zenvono.QG
 						drFinal[10] = strBore;
 						drFinal[11] = strComFldName;
 						drFinal[12] = strHeaderTag;
-						drFinal[13] = strManu;
+						drFinal[13] = strUsage;
 
 						dsExports.Tables["tblDoorHeaders"].Rows.Add(drFinal);
 						intUID += 1;
@@ -1172,13 +1172,13 @@ namespace Zenvono.QG
 					foreach (string objVal in myArrayList)
 					{
 						strComFldValue = objVal;
-						dblExt = 0;
+						dblCost = 0;
 						dblTotExt = 0;
 						dblTotRet = 0;
 						// In this branch each value counts as one door, so the totals are not
 						// multiplied.
 						intCount = 1;
-						strManu = "";
+						strUsage = "";
 						strMiscData = "";
 						strType = "";
 						strStyle = "";
@@ -1191,14 +1191,14 @@ namespace Zenvono.QG
 						foreach (DataRow dr in foundRows)
 						{
 							dblQty = (Double)(dr[61]);
-							dblExt = (Double)(dr[3]);
-							dblTotExt += (dblExt * dblQty);
+							dblCost = (Double)(dr[3]);
+							dblTotExt += (dblCost * dblQty);
 
 							dblRet = (Double)(dr[6]);
 							dblTotRet += (dblRet * dblQty);
 
 
-							strManu = dr[48].ToString();
+							strUsage = dr[48].ToString();
 
 
 							if (string.IsNullOrEmpty(strMiscData))
@@ -1240,7 +1240,7 @@ namespace Zenvono.QG
 						drFinal[10] = strBore;
 						drFinal[11] = strComFldValue;
 						drFinal[12] = strHeaderTag;
-						drFinal[13] = strManu;
+						drFinal[13] = strUsage;
 
 
 						dsExports.Tables["tblDoorHeaders"].Rows.Add(drFinal);

@@ -22,15 +22,15 @@ namespace Zenvono.QG
             int UserSkuDatabaseField = 0;
             int UserDescriptionDatabaseField = 0;
             double dbl_DefaultCost = 0;
-            double dbl_PriceLevel = 0;
-            double dbl_Margin = 0;
-            double dbl_UnitConversionFactor = 0;
+            double dbl_RCost = 0;
+            double dbl_MCost = 0;
+            double dbl_Retail = 0;
             double dbl_ConvMultiplier = 0;
             double dbl_LPakConvMultiplier = 0;
             double dbl_LX14 = 0;
             double dbl_Extension = 0;
-            double dbl_BaseCost = 0;
-            double dbl_Multiplier = 0;
+            double dbl_Margin = 0;
+            double dbl_Markup = 0;
             string strXSku2 = "";
             string strXDescription2 = "";
             string strTable = "";
@@ -38,7 +38,7 @@ namespace Zenvono.QG
             try
             {
                 strExpr = "";
-                strSQL = ""; // Q-CEP145
+                strSQL = "";
                 string strFormattedSku = objMisc.format_string(strSku, 1);
 
                 switch (strProject.ToUpper())
@@ -49,7 +49,7 @@ namespace Zenvono.QG
                         UserSkuDatabaseField = 10;
                         UserDescriptionDatabaseField = 13;
                         strExpr = "Sku = '" + strFormattedSku + "'";
-                        strSQL = "UPDATE tblProducts SET "; // Q-CEP145
+                        strSQL = "UPDATE tblProducts SET ";
                         strSQL += "LPakSku = '" + strXSku2 + "', ";
                         strSQL += "LPakSkuDescription = '" + strXDescription2 + "' ";
                         strSQL += "WHERE Sku = '" + strFormattedSku + "'";
@@ -62,7 +62,7 @@ namespace Zenvono.QG
                         UserSkuDatabaseField = 1;
                         UserDescriptionDatabaseField = 2;
                         strExpr = "UserSku = '" + strFormattedSku + "'";
-                        strSQL = "UPDATE tblMSkus SET "; // Q-CEP145
+                        strSQL = "UPDATE tblMSkus SET ";
                         strSQL += "CadSoftSku = '" + strXSku2 + "', ";
                         strSQL += "CadSoftDescription = '" + strXDescription2 + "' ";
                         strSQL += "WHERE UserSku = '" + strFormattedSku + "'";
@@ -74,7 +74,7 @@ namespace Zenvono.QG
                         UserSkuDatabaseField = 3;
                         UserDescriptionDatabaseField = 4;
                         strExpr = "UserSku = '" + strFormattedSku + "'";
-                        strSQL = "UPDATE tblMSkus SET "; // Q-CEP145
+                        strSQL = "UPDATE tblMSkus SET ";
                         strSQL += "OseSku = '" + strXSku2 + "', ";
                         strSQL += "OseDescription = '" + strXDescription2 + "' ";
                         strSQL += "WHERE UserSku = '" + strFormattedSku + "'";
@@ -108,16 +108,16 @@ namespace Zenvono.QG
 
                 foreach (DataRow foundRow in foundRows)
                 {
-                    double dbl_LX10 = (double)foundRow[8];
-                    string strCategoryId = foundRow[7].ToString();
+                    double dbl_Qty = (double)foundRow[8];
+                    string strUnit = foundRow[7].ToString();
 
                     foundRow[1] = strXSku2;
                     foundRow[2] = strXDescription2;
                     foundRow[3] = dbl_DefaultCost;
-                    foundRow[4] = dbl_BaseCost;
-                    foundRow[5] = dbl_Multiplier;
-                    foundRow[6] = dbl_UnitConversionFactor;
-                    foundRow[7] = strCategoryId;
+                    foundRow[4] = dbl_Margin;
+                    foundRow[5] = dbl_Markup;
+                    foundRow[6] = dbl_Retail;
+                    foundRow[7] = strUnit;
                     foundRow[9] = 0;
                     foundRow[16] = dbl_ConvMultiplier;
                     foundRow[17] = dbl_LPakConvMultiplier;
@@ -125,11 +125,11 @@ namespace Zenvono.QG
                     foundRow[19] = dbl_Extension;
                     foundRow[20] = "C"; // Category
                     foundRow[41] = true; // indicates record was mapped
-                    foundRow[57] = dbl_PriceLevel;
-                    foundRow[58] = dbl_Margin;
+                    foundRow[57] = dbl_RCost;
+                    foundRow[58] = dbl_MCost;
                     foundRow[59] = 1;
-                    foundRow[60] = strCategoryId;
-                    foundRow[61] = dbl_LX10;
+                    foundRow[60] = strUnit;
+                    foundRow[61] = dbl_Qty;
                 }
 
                 clsDB_SQL dbSql = new clsDB_SQL();
@@ -170,13 +170,13 @@ namespace Zenvono.QG
 
                         if (!FileExist)
                         {
-                            /* write version record Q-CEP246 */
+                            /* write version record */
                             strRecword = String.Format("{0}|{1}", "VERSION ", "1.0");
                             Expstream.WriteLine(strRecword);
                         }
 
                         strExpr = "Sku = '" + strFormattedSku + "'";
-                        foundRows = objData.dsData.Tables["tblProducts"].Select(strExpr); // QCEP103
+                        foundRows = objData.dsData.Tables["tblProducts"].Select(strExpr);
 
                         foreach (DataRow foundRow in foundRows)
                         {
@@ -375,7 +375,7 @@ namespace Zenvono.QG
                 }
 
 
-                frmEditor_ConsolidatedProductPrices frm = new frmEditor_ConsolidatedProductPrices(objQuote.dsQuote.Tables["tblOrder"], objQuote); // Q-CEP241
+                frmEditor_ConsolidatedProductPrices frm = new frmEditor_ConsolidatedProductPrices(objQuote.dsQuote.Tables["tblOrder"], objQuote);
                 frm.ShowDialog();
 
                 RecordsModifiedYN = frm.RecordsModifiedYN;
@@ -421,14 +421,14 @@ namespace Zenvono.QG
                     strOutput = string.Format("{0:#0.00}", dbl_TotalDiscount);
                     txtDiscount.Text = strOutput;
 
-                    numericGrandTotal.Enabled = false; // Q-CEP151
+                    numericGrandTotal.Enabled = false;
                 }
                 else
                 {
                     lblDiscount.Visible = false;
                     txtDiscount.Visible = false;
 
-                    numericGrandTotal.Enabled = true; // Q-CEP151
+                    numericGrandTotal.Enabled = true;
                 }
 
                 double dblGrandExt = objQuote.calculateCostExtension();
@@ -446,7 +446,7 @@ namespace Zenvono.QG
                 strOutput = string.Format("{0:$#.00}", dblGrandExt);
                 txtExtension.Text = strOutput;
 
-                double dblProfit = dbl_TotalWithDiscounts - dblGrandExt; // Q-CEP163
+                double dblProfit = dbl_TotalWithDiscounts - dblGrandExt;
                 if (dblProfit == 0)
                 {
                     txtTotalProfit.BackColor = Color.Red;

@@ -65,15 +65,15 @@ namespace Zenvono.QG
 				strSort = "Status Asc";
 				foundRows = objQuote.dsQuote.Tables["tblOrder"].Select(strExpr, strSort);
 				String strStatus;
-				bool bAccessories;
+				bool bCategoryCommentYN;
 				foreach (DataRow foundRow in foundRows) 
 				{
 					strStatus = foundRow[10].ToString();
 					// Lines with column 22 true are left out of the category, phase, usage and
 					// manufacturer lists, but not the project list. Column 22 must hold True or
 					// False; any other text throws, and the lists after it are not rebuilt.
-					bAccessories = System.Convert.ToBoolean((foundRow[22]).ToString());
-					if (bAccessories == false) 
+					bCategoryCommentYN = System.Convert.ToBoolean((foundRow[22]).ToString());
+					if (bCategoryCommentYN == false) 
 					{
 						if (strCheck != strStatus) 
 						{
@@ -94,12 +94,12 @@ namespace Zenvono.QG
 				strSort = "CPhase Asc";
 				foundRows = objQuote.dsQuote.Tables["tblOrder"].Select(strExpr, strSort);
 				String strCPhase;
-				bool bCPhase;
+				bool bCPhaseCommentYN;
 				foreach (DataRow foundRow in foundRows) 
 				{
 					strCPhase = foundRow[21].ToString();
-					bCPhase = System.Convert.ToBoolean((foundRow[22]).ToString());
-					if (bCPhase == false) 
+					bCPhaseCommentYN = System.Convert.ToBoolean((foundRow[22]).ToString());
+					if (bCPhaseCommentYN == false) 
 					{
 						if (strCheck != strCPhase) 
 						{
@@ -120,12 +120,12 @@ namespace Zenvono.QG
 				strSort = "Usage Asc";
 				foundRows = objQuote.dsQuote.Tables["tblOrder"].Select(strExpr, strSort);
 				String strUsage;
-				bool bUsage;
+				bool bUsageCommentYN;
 				foreach (DataRow foundRow in foundRows) 
 				{
 					strUsage = foundRow[48].ToString();
-					bUsage = System.Convert.ToBoolean((foundRow[22]).ToString());
-					if (bUsage == false) 
+					bUsageCommentYN = System.Convert.ToBoolean((foundRow[22]).ToString());
+					if (bUsageCommentYN == false) 
 					{
 						if (strCheck != strUsage) 
 						{
@@ -146,12 +146,12 @@ namespace Zenvono.QG
 				strSort = "MfgID Asc";
 				foundRows = objQuote.dsQuote.Tables["tblOrder"].Select(strExpr, strSort);
 				String strMfg;
-				bool bMfg;
+				bool bMfgCommentYN;
 				foreach (DataRow foundRow in foundRows) 
 				{
 					strMfg = foundRow[30].ToString();
-					bMfg = System.Convert.ToBoolean((foundRow[22]).ToString());
-					if (bMfg == false) 
+					bMfgCommentYN = System.Convert.ToBoolean((foundRow[22]).ToString());
+					if (bMfgCommentYN == false) 
 					{
 						if (strCheck != strMfg) 
 						{
@@ -366,15 +366,15 @@ namespace Zenvono.QG
                     {
                         objDataSet.Tables["tblReportWithRecords"].ImportRow(foundRow2);
                     }
-                    bool bAccessories;
-                    string strCategory;
+                    bool bCommentRecord;
+                    string strCommentType;
                     foreach (DataRow foundRow2 in objDataSet.Tables["tblReportWithRecords"].Rows)
                     {
-                        bAccessories = System.Convert.ToBoolean((foundRow2[22]).ToString());
-                        strCategory = (foundRow2[52]).ToString();
-                        // Only accessory lines whose column 52 is "GroupHeader" are hidden; every
-                        // other line, accessory or not, is shown.
-                        if (bAccessories && (strCategory == "GroupHeader"))
+                        bCommentRecord = System.Convert.ToBoolean((foundRow2[22]).ToString());
+                        strCommentType = (foundRow2[52]).ToString();
+                        // Only comment lines whose comment type (column 52) is "GroupHeader" are
+                        // hidden; every other line, comment or not, is shown.
+                        if (bCommentRecord && (strCommentType == "GroupHeader"))
                         {
                             foundRow2["DisplayYN"] = false;
                         }
@@ -737,23 +737,23 @@ namespace Zenvono.QG
 
                         // if the vendor product sku is not found OR found with a display value of YES, then show the ordered item
                         bool bShowItem;
-                        bool bAccessories;
+                        bool bCommentRecord;
                         string strSku;
                         foreach (DataRow foundRow in objDataSet.Tables["tblReportWithRecords"].Rows)
                         {
                             bShowItem = true;
-                            bAccessories = false;
+                            bCommentRecord = false;
                             strSku = "";
                             strSku = foundRow[1].ToString();
-                            bAccessories = System.Convert.ToBoolean((foundRow[22]).ToString());
+                            bCommentRecord = System.Convert.ToBoolean((foundRow[22]).ToString());
                             // The products lookup uses format mode 1, unlike the mode 3 used for
                             // the combine filter.
                             strSku = classMisc.format_string(strSku, 1);
-                            // Accessory lines are always shown. For other lines, the formatted sku
+                            // Comment lines are always shown. For other lines, the formatted sku
                             // is looked up in tblProducts, and column 15 of the last matching
                             // product decides. When no product matches, the line is hidden only if
                             // the flag read above is true.
-                            if (bAccessories == false)
+                            if (bCommentRecord == false)
                             {
                                 strExpr = "Sku = '" + strSku + "'";
                                 foundRows = objData.dsData.Tables["tblProducts"].Select(strExpr);
