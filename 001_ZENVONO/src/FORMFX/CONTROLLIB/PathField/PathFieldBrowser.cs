@@ -160,9 +160,9 @@ namespace ZENVONO.FORMFX.CONTROLLIB.PathField
 		[Category(PropertyGridCategory)]
 		public string PathText
 		{
-			// Writing this also sets the text box, which raises PathUpdated; typing in the box
-			// does not update this field, so it can lag behind what the box shows.
-			get { return strPathText; }
+			// Writing this also sets the text box, which raises PathUpdated; reading returns
+			// what the box currently shows, typed edits included.
+			get { return txtPath.Text; }
 			set
 			{
 				strPathText = value;
@@ -464,6 +464,7 @@ namespace ZENVONO.FORMFX.CONTROLLIB.PathField
 			this.Controls.Add(this.spltMain);
 			this.Name = "cmpPathFieldBrowser";
 			this.Size = new System.Drawing.Size(463, 26);
+			this.Load += new System.EventHandler(this.cmpPathField_Load);
 			this.spltMain.Panel1.ResumeLayout(false);
 			this.spltMain.Panel1.PerformLayout();
 			this.spltMain.Panel2.ResumeLayout(false);
