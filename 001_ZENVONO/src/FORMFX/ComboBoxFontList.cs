@@ -152,9 +152,17 @@ namespace ZENVONO.FORMFX
                 myBrush = new SolidBrush(e.ForeColor);
                 string strFontName = FontListComboBox.Items[e.Index].ToString();
 
-                // Each item's text is used as a family name, so it has to match an installed
-                // family.
-                FontFamily family = new FontFamily(strFontName);
+                // Each item's text is used as a family name; a name that matches no installed
+                // family leaves its row blank.
+                FontFamily family;
+                try
+                {
+                    family = new FontFamily(strFontName);
+                }
+                catch (ArgumentException)
+                {
+                    return;
+                }
                 bool bool_HasReg_Style = family.IsStyleAvailable(FontStyle.Regular);
                 bool bool_HasBold_Style = family.IsStyleAvailable(FontStyle.Bold);
                 bool bool_HasItalics_Style = family.IsStyleAvailable(FontStyle.Italic);
