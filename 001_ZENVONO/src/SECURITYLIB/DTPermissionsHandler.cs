@@ -242,7 +242,7 @@ namespace ZENVONO.SECURITYLIB
 			
 			tmpString= ZENVONO.UTILLIB.StringHelpers.GetItemFromList(fullname,',',"Version",delims);
 			
-			tmpString=tmpString.Replace("Version=","");			
+			tmpVersAsString=tmpString.Replace("Version=","");			
 			
 			}
 			catch(Exception e)
