@@ -85,6 +85,7 @@ namespace ZENVONO.SERVICELIB
 				{
 					//now trying to start the service
 					int i = StartService(sv_handle, 0, null);
+					CloseServiceHandle(sv_handle);
 
 					// A zero result means the start request failed, but the service created above
 					// stays registered.
@@ -137,6 +138,7 @@ namespace ZENVONO.SERVICELIB
 						// DeleteService only marks the service for deletion. It leaves the
 						// database once it has stopped and all its handles are closed.
 						int i = DeleteService(svc_hndl);
+						CloseServiceHandle(svc_hndl);
 						if(i!=0)
 						{
 							CloseServiceHandle(sc_hndl);
