@@ -196,6 +196,7 @@ namespace ZENVONO.UTILLIB.REGEXP
 		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
 		{
 			// This instance is its own enumerator, and its state lives in Position.
+			Position = -1;
 			return this;
 		}
         #endregion 
