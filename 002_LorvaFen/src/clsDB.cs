@@ -382,8 +382,8 @@ namespace LorvaFen
 
         /// <summary>
         /// Copies the app's database file to a "BU_" copy in the same folder, replacing any earlier
-        /// backup. The folder comes from strFile, but the source file name is fixed per app, so
-        /// strFile's own name is not used.
+        /// backup. The folder and the source file both come from strFile, and the backup file name
+        /// is fixed per app.
         /// </summary>
         public Boolean BACKUP(string strAppName, string strFile)
         {
@@ -402,7 +402,7 @@ namespace LorvaFen
                 strFilePath = objClsString.ExtractPath(strFile);
 
                 // For an app name that is not QG, QGSQL or OSE, both names stay empty. File.Copy
-                // is then given folder paths, it throws, and the method returns false.
+                // is then given a folder path, it throws, and the method returns false.
                 switch (strAppName.ToUpper())
                 {
                     case "QG":
@@ -428,7 +428,7 @@ namespace LorvaFen
                     File.Delete(strFilePath + "\\" + strNew);
                 }
 
-                File.Copy(strFilePath + "\\" + strOld, strFilePath + "\\" + strNew);
+                File.Copy(strFile, strFilePath + "\\" + strNew);
 
                 return true;
             }
@@ -483,14 +483,13 @@ namespace LorvaFen
                 {
                     if (File.Exists(strFile))
                     {
-                        // strFile is deleted, but the copy target is built from the folder plus
-                        // the fixed name. The restore succeeds only when strFile is that same
-                        // fixed-name path; otherwise the target still exists and File.Copy throws.
+                        // strFile is deleted, and the backup is then copied back to that same
+                        // path.
                         File.Delete(strFile);
                     }
                 }
 
-                File.Copy(strFilePath + "\\" + strNew, strFilePath + "\\" + strOld);
+                File.Copy(strFilePath + "\\" + strNew, strFile);
 
                 return true;
             }
@@ -591,8 +590,7 @@ namespace LorvaFen
         }
 
         /// <summary>
-        /// Uses SqlCeConnection but catches SqlClient's SqlException, which SQL Compact does not
-        /// throw. Its SqlCeException and other errors therefore reach the caller.
+        /// Uses SqlCeConnection and catches SqlCeException. Other errors reach the caller.
         /// </summary>
         public object SQLCE_getValue(string strSQL)
         {
@@ -618,7 +616,7 @@ namespace LorvaFen
                     objSQLCEconn.Dispose();
                 }
             }
-            catch (SqlException ex)
+            catch (SqlCeException ex)
             {
                 this.objMsg.displayMessage(ex.Message, "C_DB:SQL_GV", true, true);
             }
@@ -627,7 +625,7 @@ namespace LorvaFen
         }
 
         /// <summary>
-        /// The return value is -1 only when the failure is a caught SqlException. Otherwise the
+        /// The return value is -1 only when the failure is a caught SqlCeException. Otherwise the
         /// exception reaches the caller; the finally block still disposes the transaction.
         /// </summary>
         public int SQLCE_ExecuteNonQuery(string strSQL)
@@ -663,7 +661,7 @@ namespace LorvaFen
                     objSQLCEconn.Dispose();
                 }
             }
-            catch (SqlException ex)
+            catch (SqlCeException ex)
             {
                 this.objMsg.displayMessage(ex.Message, "C_DB:SQLCE_ENQ", true, false);
 
@@ -716,7 +714,7 @@ namespace LorvaFen
 
                 return true;
             }
-            catch (SqlException ex)
+            catch (SqlCeException ex)
             {
                 this.objMsg.displayMessage(ex.Message, "C_DB:PoP AL", true, true);
                 return false;
@@ -746,7 +744,7 @@ namespace LorvaFen
 
                 return true;
             }
-            catch (SqlException ex)
+            catch (SqlCeException ex)
             {
                 this.objMsg.displayMessage(ex.Message, "C_DB:PoP T", true, true);
                 return false;
