@@ -647,7 +647,7 @@ namespace LorvaFen {
         if (!System.DBNull.Value.Equals(objResult) && objResult != null) {
           dblValue = (double)objResult;
         }
-        dblVersion = dblValue * 100;
+        dblVersion = Math.Round((dblValue * 100), 0);
         intDBversion = (int)dblVersion;
         intPOSCount = 0;
         objResult = null;
@@ -927,7 +927,7 @@ namespace LorvaFen {
           objCommand = new SqlCeCommand(m_strSQL, objConnection);
           objResult = objCommand.ExecuteScalar();
           if (!System.DBNull.Value.Equals(objResult) && objResult != null) {
-            lngNewProductID = (long)objResult;
+            lngNewProductID = Convert.ToInt64(objResult);
           }
           objCommand.Dispose();
         }
@@ -1046,7 +1046,7 @@ namespace LorvaFen {
             objCommand = new SqlCeCommand(m_strSQL, objConnection);
             objResult = objCommand.ExecuteScalar();
             if (!System.DBNull.Value.Equals(objResult) && objResult != null) {
-              lngProductID = (long)objResult;
+              lngProductID = Convert.ToInt64(objResult);
             }
             objCommand.Dispose();
           }
@@ -1424,6 +1424,7 @@ namespace LorvaFen {
         // ####################################. 
         if (m_objData.strDefaultPOS == "MS Dynamics 2013") {
           intNumber++;
+          objTrans = null;
           m_strSQL = "SELECT ProductID, UserSku FROM tblCommon_Product";
           if (!objDB.SQLCE_PopulateTable(m_strSQL, "tblProductSkus", m_objData.objData)) {
             objMsg.writeMessageToFile("PoP Error Process#" + intNumber + ". Import Cancelled !", CLASS_TITLE + ":" + "UDB OSE 3", true);
