@@ -584,6 +584,19 @@ namespace LorvaFen
                             }
                         }
                     }
+                    else
+                    {
+                        strWork += "\nRoot Folder Found = True";
+                        if (objFTP.Exists(strFile))
+                        {
+                            strWork += "\nFile Found = True";
+                            if (!objFTP.DeleteFile(strFile))
+                            {
+                                strWork += "\n\nFile CANNOT be Deleted from the Server !";
+                                objMsg.writeMessageToFile(strWork, "DEL F", false);
+                            }
+                        }
+                    }
                 }
                 if (objFTP.IsConnected)
                 {
