@@ -11,7 +11,8 @@ namespace LorvaFen
     {
 
         /// <summary>
-        /// Loads a tab-separated customer file into tblCustomers, one row for each line read.
+        /// Loads a tab-separated customer file into tblCustomers, one row for each line after the
+        /// marker and header lines.
         /// Returns false and shows a message if the type marker does not match, the table ends up
         /// empty, or any exception occurs.
         /// </summary>
@@ -45,10 +46,8 @@ namespace LorvaFen
                 strTableName = "tblCustomers";
 
 
-                // Starting at 0 means the marker check runs on the second line, not the first. The
-                // first line goes through the data path with i == 0, so it adds a row whose text
-                // fields are all empty.
-                i = 0;
+                // Starting at 1 means the marker check runs on the first line.
+                i = 1;
 
                 //isolate record 
                 strRec = stmReader.ReadLine();
