@@ -1046,8 +1046,8 @@ namespace LorvaFen
 
         #region        OpenPeachTree
         /// <summary>
-        /// Reads a comma-delimited product file into tblProducts. Unlike the other formats, every
-        /// line adds a row, whether or not it has a SKU. The row count therefore always matches the
+        /// Reads a comma-delimited product file into tblProducts. Like the other formats, only
+        /// lines with a SKU add a row. The row count can therefore be lower than the
         /// lines read.
         /// </summary>
         private bool OpenPeachTree()
@@ -1265,8 +1265,9 @@ namespace LorvaFen
                     }
 
 
-                    // No SKU check is made here, so blank lines and header lines also become
-                    // product rows, with an empty SKU and zero prices.
+                    // make sure there is a SKU in the record
+                    if (strSku.Trim().Length > 0)
+                    {
                     objDataRow = objData.Tables[strTableName].NewRow();
 
                     objDataRow[0] = strSku;
@@ -1298,6 +1299,7 @@ namespace LorvaFen
                     objDataRow[23] = 0;
 
                     objData.Tables[strTableName].Rows.Add(objDataRow);
+                    }
 
 
 
