@@ -613,6 +613,7 @@ namespace LorvaFen
                                 // Any index not listed above, meaning 10 and higher, is treated as
                                 // a price for the level named in the header at that column.
                                 default:
+                                    m_unitPrice = 0.00;
                                     tmpStr = stringData[i];
                                     tmpStr = objStrings.checkPriceStringForDecimal(tmpStr, false);
                                     if (!string.IsNullOrEmpty(tmpStr))
@@ -1341,16 +1342,16 @@ namespace LorvaFen
                             drDt = objData.Tables[Process].NewRow();
                             drDt[0] = m_strSku;           // Sku
                             drDt[1] = m_strDescr;         // Description
-                            // The manufacturer value is written to column 2 here, and the PLU
-                            // field goes to column 9.
-                            drDt[2] = m_manufName;              // PLU or UPC
+                            // The manufacturer value is written to column 9 here, and the PLU
+                            // field goes to column 2.
+                            drDt[2] = m_plu;              // PLU or UPC
                             drDt[3] = m_sellPrice;        // Sell Price
                             drDt[4] = m_costPrice;        // Cost Price
                             drDt[5] = m_bl_QtyOnHand;     // QtyOnHand
                             drDt[6] = m_mnQtyOnOrder;     // QtyOnOrder
                             drDt[7] = m_unitOfMeasure;    // Units of Measure
                             drDt[8] = m_unitOfMeasureBy;  // Units of Measure by 0 (None) 1 (Regular) 2(By Cost)
-                            drDt[9] = m_plu;              // Manufac. Name
+                            drDt[9] = m_manufName;        // Manufac. Name
                             drDt[10] = m_sellPrice;       // UnitPriceSell
                             drDt[11] = m_sellPrice;       // DealPriceSell
                             drDt[12] = 0;                 // UnitPriceSell2
