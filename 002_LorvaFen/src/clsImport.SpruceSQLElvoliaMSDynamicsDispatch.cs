@@ -560,8 +560,8 @@ namespace LorvaFen
                         }
                         // The counter check re-tests intCntr after the skip step, so the line that
                         // brings it past 8 is parsed in the same pass. That line can be null if
-                        // the file has fewer than nine lines, and splitting it would then throw.
-                        if (intCntr > 8)
+                        // the file has fewer than nine lines, and it is then not parsed.
+                        if (intCntr > 8 && strBuffer != null)
                         {
                             strChar = strBuffer.Split(chrTab);
                             for (int intX = 0; intX <= strChar.GetUpperBound(0); intX++)
