@@ -52,7 +52,7 @@ namespace LorvaFen
                 // return and a read failure.
                 Cursor.Current = Cursors.WaitCursor;
                 aFileStream = new FileStream(dataPath + "\\" + LOG_FILE, FileMode.Open);
-                sr = new StreamReader(aFileStream, System.Text.Encoding.UTF7);
+                sr = new StreamReader(aFileStream, System.Text.Encoding.UTF8);
                 Temp = sr.ReadLine();
                 while (Temp != null)
                 {
