@@ -57,9 +57,15 @@ namespace LorvaFen
                 System.IO.StreamWriter myStreamWriter = pr.StandardInput;
                 System.IO.StreamReader myStreamReader1= pr.StandardOutput;
                 System.IO.StreamReader myStreamReader2 = pr.StandardError;
+                myStreamWriter.Close();
                 
-                // Redirected output and error are never read. A child that fills a pipe buffer can
-                // block, and then this wait never returns.
+                // Redirected output and error are drained to the end, so a child that fills a pipe
+                // buffer is not left blocked.
+                System.Threading.Thread errThread = new System.Threading.Thread(() => myStreamReader2.ReadToEnd());
+                errThread.IsBackground = true;
+                errThread.Start();
+                myStreamReader1.ReadToEnd();
+                errThread.Join();
                 pr.WaitForExit();
                 if (pr.ExitCode == 0)
                 {
