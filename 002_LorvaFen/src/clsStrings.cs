@@ -142,9 +142,8 @@ namespace LorvaFen
             try
             {
                 objReg = new clsRegistry();
-                // This buffer is sized to the length of the text in chars, so an empty input gives
-                // a zero-length buffer for the copy below.
-                objBuf = new byte[strValue.Length];
+                // This buffer is a fixed size, large enough for the copy below at any text length.
+                objBuf = new byte[4096];
 
                 //Delete Target File if it exists
                 strPath = objReg.readRegistry("MilaFen", "DataPath");
@@ -320,7 +319,6 @@ namespace LorvaFen
                     case "NB":
                     case "NF":
                     case "NS":
-                    case "NV":
                     case "NWT":
                     case "ON":
                     case "PEI":
@@ -341,6 +339,7 @@ namespace LorvaFen
                     case "DE":
                     case "FL":
                     case "GA":
+                    case "HI":
                     case "IA":
                     case "ID":
                     case "IL":
@@ -349,6 +348,7 @@ namespace LorvaFen
                     case "KY":
                     case "LA":
                     case "MA":
+                    case "MD":
                     case "ME":
                     case "MI":
                     case "MN":
@@ -360,6 +360,8 @@ namespace LorvaFen
                     case "NE":
                     case "NH":
                     case "NJ":
+                    case "NM":
+                    case "NV":
                     case "NK":
                     case "NY":
                     case "OH":
@@ -816,11 +818,11 @@ namespace LorvaFen
                 char[] CharArray = strValue.ToCharArray();                
                 foreach (char ch in CharArray)
                 {
-                    // Only the exact pair CR then LF is removed. A lone CR or LF stays in, but it
-                    // is kept in strTemp, so it can pair with a later CR or LF.
+                    // Only the exact pair CR then LF is removed. A lone CR or LF stays in, and
+                    // strTemp starts again at each CR or other char.
                     if (ch.ToString() == "\r" || ch.ToString() == "\n")
                     {
-                        strTemp += ch.ToString();
+                        strTemp = (ch == '\r') ? "\r" : strTemp + ch.ToString();
                         if (strTemp == "\r\n")
                         {
                             // The position recorded is the index of the CR. Each earlier removal
@@ -828,6 +830,10 @@ namespace LorvaFen
                             alNonNum.Add(intCounter- 1); //STARTING POINT
                             strTemp = "";
                         }
+                    }
+                    else
+                    {
+                        strTemp = "";
                     }
                     intCounter++;
                 }
