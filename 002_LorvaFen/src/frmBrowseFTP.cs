@@ -304,8 +304,9 @@ namespace LorvaFen
         /// <summary>
         /// Builds m_strCurrentPath as the server directory plus the selected node's FullPath, with
         /// an optional extra name. Example: server directory "/home" with node "a\b" gives
-        /// "/homea\b". No separator is added between the two parts, and the separator style is then
-        /// converted to suit the server's system type.
+        /// "/home\a\b". A separator is added between the two parts when the server directory does
+        /// not already end with one, and the separator style is then converted to suit the server's
+        /// system type.
         /// </summary>
         private void GetCurrentDirectory(string strGridNodeName)
         {
@@ -321,7 +322,11 @@ namespace LorvaFen
                 if (treeFolders.Nodes.Count > 0)
                 {
                     strRelativeFolderPath = treeFolders.SelectedNode.FullPath;
-                    if (strRelativeFolderPath.Length > 0)  { m_strCurrentPath += strRelativeFolderPath; }
+                    if (strRelativeFolderPath.Length > 0)
+                    {
+                        if (!m_strCurrentPath.EndsWith("/") && !m_strCurrentPath.EndsWith("\\")) { m_strCurrentPath += "\\"; }
+                        m_strCurrentPath += strRelativeFolderPath;
+                    }
                 }//End of if: 'treeFolders.Nodes.Count > 0'
 
                 if (strGridNodeName.Length > 0) { m_strCurrentPath = m_strCurrentPath + "\\" + strGridNodeName; }
