@@ -174,6 +174,9 @@ namespace Zenvono.QG
 					case "GA":
 						strCountry = "USA";
 						break;
+					case "HI":
+						strCountry = "USA";
+						break;
 					case "IA":
 						strCountry = "USA";
 						break;
@@ -200,6 +203,9 @@ namespace Zenvono.QG
 						break;
 					case "MB":
 						strCountry = "CANADA";
+						break;
+					case "MD":
+						strCountry = "USA";
 						break;
 					case "ME":
 						strCountry = "USA";
@@ -243,11 +249,14 @@ namespace Zenvono.QG
 					case "NK":
 						strCountry = "USA";
 						break;
+					case "NM":
+						strCountry = "USA";
+						break;
 					case "NS":
 						strCountry = "CANADA";
 						break;
 					case "NV":
-						strCountry = "CANADA";
+						strCountry = "USA";
 						break;
 					case "NWT":
 						strCountry = "CANADA";
