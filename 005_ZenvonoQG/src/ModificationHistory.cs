@@ -180,6 +180,7 @@ namespace Zenvono.QG
                 if (undoStack.Count > 0)
                 {
                     object objNewObj = undoStack.Pop();
+                    redoStack.Push((string)objNewObj);
 
                     // The file is opened again for each read, and it stays on disk until
                     // ClearTempFiles deletes it.
