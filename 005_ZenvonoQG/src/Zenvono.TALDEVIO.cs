@@ -102,6 +102,7 @@ namespace Zenvono.QG
 						// If soldto2 is in use, truncate City so Zip is visible.
 						int CityRemove = strState.Length + objQuote.QuoteSoldToZip.Length + 4;
 						string strCity = objQuote.QuoteSoldToCity;
+						if (CityRemove > strCity.Length) CityRemove = strCity.Length;
 						strCity = strCity.Remove(strCity.Length - CityRemove, CityRemove);
 						strCityStateZip = strCity + ", " + strState + ", " + objQuote.QuoteSoldToZip;
 						strCityStateZip = strCityStateZip.Trim();
