@@ -2,6 +2,7 @@ using System;
 using System.Data;
 
 using System.Data.SqlServerCe;
+using System.Globalization;
 using System.IO;
 
 namespace Zenvono.QG
@@ -1274,9 +1275,9 @@ namespace Zenvono.QG
                     m_strSQL = "INSERT INTO " + strTableName;
                     m_strSQL += " VALUES (";
                     m_strSQL += "'" + name + "', ";
-                    // The Double is added with its default ToString, so the text written into the
-                    // SQL depends on the current culture's number format.
-                    m_strSQL += rate;
+                    // The Double is written with the invariant culture, so the SQL always uses a
+                    // period as the decimal separator.
+                    m_strSQL += rate.ToString(CultureInfo.InvariantCulture);
                     m_strSQL += ")";
 
                     // Create SQL Command
@@ -1435,12 +1436,12 @@ namespace Zenvono.QG
                     m_strSQL += " VALUES (";
                     m_strSQL += id + ", ";
                     m_strSQL += "'" + name + "', ";
-                    m_strSQL += costFactor + ", ";
-                    m_strSQL += sellFactor1 + ", ";
-                    m_strSQL += sellFactor2 + ", ";
-                    m_strSQL += sellFactor3 + ", ";
-                    m_strSQL += sellFactor4 + ", ";
-                    m_strSQL += sellFactor5 + ", ";
+                    m_strSQL += costFactor.ToString(CultureInfo.InvariantCulture) + ", ";
+                    m_strSQL += sellFactor1.ToString(CultureInfo.InvariantCulture) + ", ";
+                    m_strSQL += sellFactor2.ToString(CultureInfo.InvariantCulture) + ", ";
+                    m_strSQL += sellFactor3.ToString(CultureInfo.InvariantCulture) + ", ";
+                    m_strSQL += sellFactor4.ToString(CultureInfo.InvariantCulture) + ", ";
+                    m_strSQL += sellFactor5.ToString(CultureInfo.InvariantCulture) + ", ";
                     m_strSQL += catalogID + ", ";
                     m_strSQL += "'" + designName + "'";
                     m_strSQL += ")";
@@ -1646,7 +1647,7 @@ namespace Zenvono.QG
                     m_strSQL += " VALUES (";
                     m_strSQL += priceLevelID + ", ";
                     m_strSQL += "'" + userSku + "', ";
-                    m_strSQL += price;
+                    m_strSQL += price.ToString(CultureInfo.InvariantCulture);
                     m_strSQL += ")";
 
                     // Create SQL Command
@@ -1711,24 +1712,24 @@ namespace Zenvono.QG
                     m_strSQL += "'" + desc + "', ";
                     m_strSQL += "'" + unit + "', ";
                     m_strSQL += "'" + category + "', ";
-                    m_strSQL += cost + ", ";
-                    m_strSQL += retail1 + ", ";
-                    m_strSQL += retail2 + ", ";
-                    m_strSQL += retail3 + ", ";
-                    m_strSQL += retail4 + ", ";
-                    m_strSQL += retail5 + ", ";
+                    m_strSQL += cost.ToString(CultureInfo.InvariantCulture) + ", ";
+                    m_strSQL += retail1.ToString(CultureInfo.InvariantCulture) + ", ";
+                    m_strSQL += retail2.ToString(CultureInfo.InvariantCulture) + ", ";
+                    m_strSQL += retail3.ToString(CultureInfo.InvariantCulture) + ", ";
+                    m_strSQL += retail4.ToString(CultureInfo.InvariantCulture) + ", ";
+                    m_strSQL += retail5.ToString(CultureInfo.InvariantCulture) + ", ";
                     m_strSQL += "'" + lpakSku + "', ";
                     m_strSQL += "'" + mfgSku + "', ";
                     m_strSQL += "'" + mfgId + "', ";
                     m_strSQL += "'" + lpakSkuDescription + "', ";
                     if (discontinuedYN) { m_strSQL += "1, "; } else { m_strSQL += "0, "; }
                     if (displayInReportsYN) { m_strSQL += "1, "; } else { m_strSQL += "0, "; }
-                    m_strSQL += replacementCost + ", ";
-                    m_strSQL += marketCost + ", ";
+                    m_strSQL += replacementCost.ToString(CultureInfo.InvariantCulture) + ", ";
+                    m_strSQL += marketCost.ToString(CultureInfo.InvariantCulture) + ", ";
                     if (unitAssignedYN) { m_strSQL += "1, "; } else { m_strSQL += "0, "; }
                     m_strSQL += "'" + qgpUnit + "', ";
-                    m_strSQL += cuFt + ", ";
-                    m_strSQL += weight + ", ";
+                    m_strSQL += cuFt.ToString(CultureInfo.InvariantCulture) + ", ";
+                    m_strSQL += weight.ToString(CultureInfo.InvariantCulture) + ", ";
                     // A fixed 1 fills the target column between Weight and the first 0 counter for
                     // every product, which makes 30 values in all.
                     m_strSQL += "1, ";
@@ -1892,7 +1893,7 @@ namespace Zenvono.QG
                     m_strSQL += " VALUES (";
                     m_strSQL += "'" + userSku + "', ";
                     m_strSQL += "'" + cat11Unit + "', ";
-                    m_strSQL += unitValue + ", ";
+                    m_strSQL += unitValue.ToString(CultureInfo.InvariantCulture) + ", ";
                     m_strSQL += "'" + operatorValue + "', ";
                     if (rndUpYN) { m_strSQL += "1, "; } else { m_strSQL += "0, "; }
                     m_strSQL += "'" + tUnit + "', ";
