@@ -143,7 +143,7 @@ namespace Zenvono.QG {
                 // True only means that no exception reached this point. The number of affected
                 // rows is not checked, which suits CREATE, ALTER and DROP statements.
                 return true;
-            } catch (System.Data.SqlClient.SqlException ex) {
+            } catch (System.Data.SqlServerCe.SqlCeException ex) {
                 // Only exceptions of this type are caught here. Any other exception goes up to the
                 // caller's own handler.
                 objMsg.displayMessage(ex.Message, CLASS_TITLE + ":" + "ENQ2", true, true);
@@ -823,10 +823,10 @@ namespace Zenvono.QG {
                     double dblDbNewVersion = intVersion / 100.0;
                     //
                     m_strSQL = "UPDATE tblSystem SET ";
-                    // The value is written without quotes, using the current culture's format of
+                    // The value is written without quotes, using the invariant culture's format of
                     // the double. UPDATE has no WHERE clause, so every row in tblSystem gets the
                     // new version.
-                    m_strSQL += "DBversion = " + dblDbNewVersion;       //intVersion
+                    m_strSQL += "DBversion = " + dblDbNewVersion.ToString(System.Globalization.CultureInfo.InvariantCulture);       //intVersion
                     // A result of 1 means exactly one tblSystem row was changed. Zero rows or
                     // several rows lead to the "updated but Error" message below, but the method
                     // still returns true.
@@ -1034,7 +1034,7 @@ namespace Zenvono.QG {
                     conn.Close();
                     conn.Dispose();
                 }//endUsing - Dispose properly
-            } catch (System.Data.SqlClient.SqlException ex) {
+            } catch (System.Data.SqlServerCe.SqlCeException ex) {
                 m_strMsg = ex.Message + " ConnetString = " + m_strConnectString;
                 objMsg.displayMessage(m_strMsg, CLASS_TITLE + ":" + "TRC", true, true);
             }//endTry
@@ -1081,7 +1081,7 @@ namespace Zenvono.QG {
                         myConnection.Close();
                         myConnection.Dispose();
                     }//endUsing - Dispose properly.
-                } catch (System.Data.SqlClient.SqlException ex) {
+                } catch (System.Data.SqlServerCe.SqlCeException ex) {
                     // -1 is returned on any caught failure, which callers can tell apart from 0
                     // rows affected.
                     m_strMsg = ex.Message + " ConnetString = " + m_strConnectString;
@@ -1095,7 +1095,7 @@ namespace Zenvono.QG {
                         if (objSqlCeTransaction != null) {
                             objSqlCeTransaction.Rollback();
                         }
-                    } catch (System.Data.SqlClient.SqlException sqlEx) {
+                    } catch (System.Data.SqlServerCe.SqlCeException sqlEx) {
                         m_strMsg = sqlEx.Message + ". Unable to Rollback changes !";
                         objMsg.displayMessage(m_strMsg, CLASS_TITLE + ":" + "ENQ", true, true);
                     }//endTry
@@ -1131,7 +1131,7 @@ namespace Zenvono.QG {
                     conn.Close();
                     conn.Dispose();
                 }//endUsing - Dispose properly
-            } catch (System.Data.SqlClient.SqlException ex) {
+            } catch (System.Data.SqlServerCe.SqlCeException ex) {
                 objMsg.displayMessage(ex.Message,
                                       CLASS_TITLE + ":" + "ES", true, true);
             }//endTry
@@ -1164,7 +1164,7 @@ namespace Zenvono.QG {
                     conn.Close();
                     conn.Dispose();
                 }//endUsing - Dispose properly
-            } catch (System.Data.SqlClient.SqlException ex) {
+            } catch (System.Data.SqlServerCe.SqlCeException ex) {
                 m_strMsg = ex.Message + " ConnetString = " + m_strConnectString;
                 objMsg.displayMessage(m_strMsg,
                                       CLASS_TITLE + ":" + "GV", true, true);
@@ -1219,7 +1219,7 @@ namespace Zenvono.QG {
                     myConnection.Dispose();
                 }//endUsing - Dispose properly
                 return true;
-            } catch (System.Data.SqlClient.SqlException ex) {
+            } catch (System.Data.SqlServerCe.SqlCeException ex) {
                 m_strMsg = ex.Message + " ConnetString = " + m_strConnectString;
                 objMsg.displayMessage(m_strMsg, CLASS_TITLE + ":" + "PT", true, true);
                 return false;
@@ -1250,7 +1250,7 @@ namespace Zenvono.QG {
                     conn.Dispose();
                 }//endUsing - Dispose properly
                 return true;
-            } catch (System.Data.SqlClient.SqlException ex) {
+            } catch (System.Data.SqlServerCe.SqlCeException ex) {
                 m_strMsg = ex.Message + " ConnetString = " + m_strConnectString;
                 objMsg.displayMessage(m_strMsg,
                                       CLASS_TITLE + ":" + "PA1D", true, true);
@@ -1284,7 +1284,7 @@ namespace Zenvono.QG {
                     conn.Close();
                     conn.Dispose();
                 }//endUsing - Dispose properly
-            } catch (System.Data.SqlClient.SqlException ex) {
+            } catch (System.Data.SqlServerCe.SqlCeException ex) {
                 m_strMsg = ex.Message + " ConnetString = " + m_strConnectString;
                 objMsg.displayMessage(m_strMsg,
                                       CLASS_TITLE + ":" + "Confirm", true, false);
