@@ -546,7 +546,8 @@ namespace Zenvono.QG
 
 				// The table is added only after all its columns exist, so a failure partway leaves
 				// no half-built tblProducts in the dataset.
-				dsData.Tables.Add(dtblProducts);
+				if(dsData.Tables["tblProducts"]==null)
+					dsData.Tables.Add(dtblProducts);
 			}
 			catch(System.Exception err)
 			{
@@ -673,7 +674,7 @@ namespace Zenvono.QG
 				// them must use the same spelling and case.
 				m_strTax1Method="use Tax1 Rate";
 				m_strTax2Method="use Tax2 Rate";
-				m_strTax2Method="use Tax3 Rate";
+				m_strTax3Method="use Tax3 Rate";
 
 				// Exports start going to a local folder. The server settings below apply only when
 				// this is turned off.
