@@ -542,6 +542,7 @@ namespace Zenvono.QG
 				objXmlWriter.WriteEndElement();
 	
 				// The same m_strEncr variable is used for the e-mail password element below.
+				m_strEncr = "";
 				if (m_strUserPassword.Length > 0)
 				{
 					string m_keyUP;
@@ -813,8 +814,8 @@ namespace Zenvono.QG
 					dblValue = (double)dr[2];
 					strSQL = "UPDATE tblPriceLevelFactorValues SET ";
 					strSQL += "Name = '"+ SqlQuote(strName) + "', ";
-					// The double is joined into the SQL text through its default ToString.
-					strSQL += "FactorValue = "+ dblValue + " ";
+					// The double is joined into the SQL text through an invariant-culture ToString.
+					strSQL += "FactorValue = "+ dblValue.ToString(System.Globalization.CultureInfo.InvariantCulture) + " ";
 					strSQL += "WHERE UID = " + iUid;
 					c.ExecuteNonQuery(strSQL);
 				}
