@@ -717,9 +717,9 @@ namespace Zenvono.QG
 					strSQL = strSQL + "'" + strMfgKey + "', ";		    // String
 					strSQL = strSQL + "'" + strMfgDescription + "', ";	// String
 					strSQL = strSQL + drValue[2] + ", ";				// Double as is
-					strSQL = strSQL + drValue[3] + ", ";				// Boolean as is
-					strSQL = strSQL + drValue[4] + ", ";				// Boolean as is
-					strSQL = strSQL + drValue[5] + ", ";				// Boolean as is
+					strSQL = strSQL + (Convert.ToBoolean(drValue[3].ToString()) ? "1" : "0") + ", ";				// Boolean
+					strSQL = strSQL + (Convert.ToBoolean(drValue[4].ToString()) ? "1" : "0") + ", ";				// Boolean
+					strSQL = strSQL + (Convert.ToBoolean(drValue[5].ToString()) ? "1" : "0") + ", ";				// Boolean
 					strSQL = strSQL + "'" + strMfgSkuPrefix + "'";		// String
 					strSQL = strSQL + ")";
 
