@@ -132,10 +132,10 @@ namespace Zenvono.QG
                                     strSQL += "'" + strUnit + "', ";
                                     strSQL += "'" + strUserPType + "', ";
                                     // Every price column starts at 0.0 and the weight goes in the
-                                    // sixth position. The double is concatenated using the current
+                                    // sixth position. The double is concatenated using the invariant
                                     // culture's number format.
                                     strSQL += dblPrice + ", ";
-                                    strSQL += dbl_weight + ", ";
+                                    strSQL += dbl_weight.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ";
                                     strSQL += dblPrice + ", ";
                                     strSQL += dblPrice + ", ";
                                     strSQL += dblPrice + ", ";
@@ -351,7 +351,7 @@ namespace Zenvono.QG
                                         //  insert command
                                         strSQL = "INSERT INTO tblProductPrices ";
                                         strSQL += "VALUES (";
-                                        strSQL += dbl_weight + ", ";
+                                        strSQL += dbl_weight.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ";
                                         strSQL += "'" + strOrigSkuForMultiSku + "', ";
                                         strSQL += "" + intNewCategoryID;
                                         strSQL += ")";
