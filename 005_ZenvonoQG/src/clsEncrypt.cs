@@ -88,11 +88,12 @@ namespace Zenvono.QG
 			{
 				MemoryStream ms = new MemoryStream();
 				Rijndael alg = Rijndael.Create();
-				alg.Padding = PaddingMode.None;
+				alg.Padding = PaddingMode.PKCS7;
 				alg.Key = Key;
 				alg.IV = IV;
 				CryptoStream cs = new CryptoStream(ms, alg.CreateDecryptor(), CryptoStreamMode.Write);
 				cs.Write(cipherData,0,cipherData.Length);
+				cs.FlushFinalBlock();
 				Byte[] decryptedData = ms.ToArray();
 				cs.Close();
 				return decryptedData;
@@ -158,10 +159,6 @@ namespace Zenvono.QG
 				Byte[] decryptedData = DecryptBA(cipherBytes, pdb.GetBytes(32), pdb.GetBytes(16));
 
 				buffer = Encoding.Unicode.GetString(decryptedData);
-
-                // remove any nonalphanumeric characters
-                Misc objMisc = new Misc();
-                buffer = objMisc.removeNonAlphaNumericCharacters(buffer);
 			}
 			catch (Exception ex)
 			{
