@@ -568,7 +568,7 @@ namespace Zenvono.QG
 						 
 				oXMLw.WriteEndElement();//ends <CustInfo></CustInfo> Section
 
-				string strCorrectedPhase="";//holding var
+				string strCorrectedPhase=null;//holding var
 
 				ArrayList arrPhaseType = new ArrayList();
 
@@ -588,8 +588,8 @@ namespace Zenvono.QG
 				foreach(DataRow row in foundRows)
 				{
 					strPhaseType = row[21].ToString();
-					// strCorrectedPhase starts empty, so rows whose phase is an empty string never
-					// add a Stage. Only rows with a non-empty phase make the first entry.
+					// strCorrectedPhase starts as null, so the first row always adds its phase,
+					// including an empty one.
 					if(strCorrectedPhase != strPhaseType)
 					{
 						arrPhaseType.Add(strPhaseType);
