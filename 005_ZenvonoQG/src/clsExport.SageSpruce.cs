@@ -470,6 +470,7 @@ namespace Zenvono.QG
                         if (strSage3Descr.Length > 28) { strSage4Descr = strSage3Descr.Substring(27); }
 
                         strSage4Descr = objMisc.testStringLength(strSage4Descr, 28);
+                        strSage3Descr = objMisc.testStringLength(strSage3Descr, 28);
 
                         strLine = string.Format("{0},{1},{2},{3},{4},{5}", "/", "QTELI", "V", strLong, strSage3Descr, strSage4Descr);
 
@@ -525,6 +526,7 @@ namespace Zenvono.QG
                             if (strSage3Descr.Length > 28) { strSage4Descr = strSage3Descr.Substring(27); }
 
                             strSage4Descr = objMisc.testStringLength(strSage4Descr, 28);
+                            strSage3Descr = objMisc.testStringLength(strSage3Descr, 28);
 
                             strLine = string.Format("{0},{1},{2},{3},{4},{5},{6},{7},{8},{9},{10},{11}", "/", "QTELI", "N", strLong, strSage3Descr, strSage4Descr, decAdjustedPrice, decRowTotalPrice, decProductRowDiscount, decSageUnitPrice, iSalesAccount, strSageTaxed);
 
@@ -532,6 +534,20 @@ namespace Zenvono.QG
                         }
                         else
                         {
+                            strLong = dr[2].ToString();
+                            strLong = objMisc.testStringForCommas(strLong);
+
+                            if (strLong.Length > 28)
+                            {
+                                strSage3Descr = strLong.Substring(27);
+                                strLong = objMisc.testStringLength(strLong, 28);
+                            }
+
+                            if (strSage3Descr.Length > 28) { strSage4Descr = strSage3Descr.Substring(27); }
+
+                            strSage4Descr = objMisc.testStringLength(strSage4Descr, 28);
+                            strSage3Descr = objMisc.testStringLength(strSage3Descr, 28);
+
                             indexOfChar = -1;
                             indexOfChar = strSageVendorCode.IndexOf("_");
 
