@@ -190,6 +190,8 @@ namespace Zenvono.QG
                     strSoldToFirst, strSoldToLast, strSoldToCompany, strSoldToAddr, strSoldToCity,
                     strSoldToState, strSoldToZip, strSoldToPhone, strSoldToFax, strSoldToCustNo);
 
+                oStreamWriter.WriteLine(strLine);
+
                 foreach (DataRow row in tblExportRecords.Rows)
                 {
                     //check for disabled option
@@ -330,6 +332,7 @@ namespace Zenvono.QG
                     if (strMonth.Length == 1) { strMonth = strMonth.Insert(0, "0"); }
 
                     string strDay = dtDelvDate.Day.ToString();
+                    if (strDay.Length == 1) { strDay = strDay.Insert(0, "0"); }
 
                     string strYear = dtDelvDate.Year.ToString();
                     if (strYear.Length == 4) { strYear = strYear.Remove(0, 2); }
