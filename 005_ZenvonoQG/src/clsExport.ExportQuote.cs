@@ -31,7 +31,7 @@ namespace Zenvono.QG
 
                 // Passing false to StreamWriter overwrites any existing file with the same name
                 // instead of appending to it.
-                objWrite = new StreamWriter(strDestinationFolder + "\\" + strFileName + ".lxq", false);
+                objWrite = new StreamWriter(strDestinationFolder + "\\" + strFileName + ".txt", false);
 
                 //Write the Customer Data.
 
@@ -449,7 +449,7 @@ namespace Zenvono.QG
                 }
                 strFileName = strFileName.ToUpper();
 
-                objWrite = new StreamWriter(strDestinationFolder + "\\" + strFileName + ".txt", false);
+                objWrite = new StreamWriter(strDestinationFolder + "\\" + strFileName + ".ES1", false);
 
                 //Put headline details.
                 strLine = string.Format("{0}", objQuote.QuoteSoldToCustomerID);
@@ -815,8 +815,8 @@ namespace Zenvono.QG
                     if (frmExportFilterSetup.ExportRecordsYN)
                     {
                         // The filter form's table is copied so that changes made to it for this
-                        // export do not reach tblOrder. Without the form, line 749 uses tblOrder
-                        // itself.
+                        // export do not reach tblOrder. Without the form, a copy of tblOrder is
+                        // used as well.
                         tblExportRecords = frmExportFilterSetup.tblExportRecords.Copy();
 
                         //Log if Export price, CommentRecordYN or DisabledYN has been changed for any record.
@@ -836,7 +836,7 @@ namespace Zenvono.QG
                 }
                 else
                 {
-                    tblExportRecords = objQuote.dsQuote.Tables["tblOrder"];
+                    tblExportRecords = objQuote.dsQuote.Tables["tblOrder"].Copy();
                 }
 
                 //Display message in Status Bar.
@@ -903,6 +903,11 @@ namespace Zenvono.QG
                         strCurrentFileExtension = ".txt";
                         break;
                     case ("DBE"):
+                        if (strTempFileName.Length > 10)
+                        {
+                            strTempFileName = strTempFileName.Substring(0, 10);
+                        }
+                        strTempFileName = strTempFileName.ToUpper();
                         blnExportSuccessful = ExportToDBE(strDestinationFolder, strTempFileName);
                         strCurrentFileExtension = ".ES1";
                         break;
