@@ -415,10 +415,9 @@ namespace Zenvono.QG
 								swOut.WriteLine(str1p);
 							}
 
-							// prevVendor changes even when no kit header is written, so a door or
-							// window item that follows a non-kit item of the same vendor gets no
-							// header.
-							prevVendor          = strVendor;
+							// prevVendor is kept only when a kit header is written, so a door or
+							// window item that follows a non-kit item still gets its own header.
+							prevVendor          = isDK ? strVendor : "";
 						}
 						//
 						if (strProductCategory.Contains("Window") || strProductCategory.Contains("Door"))
@@ -440,6 +439,7 @@ namespace Zenvono.QG
 				// lastly, write Quote Footer (item that's designed for after all the other export items have been exported)
 				strExpr			        = "DisabledYN = False AND CommentType = 'Quote Footer' AND CPhase = 'NA'";
 				foundRows		        = tblExportRecords.Select(strExpr);
+				strPrintFlag            = "Y";
 
 				foreach (DataRow dr in foundRows )
 				{
