@@ -158,7 +158,7 @@ namespace Zenvono.QG
 							strExpr = "KitSku = '" + strIDsku + "'";
 							mRows = objDS.Tables["tblCNC"].Select(strExpr);
 							// The first row for a cabinet sku takes its quoted quantity. Each
-							// later row with that sku adds 1 to it.
+							// later row with that sku adds its quoted quantity to it.
 							if (mRows.Length == 0)
 							{
 								nRow = objDS.Tables["tblCNC"].NewRow();
@@ -174,7 +174,7 @@ namespace Zenvono.QG
 								foreach (DataRow row in mRows)
 								{
 									dblCount = (double)row[2];
-									dblCount = dblCount + 1;
+									dblCount = dblCount + intQty;
 									row[2] = dblCount;
 								}
 							}
@@ -782,6 +782,10 @@ namespace Zenvono.QG
 									dblQuoteDimFt = (double)myRow[3];
 									break;
 							}
+							if (strDestinationApp == "ECS2")
+							{
+								dblQuoteDimFt = 0d;
+							}
 							if (strDestinationApp.ToUpper() == "FALCON707" || strDestinationApp.ToUpper() == "FALCON40")
 							{
 								// With the 20-wide sku this line is 145 characters. The other
@@ -824,11 +828,11 @@ namespace Zenvono.QG
 											}
 											else
 											{
-												cL = strNote.Substring(((140 * iCount) + 1), 140);
+												cL = strNote.Substring((140 * (iCount - 1)), 140);
 											}
 											strLine = string.Format("4{0, -140}", cL);		// = Note 
 											swActivant.WriteLine(strLine);
-											if (iPos + 1 > (140 * iCount) && iPos + 1 <= strNote.Length)
+											if (iPos + 1 > (140 * iCount) && strNote.Length - (140 * iCount) <= 140)
 											{
 												cL = strNote.Substring((140 * iCount), (strNote.Length - (140 * iCount)));
 												strLine = string.Format("4{0, -140}", cL);		// = Note 
