@@ -223,7 +223,7 @@ namespace Zenvono.QG
 
         /// <summary>
         /// Connects with the stored settings and reports in a message box whether the connection
-        /// and the folder were reached. The connection is not closed here.
+        /// and the folder were reached. The connection is closed once the test has run.
         /// </summary>
         public void TEST_CONNECTION()
         {
@@ -273,6 +273,7 @@ namespace Zenvono.QG
                         strMsg += "\nRoot Folder Found = True";
                     }
 
+                    objFTP.Close();	// Close connection to Server
                 }
 
                 strMsg += "\n\nTest complete !";
@@ -286,6 +287,7 @@ namespace Zenvono.QG
                 // The partial progress log is appended so the user can see how far the test got
                 // before it failed.
                 m_strMsg += "\n\n" + strMsg;
+                if (objFTP.IsConnected) objFTP.Close();	// Close connection to Server
                 objMsg.displayMessage(m_strMsg, "C_FTP:Connection Test", true, false);
             }
         }
@@ -364,6 +366,7 @@ namespace Zenvono.QG
                         }
                     }
 
+                    objFTP.Close();	// Close connection to Server
                 }
 
                 strMsg += "\n\nTest complete !";
@@ -375,6 +378,7 @@ namespace Zenvono.QG
                 m_strMsg = "Error !";
                 m_strMsg += "\nError Msg: " + ex.Message;
                 m_strMsg += "\n\n" + strMsg;
+                if (objFTP.IsConnected) objFTP.Close();	// Close connection to Server
                 objMsg.displayMessage(m_strMsg, "C_FTP:File Test", true, false);
             }
         }
@@ -460,6 +464,7 @@ namespace Zenvono.QG
                                 m_strMsg = "File not found on Remote Server. Confirm File";
                                 m_strMsg += "\nexists then try again.\nOperation Cancelled !";
                                 objMsg.displayMessage(m_strMsg, "C_FTP:DF", true, true);
+                                objFTP.Close();	// Close connection to Server
                                 return false;
                             }
                         }
@@ -468,6 +473,7 @@ namespace Zenvono.QG
                             m_strMsg = "Folder not found on Remote Server. Confirm Folder";
                             m_strMsg += "\nexists then try again.\nOperation Cancelled !";
                             objMsg.displayMessage(m_strMsg, "C_FTP:DF", true, true);
+                            objFTP.Close();	// Close connection to Server
                             return false;
                         }
                     }
@@ -498,6 +504,7 @@ namespace Zenvono.QG
                             m_strMsg = "File not found on Remote Server. Confirm File";
                             m_strMsg += "\nexists then try again.\nOperation Cancelled !";
                             objMsg.displayMessage(m_strMsg, "C_FTP:DF", true, true);
+                            objFTP.Close();	// Close connection to Server
                             return false;
                         }
                     }
@@ -530,6 +537,7 @@ namespace Zenvono.QG
                 m_strMsg += "\nError Msg: " + ex.Message;
                 m_strMsg += "\n" + strLog;
                 m_strMsg += "\n(LOG Error)";
+                if (objFTP.IsConnected) objFTP.Close();	// Close connection to Server
                 objMsg.displayMessage(m_strMsg, "C_FTP:DF", true, true);
                 return false;
             }
@@ -600,6 +608,7 @@ namespace Zenvono.QG
                             m_strMsg = "Folder not found on Remote Server. Confirm Folder";
                             m_strMsg += "\nexists then try again.\nOperation Cancelled !";
                             objMsg.displayMessage(m_strMsg, "C_FTP:UF", true, true);
+                            objFTP.Close();	// Close connection to Server
                             return false;
                         }
                     }
@@ -641,6 +650,7 @@ namespace Zenvono.QG
                 m_strMsg += "\nError Msg: " + ex.Message;
                 m_strMsg += "\n" + strLog;
                 m_strMsg += "\n(LOG Error)";
+                if (objFTP.IsConnected) objFTP.Close();	// Close connection to Server
                 objMsg.displayMessage(m_strMsg, "C_FTP:UF", true, true);
                 return false;
             }
