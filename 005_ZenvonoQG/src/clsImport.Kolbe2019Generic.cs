@@ -88,14 +88,14 @@ namespace Zenvono.QG {
 									break;
 								case "notes":
 									if (!blnNotes) {
-										strData = myReader1.ReadInnerXml();
+										strData = ReadInnerXmlInPlace(myReader1);
 										objQuote.QuoteEstimatorNotes = ParseData_Kolbe_EstimatorNotes(strData);
 										blnNotes = true;
 									}
 									break;
 								case "clientinfo":
 									if (!blnClientInfo) {
-										strData = myReader1.ReadInnerXml();
+										strData = ReadInnerXmlInPlace(myReader1);
 										ParseData_Kolbe_CustomerInfo(strData);
 										blnClientInfo = true;
 									}
@@ -117,16 +117,15 @@ namespace Zenvono.QG {
 					while (myReader1.Read()) {
 						if (myReader1.NodeType == XmlNodeType.Element) {
 							switch (myReader1.Name) {
-								// ReadInnerXml has already moved the reader past this element, so
-								// ReadString reads from wherever the reader now sits. It does not
-								// read the limitations text.
+								// ReadInnerXml moves the reader on to the element after limitations,
+								// whose text ReadString takes as the line item ID.
 								case "limitations":
 									strData = myReader1.ReadInnerXml();
 									strDescription2 = ParseData_Kolbe_Limitations(strData);
 									strLineItemID = myReader1.ReadString();
 									break;
 								case "description":
-									strData = myReader1.ReadInnerXml();
+									strData = ReadInnerXmlInPlace(myReader1);
 									strDescription = ParseData_Kolbe_WindowDetails(strData);
 									break;
 								case "dealerextendedprice":
@@ -347,6 +346,13 @@ namespace Zenvono.QG {
 			} catch (Exception e) {
 				objMisc.displayMessage(e.Message, "C_Import:Kolbe", true, true);
 				return false;
+			}
+		}
+
+		private static string ReadInnerXmlInPlace(XmlReader reader) {
+			using (XmlReader subtree = reader.ReadSubtree()) {
+				subtree.MoveToContent();
+				return subtree.ReadInnerXml();
 			}
 		}
 
