@@ -241,6 +241,7 @@ namespace Zenvono.QG
                     dblMarginPct = 0.0d;
                     dblMarkupAmount = 0.0d;
                     dblExtendedCost = 0.0d;
+                    dblDiscountAmount = 0.0d;
                     strSku = "";
                     strDescription = "";
                     strWoodType = "";
@@ -783,6 +784,9 @@ namespace Zenvono.QG
                     DeccMakeUp = 0.0d;
                     WoodType = "";
                     dblWidth = 0.0d;
+                    dblMarginPct = 0.0d;
+                    dblMarkupAmount = 0.0d;
+                    dblDiscountAmount = 0.0d;
                     BlnCatalogYN = true;
 
                     WoodType = objDR[0].ToString();
