@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Text;
@@ -219,6 +220,7 @@ namespace Zenvono.QG
 					objQuote.dsQuote.Tables["tblImportFile"].Rows.Add(newRow);
 				}
 				string oldLabour = "";
+				HashSet<string> doneLabour = new HashSet<string>();
 				int labCounter = 1;
 				// Walks tblLabour and emits one summed line per labour name.
 				foreach (DataRow dr in objQuote.dsQuote.Tables["tblLabour"].Rows)
@@ -226,8 +228,9 @@ namespace Zenvono.QG
 					string lab = dr[0].ToString();
 					string cat = dr[1].ToString();
 					// Select below gathers every row with this name. The comparison with oldLabour
-					// skips the rows that directly follow in a run of the same name.
-					if (lab != oldLabour)
+					// skips the rows that directly follow in a run of the same name, and the set
+					// skips any name already emitted.
+					if (lab != oldLabour && doneLabour.Add(lab))
 					{
 						// Single quotes are doubled so a name such as O'Neil still forms a valid
 						// filter expression: Name = 'O''Neil'.
@@ -284,13 +287,13 @@ namespace Zenvono.QG
 							newRow[32] = 0;
 							newRow[33] = "";
 							newRow[34] = "";
-							newRow[35] = dSubtotal;
-							newRow[36] = dSubtotal;
+							newRow[35] = dLabSubtotal;
+							newRow[36] = dLabSubtotal;
 
 							newRow[37] = "Labour";
 							newRow[38] = 1;
                             newRow[39] = false;
-							newRow[40] = dSubtotal;
+							newRow[40] = dLabSubtotal;
                             newRow[41] = 1;
                             newRow[42] = 0;
                             newRow[43] = 0;
@@ -758,7 +761,7 @@ namespace Zenvono.QG
 						drImport[6] = grp;
 						drImport[7] = 0;
 						drImport[8] = 0;
-						drImport[9] = loc;
+						drImport[9] = bar;
 						drImport[10] = "";
 						drImport[11] = "";
 						drImport[12] = 0;
@@ -768,7 +771,7 @@ namespace Zenvono.QG
 						// The price level comes from the first row of tblPriceLevelFactorValues.
 						// If that table is empty, this throws and the import returns false.
 						drImport[16] = objQuote.objData.dsData.Tables["tblPriceLevelFactorValues"].Rows[0][1].ToString();   //Pricing Level 
-						drImport[17] = bar;       //Location 
+						drImport[17] = loc;       //Location 
 						drImport[18] = false;
 						drImport[19] = "";
 						drImport[20] = "";
