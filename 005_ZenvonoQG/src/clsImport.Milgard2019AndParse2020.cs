@@ -964,11 +964,11 @@ namespace Zenvono.QG
 									strSubElement = nodereader.GetAttribute("ID");
 									if (strSubElement == "1")
 									{
-										strToeKickWidth = nodereader.ReadElementString();
+										strToeKickWidth = nodereader.ReadString();
 									}
 									if (strSubElement == "2")
 									{
-										strToeKickHeight = nodereader.ReadElementString();
+										strToeKickHeight = nodereader.ReadString();
 									}
 									break;
 							} 
