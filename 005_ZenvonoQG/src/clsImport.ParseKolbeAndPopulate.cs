@@ -192,9 +192,8 @@ namespace Zenvono.QG
 				sFormatteda = strData.Substring(intLocation1);
 				if (!string.IsNullOrEmpty(sFormatteda))
 				{
-					// 28 is used here as well, although "*** Casing-Jambs-Trim ***" is 25
-					// characters long.
-					sFormatteda = sFormatteda.Remove(0, 28);
+					// 25 is the length of "*** Casing-Jambs-Trim ***".
+					sFormatteda = sFormatteda.Remove(0, 25);
 					sFormatteda = sFormatteda.Remove(0, 12);
 					sFormatteda = sFormatteda.Replace("\r\n", ", ");
 					sFormatteda = sFormatteda.Replace(", ,", ", ");
