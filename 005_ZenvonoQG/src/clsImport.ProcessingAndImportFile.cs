@@ -627,10 +627,9 @@ namespace Zenvono.QG
 					foreach (DataRow drTemp in drMapped)
 					{
 						sLPakSkuDescriptionNEW = drTemp[1].ToString();
-						// This only drops consecutive repeats. Since the list is sorted by
-						// MfgCatalogName and not by this column, a value can appear more than
-						// once, and its rows would then be imported more than once.
-						if (sLPakSkuDescriptionNEW != sLPakSkuDescriptionOLD)
+						// Values already in the list are skipped, so each value is added once even
+						// though the list is sorted by MfgCatalogName and not by this column.
+						if (!alLPakCategorySort.Contains(sLPakSkuDescriptionNEW))
 						{
 							alLPakCategorySort.Add(sLPakSkuDescriptionNEW);
 							sLPakSkuDescriptionOLD = sLPakSkuDescriptionNEW;
@@ -881,6 +880,7 @@ namespace Zenvono.QG
 					case 30:
 					case 34:
 					case 38:
+					case 50:
 					case 58:
 						//JennCo|Eagle|Falcon|ECS|Triad2|Two20|CSD|Falcon707|DimensionsUS|Falcon40
 						//txt or csv file
@@ -916,8 +916,7 @@ namespace Zenvono.QG
 						{
 							result = OpenActivant(FileName, "Dimensions US");
 						}
-						// ID 50 has no case label in this group, so this branch is never reached
-						// from here.
+						// ID 50 reaches this branch through its case label in this group.
 						if (ID == 50)
 						{
 							result = OpenActivant(FileName, "Falcon 40");
