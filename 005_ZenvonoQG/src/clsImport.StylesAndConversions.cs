@@ -247,9 +247,9 @@ namespace Zenvono.QG
                         {
                             strExpr = "Name = '" + strQF + "' AND CatalogID = " + iCatID;
                             rowsSearch = objQuote.objData.dsData.Tables["tblFactorList"].Select(strExpr);
-                            if (rowsSearch.Length == 0)
+                            if (rowsSearch.Length > 0)
                             {
-                                bExists = false;
+                                bExists = true;
                             }
                         }
                         if (bExists)
