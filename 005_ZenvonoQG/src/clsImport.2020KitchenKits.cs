@@ -105,6 +105,7 @@ namespace Zenvono.QG
                                     }
                                 case "Name":
                                     {
+                                        TmpAttribName = xmlNodeReader.GetAttribute("Type");
                                         Dat_Temp = xmlNodeReader.ReadString();
                                         // A ShipTo name fills the sold-to company name. A Customer
                                         // name is split by its Type attribute into first or last
@@ -117,7 +118,6 @@ namespace Zenvono.QG
                                         {
                                             // GetAttribute returns null when the attribute is
                                             // absent, so the null check must stay before ToUpper.
-                                            TmpAttribName = xmlNodeReader.GetAttribute("Type");
                                             if (TmpAttribName != null)
                                             {
                                                 if ((TmpAttribName.ToUpper() == "FIRSTNAME"))
@@ -263,14 +263,14 @@ namespace Zenvono.QG
                     XmlNodeReader xmlNodeReader = new XmlNodeReader(eleItem);
                     while (xmlNodeReader.Read())
                     {
-                        // Names are compared without checking node type, so both start and end
-                        // tags of FeatureSet and Feature pass these tests. TmpColor holds the
-                        // FeatureSet ID here, not a colour.
+                        // The FeatureSet name is compared without checking node type, so both its
+                        // start and end tags pass that test; the Feature ID is read from the start
+                        // tag only. TmpColor holds the FeatureSet ID here, not a colour.
                         if ((xmlNodeReader.Name.ToUpper() == "FEATURESET"))
                         {
                             TmpColor = xmlNodeReader.GetAttribute("ID");
                         }
-                        if ((xmlNodeReader.Name.ToUpper() == "FEATURE"))
+                        if ((xmlNodeReader.Name.ToUpper() == "FEATURE") && (xmlNodeReader.NodeType == XmlNodeType.Element))
                         {
                             TmpFeatureID = xmlNodeReader.GetAttribute("ID");
                         }
