@@ -39,9 +39,14 @@ namespace Zenvono.QG
                 line = file.ReadLine();
                 while (line != null)
                 {
-                    // The fixed offsets read 100 characters per line; a shorter line makes
-                    // Substring throw, which the catch turns into a failed import with the rows
-                    // added so far left in the table. Character 15 is skipped, so the product
+                    if (line.Trim().Length == 0)
+                    {
+                        line = file.ReadLine();
+                        continue;
+                    }
+                    line = line.PadRight(100);
+                    // The fixed offsets read 100 characters per line; a blank line is skipped and
+                    // a shorter line is padded with spaces to that width. Character 15 is skipped, so the product
                     // number and description fields are separated by one unread column.
                     eProductNum = line.Substring(0, 15);
                     eProductDesc = line.Substring(16, 40);
@@ -685,6 +690,7 @@ namespace Zenvono.QG
                         line = file.ReadLine();
                         if (string.IsNullOrEmpty(line))
                             break;
+                        isProductLine = true;
                     }
                     else
                     {
@@ -703,19 +709,19 @@ namespace Zenvono.QG
                         {
                             // Substring(17) assumes the label is followed by exactly one space;
                             // the value keeps any further spaces because it is not trimmed.
-                            objQuote.QuoteSoldToCustomerID = line.Substring(17);
+                            objQuote.QuoteSoldToCustomerID = line.Length > 17 ? line.Substring(17) : "";
                         }
 
                         if (line.StartsWith("Customer Name:"))
                         {
-                            objQuote.QuoteSoldToLastName = line.Substring(15);
+                            objQuote.QuoteSoldToLastName = line.Length > 15 ? line.Substring(15) : "";
                         }
 
                         if (line.StartsWith("Site:"))
                         {   // IStruct uses site as the estimating name!.
                             // Site is stored into the estimator notes, replacing any earlier
                             // value; the Job Description line is then added to it.
-                            objQuote.QuoteEstimatorNotes = line.Substring(6);
+                            objQuote.QuoteEstimatorNotes = line.Length > 6 ? line.Substring(6) : "";
                         }
 
                         if (line.StartsWith("Job Description:"))
