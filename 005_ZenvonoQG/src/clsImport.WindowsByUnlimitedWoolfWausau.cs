@@ -47,7 +47,7 @@ namespace Zenvono.QG
                 // The project header comment record is added before any product row, so it comes
                 // ahead of the items.
                 AddCommentRecord_ProjectHeader("Windows By Unlimited");
-                fileStream = new FileStream(FileName, FileMode.Open);
+                fileStream = new FileStream(FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 streamReader = new StreamReader(fileStream, Encoding.UTF8);
                 line = streamReader.ReadLine();
                 while (line != null)
@@ -362,7 +362,7 @@ namespace Zenvono.QG
             {
                 objQuote.dsQuote.Tables["tblImportFile"].Rows.Clear();
                 AddCommentRecord_ProjectHeader("Woolf Distributing");
-                fileStream = new FileStream(FileName, FileMode.Open);
+                fileStream = new FileStream(FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 streamReader = new StreamReader(fileStream, Encoding.UTF8);
                 line = streamReader.ReadLine();
                 // Blank lines are counted over the whole file, not in a row, so the second blank
