@@ -32,7 +32,7 @@ namespace Zenvono.QG
             try
             {
                 objQuote.dsQuote.Tables["tblImportFile"].Rows.Clear();
-                fs = new FileStream(FileName, FileMode.Open);
+                fs = new FileStream(FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 file = new StreamReader(fs, System.Text.Encoding.UTF8);
                 counter = 1;
 
@@ -300,7 +300,7 @@ namespace Zenvono.QG
                 // present even when the file then fails to open or holds no detail records.
                 AddCommentRecord_ProjectHeader("Atrium Window");
 
-                fs = new FileStream(FileName, FileMode.Open);
+                fs = new FileStream(FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 file = new StreamReader(fs, System.Text.Encoding.UTF8);
                 counter = 1;
 
@@ -676,7 +676,7 @@ namespace Zenvono.QG
                 objQuote.dsQuote.Tables["tblImportFile"].Rows.Clear();
                 AddCommentRecord_ProjectHeader("iStruct");
 
-                fs = new FileStream(FileName, FileMode.Open);
+                fs = new FileStream(FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 file = new StreamReader(fs, System.Text.Encoding.UTF8);
                 line = file.ReadLine();
 

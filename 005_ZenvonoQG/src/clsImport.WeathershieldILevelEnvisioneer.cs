@@ -237,14 +237,16 @@ namespace Zenvono.QG
                             switch (unitReader.Name)
                             {
                                 case "Item":
-                                    if (!String.IsNullOrEmpty(prt))
+                                    if (String.IsNullOrEmpty(prt))
                                     {
-                                        // The counter goes up only for items that carry a
+                                        // The counter goes up only for items that lack a
                                         // WSProductCode. Codes are handed out in file order as
                                         // NA1, NA2, NA3 and so on.
                                         prtCode = "NA" + prtCount;
                                         prtCount++;
                                     }
+                                    else
+                                        prtCode = prt;
 
                                     if (String.IsNullOrEmpty(prtRoom))
                                         prtRoom = "NA";
@@ -386,7 +388,7 @@ namespace Zenvono.QG
                 objQuote.dsQuote.Tables["tblImportFile"].Rows.Clear();
                 AddCommentRecord_ProjectHeader("iLevel");
 
-                fileStream = new FileStream(FileName, FileMode.Open);
+                fileStream = new FileStream(FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 streamReader = new StreamReader(fileStream, Encoding.UTF8);
 
                 line = streamReader.ReadLine();
@@ -696,7 +698,7 @@ namespace Zenvono.QG
                     objQuote.QuoteFileName = objMisc.formatFileName(FileName, true, true);
                     objQuote.QuoteFileName = "ENV_" + objQuote.QuoteFileName;
                 }
-                fileStream = new FileStream(FileName, FileMode.Open);
+                fileStream = new FileStream(FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 streamReader = new StreamReader(fileStream, Encoding.UTF8);
 
                 line = streamReader.ReadLine();
@@ -767,6 +769,7 @@ namespace Zenvono.QG
                         dsItemType = "NA";
                         dsSkuDescr = "";
                         dsGrpCode = "";
+                        defMarkup = objQuote.objData.DefaultMarginRate;
 
                         if (line.StartsWith("2*"))
                         {

@@ -653,7 +653,7 @@ namespace Zenvono.QG
 			try
 			{
 				objQuote.dsQuote.Tables["tblImportFile"].Rows.Clear();
-				myfileStream = new FileStream(FileName, System.IO.FileMode.Open); 
+				myfileStream = new FileStream(FileName, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite); 
 				streamReader = new StreamReader(myfileStream, System.Text.Encoding.UTF8); 
 
 				int row = 1;
