@@ -403,7 +403,7 @@ namespace Zenvono.QG
                 double dblLow;
                 double dblHigh;
                 DataRow[] rowsSearch;
-                strExpr = "KitID = " + iKitID + " AND Sku = '" + strSku + "'";
+                strExpr = "KitID = " + iKitID + " AND Sku = '" + strSku.Replace("'", "''") + "'";
                 rowsSearch = objData.Tables["tblKitPaintStainCoverage"].Select(strExpr);
                 foreach (DataRow row in rowsSearch)
                 {

@@ -266,7 +266,7 @@ namespace Zenvono.QG {
 
                     // Lines are merged on SKU, phase and usage, so the same part used in the same
                     // way across several doors accumulates in one row instead of adding a new one.
-                    strExpr = "ProductSku = '" + strProductSku + "' AND CPhase = '" + strCPhase + "' AND Usage = '" + strUsage + "'";
+                    strExpr = "ProductSku = '" + strProductSku.Replace("'", "''") + "' AND CPhase = '" + strCPhase + "' AND Usage = '" + strUsage + "'";
                     DataRow[] drfindrow = objQuote.dsQuote.Tables["tblImportFile"].Select(strExpr);
 
                     if (drfindrow.Length > 0) {
