@@ -642,9 +642,8 @@ namespace Zenvono.QG
                                 dtrRecord[0] = dtrRow[0];
                                 dtrRecord[1] = dtrRow[1];
                                 dtrRecord[2] = dtrRow[2];
-                                // Column 3 is written from iDoorID, the value last read in the
-                                // check loop above, not from each row's own column 3.
-                                dtrRecord[3] = iDoorID;
+                                // Column 3 is written from each row's own column 3.
+                                dtrRecord[3] = dtrRow[3];
                                 dtbTable.Rows.Add(dtrRecord);
                             }
                         }
@@ -661,7 +660,7 @@ namespace Zenvono.QG
                         dtrRecord[0] = dtrRow[0];
                         dtrRecord[1] = dtrRow[1];
                         dtrRecord[2] = dtrRow[2];
-                        dtrRecord[3] = iDoorID;
+                        dtrRecord[3] = iPrevTakeoffID;
                         dtbTable.Rows.Add(dtrRecord);
                     }
                 }
@@ -924,7 +923,7 @@ namespace Zenvono.QG
                 {
                     objData.Tables["tblSameRecords"].Clear();
                     objData.Tables["tblSameRecords"].BeginLoadData();
-                    foreach (DataRow dtrRow in objData.Tables["tblSameRecords"].Rows)
+                    foreach (DataRow dtrRow in dtbTable.Rows)
                     {
                         DataRow objRow = objData.Tables["tblSameRecords"].NewRow();
                         objRow[0] = dtrRow[0];
