@@ -740,8 +740,8 @@ namespace Zenvono.QG
                         dblFldSecondary1Width = 600;
                         dblFldSecondary1BLeft = 600;
                         dblFldSecondary1BWidth = 6600;
-                        dblFldSecondary2Left = 1000;
-                        dblFldSecondary2Width = 7200;
+                        dblFldSecondary2Left = 7200;
+                        dblFldSecondary2Width = 1000;
                         dblFldSecondary2BLeft = 8200;
                         dblFldSecondary2BWidth = 5000;
                         dblFldSecondary3Left = 13200;
@@ -763,8 +763,8 @@ namespace Zenvono.QG
                         dblFldSecondary1Width = 600;
                         dblFldSecondary1BLeft = 600;
                         dblFldSecondary1BWidth = 6600;
-                        dblFldSecondary2Left = 1000;
-                        dblFldSecondary2Width = 7200;
+                        dblFldSecondary2Left = 7200;
+                        dblFldSecondary2Width = 1000;
                         dblFldSecondary2BLeft = 8200;
                         dblFldSecondary2BWidth = 5000;
                         dblFldSecondary3Left = 13200;
