@@ -34,8 +34,8 @@ namespace Zenvono.QG
             // Bottom of the grid band within a page. It is set after the rows are laid out: 600 *
             // 9 + 900 = 6300, which is nine rows plus a three-line notes band.
             double dblBU = 0;
-            // Height of one printed page in section units. It is used both as the Detail height
-            // and as the per-page offset, so page 3 starts at 9885 * 2 = 19770.
+            // Height of one printed page in section units. It sets the Detail height per page
+            // and is the per-page offset, so page 3 starts at 9885 * 2 = 19770.
             double dblPageEnd = 9885;
 
             double dblFontSize = 6.75;
@@ -91,8 +91,8 @@ namespace Zenvono.QG
                 // Detail Section
                 Section s0 = objC1Report.Sections[SectionTypeEnum.Detail];
 
-                // Fixed height with no grow or shrink keeps every page exactly dblPageEnd tall.
-                // The absolute offsets computed below depend on that.
+                // Fixed height with no grow or shrink, dblPageEnd per page once the pages are
+                // known. The absolute offsets computed below depend on that.
                 s0.Height = dblPageEnd;
                 s0.BackColor = Color.FromArgb(255, 255, 255);
                 s0.Visible = true;
@@ -124,6 +124,8 @@ namespace Zenvono.QG
                 // iMaxPage is the count of distinct pages. The totals text is printed only on the
                 // page whose ID equals this count.
                 iMaxPage = arrPageID.Count;
+                // Rows are sorted by PageID, so iPageID now holds the highest page.
+                s0.Height = dblPageEnd * iPageID;
                 #endregion
 
                 //-------Add Details

@@ -83,8 +83,8 @@ namespace Zenvono.QG
                 string BasePath = GetPathOSE();
 
                 // Every field in this method is added to this one detail section, with absolute
-                // positions that span all pages. Its height is fixed at one page, and it can
-                // neither grow nor shrink.
+                // positions that span all pages. Its height is fixed at PageHeight for each page once
+                // the pages are known, and it can neither grow nor shrink.
                 C1.C1Report.Section objSlab = objC1Report.Sections[SectionTypeEnum.Detail];
                 objSlab.Height = PageHeight;
                 objSlab.BackColor = Color.FromArgb(255, 255, 255);
@@ -121,6 +121,8 @@ namespace Zenvono.QG
                 // whose PageID equals this count, which is the last page when the PageIDs run
                 // 1..n.
                 iLoopEnd = objPageIndexArray.Count;
+                // Rows are sorted by PageID, so iLooper now holds the highest page.
+                objSlab.Height = PageHeight * iLooper;
 
                 foreach (var pIndex in objPageIndexArray)	// Page Index/ Doors
                 {

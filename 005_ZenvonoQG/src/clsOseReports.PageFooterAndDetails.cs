@@ -368,6 +368,8 @@ namespace Zenvono.QG
                 // appear on the last page only when the PageIDs run 1, 2, 3 and so on without
                 // gaps.
                 iPageCount = arPageID.Count;
+                // Rows are sorted by PageID, so iPageID now holds the highest page.
+                reportSection.Height = dblBGPageHeight * iPageID;
 
 
                 //Main loops now
