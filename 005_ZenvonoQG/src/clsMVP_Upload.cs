@@ -2079,10 +2079,9 @@ namespace Zenvono.QG
 
                 iStart = -1;
 
-                // Text is cut at the first pipe only when the pipe is past index 1. A pipe at
-                // index 0 or 1 is left in place and only trimmed along with the rest.
+                // The value runs to the next pipe, or to the end when there is no later pipe.
                 iStart = strData.IndexOf("|");
-                if (iStart > 1)
+                if (iStart >= 0)
                 {
                     strData = strData.Remove(iStart);
                 }

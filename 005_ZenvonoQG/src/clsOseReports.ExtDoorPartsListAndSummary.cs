@@ -491,7 +491,7 @@ namespace Zenvono.QG
 					{
 						if(bFirstRun)
 						{
-							dblFieldTop = 0;
+							dblFieldTop = dblSectionHeight * (iPageID - 1);
 						}
 						else
 						{
@@ -1106,9 +1106,8 @@ namespace Zenvono.QG
 				iPosition = -1;
 				iPosition = strSubString.IndexOf("|");
 
-				// A pipe at position 0 or 1 is not cut, so a value of one character or less keeps
-				// its trailing text.
-				if(iPosition > 1)
+				// The value runs to the next pipe, or to the end when there is no later pipe.
+				if(iPosition >= 0)
 				{
 					strSubString = strSubString.Remove(iPosition);
 				}
