@@ -272,7 +272,7 @@ namespace Zenvono.QG
                     // so disabled lines never count toward the quantity.
                     m_strExpr = "ProjectName = 'ZENVONOTAKEOFF' AND "
                               + "Usage = '" + strUsage + "' AND "
-                              + "ProductSku = '" + strSku + "' AND "
+                              + "ProductSku = '" + strSku.Replace("'", "''") + "' AND "
                               + "DisabledYN = False";
                     
 
@@ -554,12 +554,11 @@ namespace Zenvono.QG
                        
 
                     // Only a change from the previous row adds a label. Because the rows are
-                    // sorted by UniqueID, not by label, a label that comes back after a different
-                    // one is added again.
+                    // sorted by UniqueID, not by label, a label already in the list is skipped.
                     if (strLabel != strLabelPrev)
                     {
                         // A label of "NA" in any letter case is never given a group.
-                        if (strLabel.ToUpper() != "NA")
+                        if (strLabel.ToUpper() != "NA" && !header.Contains(strLabel))
                         {
                             header.Add(strLabel);
                         }
@@ -601,7 +600,7 @@ namespace Zenvono.QG
                         bool isSpecialOrder = IsSpecialOrderSku(strSKU);
 
 
-                        if (isSpecialOrder == true)
+                        if (isSpecialOrder == true && !label.Contains(strSKU))
                         {
                             label.Add(strSKU);
                         }
@@ -686,6 +685,8 @@ namespace Zenvono.QG
                             foreach (System.Data.DataRow row1 in rows)
                             {
                                 strDesc = row1[2].ToString();
+
+                                dPrice = (double)row1[6];
 
                                 strPhase = row1[7].ToString();
 
@@ -1034,6 +1035,8 @@ namespace Zenvono.QG
                     {
                         
                         strComment = "";
+
+                        strImage = "";
 
                         strSKU = row1[1].ToString();
 
