@@ -213,6 +213,7 @@ namespace Zenvono.QG
 						}
 						
 						// Get intRecordsPerPage
+						intRecordsPerPage = 0;
 						m_strExpr = "CPhase = '" + strFieldName + "'";
 						
 						
@@ -222,8 +223,7 @@ namespace Zenvono.QG
 						{
 							string ExtraControl = "";
 							// Column 30 holds the records-per-page value as text. When it is
-							// blank, the value from the previous phase is carried over, because
-							// intRecordsPerPage is never reset.
+							// blank, intRecordsPerPage stays 0.
 							ExtraControl = tblOrder_records[0][30].ToString();
 							if(!string.IsNullOrEmpty(ExtraControl))
 							{
@@ -459,12 +459,12 @@ namespace Zenvono.QG
 																				
 										if(strSlabPhase == strMPhase)
                                         {
-                                            // When the slab phases are equal, the result of
-                                            // CompareDoorSpecs replaces boolMatch. This can undo a
-                                            // mismatch already recorded by an earlier line in this
-                                            // candidate. The height and width checks below can
-                                            // still clear it again.
-                                            boolMatch = CompareDoorSpecs(strCPhase, strPhase, strProduct, objQuote);
+                                            // When the slab phases are equal, a false result of
+                                            // CompareDoorSpecs clears boolMatch. A mismatch already
+                                            // recorded by an earlier line in this candidate is kept.
+                                            // The height and width checks below can still clear it.
+                                            if(!CompareDoorSpecs(strCPhase, strPhase, strProduct, objQuote))
+                                                boolMatch = false;
 										}
 										else
 										{
