@@ -1149,6 +1149,7 @@ namespace Zenvono.QG
                     //REM Element
                     if (objXmlReader.NodeType == System.Xml.XmlNodeType.Element)
                     {
+                        bool blnEmpty = objXmlReader.IsEmptyElement;
                         switch (objXmlReader.Name.ToUpper())
                         {
                             case "ADDRESS":
@@ -1196,8 +1197,17 @@ namespace Zenvono.QG
                                 break;
 
                             default:
-                                objXmlReader.Read();
+                                if (!blnEmpty)
+                                {
+                                    objXmlReader.Read();
+                                }
                                 break;
+                        }
+
+                        // An empty element has no text to read past, so step over it here.
+                        if (blnEmpty)
+                        {
+                            objXmlReader.Read();
                         }
                     }
                     else
@@ -1319,6 +1329,8 @@ namespace Zenvono.QG
                     //REM Element
                     if (objXmlReader.NodeType == System.Xml.XmlNodeType.Element)
                     {
+                        bool blnEmpty = objXmlReader.IsEmptyElement;
+                        int intOrderIDOld = intOrderID;
                         switch (objXmlReader.Name.ToUpper())
                         {
                             case "BORE":
@@ -1486,8 +1498,19 @@ namespace Zenvono.QG
                                 break;
 
                             default:
-                                objXmlReader.Read();
+                                if (!blnEmpty)
+                                {
+                                    objXmlReader.Read();
+                                }
                                 break;
+                        }
+
+                        // An empty element has no text to read past, so step over it here.
+                        // ReadInnerXml has already stepped past an empty product element, and
+                        // its case has moved OrderID on.
+                        if (blnEmpty && intOrderID == intOrderIDOld)
+                        {
+                            objXmlReader.Read();
                         }
                     }
                     else
@@ -1589,6 +1612,7 @@ namespace Zenvono.QG
                     //REM Element
                     if (objXmlReader.NodeType == System.Xml.XmlNodeType.Element)
                     {
+                        bool blnEmpty = objXmlReader.IsEmptyElement;
                         switch (objXmlReader.Name.ToUpper())
                         {
                             case "NAME":
@@ -1600,8 +1624,17 @@ namespace Zenvono.QG
                                 break;
 
                             default:
-                                objXmlReader.Read();
+                                if (!blnEmpty)
+                                {
+                                    objXmlReader.Read();
+                                }
                                 break;
+                        }
+
+                        // An empty element has no text to read past, so step over it here.
+                        if (blnEmpty)
+                        {
+                            objXmlReader.Read();
                         }
                     }
                     else
@@ -1671,6 +1704,7 @@ namespace Zenvono.QG
                     //REM Element
                     if (objXmlReader.NodeType == System.Xml.XmlNodeType.Element)
                     {
+                        bool blnEmpty = objXmlReader.IsEmptyElement;
                         switch (objXmlReader.Name.ToUpper())
                         {
                             case "ADDRESS":
@@ -1757,8 +1791,17 @@ namespace Zenvono.QG
                                 break;
 
                             default:
-                                objXmlReader.Read();
+                                if (!blnEmpty)
+                                {
+                                    objXmlReader.Read();
+                                }
                                 break;
+                        }
+
+                        // An empty element has no text to read past, so step over it here.
+                        if (blnEmpty)
+                        {
+                            objXmlReader.Read();
                         }
                     }
                     else
@@ -1872,6 +1915,7 @@ namespace Zenvono.QG
                     //REM Element
                     if (objXmlReader.NodeType == System.Xml.XmlNodeType.Element)
                     {
+                        bool blnEmpty = objXmlReader.IsEmptyElement;
                         switch (objXmlReader.Name.ToUpper())
                         {
                             case "LOCATION":
@@ -1947,8 +1991,17 @@ namespace Zenvono.QG
                                 break;
 
                             default:
-                                objXmlReader.Read();
+                                if (!blnEmpty)
+                                {
+                                    objXmlReader.Read();
+                                }
                                 break;
+                        }
+
+                        // An empty element has no text to read past, so step over it here.
+                        if (blnEmpty)
+                        {
+                            objXmlReader.Read();
                         }
                     }
                     else
@@ -2155,6 +2208,7 @@ namespace Zenvono.QG
                     //REM Element
                     if (objXmlReader.NodeType == System.Xml.XmlNodeType.Element)
                     {
+                        bool blnEmpty = objXmlReader.IsEmptyElement;
                         switch (objXmlReader.Name.ToUpper())
                         {
                             case "DESC":
@@ -2208,8 +2262,17 @@ namespace Zenvono.QG
                                 break;
 
                             default:
-                                objXmlReader.Read();
+                                if (!blnEmpty)
+                                {
+                                    objXmlReader.Read();
+                                }
                                 break;
+                        }
+
+                        // An empty element has no text to read past, so step over it here.
+                        if (blnEmpty)
+                        {
+                            objXmlReader.Read();
                         }
                     }
                     else

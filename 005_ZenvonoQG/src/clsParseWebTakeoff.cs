@@ -194,6 +194,7 @@ namespace Zenvono.QG
                 {
                     if (reader.NodeType == XmlNodeType.Element)
                     {
+                        bool blnEmpty = reader.IsEmptyElement;
                         // Tag names are compared in upper case, so "City" and "CITY" both match.
                         switch (reader.Name.ToUpper())
                         {
@@ -234,8 +235,17 @@ namespace Zenvono.QG
                             default:
                                 // Unknown elements and non-element nodes are stepped over one node
                                 // at a time until the end of the wrapped fragment is reached.
-                                reader.Read();
+                                if (!blnEmpty)
+                                {
+                                    reader.Read();
+                                }
                                 break;
+                        }
+
+                        // An empty element has no text to read past, so step over it here.
+                        if (blnEmpty)
+                        {
+                            reader.Read();
                         }
                     }
                     else
@@ -300,6 +310,7 @@ namespace Zenvono.QG
                 {
                     if (reader.NodeType == XmlNodeType.Element)
                     {
+                        bool blnEmpty = reader.IsEmptyElement;
                         switch (reader.Name.ToUpper())
                         {
                             case "NAME":
@@ -307,8 +318,17 @@ namespace Zenvono.QG
                                 break;
 
                             default:
-                                reader.Read();
+                                if (!blnEmpty)
+                                {
+                                    reader.Read();
+                                }
                                 break;
+                        }
+
+                        // An empty element has no text to read past, so step over it here.
+                        if (blnEmpty)
+                        {
+                            reader.Read();
                         }
                     }
                     else
@@ -372,6 +392,7 @@ namespace Zenvono.QG
                 {
                     if (reader.NodeType == XmlNodeType.Element)
                     {
+                        bool blnEmpty = reader.IsEmptyElement;
                         switch (reader.Name.ToUpper())
                         {
                             case "ADDRESS":
@@ -449,8 +470,17 @@ namespace Zenvono.QG
                                 break;
 
                             default:
-                                reader.Read();
+                                if (!blnEmpty)
+                                {
+                                    reader.Read();
+                                }
                                 break;
+                        }
+
+                        // An empty element has no text to read past, so step over it here.
+                        if (blnEmpty)
+                        {
+                            reader.Read();
                         }
                     }
                     else
@@ -529,6 +559,7 @@ namespace Zenvono.QG
 
                     if (reader.NodeType == XmlNodeType.Element)
                     {
+                        bool blnEmpty = reader.IsEmptyElement;
                         switch (reader.Name.ToUpper())
                         {
                             case "LOCATION":
@@ -605,8 +636,17 @@ namespace Zenvono.QG
                                 break;
 
                             default:
-                                reader.Read();
+                                if (!blnEmpty)
+                                {
+                                    reader.Read();
+                                }
                                 break;
+                        }
+
+                        // An empty element has no text to read past, so step over it here.
+                        if (blnEmpty)
+                        {
+                            reader.Read();
                         }
                     }
                     else
