@@ -122,7 +122,7 @@ namespace Zenvono.QG
                         drOrder[57] = dblCost;
                         drOrder[58] = dblCost;
 
-                        dblRetail = dblLevelPrice;
+                        dblRetail = (double)drOrder[6];
                         drOrder[6] = dblRetail;
                     }
 
