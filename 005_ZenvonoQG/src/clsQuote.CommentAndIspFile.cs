@@ -90,13 +90,13 @@ namespace Zenvono.QG
 							strExpr = "(CommentType = 'Primary Group' OR ProductNote = 'PGCR') AND CommentRecordYN = true";
 							strSort = "ProductName Asc";
 							foundRows = dsQuote.Tables[strCommentGroupID].Select(strExpr, strSort);
+							// This flag makes only the first greater name cause a renumber.
+							// Without it, each later match would shift the rows again. If no
+							// existing name sorts after strComment, the group is placed at the
+							// end, as when no group exists.
+							bool InsertBeforeYN = true;
 							if (foundRows.Length > 0)
 							{
-								// This flag makes only the first greater name cause a renumber.
-								// Without it, each later match would shift the rows again. If no
-								// existing name sorts after strComment, no position is set and
-								// nothing is inserted.
-								bool InsertBeforeYN = true;
 
 								foreach (DataRow awrRow in foundRows)
 								{
@@ -125,9 +125,9 @@ namespace Zenvono.QG
 									}
 								}
 							}
-							else
+							if (InsertBeforeYN)
 							{
-								// no records found! Insert at end or start!
+								// no later records found! Insert at end or start!
 								// first find the starting point for this group
 								strExpr = "CommentType = 'Project Footer'";
 								strSort = "RecordID Asc";
