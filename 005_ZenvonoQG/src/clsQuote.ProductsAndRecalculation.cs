@@ -275,7 +275,7 @@ namespace Zenvono.QG
                     }
 
                     // The line total uses the discount cost as the unit price, with no freight.
-                    dblKitProdTotal = calculateProductTotal(dblKitProdQty, dblKitProdDiscountCost, 0);
+                    dblKitProdTotal = calculateProductTotal(iKitQty * dblKitProdQty, dblKitProdDiscountCost, 0);
                     dblKitProdMarkup = calculateMarkup(dblKitProdCost, dblKitProdDiscountCost);
                     dblKitProdMargin = calculateMargin(dblKitProdCost, dblKitProdDiscountCost);
 
@@ -843,7 +843,7 @@ namespace Zenvono.QG
                     dblXFreight = (double)objRow[50];
                     dblXPQty = (double)objRow[61];
 
-                    strExpr = "UserSku = '" + strUOM_SKU + "' AND MappedApp = '" + strUOM_PUNIT + "'";
+                    strExpr = "UserSku = '" + classMisc.format_string(strUOM_SKU, 1) + "' AND MappedApp = '" + strUOM_PUNIT + "'";
                     DataRow[] objRowsUOM = objData.dsData.Tables["tblUnitConversion"].Select(strExpr);
                     // If no conversion row matches, cost and retail stay 0 and the line is
                     // re-priced at zero.
