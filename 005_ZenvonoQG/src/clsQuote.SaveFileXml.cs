@@ -120,7 +120,7 @@ namespace Zenvono.QG
 
                     // The check against an existing .xml file uses fileSav, the name before its
                     // prefix was stripped. A DesignTools quote that is already on disk is
-                    // therefore saved again without asking.
+                    // therefore saved again without asking, unless Save As was chosen.
                     if (fileSav.Length > 0)
                     {
                         string strXmlFile = fileSav + ".xml";
@@ -128,10 +128,9 @@ namespace Zenvono.QG
                             bFileExistsYN = true;
                     }
 
-                    // A DesignTools or Luxpediter quote opens the dialog only when its file is not
-                    // yet on disk and auto-save is off. The saveFileAsYN flag is not looked at on
-                    // this path.
-                    if (!bFileExistsYN && !objData.Saving_AutoSaveYN)
+                    // A DesignTools or Luxpediter quote opens the dialog on Save As, or when its
+                    // file is not yet on disk and auto-save is off.
+                    if (saveFileAsYN || (!bFileExistsYN && !objData.Saving_AutoSaveYN))
                         bShowDialogYN = true;
                 }
                 else if (saveFileAsYN || (!objData.Saving_AutoSaveYN && FileName.Length == 0))
@@ -192,9 +191,8 @@ namespace Zenvono.QG
                 {
                     if (string.IsNullOrEmpty(FileName))
                     {
-                        // ToFileTime of Today, not of Now, means that every auto-save on the same
-                        // day gets the same name and overwrites the earlier file.
-                        FileName = strSavingFolder + "\\AutoSavedQuote_" + System.DateTime.Today.ToFileTime();
+                        // ToFileTime of Now gives each auto-saved quote its own name.
+                        FileName = strSavingFolder + "\\AutoSavedQuote_" + System.DateTime.Now.ToFileTime();
                     }
                     else
                     {
