@@ -42,7 +42,7 @@ namespace Zenvono.QG
                     }
                     else
                     {
-                        strExpr = "ProductSku = '" + strSkuToUpdate + "'";
+                        strExpr = "ProductSku = '" + classMisc.format_string(strSkuToUpdate, 1) + "'";
                     }
 
                     DataRow[] TempFoundRows;
@@ -72,6 +72,7 @@ namespace Zenvono.QG
                             foundfv = FVRow[1].ToString();
                         }
 
+                        mySku = classMisc.format_string(mySku, 1);
                         strExpr = "Sku = '" + mySku + "'";
                         // If the sku appears more than once in tblProducts, the last match
                         // supplies productCost. With no match the cost stays 0 and no extra charge
@@ -948,7 +949,7 @@ namespace Zenvono.QG
                             dblMargin = calculateMargin(dblCost, dblRetail);
                             break;
                         case 7:
-                            break;
+                            continue;
                         case 8:                         // use freight units
                             dblFreightUnits = (Double)objValue;
                             dblCost = (Double)gridRow[myCostCol];
@@ -995,7 +996,7 @@ namespace Zenvono.QG
                             productGrossProfit = RECALCULATE_PQTY(productSku, productDescription, productXQuantity);
                             break;
                         case 56:
-                            break;
+                            continue;
                         case 57:
                             if (myCostCol == iCol)
                             {
@@ -1039,7 +1040,7 @@ namespace Zenvono.QG
                             dblRetail = calculateRetail(dblCost, dblMargin, true);
                             break;
                         default:
-                            break;
+                            continue;
                     }
                     // The line total is built from gross profit, retail and product total once the
                     // edited column's case has run.

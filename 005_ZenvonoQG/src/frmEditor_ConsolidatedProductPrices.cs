@@ -231,7 +231,7 @@ namespace Zenvono.QG
 							break;
 					}
 
-					bMappedYN = objQuote.TestForMappedSku(strSku, strSupplier);
+					bMappedYN = objQuote.TestForMappedSku(objMsg.format_string(strSku, 1), strSupplier);
 					if (!(bMappedYN)) {
 						// One unmapped supplier is enough to count the code as not mapped.
 						return false;												// Sku not mapped yet

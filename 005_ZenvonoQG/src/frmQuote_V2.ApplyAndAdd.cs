@@ -60,7 +60,7 @@ namespace Zenvono.QG
                     }
                 }
 
-                if (objQuote.TestForMappedSku(strUserSku, strProject))
+                if (objQuote.TestForMappedSku(objMisc.format_string(strUserSku, 1), strProject))
                 {
                     strMsg = "Cannot Map a record that has already been Mapped\nOperation Cancelled !";
                     objMisc.displayMessage(strMsg, "Map Grid record", false, false);
@@ -1021,7 +1021,7 @@ namespace Zenvono.QG
                         bOKtoProceed = false;
                     }
 
-                    if (objQuote.TestForMappedSku(strSKU, strSourceApp))
+                    if (objQuote.TestForMappedSku(strFormattedSku, strSourceApp))
                     {
                         bOKtoProceed = false;
                     }
