@@ -225,13 +225,13 @@ namespace Zenvono.QG
                         {
                             msg += "\n$0.00 Total Price"; goodDataYN = false;
                         }
-                        // A line only counts as a failure when the display-message option is on.
-                        // With that option off, YNRet stays true and invalid lines pass without
-                        // any notice.
-                        if (!goodDataYN && objData.OptionDisplayProductValidationMsgYN)
+                        // A bad line always counts as a failure. Its message is shown only when
+                        // the display-message option is on.
+                        if (!goodDataYN)
                         {
                             YNRet = false;
-                            classMisc.displayMessage(msg, "Validate Products", false, false);
+                            if (objData.OptionDisplayProductValidationMsgYN)
+                                classMisc.displayMessage(msg, "Validate Products", false, false);
                         }
                     }
                     // The per-line flag is reset so that one bad line does not mark every line
@@ -259,6 +259,11 @@ namespace Zenvono.QG
                     {
                         YNRet = true;
                     }
+                }
+                else
+                {
+                    // With neither option on, no question is asked and the operation goes on.
+                    YNRet = true;
                 }
             }
             catch (Exception ex)
