@@ -857,6 +857,11 @@ namespace Zenvono.QG
 					dProductQty = (double)drShip[1];
 					string strFormattedSku = classMisc.format_string(strProductSku, 1) ;
 					strExpr = "Sku = '" + strFormattedSku +"'";
+					strProductDescription = "";
+					strProductColor = "";
+					dProductCost = 0;
+					strWithParent = "Misc";
+					strAsType = "Misc";
 					foundRows = objData.dsData.Tables["tblProducts"].Select(strExpr);
 					foreach (DataRow drProduct in foundRows)
 					{
