@@ -186,8 +186,7 @@ namespace Zenvono.QG
                         break;
                     case "ENVISIONEER":
                         // This tests only that the key exists and returns "KEY FOUND" if it does;
-                        // keyName is ignored here. If the key is found only under LocalMachine,
-                        // the result is still "".
+                        // keyName is ignored here. CurrentUser is checked first, then LocalMachine.
                         rk = Registry.CurrentUser.OpenSubKey(@"Software\CADSOFT", false);
                         if (rk != null)
                         {
@@ -196,9 +195,9 @@ namespace Zenvono.QG
                         else 
                         {
                             rk = Registry.LocalMachine.OpenSubKey(@"Software\CADSOFT", false);
-                            if (String.IsNullOrEmpty(strValue))
+                            if (rk != null)
                             {
-                                strValue = "";
+                                strValue = "KEY FOUND";
                             }
                         }
                         break;
