@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using System.Data;
+using System.IO;
 using System.Xml;
 
 namespace Zenvono.QG
@@ -484,8 +485,7 @@ namespace Zenvono.QG
 				dCol.ColumnName = "HeaderFont";
 				dt.Columns.Add(dCol);
 
-				// Written with ToString rather than the culture converter, unlike the other double
-				// columns.
+				// Written with the culture converter, like the other double columns.
 				dCol = new DataColumn();
 				dCol.DataType = Type.GetType("System.Double");
 				dCol.ColumnName = "HeaderFontSize";
@@ -711,7 +711,7 @@ namespace Zenvono.QG
 		}
 
 		/// <summary>
-		/// Empties only the tables that OpenFileXML refills by import. tblMVPreports,
+		/// Empties the detail, layout and group tables. tblMVPreports,
 		/// RD_GRID_tblReport and RD_tblCategory keep their rows.
 		/// </summary>
 		public void clearTables()
@@ -767,6 +767,9 @@ namespace Zenvono.QG
 				// Must run before the imports below, otherwise the rows from the file would be
 				// appended to the old rows.
 				clearTables();
+				dsReports.Tables["RD_GRID_tblReport"].Rows.Clear();
+				dsReports.Tables["tblMVPreports"].Rows.Clear();
+				dsReports.Tables["RD_tblCategory"].Rows.Clear();
 				strQuoteDataPath = m_strPath_Data + "\\Data\\QGreports.xml";
 				clsUpdateXML objUpdXML = new clsUpdateXML();
 				objUpdXML.ValidateXML("QGreports", "QGreports");  // Starting Node Name, Ending Node Name
@@ -807,6 +810,13 @@ namespace Zenvono.QG
 				foreach (DataRow dRow in dsTemp.Tables["tblGroupByFilter"].Rows)
 				{
 					dsReports.Tables["tblGroupByFilter"].ImportRow(dRow);
+				}
+				if (dsTemp.Tables["tblCategory"] != null)
+				{
+					foreach (DataRow dRow in dsTemp.Tables["tblCategory"].Rows)
+					{
+						dsReports.Tables["RD_tblCategory"].ImportRow(dRow);
+					}
 				}
 
 				// A file without MVP rows gets the fixed default list. A file that has them keeps
@@ -892,6 +902,7 @@ namespace Zenvono.QG
 			XmlTextWriter writer = null;
 			clsCultural objCulture;
 			bool returnYN;
+			string strTempPath = "";
 			double dDouble = 0;
 			bool bolValue = false;
 
@@ -900,9 +911,10 @@ namespace Zenvono.QG
 				Cursor.Current = Cursors.WaitCursor;
 				objCulture = new clsCultural();
 
-				// A null encoding makes XmlTextWriter write UTF-8. The file is replaced as soon as
-				// the writer opens it.
-				writer = new XmlTextWriter(m_strPath_Data + "\\Data\\QGreports.xml", null);
+				// A null encoding makes XmlTextWriter write UTF-8. The output goes to a temporary
+				// file, which replaces the reports file only once it is complete.
+				strTempPath = m_strPath_Data + "\\Data\\QGreports.xml.tmp";
+				writer = new XmlTextWriter(strTempPath, null);
 				writer.Formatting = Formatting.Indented;
 
 				// Save in xml format
@@ -1360,9 +1372,9 @@ namespace Zenvono.QG
 					dDouble = (double)dRow[5];
 					writer.WriteElementString("MarginRht", objCulture.Convert_DoubleToString(dDouble));
 					writer.WriteElementString("HeaderFont", dRow[6].ToString());
-					// Unlike BodyFontSize, this size is written with ToString and so follows the
-					// current culture's number format.
-					writer.WriteElementString("HeaderFontSize", dRow[7].ToString());
+					// Like BodyFontSize, this size is written with the culture converter.
+					dDouble = (double)dRow[7];
+					writer.WriteElementString("HeaderFontSize", objCulture.Convert_DoubleToString(dDouble));
 					writer.WriteElementString("HeaderFontStyle", dRow[8].ToString());
 					writer.WriteElementString("BodyFont", dRow[9].ToString());
 					dDouble = (double)dRow[10];
@@ -1470,6 +1482,11 @@ namespace Zenvono.QG
 				// Closes the QGreports root. XmlTextWriter requires every opened element to be
 				// closed before the document is complete.
 				writer.WriteEndElement();
+				writer.Flush();
+				writer.Close();
+				writer = null;
+				File.Copy(strTempPath, m_strPath_Data + "\\Data\\QGreports.xml", true);
+				File.Delete(strTempPath);
 				returnYN = true;
 			}
 			catch (Exception ex)
@@ -1481,7 +1498,7 @@ namespace Zenvono.QG
 			{
 				Cursor.Current = Cursors.Default;
 				// The writer is flushed and closed on both success and failure. After a failure
-				// the file keeps whatever was written before the error.
+				// the temporary file keeps whatever was written before the error.
 				if (writer != null)
 				{
 					writer.Flush();
@@ -1930,6 +1947,18 @@ namespace Zenvono.QG
                   writer.WriteString("0");
                }
                writer.WriteEndElement();
+               bolValue = Convert.ToBoolean(dRow[40].ToString());
+               writer.WriteStartElement("IncludeTotalCostYN");
+               writer.WriteAttributeString("xmlns", "");
+               if ((bolValue) == true)
+               {
+                  writer.WriteString("1");
+               }
+               else
+               {
+                  writer.WriteString("0");
+               }
+               writer.WriteEndElement();
                // Closes the tblReportDetailOptions element opened at the start of this block.
                writer.WriteEndElement();
             }
@@ -1960,7 +1989,8 @@ namespace Zenvono.QG
                dDouble = (double)dRow[5];
                writer.WriteElementString("MarginRht", objCulture.Convert_DoubleToString(dDouble));
                writer.WriteElementString("HeaderFont", dRow[6].ToString());
-               writer.WriteElementString("HeaderFontSize", dRow[7].ToString());
+               dDouble = (double)dRow[7];
+               writer.WriteElementString("HeaderFontSize", objCulture.Convert_DoubleToString(dDouble));
                writer.WriteElementString("HeaderFontStyle", dRow[8].ToString());
                writer.WriteElementString("BodyFont", dRow[9].ToString());
                dDouble = (double)dRow[10];
