@@ -190,7 +190,7 @@ namespace Zenvono.QG
 					return false;
 				}
 
-				m_strExpr = "UserSku = '" + strSku + "'" +
+				m_strExpr = "UserSku = '" + (strSku ?? "").Replace("'", "''") + "'" +
 								" AND MappedApp = '" + strSrcApp + "'";
 
 		        // A row is keyed on UserSku plus MappedApp. If it is missing it is added,
@@ -270,10 +270,9 @@ namespace Zenvono.QG
 						m_strSQL = m_strSQL + "VALUES (";
 						m_strSQL = m_strSQL + "'" + strSku + "', ";
 						m_strSQL = m_strSQL + "'" + strOperator + "', ";
-						// Factor is concatenated with the current culture's formatting. A culture
-						// that uses a comma decimal separator produces text such as 2,5, which SQL
-						// would read as two values.
-						m_strSQL = m_strSQL + Factor + ", ";
+						// Factor is formatted with the invariant culture, so the decimal separator
+						// is always a period whatever the current culture.
+						m_strSQL = m_strSQL + Factor.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ";
 						m_strSQL = m_strSQL + "'" + strSrcApp + "', ";
 						if (Rnd)
 						{
@@ -293,7 +292,7 @@ namespace Zenvono.QG
 					{
 						m_strSQL = "UPDATE tblUnitConversion SET ";
 						m_strSQL = m_strSQL + "Operator = '" + strOperator + "', ";
-						m_strSQL = m_strSQL + "UnitValue = " + Factor + ", ";
+						m_strSQL = m_strSQL + "UnitValue = " + Factor.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ";
 						if (Rnd)
 						{
 							m_strSQL = m_strSQL + "RndUpYN = 1, ";
@@ -377,7 +376,7 @@ namespace Zenvono.QG
 					// Column 0 is the Sku and column 1 is the raw unit text. Column 2 is the
 					// UnitAssignedYN flag set below.
 					strSku = dr[0].ToString();
-					strUnit = dr[1].ToString();
+					strUnit = dr[1].ToString().Replace("'", "''");
 
 					m_strExpr = "Name = '" + strUnit + "'";
 				    DataRow[] tblUnitRow = dsGlobalDataset.Tables["tblUnit"].Select(m_strExpr);
