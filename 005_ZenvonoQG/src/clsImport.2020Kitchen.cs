@@ -52,8 +52,8 @@ namespace Zenvono.QG
             Int32 iDepth_Tk_Offset = 0;
             Int32 iHeight_Tk_x16_Offset = 0;
             Int32 iHeight_Tk_Offset = 0;
-            // Denominator returned from the last fractional dimension. It is not reset, so a
-            // whole-number dimension stores the denominator left over from an earlier fraction.
+            // Denominator returned from the last fractional dimension. It is reset for each
+            // cabinet dimension, so a whole-number dimension stores 0.
             Int32 iFractionDenominator = 0;
             double dblFractionValue = 0;
             // Area totals in square inches. Each is divided by 144 to give square feet, for
@@ -469,7 +469,7 @@ namespace Zenvono.QG
                     while (FeatureSetFnode.Read())
                     {
                         //Feature Set Catalog Info
-                        if (FeatureSetFnode.Name.ToUpper() == "FEATURESET")
+                        if (FeatureSetFnode.Name.ToUpper() == "FEATURESET" && FeatureSetFnode.NodeType == XmlNodeType.Element)
                         {
                             f_FeatureSetID = FeatureSetFnode.GetAttribute("ID");
                             strFeatureSetType = FeatureSetFnode.GetAttribute("Type");
@@ -725,7 +725,7 @@ namespace Zenvono.QG
                                 // quoted filter text.
                                 strCategory = objMisc.format_string(strCategory, 1);
 
-                                strExpr = "CommentRecordYN = True AND Category = '" + strCategory + "' AND LPakSkuDescription = '" + f_CatalogName + "'";
+                                strExpr = "CommentRecordYN = True AND Category = '" + strCategory + "' AND LPakSkuDescription = '" + objMisc.format_string(f_CatalogName, 1) + "'";
                                 drMatchingRec = objQuote.dsQuote.Tables["tblImportFile"].Select(strExpr);
                                 // One header comment row is written per category and catalog pair.
                                 // Because the check runs before each item row is added, the header
@@ -1360,10 +1360,9 @@ namespace Zenvono.QG
                                             dblLineItemNumber = objCultural.Convert_StringToDouble(strValue);
                                         }
 
-                                        // The number is joined into the filter as text. Under a
-                                        // culture with a comma decimal separator, the expression
-                                        // would not parse as a number.
-                                        strExpr = "LineItemNumber = " + dblLineItemNumber;
+                                        // The number is joined into the filter as invariant text,
+                                        // so the expression parses under any culture.
+                                        strExpr = "LineItemNumber = " + dblLineItemNumber.ToString(System.Globalization.CultureInfo.InvariantCulture);
                                         drMatchingRec = objData.Tables["tbl2020"].Select(strExpr);
                                         foreach (DataRow drCatalog in drMatchingRec)
                                         {
@@ -1382,11 +1381,14 @@ namespace Zenvono.QG
                                         // the value in the file.
                                         if ((strInstance.ToUpper() == "STANDARD" || strInstance.ToUpper() == "ATTACHEMENT") && strCategory.ToUpper() == "CABINETS")
                                         {
-                                            strValue = ItemFnode.ReadOuterXml();
-                                            // Reading the outer XML has already moved the reader
-                                            // past the Component, so this ReadString reads
-                                            // whatever node follows it.
-                                            f_FeatureSetID = ItemFnode.ReadString();
+                                            // The Component is read through a subtree reader, so the
+                                            // reader stops on the Component's end tag and the next
+                                            // element is still processed.
+                                            using (XmlReader ComponentFnode = ItemFnode.ReadSubtree())
+                                            {
+                                                ComponentFnode.Read();
+                                                strValue = ComponentFnode.ReadOuterXml();
+                                            }
                                             dblTotalArea = ParseData_2020Dimensions(strValue, strDescription, "");
                                             iDepth_Tk_Offset = ParseData_2020Dimensions_Toekick(strValue, "Depth");
                                             iDepth_Tk_Offset_x16 = ParseData_2020Dimensions_Toekick(strValue, "Depth_x16");
@@ -1419,7 +1421,7 @@ namespace Zenvono.QG
                                             {
                                                 if (strDimID == "0" || strDimID == "1")
                                                 {
-                                                    strValue = ItemFnode.ReadElementString();
+                                                    strValue = ItemFnode.ReadString();
                                                     // Mixed fractions such as "12 3/4" become 12 + 0.75
                                                     // = 12.75. A fraction with no space, such as "3/4",
                                                     // leaves the dimension at 0.
@@ -1482,7 +1484,8 @@ namespace Zenvono.QG
                                             {
                                                 if (strDimID == "0" || strDimID == "1" || strDimID == "2")
                                                 {
-                                                    strValue = ItemFnode.ReadElementString();
+                                                    strValue = ItemFnode.ReadString();
+                                                    iFractionDenominator = 0;
                                                     if (strValue.Contains("/"))
                                                     {
                                                         dblFractionValue = 0;
@@ -1882,11 +1885,11 @@ namespace Zenvono.QG
                                             if (!String.IsNullOrEmpty(strMappedSku_SO))
                                             {
                                                 strUserSku = strMappedSku_SO;
+                                                dblRefExtPrice = (double)drImport[5];
                                                 if (dblRefExtCost > 0)
                                                 {
                                                     // When cost is 0 the price is not recalculated, and
-                                                    // the loop's earlier dblRefExtPrice value is written
-                                                    // instead.
+                                                    // the row's own price is kept.
                                                     dblRefExtPrice = objQuote.calculateRetail(dblRefExtCost, dblMargin, true);
                                                     dblMarkup = objQuote.calculateMarkup(dblRefExtCost, dblRefExtPrice);
                                                 }
@@ -1916,9 +1919,8 @@ namespace Zenvono.QG
                                                 drMatchingRecs_ = objQuote.objData.dsData.Tables["tblUnitConversion"].Select(strExpr);
                                                 if (drMatchingRecs_.Length > 0)
                                                 {
-                                                    // The unit conversion uses dblRefQuantity as it was
-                                                    // left before this loop, not this row's quantity.
-                                                    dblPQty = objQuote.RECALCULATE_PQTY(strMappedSku, strMappedApp, dblRefQuantity);
+                                                    // The unit conversion uses this row's quantity.
+                                                    dblPQty = objQuote.RECALCULATE_PQTY(strMappedSku, strMappedApp, (double)drImport[7]);
                                                 }
 
                                                 dblMarkup = objQuote.calculateMarkup(dblRefExtCost, dblRefExtPrice);

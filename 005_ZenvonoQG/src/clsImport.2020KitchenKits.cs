@@ -581,7 +581,7 @@ namespace Zenvono.QG
                                             // ignored.
                                             if ((((VarID == "0") || (VarID == "1")) || (VarID == "2")))
                                             {
-                                                Dat_Temp = xmlNodeReader.ReadElementString();
+                                                Dat_Temp = xmlNodeReader.ReadString();
                                                 // Values are split as a whole number, a space, then
                                                 // a fraction. For "24 1/2", Num_Temp is 24 and the
                                                 // "1/2" part goes to GetFractionDenominatorValue. A
