@@ -3055,7 +3055,7 @@ namespace Zenvono.QG
                     m_strSQL += "Country = @Country, ";
                     m_strSQL += "Phone = @Phone, ";
                     m_strSQL += "Fax = @Fax, ";
-                    m_strSQL += "Cellular = @Cellular, ";
+                    m_strSQL += "Cellular = Cellular, ";
                     m_strSQL += "EMail = @EMail, ";
                     m_strSQL += "StateCounty = @StateCounty ";
                     m_strSQL += "WHERE CustID = @CustID";
@@ -3088,6 +3088,7 @@ namespace Zenvono.QG
                     // New customers are always inserted with price level 0; an UPDATE never
                     // touches PriceLevelID, so an existing level is kept.
                     cmdSQL.Parameters.AddWithValue("@PriceLevelID", priceLevelID);
+                    cmdSQL.Parameters.AddWithValue("@Cellular", strCellular);
                 }
                 // SQL Server Compact binds these by name, so adding parameters after the command
                 // text is built works for both UPDATE and INSERT.
@@ -3102,7 +3103,6 @@ namespace Zenvono.QG
                 cmdSQL.Parameters.AddWithValue("@Country", strCountry);
                 cmdSQL.Parameters.AddWithValue("@Phone", strPhone);
                 cmdSQL.Parameters.AddWithValue("@Fax", strFax);
-                cmdSQL.Parameters.AddWithValue("@Cellular", strCellular);
                 cmdSQL.Parameters.AddWithValue("@EMail", strEmail);
                 cmdSQL.Parameters.AddWithValue("@StateCounty", strCounty);
                 cmdSQL.ExecuteNonQuery();
