@@ -197,6 +197,10 @@ namespace Zenvono.QG
             {
                 objMsg.displayMessage(ex.Message, "Customer List:Display", true, true);
             }
+            finally
+            {
+                m_strCustID = "";
+            }
         }
         
         
