@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Data;
 using System.IO;
 using System.Text;
+using System.Globalization;
 using System.Windows.Forms;
 
 using C1.Win.C1TrueDBGrid;
@@ -2166,13 +2167,13 @@ namespace Zenvono.QG
                     if (strLevel.StartsWith("*Catalog:") || strLevel.StartsWith("\"*Catalog:"))
                     {
                         intCatalogID = 0;
-                        // 9 is the length of "*Catalog:", so the remaining text is the catalog
-                        // name. For a quoted line the leading quote is counted among those 9
-                        // characters.
-                        strType = strLevel.Remove(0, 9);
+                        // Everything up to and including the first colon is removed, so the
+                        // remaining text is the catalog name, whether or not the line starts with
+                        // a quote.
+                        strType = strLevel.Remove(0, strLevel.IndexOf(":") + 1);
                         strType = strType.Trim();
 
-                        m_strExpr = "Name = '" + strType + "'";
+                        m_strExpr = "Name = '" + strType.Replace("'", "''") + "'";
                         objRows = m_objTable_Catalogs.Select(m_strExpr);
 
                         // If several catalogs share the name, the last matching row's ID wins.
@@ -2529,12 +2530,13 @@ namespace Zenvono.QG
                     string strSupplierSku = "";
 
                     // This branch runs only while intRecCount is 1, which is only for the first
-                    // line read. It advances the reader and the counter itself, and then the
-                    // shared code at the bottom of the loop advances both once more.
+                    // line read. It advances the reader and the counter itself and skips the
+                    // shared code at the bottom of the loop.
                     if (intRecCount <= 1)
                     {
                         strLine = objReader.ReadLine();
                         intRecCount++;
+                        continue;
                     }
                     else
                     {
@@ -3269,6 +3271,12 @@ namespace Zenvono.QG
 
                 foreach (System.Data.DataRow objRow in m_objTable.Rows)
                 {
+                    if (worker.CancellationPending)
+                    {
+                        e.Cancel = true;
+                        return;
+                    }
+
                     objResult = null;
 
                     int intRecCount = 0;
@@ -3347,14 +3355,14 @@ namespace Zenvono.QG
                     {
                         #region Update rec in tblFactorList
                         m_strSQL = "UPDATE tblFactorList SET ";
-                        // Numbers are inlined through default double-to-string conversion. Text
-                        // goes through parameters.
-                        m_strSQL += "CostFactor = " + dblCostFactor + ", ";
-                        m_strSQL += "SellFactor1 = " + dblSellFactor1 + ", ";
-                        m_strSQL += "SellFactor2 = " + dblSellFactor2 + ", ";
-                        m_strSQL += "SellFactor3 = " + dblSellFactor3 + ", ";
-                        m_strSQL += "SellFactor4 = " + dblSellFactor4 + ", ";
-                        m_strSQL += "SellFactor5 = " + dblSellFactor5 + ", ";
+                        // Numbers are inlined using invariant-culture double-to-string conversion.
+                        // Text goes through parameters.
+                        m_strSQL += "CostFactor = " + dblCostFactor.ToString(CultureInfo.InvariantCulture) + ", ";
+                        m_strSQL += "SellFactor1 = " + dblSellFactor1.ToString(CultureInfo.InvariantCulture) + ", ";
+                        m_strSQL += "SellFactor2 = " + dblSellFactor2.ToString(CultureInfo.InvariantCulture) + ", ";
+                        m_strSQL += "SellFactor3 = " + dblSellFactor3.ToString(CultureInfo.InvariantCulture) + ", ";
+                        m_strSQL += "SellFactor4 = " + dblSellFactor4.ToString(CultureInfo.InvariantCulture) + ", ";
+                        m_strSQL += "SellFactor5 = " + dblSellFactor5.ToString(CultureInfo.InvariantCulture) + ", ";
                         m_strSQL += "DesignName = @DesignName ";
                         m_strSQL += " WHERE tblFactorList.Name = @Name"
                             + " AND tblFactorList.CatalogID = " + intCatalogID;
@@ -3378,12 +3386,12 @@ namespace Zenvono.QG
                         m_strSQL += "VALUES (";
                         m_strSQL += intRecID + ", ";
                         m_strSQL += "@Name, ";
-                        m_strSQL += dblCostFactor + ", ";
-                        m_strSQL += dblSellFactor1 + ", ";
-                        m_strSQL += dblSellFactor2 + ", ";
-                        m_strSQL += dblSellFactor3 + ", ";
-                        m_strSQL += dblSellFactor4 + ", ";
-                        m_strSQL += dblSellFactor5 + ", ";
+                        m_strSQL += dblCostFactor.ToString(CultureInfo.InvariantCulture) + ", ";
+                        m_strSQL += dblSellFactor1.ToString(CultureInfo.InvariantCulture) + ", ";
+                        m_strSQL += dblSellFactor2.ToString(CultureInfo.InvariantCulture) + ", ";
+                        m_strSQL += dblSellFactor3.ToString(CultureInfo.InvariantCulture) + ", ";
+                        m_strSQL += dblSellFactor4.ToString(CultureInfo.InvariantCulture) + ", ";
+                        m_strSQL += dblSellFactor5.ToString(CultureInfo.InvariantCulture) + ", ";
                         m_strSQL += intCatalogID + ", ";
                         m_strSQL += "@DesignName";
                         m_strSQL += ")";
@@ -3462,6 +3470,12 @@ namespace Zenvono.QG
 
                 foreach (System.Data.DataRow objRow in m_objTable_Catalogs.Rows)
                 {
+                    if (worker.CancellationPending)
+                    {
+                        e.Cancel = true;
+                        return;
+                    }
+
                     objResult = null;
 
                     int intRecCount = 0;
@@ -3616,6 +3630,12 @@ namespace Zenvono.QG
 
                 foreach (System.Data.DataRow objRow in m_objTable_SellFactorLevels.Rows)
                 {
+                    if (worker.CancellationPending)
+                    {
+                        e.Cancel = true;
+                        return;
+                    }
+
                     intResult = -1;
 
                     int intIndex = 0;
@@ -3704,6 +3724,12 @@ namespace Zenvono.QG
 
                 foreach (System.Data.DataRow objRow in m_objData.Tables["tblCustomer"].Rows)
                 {
+                    if (worker.CancellationPending)
+                    {
+                        e.Cancel = true;
+                        return;
+                    }
+
                     string strLogo = "";
                     string strCustID = "";
                     string strCompanyName = "";
@@ -3960,6 +3986,12 @@ namespace Zenvono.QG
 
                 foreach (System.Data.DataRow objRow in m_objTable.Rows)
                 {
+                    if (worker.CancellationPending)
+                    {
+                        e.Cancel = true;
+                        return;
+                    }
+
                     strSku = "";
 
                     bool blnDiscontinued = false;
@@ -4089,22 +4121,22 @@ namespace Zenvono.QG
                         m_strSQL = "UPDATE tblProducts SET ";
                         m_strSQL += "Description = @Description, ";
                         m_strSQL += "Unit = @Unit, ";
-                        m_strSQL += "Cost = " + dblCost + ", ";
-                        m_strSQL += "Retail1 = " + dblRetail1 + ", ";
-                        m_strSQL += "Retail2 = " + dblRetail2 + ", ";
-                        m_strSQL += "Retail3 = " + dblRetail3 + ", ";
-                        m_strSQL += "Retail4 = " + dblRetail4 + ", ";
-                        m_strSQL += "Retail5 = " + dblRetail5 + ", ";
+                        m_strSQL += "Cost = " + dblCost.ToString(CultureInfo.InvariantCulture) + ", ";
+                        m_strSQL += "Retail1 = " + dblRetail1.ToString(CultureInfo.InvariantCulture) + ", ";
+                        m_strSQL += "Retail2 = " + dblRetail2.ToString(CultureInfo.InvariantCulture) + ", ";
+                        m_strSQL += "Retail3 = " + dblRetail3.ToString(CultureInfo.InvariantCulture) + ", ";
+                        m_strSQL += "Retail4 = " + dblRetail4.ToString(CultureInfo.InvariantCulture) + ", ";
+                        m_strSQL += "Retail5 = " + dblRetail5.ToString(CultureInfo.InvariantCulture) + ", ";
                         m_strSQL += "MfgSku = @MfgSku, ";
                         m_strSQL += "MfgID = @MfgID, ";
                         // An update always sets DiscontinuedYN to 0, so reimporting a product
                         // makes it active again.
                         m_strSQL += "DiscontinuedYN = 0, ";
-                        m_strSQL += "ReplacementCost = " + dblReplacementCost + ", ";
-                        m_strSQL += "MarketCost = " + dblMarketCost + ", ";
+                        m_strSQL += "ReplacementCost = " + dblReplacementCost.ToString(CultureInfo.InvariantCulture) + ", ";
+                        m_strSQL += "MarketCost = " + dblMarketCost.ToString(CultureInfo.InvariantCulture) + ", ";
                         m_strSQL += "QG_PUnit = @QG_PUnit, ";
-                        m_strSQL += "CuFt = " + dblCuFt + ", ";
-                        m_strSQL += "Weight = " + dblWeight + ", ";
+                        m_strSQL += "CuFt = " + dblCuFt.ToString(CultureInfo.InvariantCulture) + ", ";
+                        m_strSQL += "Weight = " + dblWeight.ToString(CultureInfo.InvariantCulture) + ", ";
                         m_strSQL += "LengthFt = " + intLength_Feet + ", ";
                         m_strSQL += "LengthIn = " + intLength_Inches + ", ";
                         m_strSQL += "LengthX16 = " + intLength_X16 + ", ";
@@ -4149,12 +4181,12 @@ namespace Zenvono.QG
                         m_strSQL += "@Description, ";
                         m_strSQL += "@Unit, ";
                         m_strSQL += "@Mfg, ";
-                        m_strSQL += dblCost + ", ";
-                        m_strSQL += dblRetail1 + ", ";
-                        m_strSQL += dblRetail2 + ", ";
-                        m_strSQL += dblRetail3 + ", ";
-                        m_strSQL += dblRetail4 + ", ";
-                        m_strSQL += dblRetail5 + ", ";
+                        m_strSQL += dblCost.ToString(CultureInfo.InvariantCulture) + ", ";
+                        m_strSQL += dblRetail1.ToString(CultureInfo.InvariantCulture) + ", ";
+                        m_strSQL += dblRetail2.ToString(CultureInfo.InvariantCulture) + ", ";
+                        m_strSQL += dblRetail3.ToString(CultureInfo.InvariantCulture) + ", ";
+                        m_strSQL += dblRetail4.ToString(CultureInfo.InvariantCulture) + ", ";
+                        m_strSQL += dblRetail5.ToString(CultureInfo.InvariantCulture) + ", ";
                         m_strSQL += "'', ";
                         m_strSQL += "@MfgSku, ";
                         m_strSQL += "@MfgID, ";
@@ -4181,8 +4213,8 @@ namespace Zenvono.QG
                             m_strSQL += "0, ";
                         }
 
-                        m_strSQL += dblReplacementCost + ", ";
-                        m_strSQL += dblMarketCost + ", ";
+                        m_strSQL += dblReplacementCost.ToString(CultureInfo.InvariantCulture) + ", ";
+                        m_strSQL += dblMarketCost.ToString(CultureInfo.InvariantCulture) + ", ";
 
                         if (blnCharge_LF_Corners == true)
                         {
@@ -4194,8 +4226,8 @@ namespace Zenvono.QG
                         }
 
                         m_strSQL += "@QG_PUnit, ";
-                        m_strSQL += dblCuFt + ", ";
-                        m_strSQL += dblWeight + ", ";
+                        m_strSQL += dblCuFt.ToString(CultureInfo.InvariantCulture) + ", ";
+                        m_strSQL += dblWeight.ToString(CultureInfo.InvariantCulture) + ", ";
                         m_strSQL += "1, ";
                         m_strSQL += intLength_Feet + ", ";
                         m_strSQL += intLength_Inches + ", ";
