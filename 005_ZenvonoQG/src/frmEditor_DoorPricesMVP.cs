@@ -1169,6 +1169,7 @@ namespace Zenvono.QG
 						// Reload the record to get the Slab style, size, and type 
 						m_strExpr = "CPhase = '" + strCPhaseFormatted + "' AND CommentRecordYN = False AND Status = 'Slab' AND Usage = '" + strUsage + "'";
 						dr = objQuote.dsQuote.Tables["tblOrder"].Select(m_strExpr);
+						strXMLData = "";
 						foreach (DataRow x in dr)
 						{
 							strTempProduct = "";
@@ -1179,9 +1180,8 @@ namespace Zenvono.QG
 							}
 						}
 
-						// If no Slab row carries data, strXMLData still holds what the previous
-						// instalment left, so the style, size and type come from that earlier
-						// door.
+						// If no Slab row carries data, strXMLData is blank, so the style, size
+						// and type are left blank.
 						strDoorStyle = ExtractMiscData_OSE(strXMLData, "Style");
 						strDoorSize = ExtractMiscData_OSE(strXMLData, "Size");
 						strDoorType = ExtractMiscData_OSE(strXMLData, "Type");
@@ -1782,7 +1782,7 @@ namespace Zenvono.QG
 			try
 			{
 				// MfgID is compared as a string, so the ID is quoted. The last matching row wins.
-				m_strExpr = "ProductSku = '" + strSku + "' AND MfgID = '" + iTakeoffID + "'";
+				m_strExpr = "ProductSku = '" + strSku.Replace("'", "''") + "' AND MfgID = '" + iTakeoffID + "'";
 				drx = objQuote.dsQuote.Tables["tblOrder"].Select(m_strExpr);
 				foreach (DataRow dr in drx)
 				{
@@ -2033,7 +2033,7 @@ namespace Zenvono.QG
 				// Get data from Filtered Records
 				m_strExpr = "SameRecordID = " + iSameRecordID +
 							" AND Category = '" + strCategory +
-							"' AND Sku = '" + strSku + "'";
+							"' AND Sku = '" + strSku.Replace("'", "''") + "'";
 				DataRow[] drFR = objDS.Tables[strTable1].Select(m_strExpr);
 
 				foreach (DataRow dr in drFR)
@@ -2207,7 +2207,7 @@ namespace Zenvono.QG
 				// Get the new values of the product
 				m_strExpr = "SameRecordID = " + iSameRecordID +
 							" AND Category = '" + strCategory +
-							"' AND Sku = '" + strSku + "'";
+							"' AND Sku = '" + strSku.Replace("'", "''") + "'";
 				DataRow[] drFR = objDS.Tables["tblGrid_TakeoffProducts"].Select(m_strExpr);
 
 				// If several grid rows match, the last one's values are used.
@@ -2248,7 +2248,7 @@ namespace Zenvono.QG
 					// Get records with the same product and Takeoff
 					m_strExpr = "MfgID = '" + iTakeoffID.ToString() +
 						"' AND Status = '" + strCategory +
-						"' AND ProductSku = '" + strSku + "'";
+						"' AND ProductSku = '" + strSku.Replace("'", "''") + "'";
 					drFR = objQuote.dsQuote.Tables[strTable1].Select(m_strExpr);
 					foreach (DataRow dr in drFR)
 					{
