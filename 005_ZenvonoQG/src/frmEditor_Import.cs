@@ -281,6 +281,7 @@ namespace Zenvono.QG
             // The tables must exist before Populate and before the grid asks for unbound values,
             // because both read from objDS by table name.
             this.CreateTables();
+            this.Bind();
             this.SetPaths();
             this.Populate();
 
