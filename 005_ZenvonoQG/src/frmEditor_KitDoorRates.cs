@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.Resources;
 using System.Windows.Forms;
 
@@ -772,12 +773,12 @@ namespace Zenvono.QG
                     m_strSQL += "VALUES (";
                     m_strSQL += iUID + ", ";
                     m_strSQL += iKitID + ", ";
-                    m_strSQL += dMinSize + ", ";
-                    m_strSQL += dMaxSize + ", ";
-                    m_strSQL += dAssembly + ", ";
-                    m_strSQL += dCNC + ", ";
-                    m_strSQL += dPainting + ", ";
-                    m_strSQL += dSanding;
+                    m_strSQL += dMinSize.ToString(CultureInfo.InvariantCulture) + ", ";
+                    m_strSQL += dMaxSize.ToString(CultureInfo.InvariantCulture) + ", ";
+                    m_strSQL += dAssembly.ToString(CultureInfo.InvariantCulture) + ", ";
+                    m_strSQL += dCNC.ToString(CultureInfo.InvariantCulture) + ", ";
+                    m_strSQL += dPainting.ToString(CultureInfo.InvariantCulture) + ", ";
+                    m_strSQL += dSanding.ToString(CultureInfo.InvariantCulture);
                     m_strSQL += ")";
 
                     objSQL.ExecuteNonQuery(m_strSQL);
@@ -803,12 +804,12 @@ namespace Zenvono.QG
 
                     m_strSQL = "UPDATE tblKitDoorRates SET ";
                     m_strSQL += "KitID = " + iKitID + ", ";
-                    m_strSQL += "MinSize = " + dMinSize + ", ";
-                    m_strSQL += "MaxSize = " + dMaxSize + ", ";
-                    m_strSQL += "Assembly = " + dAssembly + ", ";
-                    m_strSQL += "CNC = " + dCNC + ", ";
-                    m_strSQL += "Painting = " + dPainting + ", ";
-                    m_strSQL += "Sanding = " + dSanding;
+                    m_strSQL += "MinSize = " + dMinSize.ToString(CultureInfo.InvariantCulture) + ", ";
+                    m_strSQL += "MaxSize = " + dMaxSize.ToString(CultureInfo.InvariantCulture) + ", ";
+                    m_strSQL += "Assembly = " + dAssembly.ToString(CultureInfo.InvariantCulture) + ", ";
+                    m_strSQL += "CNC = " + dCNC.ToString(CultureInfo.InvariantCulture) + ", ";
+                    m_strSQL += "Painting = " + dPainting.ToString(CultureInfo.InvariantCulture) + ", ";
+                    m_strSQL += "Sanding = " + dSanding.ToString(CultureInfo.InvariantCulture);
                     m_strSQL += " WHERE tblKitDoorRates.UID = " + iUID;
 
                     objSQL.ExecuteNonQuery(m_strSQL);
