@@ -1316,11 +1316,11 @@ namespace Zenvono.QG
 							else
 								m_strSQL += "0, ";
 
-							m_strSQL += PanelClearance + ", ";
-							m_strSQL += TopRailWidth + ", ";
-							m_strSQL += BtmRailWidth + ", ";
-							m_strSQL += StileWidth + ", ";
-							m_strSQL += TenonDepth + ", ";
+							m_strSQL += PanelClearance.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ";
+							m_strSQL += TopRailWidth.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ";
+							m_strSQL += BtmRailWidth.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ";
+							m_strSQL += StileWidth.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ";
+							m_strSQL += TenonDepth.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ";
 
 							m_strSQL += "'" + DoorConstructionMethod + "'";
 
@@ -1382,8 +1382,8 @@ namespace Zenvono.QG
 
 						m_strSQL += "'" + Kit_Length + "', ";
 
-						m_strSQL += Length + ", ";
-						m_strSQL += Width + ", ";
+						m_strSQL += Length.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ";
+						m_strSQL += Width.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ";
 
 						m_strSQL += ApplicationMethodID + ", ";
 						m_strSQL += BorderCornerTypeID + ", ";
@@ -1427,9 +1427,9 @@ namespace Zenvono.QG
 						m_strSQL += UID + ", ";
 						m_strSQL += "'" + Sku + "', ";
 						
-						m_strSQL += MinSize + ", ";
-						m_strSQL += MaxSize + ", ";
-						m_strSQL += Coverage + ", ";
+						m_strSQL += MinSize.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ";
+						m_strSQL += MaxSize.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ";
+						m_strSQL += Coverage.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ";
 
 						m_strSQL += "'" + CoverageUnit + "'";
 						
@@ -1463,13 +1463,13 @@ namespace Zenvono.QG
 						m_strSQL += DoorRateID + ", ";
 						m_strSQL += UID + ", ";
 
-						m_strSQL += MinSize + ", ";
-						m_strSQL += MaxSize + ", ";
+						m_strSQL += MinSize.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ";
+						m_strSQL += MaxSize.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ";
 
-						m_strSQL += Assembly + ", ";
-						m_strSQL += CNC + ", ";
-						m_strSQL += Painting + ", ";
-						m_strSQL += Sanding;
+						m_strSQL += Assembly.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ";
+						m_strSQL += CNC.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ";
+						m_strSQL += Painting.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ";
+						m_strSQL += Sanding.ToString(System.Globalization.CultureInfo.InvariantCulture);
 						
 						m_strSQL += ")";
 
@@ -1528,6 +1528,8 @@ namespace Zenvono.QG
 						{
 							StyleID =							(int)drKit[5];
 							FinishID =							(int)drKit[6];
+							if (drLine[4].ToString() != GetFinishName(FinishID))
+								FinishID = GetFinishID(drLine[4].ToString());
 							Finish =							drKit[7].ToString();
 							PanelClearanceX =					(int)drKit[8];
 							TopRailWidthX =						(int)drKit[9];
@@ -1562,11 +1564,11 @@ namespace Zenvono.QG
 							else
 								m_strSQL += "KitCompleteYN = 0, ";
 
-							m_strSQL += "PanelClearance = " + PanelClearance + ", ";
-							m_strSQL += "TopRailWidth = " + TopRailWidth + ", ";
-							m_strSQL += "BtmRailWidth = " + BtmRailWidth + ", ";
-							m_strSQL += "StileWidth = " + StileWidth + ", ";
-							m_strSQL += "TenonDepth = " + TenonDepth + ", ";
+							m_strSQL += "PanelClearance = " + PanelClearance.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ";
+							m_strSQL += "TopRailWidth = " + TopRailWidth.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ";
+							m_strSQL += "BtmRailWidth = " + BtmRailWidth.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ";
+							m_strSQL += "StileWidth = " + StileWidth.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ";
+							m_strSQL += "TenonDepth = " + TenonDepth.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ";
 
 							m_strSQL += "DoorConstructionMethod = '" + DoorConstructionMethod + "'";
 
