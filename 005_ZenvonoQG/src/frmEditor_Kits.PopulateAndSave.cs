@@ -763,6 +763,7 @@ namespace Zenvono.QG
                     else
                     {                               // UPDATE record
                         m_strSQL = "UPDATE tblKitParts SET ";
+                        m_strSQL += "PartGroupID = " + intPartGrpID + ", ";
                         m_strSQL += "PartSku = '" + strPartSku + "', ";
                         m_strSQL += "Description = '" + strPartDesc + "', ";
                         if (blnExportYN == true)
