@@ -65,6 +65,7 @@ namespace Zenvono.QG
                 // Column 0 is ReportID; c1Grid.Row indexes the local table directly, which holds
                 // because sorting is turned off in the grid.
                 int intReportID = (int)objDS.Tables[strDataTable].Rows[c1Grid.Row][0];
+                DataRow drShared = objReports.dsReports.Tables["tblMVPreports"].Select("ReportID = " + intReportID)[0];
 
                 switch (e.ColIndex)
                 {
@@ -89,15 +90,13 @@ namespace Zenvono.QG
                         // convert on assignment.
                         blnOutput = Convert.ToBoolean(c1Grid.Columns[e.ColIndex].Value.ToString());
                         objDS.Tables[strDataTable].Rows[c1Grid.Row][2] = blnOutput.ToString();
-                        // Writes by grid row position into the shared table; this lines up only
-                        // while both tables keep the same row order, which holds when every source
-                        // row has ReportID > 0 and the source is already in SortID order.
-                        objReports.dsReports.Tables["tblMVPreports"].Rows[c1Grid.Row][2] = blnOutput.ToString();
+                        // Writes to the shared table row that has the same ReportID.
+                        drShared[2] = blnOutput.ToString();
                         break;
                     case 2: // Quick Print
                         blnOutput = Convert.ToBoolean(c1Grid.Columns[e.ColIndex].Value.ToString());
                         objDS.Tables[strDataTable].Rows[c1Grid.Row][3] = blnOutput.ToString();
-                        objReports.dsReports.Tables["tblMVPreports"].Rows[c1Grid.Row][3] = blnOutput.ToString();
+                        drShared[3] = blnOutput.ToString();
                         break;
                 }
 
