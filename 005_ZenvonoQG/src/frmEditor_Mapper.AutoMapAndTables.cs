@@ -186,8 +186,8 @@ namespace Zenvono.QG {
 						strAliasSearch = objMisc.format_string(strLocalDescription, Misc.enumQuoteTypes.SingleQuote);
 
 						// The LIKE runs with both the text as it is and its upper-case form. The
-						// Sku3P = '' test applies to the snapshot taken before the loop, not to
-						// the live grid table.
+						// Sku3P = '' test applies to the snapshot taken before the loop, in which
+						// each POS item mapped during the run gets its Sku3P.
 						m_strExpr = "Sku3P = '' AND (Description LIKE '%" + strAliasSearch + "%' OR Description LIKE '%" + strAliasSearch.ToUpper() + "%')";
 
 						dtRows = tblFilter_UnMappedUserProducts.Select(m_strExpr);
@@ -203,10 +203,16 @@ namespace Zenvono.QG {
 						}
 
 						// The picker's cancel sentinel ends the whole run at once. Mappings
-						// already written stay in the tables, but the grids are not rebound and no
+						// already written stay in the tables and the grids are rebound, but no
 						// END line is logged. The finally block still resets the cursor and status
 						// label.
 						if(strSearch == "CancelOperation") {
+							if(intMapCount > 0) {
+								c1GridUserProducts.Rebind(true);
+								c1Grid3rdPartyProducts.Rebind(true);
+								CountMappedRecords();
+								m_RecordsModifiedYN = true;
+							}
 							return;
 						}
 
@@ -249,6 +255,11 @@ namespace Zenvono.QG {
 								drRow2[1] = strDescription;
 								// In tblGrid_UserProducts, column 5 is RecordExistsInPosYN.
 								drRow2[5] = true;
+							}
+
+							dtRows = tblFilter_UnMappedUserProducts.Select(m_strExpr);
+							foreach(DataRow drRow2 in dtRows) {
+								drRow2[0] = strSku;
 							}
 							// The count goes up once per accepted selection, so one 3rd-party
 							// product matched through several aliases can be counted more than
@@ -421,7 +432,7 @@ namespace Zenvono.QG {
 							drRow_POS[9]       = strMfgSku;
 							drRow_POS[10]      = strMfgName;
 
-							m_strExpr = "Sku = '" + strPosSku + "'";
+							m_strExpr = "Sku = '" + objMisc.format_string(strPosSku, Misc.enumQuoteTypes.SingleQuote) + "'";
 							DataRow[] dtRows_Grid = objDS.Tables["tblGrid_UserProducts"].Select(m_strExpr);
 							foreach(DataRow drRow_Found2 in dtRows_Grid) {
 								drRow_Found2[0] = dtRows_Found[0][0];
