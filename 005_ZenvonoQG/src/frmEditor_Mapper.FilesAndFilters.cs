@@ -25,7 +25,7 @@ namespace Zenvono.QG
                 if (string.IsNullOrEmpty(strValue))
                     return "";
 
-                byte[] buffer = new byte[strValue.Length];
+                byte[] buffer = new byte[Math.Max(strValue.Length, 128)];
 
                 iProc += 1;
 
