@@ -743,19 +743,20 @@ namespace Zenvono.QG {
                         // Back-references equal to "CUT FROM" or "WARNING", compared without case,
                         // are never purged. These are the records the warning says will be kept.
                         if (_skuMap.ToUpper() != "CUT FROM" && _skuMap.ToUpper() != "WARNING") {
-                            m_strExpr = "SkuMap = '" + _skuMap + "'";
+                            string _skuExpr = objMisc.format_string(_skuMap, 1);
+                            m_strExpr = "SkuMap = '" + _skuExpr + "'";
                             dRows = objDS.Tables[strTable].Select(m_strExpr);
                             foreach (DataRow dRow in dRows) {
                                 dRow[8] = "";
                             }
 
-                            m_strExpr = "SkuMap = '" + _skuMap + "'";
+                            m_strExpr = "SkuMap = '" + _skuExpr + "'";
                             dRows = objDS.Tables["tblGrid_3rdPartyProducts"].Select(m_strExpr);
                             foreach (DataRow dRow in dRows) {
                                 dRow[6] = "";
                             }
 
-                            m_strExpr = "UserSku = '" + _skuMap + "'";
+                            m_strExpr = "UserSku = '" + _skuExpr + "'";
                             dRows = objData.dsData.Tables["tblLPakSkus"].Select(m_strExpr);
                             foreach (DataRow foundRow in dRows) {
                                 string _user_Sku = "";
