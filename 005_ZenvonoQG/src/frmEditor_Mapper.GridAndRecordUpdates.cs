@@ -575,6 +575,7 @@ namespace Zenvono.QG
                     objDT.Columns.Add(objDC);
                     objDS.Tables.Add(objDT); // Now inside dataset
                 }
+                objDS.Tables["tblSkus"].Clear();
 
                 tsLabel2.Text = "Reading in Excel records !";
                 statusStrip1.Refresh();
