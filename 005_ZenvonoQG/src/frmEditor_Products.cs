@@ -429,7 +429,7 @@ namespace Zenvono.QG
 			
 			try
 			{
-				m_strExpr = "UserSku = '" + strSku + "'"; 
+				m_strExpr = "UserSku = '" + strSku.Replace("'", "''") + "'"; 
 				DataRow[] rows = dsData.Tables[tblName].Select(m_strExpr);
 				foreach (DataRow row in rows)
 				{
@@ -979,7 +979,7 @@ namespace Zenvono.QG
 			{
 				// find matching record
 						
-				m_strExpr = "UserSku = '" + strSku + "'"; 
+				m_strExpr = "UserSku = '" + strSku.Replace("'", "''") + "'"; 
 				DataRow[] rows = dsData.Tables[tblName].Select(m_strExpr);
 				
 				foreach (DataRow row in rows)
