@@ -240,7 +240,11 @@ namespace Zenvono.QG
                     string strMfg = this.cboFilterByCategory.Text;
                     if (strMfg.ToUpper() == "ALL")
                     {
-                        m_strSQL = "DELETE FROM tblMfgToSupplierSkus";
+                        m_strSQL = "DELETE FROM tblMfgToSupplierSkus WHERE tblMfgToSupplierSkus.SupplierSku <> ''";
+                    }
+                    else if (strMfg == "Not Assigned")
+                    {
+                        m_strSQL = "DELETE FROM tblMfgToSupplierSkus WHERE tblMfgToSupplierSkus.MfgName = ''";
                     }
                     else
                     {
