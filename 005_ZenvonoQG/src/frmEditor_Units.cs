@@ -154,6 +154,9 @@ namespace Zenvono.QG
 					return;
 				}
 
+				// locate local record on ID
+				DataRow drLocal = dsData.Tables["tblLocal_Unit"].Select("ID = " + dsData.Tables[strTableName].Rows[c1GridMain.Row][0])[0];
+
 				// make changes
 				switch (c1GridMain.Columns[e.ColIndex].Caption)
 				{
@@ -163,11 +166,11 @@ namespace Zenvono.QG
 						dsData.Tables[strTableName].Rows[c1GridMain.Row][1] = c1GridMain.Columns["Unit"].Value;
 						
 						// save to local ds
-						dsData.Tables["tblLocal_Unit"].Rows[c1GridMain.Row][2] = 
+						drLocal[2] = 
 							c1GridMain.Columns["Unit"].Value;
 						
-						dsData.Tables["tblLocal_Unit"].Rows[c1GridMain.Row][4] = true;
-						dsData.Tables["tblLocal_Unit"].Rows[c1GridMain.Row][5] = 1;
+						drLocal[4] = true;
+						if(Convert.ToInt32(drLocal[5]) != 2) drLocal[5] = 1;
 						break;
 					}
 					case "Name":
@@ -176,11 +179,11 @@ namespace Zenvono.QG
 						dsData.Tables[strTableName].Rows[c1GridMain.Row][2] = c1GridMain.Columns["Name"].Value;
 						
 						// save to local ds
-						dsData.Tables["tblLocal_Unit"].Rows[c1GridMain.Row][3] = 
+						drLocal[3] = 
 							c1GridMain.Columns["Name"].Value;
 						
-						dsData.Tables["tblLocal_Unit"].Rows[c1GridMain.Row][4] = true;
-						dsData.Tables["tblLocal_Unit"].Rows[c1GridMain.Row][5] = 1;
+						drLocal[4] = true;
+						if(Convert.ToInt32(drLocal[5]) != 2) drLocal[5] = 1;
 						break;
 					}
 				}
@@ -520,7 +523,7 @@ namespace Zenvono.QG
 						}
 
 						// test for existing record
-						m_strExpr = "Name = '" + strUnit + "'";
+						m_strExpr = "Name = '" + strUnit.Replace("'", "''") + "'";
 
 						DataRow[] drFilter = dsData.Tables[strTableName].Select(m_strExpr);
 						
@@ -592,7 +595,7 @@ namespace Zenvono.QG
 						strTableName = "tblUnitSynonyms";
 						
 						// test for pre-existing
-						m_strExpr = "ID = " + iUnitID + " AND Name = '" + strName + "'";
+						m_strExpr = "ID = " + iUnitID + " AND Name = '" + strName.Replace("'", "''") + "'";
 
 						DataRow[] drFilter = objData.dsData.Tables[strTableName].Select(m_strExpr);
 					
@@ -611,7 +614,7 @@ namespace Zenvono.QG
 						strTableName = "tblNew_UnitSynonyms";
 						
 						// test for pre-existing
-						m_strExpr = "UnitID = " + iUnitID + " AND Name = '" + strName + "'";
+						m_strExpr = "UnitID = " + iUnitID + " AND Name = '" + strName.Replace("'", "''") + "'";
 
 						drFilter = dsData.Tables[strTableName].Select(m_strExpr);
 					
@@ -955,6 +958,10 @@ namespace Zenvono.QG
 					dr3[3] = strName;
 					objData.dsData.Tables["tblUnit"].Rows.Add(dr3);
 					#endregion
+
+					// clear local flags
+					dr[4] = false;
+					dr[5] = 0;
 
 					tsLabel1.Text = "Adding Unit " + strUnit;
 					statusStrip1.Refresh();
