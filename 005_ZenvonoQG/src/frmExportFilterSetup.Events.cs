@@ -65,9 +65,8 @@ namespace Zenvono.QG
             ClearMembers();
 
             LoadOptions();
-            // This branches on DisplayGroupCommentsYN, whereas the load handler branches on
-            // DisplayGridOrderYN.
-            if (DisplayGroupCommentsYN)
+            // This branches on DisplayGridOrderYN, as the load handler does.
+            if (DisplayGridOrderYN)
             {
                 btnQuoteOrder.PerformClick();
             }
@@ -893,8 +892,8 @@ namespace Zenvono.QG
                             case "Category":
                                 // These filters add CommentType = '', which the first pass does
                                 // not, so the rows summed here can be fewer than the rows compared
-                                // there. The Project case filters a column named Project, while
-                                // the first pass filters ProjectName.
+                                // there. The Project case filters ProjectName, as the first pass
+                                // does.
                                 strExpr = "ProductSku = '" + loopSameSku + "' AND DisabledYN = False AND CommentRecordYN = False AND CommentType = '' AND Status = '" + loopGroupName + "'";
                                 break;
                             case "CPhase":
@@ -904,7 +903,7 @@ namespace Zenvono.QG
                                 strExpr = "ProductSku = '" + loopSameSku + "' AND DisabledYN = False AND CommentRecordYN = False AND CommentType = '' AND MfgID = '" + loopGroupName + "'";
                                 break;
                             case "Project":
-                                strExpr = "ProductSku = '" + loopSameSku + "' AND DisabledYN = False AND CommentRecordYN = False AND CommentType = '' AND Project = '" + loopGroupName + "'";
+                                strExpr = "ProductSku = '" + loopSameSku + "' AND DisabledYN = False AND CommentRecordYN = False AND CommentType = '' AND ProjectName = '" + loopGroupName + "'";
                                 break;
                             case "Usage":
                                 strExpr = "ProductSku = '" + loopSameSku + "' AND DisabledYN = False AND CommentRecordYN = False AND CommentType = '' AND Usage = '" + loopGroupName + "'";
