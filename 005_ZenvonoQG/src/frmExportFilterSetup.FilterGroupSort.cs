@@ -232,6 +232,7 @@ namespace Zenvono.QG
                 int iUniqueID;
                 int iFindUID;
 
+                strName = strName.Replace("'", "''");
                 switch (iFilterOption)
                 {
                     // 2. If selected, show Status records
@@ -561,7 +562,7 @@ namespace Zenvono.QG
                         iGetRecord = 10;
                         strPK = "Status";
                         strTable = "tblCategories";
-                        strColumn = "Status";
+                        strColumn = "Category";
                         break;
 
                     case "CPhase":
@@ -575,7 +576,7 @@ namespace Zenvono.QG
                         iGetRecord = 30;
                         strPK = "MfgID";
                         strTable = "tblMfg";
-                        strColumn = "Mfg";
+                        strColumn = "MfgID";
                         break;
 
                     case "Project":
@@ -749,7 +750,7 @@ namespace Zenvono.QG
                             case "Project Header":
                                 if (strColumn == "Project" || strColumn == "None")
                                 {
-                                    strLookup = rowGS[53].ToString();
+                                    strLookup = rowGS[53].ToString().Replace("'", "''");
                                     strExpr = "ProjectName = '" + strLookup + "'";
                                     strSort = "RecordID Asc";
                                     xFoundRows = objTable_SortedRecords.Select(strExpr, strSort);
@@ -780,7 +781,7 @@ namespace Zenvono.QG
                                 if (strColumn == "Project" || strColumn == "None")
                                 {
                                     iLastOrder = 0;
-                                    strLookup = rowGS[53].ToString();
+                                    strLookup = rowGS[53].ToString().Replace("'", "''");
                                     strExpr = "ProjectName = '" + strLookup + "'";
                                     strSort = "RecordID Desc";
                                     xFoundRows = objTable_SortedRecords.Select(strExpr, strSort);
@@ -861,7 +862,7 @@ namespace Zenvono.QG
 
                                 if (strPK != "None")
                                 {
-                                    strExpr = strPK + " = '" + strGroupValue + "'";
+                                    strExpr = strPK + " = '" + EscapeFilterValue(strGroupValue) + "'";
                                     strSort = "RecordID Asc";
                                     xFoundRows = objTable_SortedRecords.Select(strExpr, strSort);
                                     if (xFoundRows.Length > 0)
@@ -910,8 +911,13 @@ namespace Zenvono.QG
                                         break;
                                 }
 
+                                if (strPK == "None")
+                                {
+                                    break;
+                                }
+
                                 iLastOrder = 0;
-                                strExpr = strPK + " = '" + strGroupValue + "'";
+                                strExpr = strPK + " = '" + EscapeFilterValue(strGroupValue) + "'";
                                 strSort = "RecordID Desc";
                                 xFoundRows = objTable_SortedRecords.Select(strExpr, strSort);
                                 if (xFoundRows.Length > 0)
