@@ -280,8 +280,7 @@ namespace Zenvono.QG
                     bValue = (bool)dsExports.Tables[strTableName].Rows[0][12];
                     if (bValue)
                     {
-                        checkDisplayGroupTotals.Enabled = true;
-                        checkDisplayGroupTotals.Checked = true;
+                        DisplayGroupCommentsYN = true;
                     }
 
                     //DisplayGridOrderYN
