@@ -526,7 +526,7 @@ namespace Zenvono.QG
 
 						bSameSku = true;
 
-						int intMoveValue = 1;
+						int intMoveValue = 0;
 						int intSameSkuMaxResyncOrder = 0;
 
 						// The order value of the manufacturer's first non-comment row by RecordID
@@ -881,7 +881,7 @@ namespace Zenvono.QG
 					{
 						strMfgDescription = enumMfg.Current.ToString();
 
-						if (bSameSku)
+						if (bSameSku && intPrimaryGroupingCode > 0)
 						{
 
 							System.Collections.ArrayList alSecondarlyGrouping = new System.Collections.ArrayList();
