@@ -151,7 +151,7 @@ namespace Zenvono.QG
                     case "Target":
                         FolderBrowserDialog dlg = new FolderBrowserDialog();
                         dlg.Description = "Select Target Folder";
-                        dlg.ShowDialog();
+                        if (dlg.ShowDialog() != DialogResult.OK) { dlg.Dispose(); return; }
                         strValue = dlg.SelectedPath;
                         dlg.Dispose();
                         // The path the dialog returns is stored as it stands. Afterwards the grid
@@ -684,6 +684,7 @@ namespace Zenvono.QG
 
                             break;
                     }
+                    if (iUpdateStatus < 3) { objDR[5] = 0; }
                 }
 
                 // The flag is cleared only after every pending row has been sent. If an exception
