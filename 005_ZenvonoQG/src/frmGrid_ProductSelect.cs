@@ -357,8 +357,7 @@ namespace Zenvono.QG
 				}
 				if (objPosAL.Count == 0)
 				{
-					// Only the single-term path passes through format_string before being placed
-					// in the filter.
+					// Each term passes through format_string before being placed in the filter.
 					strValue = objMsg.format_string(strValue, 3);
 					strExpr = strColumName + " LIKE '*" + strValue + "*'";
 				}
@@ -372,6 +371,7 @@ namespace Zenvono.QG
 						if (YN)
 						{
 							strSegment = strValue.Substring(0, intPos);
+							strSegment = objMsg.format_string(strSegment, 3);
 							strExpr = strExpr + " LIKE '*" + strSegment + "*'";
 							YN = false;
 						}
@@ -383,12 +383,14 @@ namespace Zenvono.QG
 							int intPos2 = strSegment.IndexOf("+");
 							if (intPos2 > -1)
 								strSegment = strSegment.Substring(0, intPos2);
+							strSegment = objMsg.format_string(strSegment, 3);
 							strExpr = strExpr + " AND " + strColumName + " LIKE '*" + strSegment + "*'";
 						}
 						intPos1 = intPos;
 					}
 					// The trailing term after the last '+' is added here. For "a+b+c" that is "c".
 					strSegment = strValue.Substring(intPos1 + 1, strValue.Length - intPos1 - 1);
+					strSegment = objMsg.format_string(strSegment, 3);
 					strExpr = strExpr + " AND " + strColumName + " LIKE '*" + strSegment + "*'";
 				}
 			}
