@@ -230,6 +230,8 @@ namespace Zenvono.QG
         private void sbBtnImport_Click(
             object sender, 
             System.EventArgs e) {
+            bool importQueuedYN = false;
+            bool queueResetYN = false;
             try {
 
                 #region "Need to test for DEFAULT sort order"
@@ -252,6 +254,7 @@ namespace Zenvono.QG
 
                 // Reset objQuote.dsQuote.Tables["tblImports"] before SBEntry
                 objQuote.dsQuote.Tables["tblImports"].Rows.Clear();
+                queueResetYN = true;
 
                 #region "Select Datarows with ImportYN = TRUE"
 
@@ -284,8 +287,8 @@ namespace Zenvono.QG
 
                 int ImportCount = 1;
 
-                // Each return below leaves the form open. Rows queued for earlier entries stay in
-                // tblImports until the next click clears them.
+                // Each return below leaves the form open. Rows queued for earlier entries are
+                // cleared from tblImports when the click ends without closing.
                 foreach (System.Data.DataRow rowExcel in foundRows) {
                     Unit = rowExcel[0].ToString();
                     // Convert.ToInt32 throws on an empty or non-numeric cell. The throw is caught
@@ -374,6 +377,7 @@ namespace Zenvono.QG
                 #endregion
 
                 // Rows are now present, so the closing handler leaves operationCancelledYN false.
+                importQueuedYN = true;
                 Close();
 
             }
@@ -381,6 +385,9 @@ namespace Zenvono.QG
                 classMisc.displayMessage(err.Message, "Import:bImp C", true, true);
             }
             finally {
+                if (queueResetYN && !importQueuedYN) {
+                    objQuote.dsQuote.Tables["tblImports"].Rows.Clear();
+                }
                 Cursor.Current = Cursors.Default;
                 panel1.Text = "";
             }
