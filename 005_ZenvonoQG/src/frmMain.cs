@@ -1198,9 +1198,10 @@ namespace Zenvono.QG
 				//***************************
 				if (ERROR_DatabaseNotLoadedYN)
 				{
-						// Application.Exit does not stop this method. The code below still runs
-						// until Load returns and the message loop ends.
+						// Application.Exit does not stop this method, so Load returns here
+						// and the message loop ends.
 						System.Windows.Forms.Application.Exit();
+						return;
 				}
 
 				//***********************
@@ -1810,7 +1811,9 @@ namespace Zenvono.QG
 		private void frmMain_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			// objGlobal is only assigned part way through Load. Closing after an early startup
-			// failure would reach here with it still null.
+			// failure reaches here with it still null, so nothing is written.
+			if (objGlobal == null || objData == null) { return; }
+
 			if (String.IsNullOrEmpty(objGlobal.strSrcAppPath))
 			{
 				objGlobal.strSrcAppPath = objGlobal.GET_DTOOLS_PATH(true);
@@ -3438,6 +3441,10 @@ namespace Zenvono.QG
 					m_strMsg = "Replacement Database cannot be named QG.sdf\nOperation Cancelled !";
 					System.Windows.Forms.MessageBox.Show(m_strMsg, "Load Database", 
 						System.Windows.Forms.MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+					if (AppLoadingYN)
+					{
+						ERROR_DatabaseNotLoadedYN = true;
+					}
 					return;
 				}
 
