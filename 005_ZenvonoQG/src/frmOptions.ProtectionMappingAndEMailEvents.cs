@@ -722,6 +722,7 @@ namespace Zenvono.QG
 					}
 				}
 				objData.strDToolsSkuFilePath = strReg;
+				optionsModifiedYN = true;
 
 				// strRegStart holds the text as typed, so the restart prompt appears only when a
 				// file name was stripped off.
@@ -877,6 +878,7 @@ namespace Zenvono.QG
 			{
 				objData.iCostMsgID = 2;
 			}
+			optionsModifiedYN = true;
 		}
 
 		private void rBtnCostMsgOption3_CheckedChanged(object sender, System.EventArgs e)
@@ -885,6 +887,7 @@ namespace Zenvono.QG
 			{
 				objData.iCostMsgID = 3;
 			}
+			optionsModifiedYN = true;
 		}
 
 		private void checkPriceLevelFactor_CheckedChanged(object sender, System.EventArgs e)
