@@ -962,7 +962,7 @@ namespace Zenvono.QG
                     m_strSQL += mUID + ", ";
                     m_strSQL += "'" + mTicker + "', ";
                     m_strSQL += "'" + mTicker + "', ";
-                    m_strSQL += mRate;
+                    m_strSQL += mRate.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     m_strSQL += ")";
                     objDB.ExecuteNonQuery(m_strSQL);
 
@@ -995,7 +995,7 @@ namespace Zenvono.QG
                     m_strSQL += mUID + ", ";
                     m_strSQL += mStateID + ", ";
                     m_strSQL += "'" + mCountyName + "', ";
-                    m_strSQL += mRate;
+                    m_strSQL += mRate.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     m_strSQL += ")";
                     objDB.ExecuteNonQuery(m_strSQL);
 
