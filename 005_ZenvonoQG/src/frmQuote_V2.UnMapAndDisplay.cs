@@ -124,7 +124,7 @@ namespace Zenvono.QG
                     foundRow[18] = dbl_LX14;
                     foundRow[19] = dbl_Extension;
                     foundRow[20] = "C"; // Category
-                    foundRow[41] = true; // indicates record was mapped
+                    foundRow[41] = false; // indicates record is no longer mapped
                     foundRow[57] = dbl_RCost;
                     foundRow[58] = dbl_MCost;
                     foundRow[59] = 1;
