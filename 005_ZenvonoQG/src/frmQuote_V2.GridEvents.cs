@@ -84,12 +84,13 @@ namespace Zenvono.QG
             // gets a filter expression, not a bare sku.
             skuLUX = objMisc.format_string(skuLUX, 1);
             bool ckStockItem = objQuote.testForStockItem("Sku = '" + skuLUX + "'");
-            // Stocked products keep their unit, so the PUnit list is not rebuilt and keeps
-            // whatever it held before.
+            // Stocked products keep their unit, so the PUnit list is cleared and not
+            // rebuilt.
             if (ckStockItem)
             {
               strMsg = "Cannot modify Unit value on Stocked Products.\nOperation Cancelled !";
               MessageBox.Show(strMsg, "Modify value", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+              c1GridOrder.Columns["PUnit"].ValueItems.Values.Clear();
               return;
             }
 
