@@ -304,7 +304,7 @@ namespace Zenvono.QG
                     objUMconv = new clsUMconversion(objData.dsData);
                     // The converted QtyPQ is used only when the UM comparison reports a change.
                     // Otherwise the line keeps its QtyPQ.
-                    if (!objUMconv.COMPARE_UM(strXTestSku, strUM_Sell))
+                    if (!objUMconv.COMPARE_UM(strQuoteUM, strUM_Sell))
                     {
                         // UM changed: recalculate QtyPQ based on the size difference
                         dblTestCPP = objQuote.RECALCULATE_PQTY(strNewSku, strQuoteUM, dblQty_PQ);
@@ -477,6 +477,7 @@ namespace Zenvono.QG
             string strCurrentCPhase = "";
             string strNewCPhase = "";
             string strUsage = "";
+            string strCurrentUsage = "";
             try
             {
                 strExpr = "ProjectName = 'ZENVONOTAKEOFF' AND (Usage = 'Interior Doors' OR " +
@@ -488,13 +489,14 @@ namespace Zenvono.QG
                     strUsage = "";
                     strNewCPhase = foundRow[(int)clsQuote.enuOrderTable.iCPhase].ToString();
                     strUsage = foundRow[(int)clsQuote.enuOrderTable.iUsage].ToString();
-                    // A refresh runs only when CPhase differs from the previous row's CPhase.
-                    // Usage is not part of this check. A phase that appears again later, after a
+                    // A refresh runs only when CPhase or Usage differs from the previous row's.
+                    // A phase that appears again later, after a
                     // different phase, is refreshed again.
-                    if (strNewCPhase != strCurrentCPhase)
+                    if (strNewCPhase != strCurrentCPhase || strUsage != strCurrentUsage)
                     {
                         OSE_UpdatePriceStatement(strUsage, strNewCPhase);
                         strCurrentCPhase = strNewCPhase;
+                        strCurrentUsage = strUsage;
                     }
                 }
             }
@@ -882,9 +884,9 @@ namespace Zenvono.QG
                     {
                         double dblCLen = 0.0;
                         dblCLen = (double)cRow[(int)clsOptimizerLengths.iFields.iLength];
-                        dblRecordLen += dblCLen;
-                        if (dblRecordLen <= 20.0)
+                        if (dblRecordLen + dblCLen <= 20.0)
                         {
+                            dblRecordLen += dblCLen;
                             cRow[(int)clsOptimizerLengths.iFields.iOptimizedYN] = true;
                         }
                     }
@@ -961,7 +963,8 @@ namespace Zenvono.QG
                     dblPrecision16 = Math.Ceiling(dblRecordLen / 16.0);
                     dblWaste16 = (dblPrecision16 * 16.0) - dblRecordLen;
                     dblWaste2016 = (Math.Floor(dblRecordLen / 20.0) * 20.0) + 16 - dblRecordLen;
-                    if (dblWaste20 < dblWaste16 && dblWaste20 < dblWaste2016)
+                    if (dblWaste2016 < 0.0) dblWaste2016 = double.MaxValue;
+                    if (dblWaste20 <= dblWaste16 && dblWaste20 < dblWaste2016)
                     {
                         iNew20 = iNew20 + (int)dblPrecision20;
                         dblWaste += dblWaste20;
