@@ -193,6 +193,7 @@ namespace Zenvono.QG
                 //delete all options in dataset
                               
                 //1. rebind
+                CodeFiredEventYN = true;
                 int currGridRow = c1GridReports.Row;
                 c1GridReports.Rebind(true);
                 c1GridReports.Row = currGridRow;
@@ -255,6 +256,10 @@ namespace Zenvono.QG
             catch (Exception er)
             {
                 classMisc.displayMessage(er.Message, "Report Designer:Delete Report", true, true);
+            }
+            finally
+            {
+                CodeFiredEventYN = false;
             }
 
         }
