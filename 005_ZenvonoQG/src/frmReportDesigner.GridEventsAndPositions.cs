@@ -270,9 +270,9 @@ namespace Zenvono.QG
                                 seq_count++;
                             }
                             seq_count = 1;
-                            // This pass walks the grid table in row order and only counts rows
+                            // This pass walks the grid table in Seq order and only counts rows
                             // whose Include flag is set.
-                            foreach (DataRow myrow in objReports.dsReports.Tables[tableName].Rows)
+                            foreach (DataRow myrow in objReports.dsReports.Tables[tableName].Select("", "Seq Asc"))
                             {
                                     includeYN = Convert.ToBoolean(myrow[1].ToString());
                                     if(includeYN == true)
@@ -321,10 +321,10 @@ namespace Zenvono.QG
                         // calculate included count
                         strExpr   = "IncludeYN = True";
                         // The upper bound is the number of included rows in the grid table. A
-                        // value below 1 is not rejected here.
+                        // value below 1 is rejected as well.
                         foundRows = objReports.dsReports.Tables[tableName].Select(strExpr);
 
-                        if (newPosition > foundRows.Length)
+                        if (newPosition < 1 || newPosition > foundRows.Length)
                         {
                             msg  = "Invalid Order ID !\n";
                             msg += "Select a value between 1 and " + foundRows.Length.ToString();
