@@ -60,7 +60,7 @@ namespace Zenvono.QG
                             cboGroups2ndry.Items.Add("Category");
                             cboGroups2ndry.Items.Add("CPhase");
                             cboGroups2ndry.Items.Add("Project");
-                            cboGroups2ndry.Items.Add("");
+                            cboGroups2ndry.Items.Add("Usage");
                         }
                         break;
                     case 6:     //AS

@@ -105,13 +105,12 @@ namespace Zenvono.QG
                         this.cboGroups2ndry.Items.Add("Usage");
                         break;
                     case 5:
-                        //Category Delivery, 2ndry Groups: Category, CPH, Project, nothing
+                        //Category Delivery, 2ndry Groups: Category, CPH, Project, Usage
                         this.cboGroups2ndry.Items.Add("No Grouping");
                         this.cboGroups2ndry.Items.Add("Category");
                         this.cboGroups2ndry.Items.Add("CPhase");
                         this.cboGroups2ndry.Items.Add("Project");
-                        // The blank entry gives this report five items, like the others.
-                        this.cboGroups2ndry.Items.Add("");
+                        this.cboGroups2ndry.Items.Add("Usage");
                         break;
                     case 6:
                         //2020 Cabinet Boxes, 2ndry Groups: Category, CPH, Mfg, Project
