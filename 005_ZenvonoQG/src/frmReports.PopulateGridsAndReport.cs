@@ -489,19 +489,19 @@ namespace Zenvono.QG
                                     switch (strGroup)
                                     {
                                         case ("Category"):
-                                            strExpr = "ProductSku = '" + strProductSku + "' AND ProductName = '" + strProductName + "' AND Status = '" + row3[10].ToString() + "'";
+                                            strExpr = "ProductSku = '" + strProductSku + "' AND ProductName = '" + strProductName + "' AND Status = '" + row3[10].ToString().Replace("'", "''") + "'";
                                             break;
                                         case ("CPhase"):
-                                            strExpr = "ProductSku = '" + strProductSku + "' AND ProductName = '" + strProductName + "' AND CPhase = '" + row3[21].ToString() + "'";
+                                            strExpr = "ProductSku = '" + strProductSku + "' AND ProductName = '" + strProductName + "' AND CPhase = '" + row3[21].ToString().Replace("'", "''") + "'";
                                             break;
                                         case ("Manufacturer"):
-                                            strExpr = "ProductSku = '" + strProductSku + "' AND ProductName = '" + strProductName + "' AND MfgID = '" + row3[30].ToString() + "'";
+                                            strExpr = "ProductSku = '" + strProductSku + "' AND ProductName = '" + strProductName + "' AND MfgID = '" + row3[30].ToString().Replace("'", "''") + "'";
                                             break;
                                         case ("Project"):
-                                            strExpr = "ProductSku = '" + strProductSku + "' AND ProductName = '" + strProductName + "' AND ProjectName = '" + row3[0].ToString() + "'";
+                                            strExpr = "ProductSku = '" + strProductSku + "' AND ProductName = '" + strProductName + "' AND ProjectName = '" + row3[0].ToString().Replace("'", "''") + "'";
                                             break;
                                         case ("Usage"):
-                                            strExpr = "ProductSku = '" + strProductSku + "' AND ProductName = '" + strProductName + "' AND Usage = '" + row3[48].ToString() + "'";
+                                            strExpr = "ProductSku = '" + strProductSku + "' AND ProductName = '" + strProductName + "' AND Usage = '" + row3[48].ToString().Replace("'", "''") + "'";
                                             break;
                                         case ("No Grouping"):
                                         default:
@@ -726,12 +726,15 @@ namespace Zenvono.QG
                         {
                             bShowWhenProductIdNotFound = System.Convert.ToBoolean(foundRow[28].ToString());
                         }
-                        // The report table is rebuilt from tblOrderData here, replacing whatever
-                        // was imported into it earlier in this method.
-                        objDataSet.Tables["tblReportWithRecords"].Clear();
-                        foreach (DataRow foundRow in tblOrderData.Rows)
+                        // Unless grouped by order, the report table is rebuilt from tblOrderData
+                        // here, replacing whatever was imported into it earlier in this method.
+                        if (!bGroupedByOrder)
                         {
-                            objDataSet.Tables["tblReportWithRecords"].ImportRow(foundRow);
+                            objDataSet.Tables["tblReportWithRecords"].Clear();
+                            foreach (DataRow foundRow in tblOrderData.Rows)
+                            {
+                                objDataSet.Tables["tblReportWithRecords"].ImportRow(foundRow);
+                            }
                         }
 
 
