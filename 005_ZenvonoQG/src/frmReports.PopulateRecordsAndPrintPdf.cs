@@ -411,7 +411,7 @@ namespace Zenvono.QG {
                     
                             case "Mfg":
 
-                                    colText = dataRow1[50].ToString();    // Manufacturer
+                                    colText = dataRow1[30].ToString();    // Manufacturer
                                     blnPriceYN = false;
                                 break;
 
