@@ -664,7 +664,7 @@ namespace Zenvono.QG
                     {
                         if (iPos == maxCharLine * iVar)
                         {
-                            if (oChar == ' ')
+                            if (strNewVal[iPos] == ' ')
                             {
                                 strNewVal = strNewVal.Remove(iPos, 1);
                                 strNewVal = strNewVal.Insert(iPos, "\n");
