@@ -146,10 +146,10 @@ namespace Zenvono.QG
 					if (strGroupName.ToUpper() != strHoldGroupName.ToUpper())
 					{
 						bExists = false;
-						// The header shows the formatted name. Later comparisons are against this
-						// formatted name.
-						strGroupName = classMisc.format_string(strGroupName,1);
-						strExpr = strColumnName + " = '" + strGroupName + "' AND CommentRecordYN = False";
+						// The select uses the formatted name. The header and later comparisons use
+						// the raw name.
+						string strFormattedGroupName = classMisc.format_string(strGroupName,1);
+						strExpr = strColumnName + " = '" + strFormattedGroupName + "' AND CommentRecordYN = False";
 						groupRows = objTable_ReportRecords.Select(strExpr);
 						if (groupRows.Length > 0)
 						{
@@ -318,9 +318,9 @@ namespace Zenvono.QG
 					// header was written.
 					objTable_AccumlatedRecords.ImportRow(row);
 				}
-				// bExists reflects only the last group change that was checked. The closing total
-				// is written only if that group had non-comment rows.
-				if (bExists)
+				// The closing total is written for the last group that got a header, if any
+				// header was written.
+				if (!bSkipHeaderYN)
 				{
 					objRow = objTable_AccumlatedRecords.NewRow();
 					objRow[0] = "NA";
