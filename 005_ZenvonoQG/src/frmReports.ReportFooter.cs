@@ -933,6 +933,10 @@ namespace Zenvono.QG
 
 				if (boolShowTotal) 
 				{
+					if (!boolShowTaxes && discount > 0) 
+					{
+						fieldtop += rowHeight;
+					}
 					fieldtop = fieldtop + rowHeight + 25;
 					colTop = fieldtop;
 					colWidth = 2000;
