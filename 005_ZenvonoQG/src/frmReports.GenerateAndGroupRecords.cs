@@ -118,6 +118,10 @@ namespace Zenvono.QG
                                 {
                                     iRecordID = (int)dataRowTemp[(int)QGColumn.RecordID];
                                 }
+                                if (iRecordID == -1)
+                                {
+                                    break;
+                                }
                                 iRecordID++;
                                 //Move other associated Product records down by 1.
                                 strExpr = "RecordID >= " + iRecordID;
@@ -734,10 +738,11 @@ namespace Zenvono.QG
                         strColName = "Usage";
                         break;
                 }
+                string strPrimaryColName = strColName;
                 foreach (string strName in alList)
                 {
                     strMatch = strName;
-                    strExpr = strColName + " = '" + strMatch.Replace("'", "''") + "'";
+                    strExpr = strPrimaryColName + " = '" + strMatch.Replace("'", "''") + "'";
                     foundRows = objTable.Select(strExpr);
                     foreach (DataRow row in foundRows)
                     {
