@@ -246,7 +246,10 @@ namespace Zenvono.QG
                 // The three checks run in order, and a later match overrides an earlier one. For
                 // example, 1 TUnit = 12 PUnits gives " * " and 12; 12 TUnits = 1 PUnit gives " / "
                 // and 12; 1 = 1 ends on " = " and 1. When neither side is 1 and the two differ,
-                // the operator and value keep what they held before Save.
+                // the operator is " * " and the value is PUnits divided by TUnits.
+                strNumericOperator = " * ";
+                dblUnitValue = (double)(numericPUnitValue.Value / numericTUnitValue.Value);
+
                 if(numericTUnitValue.Value == 1)
                 {                    
                     strNumericOperator = " * ";
