@@ -368,7 +368,7 @@ namespace ValvoRio
             catch (Exception exc)
             {
                 objMsg.WriteMessageToFile(m_strPathLOG, "\nError Creating File: " + strTakeoffFileName + "\nErrMsg: " + exc.Message, CLASS_TITLE + ":CF", true);
-                return true;
+                return false;
             }
         }
 
@@ -494,7 +494,7 @@ namespace ValvoRio
             catch (Exception exc)
             {
                 objMsg.WriteMessageToFile(m_strPathLOG, "\nError Creating File: " + strTakeoffFileName + "\nErrMsg: " + exc.Message, CLASS_TITLE + ":CFQG", true);
-                return true;
+                return false;
             }
         }
 
@@ -851,6 +851,10 @@ namespace ValvoRio
                             return objResult.retcode;
                         }
                     }
+                    else
+                    {
+                        return -1;
+                    }
                 }
 
                 return 0;
@@ -908,6 +912,10 @@ namespace ValvoRio
                             objMsg.WriteMessageToFile(m_strPathLOG, m_strMsg, CLASS_TITLE + ":DT", true);
                             return objResult.retcode;
                         }
+                    }
+                    else
+                    {
+                        return -1;
                     }
                 }
                 return 0;
