@@ -26,8 +26,8 @@ namespace RenviNix.Geometry
 			_centre = new Point3d(centre);
 			_radius = radius;
 			// The normal field holds a point, not a vector. Here it is set one radius above the
-			// centre in Y, and the 3-point factory maps it back with the centre.
-			_normal = new Point3d(centre.X, centre.Y + radius, _centre.Z);
+			// centre in Z, and the 3-point factory maps it back with the centre.
+			_normal = new Point3d(centre.X, centre.Y, _centre.Z + radius);
 		}
 
 		/// <summary>
