@@ -13,6 +13,7 @@ namespace RenviNix.Geometry
 	{
 		private FacetCollectionType _Type;
 		private List<Facet> _Facets = new List<Facet>();
+		private readonly object _SyncRoot = new object();
 
 		/// <summary>
 		/// Instantiates an instance of the <see cref="FacetCollection"/> class.
@@ -200,8 +201,8 @@ namespace RenviNix.Geometry
 		/// </summary>
 		public bool IsSynchronized
 		{
-			// IsSynchronized returns true and SyncRoot returns null; callers should not rely on
-			// these for locking.
+			// IsSynchronized returns true; callers should not rely on it and should lock on
+			// SyncRoot instead.
 			get { return (true); }
 		}
 		/// <summary>
@@ -209,7 +210,7 @@ namespace RenviNix.Geometry
 		/// </summary>
 		public object SyncRoot
 		{
-			get { return (null); }
+			get { return (_SyncRoot); }
 		}
 		#endregion
 
