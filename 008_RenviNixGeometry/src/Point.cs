@@ -329,8 +329,12 @@ namespace RenviNix.Geometry
                 return false;
             }
 
-            // Any non-null argument that is not a Point2d throws InvalidCastException here instead
-            // of returning false.
+            // Any non-null argument that is not a Point2d is not equal to this point.
+            if (!(obj is Point2d))
+            {
+                return false;
+            }
+
             Point2d u = (Point2d)obj;
             return (this == u);
         }
