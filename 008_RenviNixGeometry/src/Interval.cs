@@ -213,7 +213,6 @@ namespace RenviNix.Geometry
         /// </summary>
         /// <param name="obj">The object to compare as an <see cref="Interval"/> instance.</param>
         /// <returns>True, if the specified <see cref="Object"/> equals this instance.</returns>
-        /// <exception cref="InvalidCastException">If the specified <see cref="Object"/> cannot be cast to an <see cref="Interval"/>.</exception>
         public override bool Equals(object obj)
         {
             if (obj == null)
@@ -221,8 +220,8 @@ namespace RenviNix.Geometry
                 return false;
             }
 
-            // A non-Interval argument raises InvalidCastException instead of returning false.
-            Interval interval = (Interval)obj;
+            // A non-Interval argument gives null here, which is not equal.
+            Interval interval = obj as Interval;
             return this == interval;
         }
 

@@ -257,7 +257,7 @@ namespace RenviNix.Geometry
       {
         return false;
       }
-      Plane plane = (Plane)obj;
+      Plane plane = obj as Plane;
       return this == plane;
     }
     [SuppressMessage("Microsoft.Usage", "CA2303:DoNotHardcodeLocaleSpecificStrings", MessageId = "System.Object.GetHashCode", Justification = "None of the class members are numeric")]

@@ -341,7 +341,12 @@ namespace RenviNix.Geometry
             {
                 return false;
             }
-            // A non-null argument of another type throws InvalidCastException.
+            // A non-null argument of another type is not equal to this point.
+            if (!(obj is Point3d))
+            {
+                return false;
+            }
+
             Point3d u = (Point3d)obj;
             return (this == u);
         }
@@ -727,12 +732,12 @@ namespace RenviNix.Geometry
                 return false;
             }
 
-            // This entity's base point already lies on the argument's line. It is returned without
-            // checking either entity's extents.
+            // This entity's base point already lies on the argument's line. It counts only when it
+            // also lies within both entities' extents.
             if (vcross2.IsZeroLength())
             {
                 point = PointOnLine();
-                return true;
+                return IsOn(point) && line.IsOn(point);
             }
 
             // The two crosses are parallel only when the lines are coplanar. Skew lines fall
