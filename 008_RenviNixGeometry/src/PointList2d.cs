@@ -204,7 +204,7 @@ namespace RenviNix.Geometry
             // The copy is reordered so its segments walk the profile from the other end; the
             // mirror test compares segment k from each end.
             PointList2d plist = new PointList2d(this);
-            plist.OrderRightToLeft();
+            plist.Reverse();
 
             List<LineSeg2d> leftSegments = this.Segments;
             List<LineSeg2d> rightSegments = plist.Segments;
