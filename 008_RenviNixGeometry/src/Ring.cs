@@ -863,13 +863,19 @@ namespace RenviNix.Geometry
 
             foreach (Point3d p in points)
             {
-                if (!Tolerance.IsNearZeroSquared(ringPlaneDirection.X) && Tolerance.CompareDouble(p.X, point.X, Tolerance.ComparisonTolerance) > 0)
+                if (!Tolerance.IsNearZeroSquared(ringPlaneDirection.X))
                 {
-                    counter++;
+                    if (Tolerance.CompareDouble(p.X, point.X, Tolerance.ComparisonTolerance) > 0)
+                    {
+                        counter++;
+                    }
                 }
-                else if (!Tolerance.IsNearZeroSquared(ringPlaneDirection.Y) && Tolerance.CompareDouble(p.Y, point.Y, Tolerance.ComparisonTolerance) > 0)
+                else if (!Tolerance.IsNearZeroSquared(ringPlaneDirection.Y))
                 {
-                    counter++;
+                    if (Tolerance.CompareDouble(p.Y, point.Y, Tolerance.ComparisonTolerance) > 0)
+                    {
+                        counter++;
+                    }
                 }
                 else if (Tolerance.CompareDouble(p.Z, point.Z, Tolerance.ComparisonTolerance) > 0)
                 {
