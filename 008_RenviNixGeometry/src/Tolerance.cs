@@ -117,9 +117,9 @@ namespace RenviNix.Geometry
       _comparisonToleranceSquared = _comparisonTolerance * _comparisonTolerance;
       _convertFromMetreFactor = convertFromMetreFactor;
       // The normalised tolerance follows the distance tolerance at one millionth of it. For
-      // example, 0.0001 gives 1e-10. The squared normalised tolerance is not recomputed here and
-      // keeps its earlier value.
+      // example, 0.0001 gives 1e-10. The squared normalised tolerance is recomputed to match.
       _normalisedTolerance = _comparisonTolerance / 1000000.0;
+      _normalisedToleranceSquared = _normalisedTolerance * _normalisedTolerance;
     }
 
     /// <summary>
@@ -294,7 +294,7 @@ namespace RenviNix.Geometry
     public static bool IsNormalNearZeroSquared(
       double normalSquared)
     {
-      // Uses the squared value from initialisation, which SetTolerance does not update.
+      // Uses the squared value kept in step by SetTolerance.
       return System.Math.Abs(normalSquared) < _normalisedToleranceSquared;
     }
 
@@ -507,9 +507,8 @@ namespace RenviNix.Geometry
       else
         rt += new decimal(0.5);
 
-      // Truncating through int throws OverflowException once the scaled value passes int.MaxValue.
-      // For example, 3e7 to 2 places scales to 3e9 and throws.
-      rt = (decimal)(int)rt;
+      // Truncates toward zero within the decimal range. For example, 3e7 to 2 places scales to 3e9.
+      rt = decimal.Truncate(rt);
       for (int i = 1; i <= numberOfDecimals; i++)
         rt /= new decimal(10);
       return rt;
@@ -556,7 +555,7 @@ namespace RenviNix.Geometry
     private static double _comparisonToleranceSquared = 0.00000001;
     private static double _normalisedTolerance = 0.000000001;
     /// <summary>
-    /// Derived once at type initialisation from the default, giving 1e-18.
+    /// Derived at type initialisation from the default, giving 1e-18.
     /// </summary>
     private static double _normalisedToleranceSquared =
       _normalisedTolerance * _normalisedTolerance;
