@@ -458,8 +458,9 @@ namespace RenviNix.Geometry.Trigonometry
                 ToPositive._angle;
             double angRef = new Angle(_angle - angReferenceTo).ToPositive._angle;
 
-            return (angRef >= -tolerance._angle && 
-                angRef <= angRefDifTo + tolerance._angle);
+            return ((angRef >= -tolerance._angle && 
+                angRef <= angRefDifTo + tolerance._angle) ||
+                angRef >= 360 - tolerance._angle);
         }
 
         /// <summary>
@@ -532,7 +533,8 @@ namespace RenviNix.Geometry.Trigonometry
 
         public override int GetHashCode()
         {
-            return (_angle.GetHashCode());
+            // Equality is tolerant and ignores whole turns, so only a constant hash agrees with it.
+            return (0);
         }
 
         public override bool Equals(object obj)
