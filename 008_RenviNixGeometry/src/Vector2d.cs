@@ -500,7 +500,12 @@ namespace RenviNix.Geometry
         return false;
       }
 
-      // The cast throws InvalidCastException for any non-null object that is not a boxed Vector2d.
+      // An object of another type is never equal.
+      if (!(obj is Vector2d))
+      {
+        return false;
+      }
+
       Vector2d ipt = (Vector2d)obj;
       return this == ipt;
     }

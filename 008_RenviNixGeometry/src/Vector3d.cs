@@ -636,7 +636,12 @@ namespace RenviNix.Geometry
         return false;
       }
 
-      // The cast throws InvalidCastException for a non-null object of another type.
+      // An object of another type is never equal.
+      if (!(obj is Vector3d))
+      {
+        return false;
+      }
+
       Vector3d ipt = (Vector3d)obj;
       return this == ipt;
     }
