@@ -7,6 +7,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Xunit;
 using ZENVONO.FORMFX;
+using ZENVONO.FORMFX.CONTROLLIB.PathField;
 using ZENVONO.FORMFX.FORMS;
 using ZENVONO.GRAPHIXLIB;
 
@@ -70,6 +71,16 @@ namespace BackEnd.Tests.ZenvonoLib
 				Assert.Equal(14, cboInner.Items.Count);
 				cboInner.SelectedIndex = 1;
 				Assert.Equal("1:Arial", strPicked);
+			}
+		}
+
+		[Fact]
+		public void PathField_PathTextIsWhatWasTyped()
+		{
+			using (PathFieldBrowser pfb = new PathFieldBrowser())
+			{
+				pfb.Controls.Find("txtPath", true)[0].Text = "/tmp/typed";
+				Assert.Equal("/tmp/typed", pfb.PathText);
 			}
 		}
 
