@@ -110,6 +110,17 @@ namespace BackEnd.Tests.MVP
         }
 
         [Fact]
+        public void DownloadOrdersMSP_StopsAtAnOrderItCannotSave()
+        {
+            Directory.Delete(Path.Combine(qg, "WebDownloads"));
+            Assert.Equal(-1, new clsWebService(2).DownloadOrdersMSP("demo", "secret", server.Url));
+
+            Directory.CreateDirectory(Path.Combine(qg, "WebDownloads"));
+            Assert.Equal(0, new clsWebService(2).DownloadOrdersMSP("demo", "secret", server.Url));
+            Assert.Equal(new[] { "Garage_102" }, Rows(Path.Combine(qg, "QG.sdf"), "SELECT FileName FROM tblWebDownloadLOG"));
+        }
+
+        [Fact]
         public void Upload_DeliversTheData_WhichHashTestReadsBack()
         {
             string xml = "<?xml version=\"1.0\"?><OseData><Version>2</Version><MappedSkus><Sku>2X4-8</Sku></MappedSkus></OseData>";
