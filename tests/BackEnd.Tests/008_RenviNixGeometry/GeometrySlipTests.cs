@@ -76,6 +76,26 @@ namespace BackEnd.Tests.RenviNixGeometry
         }
 
         [Fact]
+        public void PointInVerticalRing3D_CountsOnlyCrossingsAhead()
+        {
+            Ring wall = new Ring();
+            wall.AddVertices(P(0, 2, 0), P(2, 0, 0), P(2, 0, 2), P(0, 2, 2));
+            Assert.True(wall.IsPointInRing3D(P(1, 1, 1)));
+        }
+
+        [Fact]
+        public void Profile_RightToLeftGableIsSymmetrical()
+        {
+            Assert.True(new PointList2d(new[] { new Point2d(4, 0), new Point2d(2, 2), new Point2d(0, 0) }).IsSymmetrical());
+        }
+
+        [Fact]
+        public void Rounding_ValuePastIntRange()
+        {
+            Assert.Equal(30000000.01m, Tolerance.Rounding(30000000.006, 2));
+        }
+
+        [Fact]
         public void RotationToHorizontal_OfHorizontalPlane()
         {
             Point3d p = P(1, 2, 3);
