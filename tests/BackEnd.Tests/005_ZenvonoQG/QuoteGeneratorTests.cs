@@ -216,6 +216,26 @@ namespace BackEnd.Tests.QuoteGenerator
         }
 
         [Fact]
+        public void ReportGivesAGroupWithAQuoteInItsNameOneHeaderAndOneTotal()
+        {
+            AddProduct();
+            StartMain();
+            Import();
+            Assert.True(main.objQuote.ProductAdd("1001", 5));
+            foreach (DataRow row in main.objQuote.dsQuote.Tables["tblOrder"].Rows) row["CPhase"] = "Owner's";
+            using (frmReports reports = new frmReports(main))
+            {
+                reports.Show();
+                Application.DoEvents();
+                C1.C1Report.C1Report report = (C1.C1Report.C1Report)Field(reports, "rptCustomerReports");
+                List<string> texts = report.Sections[C1.C1Report.SectionTypeEnum.Detail].Fields.Select(f => f.Text).ToList();
+                Assert.Single(texts, t => t == "Group Total ");
+                Assert.Contains("Owner's", texts);
+            }
+            Assert.Empty(boxes);
+        }
+
+        [Fact]
         public void CreatesProductsFromThePartnerApplicationsSkus()
         {
             StartMain();
