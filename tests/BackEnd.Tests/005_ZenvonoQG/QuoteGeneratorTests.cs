@@ -436,6 +436,58 @@ namespace BackEnd.Tests.QuoteGenerator
             Assert.Contains("D-01,DT-DECK-516,", File.ReadAllText(data + "OUT/LEEDECK.csv"));
         }
 
+        [Fact]
+        public void SavingACustomerKeepsItsCellularNumber()
+        {
+            Sql("INSERT INTO tblCustomer VALUES ('C7','Ray Co','Kim','Ray','1 Main','Town','ON','A1A','Canada','555-0100','','555-0199','kim@example.com',0,'')");
+            StartMain();
+            using (frmCustInfo info = new frmCustInfo(main.objQuote))
+            {
+                info.Show();
+                ((TextBox)Field(info, "txtBoxCustID")).Text = "C7";
+                ((TextBox)Field(info, "txtBoxLName")).Text = "Ray";
+                Run(info, "tsBtnSave_Click");
+            }
+            Assert.Equal("555-0199", Sql("SELECT Cellular FROM tblCustomer WHERE CustID = 'C7'"));
+            Assert.Empty(boxes);
+        }
+
+        [Fact]
+        public void CsvProductImportTakesTheLineAfterTheHeader()
+        {
+            string file = data + "catalog.csv";
+            File.WriteAllText(file, "Sku,Description,Class,Dept,Cost,Retail1,Retail2,Retail3,Retail4,Retail5,Unit\nCSV-1,Deck board,Lumber,Yard,2,4,4,4,4,4,EA\n");
+            StartMain();
+            using (frmDataImportAsync import = new frmDataImportAsync("CadsoftProductsCSV", file, main.objData.dsData.Tables["tblProducts"].Clone(), null, null))
+                typeof(frmDataImportAsync).GetMethod("backgroundWorker1_DoWork", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(import, new object[] { Field(import, "backgroundWorker1"), new System.ComponentModel.DoWorkEventArgs(null) });
+            Assert.Equal("Deck board", Sql("SELECT Description FROM tblProducts WHERE Sku = 'CSV-1'"));
+            Assert.Empty(boxes);
+        }
+
+        [Fact]
+        public void PurgingAllVendorSkusKeepsTheRowsTheListDoesNotShow()
+        {
+            Sql("INSERT INTO tblMfgToSupplierSkus VALUES ('M1','Acme','S1'), ('M2','Acme','')");
+            StartMain();
+            using (frmEditor_PurgeVendorToMfgRecords purge = new frmEditor_PurgeVendorToMfgRecords())
+            {
+                purge.Show();
+                Run(purge, "btnSelectAll_Click");
+                Run(purge, "tsBtnDelete_Click");   // the warning box is closed, which goes on
+            }
+            Assert.Equal("M2", Sql("SELECT group_concat(MfgSku) FROM tblMfgToSupplierSkus"));
+        }
+
+        private object Sql(string sql)
+        {
+            using (SqlCeConnection conn = new SqlCeConnection { ConnectionString = "Data Source = '" + data + "QG.sdf';" })
+            {
+                conn.Open();
+                return new SqlCeCommand(sql, conn).ExecuteScalar();
+            }
+        }
+
         private static object Field(object o, string name)
         {
             return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
