@@ -71,6 +71,18 @@ namespace BackEnd.Tests.QuoteGenerator
         }
 
         [Fact]
+        public void ImportsAnEcsFileWhoseLastFieldsAreLeftOff()
+        {
+            StartMain();
+            string file = data + "Imports/ecs.txt";
+            File.WriteAllText(file, "ECS1".PadRight(16) + "ECS item".PadRight(40) + "   3" + "      7.25\n");
+            main.objQuote.dsQuote.Tables["tblImports"].Rows.Add("ECS", file, 0, "", 18);
+            Assert.True(main.objQuote.UpdateOrder("", "", false, ""));
+            Assert.Single(main.objQuote.dsQuote.Tables["tblOrder"].Select("ProductSku = 'ECS1'"));
+            Assert.Empty(boxes);
+        }
+
+        [Fact]
         public void SavesAndOpensAQuote()
         {
             StartMain();
@@ -402,6 +414,23 @@ namespace BackEnd.Tests.QuoteGenerator
             DataTable order = main.objQuote.dsQuote.Tables["tblOrder"];
             Assert.Equal(12.0, order.Select("ProductSku = 'STUD-8'").Single()["Qty"]);
             Assert.Single(order.Select("ProductName = 'Framer Labour'"));
+            Assert.Empty(boxes);
+        }
+
+        [Fact]
+        public void AnEstimatorQuoteSumsEachLabourIntoOneLine()
+        {
+            string file = data + "job8.xml";
+            string bom = "<BOM><Sku>{0}</Sku><Category>Lumber</Category><ProductSku>{1}</ProductSku><Description>{1}</Description><Subtotal>2</Subtotal>"
+                + "<UnitPrice>3.5</UnitPrice><Labour>0.5</Labour><Qty>12</Qty><BarCode>EA</BarCode><Times>12</Times></BOM>";
+            File.WriteAllText(file, "<OSE><OSEquote><ValidationLength>30</ValidationLength></OSEquote><Customer><LastName>Ray</LastName></Customer>"
+                + string.Format(bom, "Framer", "STUD-8") + string.Format(bom, "Roofer", "SHINGLE") + string.Format(bom, "Framer", "JOIST-10") + "</OSE>");
+            StartMain();
+            main.objQuote.QuoteCallingApp = "LUXPEDITER";
+            main.objQuote.QuoteSourceApp = "ZENVONOTAKEOFF";
+            main.objQuote.QuoteSourceFile = file;
+            Assert.True(main.objQuote.ImportQuote(true, ""));
+            Assert.Single(main.objQuote.dsQuote.Tables["tblOrder"].Select("ProductName = 'Framer Labour'"));
             Assert.Empty(boxes);
         }
 
