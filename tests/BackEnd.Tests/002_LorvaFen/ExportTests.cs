@@ -69,6 +69,20 @@ namespace BackEnd.Tests.LorvaFen
         }
 
         [Fact]
+        public void AFailedQuoteGeneratorSqlExportRestoresTheDatabaseUnderItsOwnName()
+        {
+            string dir = LF.NewDataPath();
+            string db = Path.Combine(dir, "Quotes.sdf");
+            // On the shipped 3.6 schema the export fails at tblProducts, and the backup is put back.
+            Machine.MakeDatabase(db, File.ReadAllText(Machine.Repo("005_ZenvonoQG/Database/QG.sql")));
+            Run(dir, new Dictionary<string, string> { { "QUOTE GENERATOR SQL", db } });
+
+            Assert.Contains("Export to QUOTE GENERATOR SQL failed.", LF.Log(dir));
+            Assert.True(File.Exists(db));
+            Assert.Equal(File.ReadAllBytes(Path.Combine(dir, "BU_QG.sdf")), File.ReadAllBytes(db));
+        }
+
+        [Fact]
         public void TheOnSiteEstimatorDatabaseGetsTheProductsAndCategories()
         {
             string dir = LF.NewDataPath();
