@@ -112,6 +112,16 @@ namespace BackEnd.Tests.LorvaFen
         }
 
         [Fact]
+        public void AnInchMarkInADescriptionReachesTheOnSiteEstimatorDatabaseAsItIs()
+        {
+            string dir = LF.NewDataPath();
+            string db = Machine.InstallEstimator(dir);
+            Run(dir, new Dictionary<string, string> { { "ONSITE ESTIMATOR", db } }, content: "BT1|2x4 12\" board|a|b|LUMBER|9.99|5.50|9|8|7\n");
+
+            Assert.Equal("BT1|2x4 12\" board", LF.Query(db, "SELECT UserSku, UserDescription FROM tblCommon_Product"));
+        }
+
+        [Fact]
         public void TheOnSiteEstimatorDatabaseGetsTheCustomersWithTheirCompanyNames()
         {
             string dir = LF.NewDataPath();
