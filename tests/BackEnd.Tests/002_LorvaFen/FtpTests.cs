@@ -109,6 +109,27 @@ namespace BackEnd.Tests.LorvaFen
         }
 
         [Fact]
+        public void ASourceFileInTheServersRootFolderIsDeletedWhenSet()
+        {
+            string dir = LF.NewDataPath();
+            string root = Root(dir);
+            File.Move(Path.Combine(root, "in", "products.txt"), Path.Combine(root, "products.txt"));
+            using (var ftp = new LF.Ftp(root))
+            {
+                var options = new global::LorvaFen.clsData();
+                options.strDefaultPOS = "BisTrack";
+                ftp.Set(options, "/products.txt");
+                options.FTP_DeleteSourceFileYN = true;
+                options.Save();
+                var main = LF.Main();
+                LF.Drive(() => LF.Click(main, "btnRun"));
+                main.Close();
+                Assert.True(File.Exists(Path.Combine(dir, "Downloads", "products.txt")));
+                Assert.False(File.Exists(Path.Combine(root, "products.txt")));
+            }
+        }
+
+        [Fact]
         public void AMissingRemoteFileOrServerAddressEndsInTheCodesMessage()
         {
             string dir = LF.NewDataPath();
