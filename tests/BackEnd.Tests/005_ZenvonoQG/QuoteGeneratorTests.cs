@@ -435,6 +435,23 @@ namespace BackEnd.Tests.QuoteGenerator
         }
 
         [Fact]
+        public void OpensAWebTakeoffWithAnEmptyElement()
+        {
+            Directory.CreateDirectory(data + "WebDownloads");
+            File.WriteAllText(data + "WebDownloads/MSP_1234_20.xml", "<TAKEOFF><SRCAPP>MSP</SRCAPP><CUSTOMER><NAME/><CITY>Lyon</CITY></CUSTOMER></TAKEOFF>");
+            StartMain();
+            // what File > MSP does with the downloaded order; on a thread, so that a parser stuck on <NAME/> fails the test
+            object takeoff = Activator.CreateInstance(typeof(frmMain).Assembly.GetType("Zenvono.QG.clsParseWebTakeoff"), main.objQuote, main.objData);
+            bool opened = false;
+            System.Threading.Thread open = new System.Threading.Thread(() => opened = (bool)takeoff.GetType().GetMethod("OpenTakeoff").Invoke(takeoff, new object[] { "MSP_1234_20" })) { IsBackground = true };
+            open.Start();
+            Assert.True(open.Join(10000));
+            Assert.True(opened);
+            Assert.Equal("Lyon", main.objQuote.QuoteSoldToCity);
+            Assert.Empty(boxes);
+        }
+
+        [Fact]
         public void SavesAgainUnderTheNameThatSaveAsChose()
         {
             StartMain(DesignToolsCall);
