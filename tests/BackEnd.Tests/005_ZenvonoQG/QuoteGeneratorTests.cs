@@ -123,6 +123,19 @@ namespace BackEnd.Tests.QuoteGenerator
         }
 
         [Fact]
+        public void ActivantExportSplitsALongNoteInto140CharacterLines()
+        {
+            StartMain();
+            Import();
+            string note = string.Concat(Enumerable.Range(0, 36).Select(i => i.ToString("000") + "-note-"));   // 324 characters
+            main.objQuote.dsQuote.Tables["tblOrder"].Select("ProductSku = 'STUD-8'").Single()["ProductNote"] = note;
+            Assert.True(main.objQuote.Export(data + "Exports", "ACTIVANT", "Job1", "", false, ""));
+            string[] notes = File.ReadAllLines(data + "Exports/JOB1.BM6").Where(l => l.StartsWith("4")).ToArray();
+            Assert.Equal(new[] { note.Substring(0, 140), note.Substring(140, 140), note.Substring(280).PadRight(140) }, notes.Select(l => l.Substring(1)));
+            Assert.Empty(boxes);
+        }
+
+        [Fact]
         public void ExportToPointOfSaleWritesTheFileMarksTheLinesAndRunsTheExternalProgram()
         {
             StartQuoteWithStockNonStockAndCommentLines();
