@@ -123,6 +123,16 @@ namespace BackEnd.Tests.QuoteGenerator
         }
 
         [Fact]
+        public void SilkExportKeepsTheLinesThatHaveNoPhase()
+        {
+            StartQuoteWithStockNonStockAndCommentLines();
+            main.objQuote.dsQuote.Tables["tblOrder"].Select("ProductSku = '1001'").Single()["CPhase"] = "";
+            Assert.True(main.objQuote.Export(data + "Exports", "SILK DIMENSIONS2", "12345", "", false, ""));
+            Assert.Contains("<ItemCatalogue>1001</ItemCatalogue>", File.ReadAllText(data + "Exports/12345.xml"));
+            Assert.Empty(boxes);
+        }
+
+        [Fact]
         public void ActivantExportSplitsALongNoteInto140CharacterLines()
         {
             StartMain();
