@@ -191,6 +191,16 @@ namespace BackEnd.Tests.QuoteGenerator
         }
 
         [Fact]
+        public void TheFtpPasswordOfTheOptionsIsReadBackAsTyped()
+        {
+            StartMain();
+            main.objData.Export_strPassword = "p~ss \"1\"";
+            main.objData.SaveOptions();
+            Assert.Equal("p~ss \"1\"", new clsData().Export_strPassword);
+            Assert.Empty(boxes);
+        }
+
+        [Fact]
         public void ReportDesignerRetitlesAColumnOfTheDefaultReport()
         {
             StartMain();
