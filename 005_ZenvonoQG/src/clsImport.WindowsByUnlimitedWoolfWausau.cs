@@ -667,10 +667,10 @@ namespace Zenvono.QG
                             double dblQuantity = 0;
                             double dblUnitCost = 0;
                             double dblUnitPrice = 0;
-                            string str2 = "";
-                            string str3 = "";
-                            string str4 = "";
-                            string str5 = "";
+                            string strPartNumber = "";
+                            string strDescription = "";
+                            string strUOM = "";
+                            string strComments = "";
                             string customerNo = "NA";
 
                             if (xmlNodeReader.NodeType == XmlNodeType.Element)
@@ -695,10 +695,10 @@ namespace Zenvono.QG
                                         break;
 
                                     case "OrderAddress":
-                                        str2 = xmlNodeReader.GetAttribute("CustomerID");
-                                        str3 = xmlNodeReader.GetAttribute("Name");
-                                        str4 = xmlNodeReader.GetAttribute("Address1");
-                                        str5 = xmlNodeReader.GetAttribute("City");
+                                        string customerID = xmlNodeReader.GetAttribute("CustomerID");
+                                        string name = xmlNodeReader.GetAttribute("Name");
+                                        string address1 = xmlNodeReader.GetAttribute("Address1");
+                                        string city = xmlNodeReader.GetAttribute("City");
                                         string state = xmlNodeReader.GetAttribute("State");
                                         string zip = xmlNodeReader.GetAttribute("Zip");
                                         string country = xmlNodeReader.GetAttribute("Country");
@@ -709,19 +709,19 @@ namespace Zenvono.QG
                                         // Only the first address with a City, Name and CustomerID
                                         // is used. Incomplete addresses and any later addresses
                                         // are skipped by moving on to the next node.
-                                        if (!(!string.IsNullOrEmpty(str5) &&
-                                              !string.IsNullOrEmpty(str3) &&
-                                              !string.IsNullOrEmpty(str2) && !CustomerFound))
+                                        if (!(!string.IsNullOrEmpty(city) &&
+                                              !string.IsNullOrEmpty(name) &&
+                                              !string.IsNullOrEmpty(customerID) && !CustomerFound))
                                         {
                                             continue;
                                         }
 
                                         // This replaces the CustomerID taken from the Order
                                         // attribute.
-                                        objQuote.QuoteSoldToCustomerID = str2;
-                                        objQuote.QuoteSoldToCompanyName = str3;
-                                        objQuote.QuoteSoldToAddress = str4;
-                                        objQuote.QuoteSoldToCity = str5;
+                                        objQuote.QuoteSoldToCustomerID = customerID;
+                                        objQuote.QuoteSoldToCompanyName = name;
+                                        objQuote.QuoteSoldToAddress = address1;
+                                        objQuote.QuoteSoldToCity = city;
                                         objQuote.QuoteSoldToState = state;
                                         objQuote.QuoteSoldToZip = zip;
                                         objQuote.QuoteSoldToCountry = country;
@@ -733,17 +733,17 @@ namespace Zenvono.QG
                                         break;
 
                                     case "OrderDetail":
-                                        str2 = "";
-                                        str3 = "";
-                                        str4 = "";
-                                        str5 = "";
-                                        str2 = xmlNodeReader.GetAttribute("PartNumber");
-                                        str3 = xmlNodeReader.GetAttribute("Description");
-                                        str5 = xmlNodeReader.GetAttribute("Comments");
-                                        str4 = xmlNodeReader.GetAttribute("UOM");
-                                        if (string.IsNullOrEmpty(str4))
+                                        strPartNumber = "";
+                                        strDescription = "";
+                                        strUOM = "";
+                                        strComments = "";
+                                        strPartNumber = xmlNodeReader.GetAttribute("PartNumber");
+                                        strDescription = xmlNodeReader.GetAttribute("Description");
+                                        strComments = xmlNodeReader.GetAttribute("Comments");
+                                        strUOM = xmlNodeReader.GetAttribute("UOM");
+                                        if (string.IsNullOrEmpty(strUOM))
                                         {
-                                            str4 = "EA";
+                                            strUOM = "EA";
                                         }
                                         str = xmlNodeReader.GetAttribute("Quantity");
                                         // A missing Quantity converts to 0, which skips the row
@@ -761,18 +761,18 @@ namespace Zenvono.QG
                                         dblUnitCost = dTotal / dblQuantity;
                                         // Rows are added only when there is a part number and a
                                         // quantity above 0.
-                                        if (!string.IsNullOrEmpty(str2) && dblQuantity > 0)
+                                        if (!string.IsNullOrEmpty(strPartNumber) && dblQuantity > 0)
                                         {
                                             double margin = objQuote.calculateMargin(dblUnitCost, dblUnitPrice);
                                             double markup = objQuote.calculateMarkup(dblUnitCost, dblUnitPrice);
                                             DataRow row = objQuote.dsQuote.Tables["tblImportFile"].NewRow();
-                                            row[0] = str2;
-                                            row[1] = str3;
+                                            row[0] = strPartNumber;
+                                            row[1] = strDescription;
                                             row[2] = dblUnitCost;
                                             row[3] = margin;
                                             row[4] = markup;
                                             row[5] = dblUnitPrice;
-                                            row[6] = str4;
+                                            row[6] = strUOM;
                                             row[7] = dblQuantity;
                                             row[8] = dblUnitPrice * dblQuantity;
                                             row[9] = "NA";
@@ -788,7 +788,7 @@ namespace Zenvono.QG
                                             row[18] = false;
                                             // The detail comments go in column 19, which the
                                             // comma-separated imports leave empty.
-                                            row[19] = str5;
+                                            row[19] = strComments;
                                             row[20] = "";
                                             row[21] = "";
                                             row[22] = "";
@@ -808,7 +808,7 @@ namespace Zenvono.QG
                                             row[34] = "";
                                             row[35] = dblUnitCost;
                                             row[36] = dblUnitCost;
-                                            row[37] = str4;
+                                            row[37] = strUOM;
                                             row[38] = dblQuantity;
                                             row[39] = true;
                                             row[40] = dblUnitCost;
