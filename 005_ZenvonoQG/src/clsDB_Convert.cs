@@ -1203,10 +1203,10 @@ namespace Zenvono.QG
 
                 foreach (DataRow dr in dsData.Tables[strTableName].Rows)
                 {
-                    // i2 is set to 1 again for each row, so the seventh value written for
+                    // iUID is set to 1 again for each row, so the seventh value written for
                     // tblCategories is always 1.
-                    int i2 = 1;
-                    int i3 = 0;
+                    int iUID = 1;
+                    int iCount = 0;
                     object objValue = null;
 
                     String id = dr[0].ToString();
@@ -1230,12 +1230,12 @@ namespace Zenvono.QG
                     {
                         // COUNT(*) comes back from SQL Server Compact as Int32, so this unboxing
                         // cast matches it.
-                        i3 = (Int32)objValue;
+                        iCount = (Int32)objValue;
                     }
                     cmdInsert.Dispose();
 
                     // Build SQL if not found during ID test
-                    if (i3 == 0)
+                    if (iCount == 0)
                     {
                         m_strSQL = "INSERT INTO " + strTableName;
                         m_strSQL += " VALUES (";
@@ -1247,7 +1247,7 @@ namespace Zenvono.QG
                         if (allowDeleteYN) { m_strSQL += "1, "; } else { m_strSQL += "0, "; }
                         // This is an extra seventh column that the target tblCategories has and
                         // the source row does not supply.
-                        m_strSQL += i2;
+                        m_strSQL += iUID;
                         m_strSQL += ")";
 
                         // Create SQL Command
@@ -1256,7 +1256,7 @@ namespace Zenvono.QG
                         // Execute SQL
                         cmdInsert.ExecuteNonQuery();
                         cmdInsert.Dispose();
-                        i2++;
+                        iUID++;
                     }
                 }
                 i++;
@@ -1942,8 +1942,7 @@ namespace Zenvono.QG
                 // read wins.
                 foreach (DataRow dr in dsData.Tables[strTableName].Rows)
                 {
-                    // Here i2 holds the duplicate count for this table, not a running counter.
-                    int i2 = 0;
+                    int iCount = 0;
                     object objValue = null;
 
                     String id = dr[0].ToString();
@@ -1965,12 +1964,12 @@ namespace Zenvono.QG
                     objValue = cmdInsert.ExecuteScalar();
                     if (!DBNull.Value.Equals(objValue) && objValue != null)
                     {
-                        i2 = (Int32)objValue;
+                        iCount = (Int32)objValue;
                     }
                     cmdInsert.Dispose();
 
                     // Build SQL if not found during ID test
-                    if (i2 == 0)
+                    if (iCount == 0)
                     {
                         m_strSQL = "INSERT INTO " + strTableName;
                         m_strSQL += " VALUES (";
