@@ -752,11 +752,11 @@ public class clsUpdateXML
 
             // The version is converted to hundredths with rounding, for the same reason as in the
             // quote upgrade. For example, 3.4 becomes 340.
-            double loc_d = Math.Round(dblCurrentXML_Version * 100);
-            var loc_i_VersionNumber = checked((int)loc_d);
+            double loc_d_VersionNumber = Math.Round(dblCurrentXML_Version * 100);
+            var loc_i_VersionNumber = checked((int)loc_d_VersionNumber);
 
-            double loc_d_Final = Math.Round(c_CurrentSchemaVersion_Options * 100);
-            var loc_i_VersionNumber_Final = checked((int)loc_d_Final);
+            double loc_d_VersionNumber_Final = Math.Round(c_CurrentSchemaVersion_Options * 100);
+            var loc_i_VersionNumber_Final = checked((int)loc_d_VersionNumber_Final);
 
             // The backup name uses the version as a double's default string. For example, 2.5
             // gives "QGoptions_Vrs2.5.xml", in the current culture's number format.
@@ -1213,11 +1213,11 @@ public class clsUpdateXML
             else
                 msg = "Updating QGreports.xml, Original version = " + dblCurrentXML_Version + ", ";
 
-            double loc_d = Math.Round(dblCurrentXML_Version * 100);
-            var loc_i_VersionNumber = checked((int)loc_d);
+            double loc_d_VersionNumber = Math.Round(dblCurrentXML_Version * 100);
+            var loc_i_VersionNumber = checked((int)loc_d_VersionNumber);
 
-            double loc_d_Final = Math.Round(c_CurrentSchemaVersion_Report * 100);
-            var loc_i_VersionNumber_Final = checked((int)loc_d_Final);
+            double loc_d_VersionNumber_Final = Math.Round(c_CurrentSchemaVersion_Report * 100);
+            var loc_i_VersionNumber_Final = checked((int)loc_d_VersionNumber_Final);
 
             var loc_NewFileName = "QGreports_Vrs" + dblCurrentXML_Version + ".xml";
             File.Copy(subFolderDataPath + "QGreports.xml",
@@ -1539,11 +1539,11 @@ public class clsUpdateXML
                 msg = "Updating QGeo.xml, Original version = " + dblCurrentXML_Version + ", ";
 
             // The hundredths value here is truncated, not rounded, before the cast.
-            double loc_d = dblCurrentXML_Version * 100;
-            var loc_i_VersionNumber = checked((int)loc_d);
+            double loc_d_VersionNumber = dblCurrentXML_Version * 100;
+            var loc_i_VersionNumber = checked((int)loc_d_VersionNumber);
 
-            double loc_d_Final = c_CurrentSchemaVersion_QGeo * 100;
-            var loc_i_VersionNumber_Final = checked((int)loc_d_Final);
+            double loc_d_VersionNumber_Final = c_CurrentSchemaVersion_QGeo * 100;
+            var loc_i_VersionNumber_Final = checked((int)loc_d_VersionNumber_Final);
 
             var loc_NewFileName = "QGeo_Vrs" + dblCurrentXML_Version + ".xml";
             File.Copy(subFolderDataPath + "QGeo.xml",
