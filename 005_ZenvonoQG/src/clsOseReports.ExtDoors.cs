@@ -937,7 +937,7 @@ namespace Zenvono.QG
                     }
 
                     i = 1;
-                    int i2 = 0;
+                    int iDoorStyleCount = 0;
 
                     // Door-style pictures are 2500 tall and 1250 wide, with a 400 caption band
                     // under them.
@@ -960,7 +960,7 @@ namespace Zenvono.QG
                     }
 
                     //Add Door Style Images
-                    i2 = arrImageFile_DoorStyle.Count;
+                    iDoorStyleCount = arrImageFile_DoorStyle.Count;
                     foreach (string strDoorStyle in arrImageFile_DoorStyle)
                     {
                         string strImageLocation = "";
@@ -988,7 +988,7 @@ namespace Zenvono.QG
 
                         // With more than five styles, every picture is drawn at half size (1250
                         // tall, 625 wide) in two rows of five. Styles 6 to 10 go on the lower row.
-                        if (i2 > 5)
+                        if (iDoorStyleCount > 5)
                         {
                             double dblDP = dblPicture / 2;
                             double dblDPH = dblPictureHalf / 2;
