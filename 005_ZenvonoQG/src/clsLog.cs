@@ -100,7 +100,7 @@ namespace Zenvono.QG
                 reader.WhitespaceHandling = WhitespaceHandling.None;
                 reader.MoveToContent();
 
-                int flag = 0;
+                int iLastEntryPart = 0;
                 String strBuffer = "";
                 String strEntry = "";
 
@@ -136,29 +136,29 @@ namespace Zenvono.QG
                                 if (reader.Name.StartsWith("LogEntry"))
                                 {
                                     strEntry += "-------------------------\n";
-                                    flag = 1;
+                                    iLastEntryPart = 1;
                                 }
                                 if (reader.Name.StartsWith("EntryDate"))
                                 {
                                     strEntry += "EntryDate: " + reader.ReadString() + "\n";
-                                    flag = 2;
+                                    iLastEntryPart = 2;
                                 }
                                 if (reader.Name.StartsWith("EntryTime"))
                                 {
                                     strEntry += "EntryTime: " + reader.ReadString() + "\n";
-                                    flag = 3;
+                                    iLastEntryPart = 3;
                                 }
                                 if (reader.Name.StartsWith("ErrorYN"))
                                 {
                                     strBuffer = reader.ReadString();
                                     if (strBuffer.StartsWith("1"))
                                         strEntry += "Error = TRUE" + reader.ReadString() + "\n";
-                                    flag = 4;
+                                    iLastEntryPart = 4;
                                 }
                                 if (reader.Name.StartsWith("Transaction"))
                                 {
                                     strEntry += "Transaction: " + reader.ReadString() + "\n";
-                                    flag = 5;
+                                    iLastEntryPart = 5;
                                 }
                                 if (reader.Name.StartsWith("Details"))
                                 {
@@ -166,14 +166,14 @@ namespace Zenvono.QG
                                     Misc objBuffer = new Misc();
                                     strBuffer = objBuffer.removeNonAlphaNumericCharacters(strBuffer);
                                     strEntry += "Details: " + strBuffer + "\n\n";
-                                    flag = 6;
+                                    iLastEntryPart = 6;
                                 }
                             }
-                            if (flag == 6)
+                            if (iLastEntryPart == 6)
                             {
                                 strMsg += strEntry;
                                 strEntry = "";
-                                flag = 0;
+                                iLastEntryPart = 0;
                             }
                         }
                         break;
@@ -191,29 +191,29 @@ namespace Zenvono.QG
                                 if (reader.Name.StartsWith("LogEntry"))
                                 {
                                     strEntry += "-------------------------\n";
-                                    flag = 1;
+                                    iLastEntryPart = 1;
                                 }
                                 if (reader.Name.StartsWith("EntryDate"))
                                 {
                                     strEntry += "EntryDate: " + reader.ReadString() + "\n";
-                                    flag = 2;
+                                    iLastEntryPart = 2;
                                 }
                                 if (reader.Name.StartsWith("EntryTime"))
                                 {
                                     strEntry += "EntryTime: " + reader.ReadString() + "\n";
-                                    flag = 3;
+                                    iLastEntryPart = 3;
                                 }
                                 if (reader.Name.StartsWith("ErrorYN"))
                                 {
                                     strBuffer = reader.ReadString();
                                     if (strBuffer.StartsWith("1"))
                                         strEntry += "Error = TRUE" + reader.ReadString() + "\n";
-                                    flag = 4;
+                                    iLastEntryPart = 4;
                                 }
                                 if (reader.Name.StartsWith("Transaction"))
                                 {
                                     strEntry += "Transaction: " + reader.ReadString() + "\n";
-                                    flag = 5;
+                                    iLastEntryPart = 5;
                                 }
                                 if (reader.Name.StartsWith("Details"))
                                 {
@@ -221,14 +221,14 @@ namespace Zenvono.QG
                                     Misc objBuffer = new Misc();
                                     strBuffer = objBuffer.removeNonAlphaNumericCharacters(strBuffer);
                                     strEntry += "Details: " + strBuffer + "\n\n";
-                                    flag = 6;
+                                    iLastEntryPart = 6;
                                 }
                             }
-                            if (flag == 6)
+                            if (iLastEntryPart == 6)
                             {
                                 strMsg += strEntry;
                                 strEntry = "";
-                                flag = 0;
+                                iLastEntryPart = 0;
                             }
                         }
                         break;
