@@ -798,10 +798,10 @@ namespace Zenvono.QG
 				}
 				// CustomerID column
 				var sgCustomerColumn = "CUST\t{0}\t{1}\t{2}\t{3}\t{4}\t{5}\t{6}\t{7}\t{8}\t{9}\t{10}\t{11}\t{12}\t{13}\t{14}\t{15}";
-				var str = new object[] {objQuote.QuoteSoldToCompanyName, objQuote.QuoteSoldToAddress, objQuote.QuoteSoldToCity,
+				var arrColumns = new object[] {objQuote.QuoteSoldToCompanyName, objQuote.QuoteSoldToAddress, objQuote.QuoteSoldToCity,
 					objQuote.QuoteSoldToState, objQuote.QuoteSoldToZip, sgBlank, sgBlank, sgBlank, sgBlank,
 					objQuote.QuoteSoldToPhone, sgBlank, objQuote.QuoteSoldToCompanyName, objQuote.QuoteSoldToFirstName, objQuote.QuoteSoldToLastName, sgCustTaxable, QB2013SalesTaxCode};
-				strLine = string.Format(sgCustomerColumn, str);
+				strLine = string.Format(sgCustomerColumn, arrColumns);
 				sw.WriteLine(strLine);
 				runningTot = runningTot + dbTaxTotal;
 				// Est Hdr Fmt
@@ -816,10 +816,10 @@ namespace Zenvono.QG
 				var sgTRNSRow = "TRNS\tESTIMATE\t{0}\t{1}\t{2}\t{3}\t{4}\t{5}\t{6}\t{7}\t{8}\t\t\t\t\t{9}\t";
 				// runningTot is formatted with default double formatting, so it can show more than
 				// two decimals after adding the tax.
-				str = new object[] { strDate, sgWhat4Incoming, dqEstAcct, runningTot, sgCustTaxable,
+				arrColumns = new object[] { strDate, sgWhat4Incoming, dqEstAcct, runningTot, sgCustTaxable,
 						objQuote.QuoteSoldToAddress, objQuote.QuoteSoldToCity, objQuote.QuoteSoldToState, objQuote.QuoteSoldToZip,
 						objQuote.QuoteEstimatorName};
-				strLine = string.Format(sgTRNSRow, str);
+				strLine = string.Format(sgTRNSRow, arrColumns);
 				sw.WriteLine(strLine);
 				#endregion
 				#region "Loop 2 - prep SPL items"
