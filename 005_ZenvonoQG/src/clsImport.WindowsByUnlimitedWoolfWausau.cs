@@ -658,7 +658,7 @@ namespace Zenvono.QG
                     foreach (XmlNode node in xmlNodeList)
                     {
                         string str = "";
-                        XmlNodeReader xmlNodeReader = new XmlNodeReader((XmlNode)node);
+                        XmlNodeReader xmlNodeReader = new XmlNodeReader(node);
                         // The reader walks the Order node and all of its descendants, so address
                         // and detail elements are met in document order.
                         while (xmlNodeReader.Read())
