@@ -1142,7 +1142,7 @@ namespace Zenvono.QG {
         //Returns a value if in TblSystem version
         public object GetValue(string strSQL) {
             //********************************
-            object strReturned = null;
+            object objReturned = null;
             string m_strConnectString = "";
             try {
                 //Set the connections string.
@@ -1157,7 +1157,7 @@ namespace Zenvono.QG {
                     // The loop reads every row, so when the query returns several rows the value
                     // from the last row is the one returned.
                     while (objReader.Read()) {
-                        strReturned = objReader.GetValue(0);
+                        objReturned = objReader.GetValue(0);
                     }//endWhile
 
                     objReader.Close();
@@ -1170,7 +1170,7 @@ namespace Zenvono.QG {
                                       CLASS_TITLE + ":" + "GV", true, true);
             }//endTry
             // Null means no rows or a caught SQL error. DBNull means the column held NULL.
-            return strReturned;
+            return objReturned;
         }//endFunction
         //********************************
         //Loads Dbase from Network Path
