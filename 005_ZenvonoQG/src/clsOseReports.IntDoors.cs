@@ -222,7 +222,7 @@ namespace Zenvono.QG
                             string strCheck = "";
                             double dblPrice = 0;
                             double dblFieldTop = 0;
-                            string dblAlign = "Left";
+                            string strAlignment = "Left";
                             string strHandingTemp = "";
                             string strTypeTemp = "";
 
@@ -558,7 +558,7 @@ namespace Zenvono.QG
                             else
                             {
                                 // NON-Directional...
-                                dblAlign = objRow2[5].ToString();
+                                strAlignment = objRow2[5].ToString();
 
                                 dblWidth = (double)objRow2[6]; // Column Width
                                 bWordWrap = Convert.ToBoolean(objRow2[8].ToString());
@@ -598,7 +598,7 @@ namespace Zenvono.QG
                                     oFld.Format = "Currency";
                                 }
 
-                                switch (dblAlign)
+                                switch (strAlignment)
                                 {
                                     case "Center":
                                         oFld.Align = FieldAlignEnum.CenterTop;
