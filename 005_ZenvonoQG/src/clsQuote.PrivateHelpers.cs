@@ -608,7 +608,7 @@ namespace Zenvono.QG {
 		/// counter reaches 3 at the zero row, so that row becomes 3 and duplicates the existing ID.
 		/// </summary>
 		private void UpdateQuoteRecordIDs() {
-			int strRecordID = 1;
+			int iRecordID = 1;
 			string TableName = "tblOrder";
 
 			try {
@@ -618,9 +618,9 @@ namespace Zenvono.QG {
 				foreach (DataRow dr in foundRows) {
 					int qRecordID = (int)dr[23];			// RecordID
 					if (qRecordID == 0) {
-						dr[23] = strRecordID;
+						dr[23] = iRecordID;
 					}
-					strRecordID++;
+					iRecordID++;
 				}
 				CheckUniqueIDs();
 			}
