@@ -291,62 +291,62 @@ namespace Zenvono.QG
 
         private void SetParameters()
         {
-            string str = "";
-            string str2 = "";
-            string str3 = "";
+            string strGroupByText = "";
+            string strSortColumn = "";
+            string strSortOrder = "";
             try
             {
                 if (this.rBtnSku.Checked)
                 {
-                    str2 = "ProductSku";
+                    strSortColumn = "ProductSku";
                 }
                 if (this.rBtnDescription.Checked)
                 {
-                    str2 = "ProductName";
+                    strSortColumn = "ProductName";
                 }
                 // Anything other than an explicit Desc becomes Asc, including when neither box is
                 // checked.
                 if (this.checkDesc.Checked)
                 {
-                    str3 = "Desc";
+                    strSortOrder = "Desc";
                 }
                 else
                 {
-                    str3 = "Asc";
+                    strSortOrder = "Asc";
                 }
                 // RecordID overrides the column and direction, but only in strSortBy.
-                // strParameter_Sort still uses str2 and str3.
+                // strParameter_Sort still uses strSortColumn and strSortOrder.
                 if (this.rBtnRecordID.Checked)
                 {
                     this.strSortBy = "DEFAULT";
                 }
                 else
                 {
-                    this.strSortBy = str2 + " " + str3;
+                    this.strSortBy = strSortColumn + " " + strSortOrder;
                 }
                 // The combo is a DropDownList, so the text is always one of the five items. Any
                 // item added there needs a matching case below, or strParameter_Sort stays empty.
-                str = this.cboGroupBy.Text;
-                this.strGroupBy = str;
-                switch (str.ToUpper())
+                strGroupByText = this.cboGroupBy.Text;
+                this.strGroupBy = strGroupByText;
+                switch (strGroupByText.ToUpper())
                 {
                     case "NONE":
-                        this.strParameter_Sort = str2 + " " + str3;
+                        this.strParameter_Sort = strSortColumn + " " + strSortOrder;
                         break;
                     // Grouping by Category sorts on the Status column. Example: Sku and Desc
                     // grouped by Project give "CommentRecordYN Desc, ProjectName Asc, ProductSku
                     // Desc".
                     case "CATEGORY":
-                        this.strParameter_Sort = "CommentRecordYN Desc, Status Asc, " + str2 + " " + str3;
+                        this.strParameter_Sort = "CommentRecordYN Desc, Status Asc, " + strSortColumn + " " + strSortOrder;
                         break;
                     case "CPHASE":
-                        this.strParameter_Sort = "CommentRecordYN Desc, CPhase Asc, " + str2 + " " + str3;
+                        this.strParameter_Sort = "CommentRecordYN Desc, CPhase Asc, " + strSortColumn + " " + strSortOrder;
                         break;
                     case "PROJECT":
-                        this.strParameter_Sort = "CommentRecordYN Desc, ProjectName Asc, " + str2 + " " + str3;
+                        this.strParameter_Sort = "CommentRecordYN Desc, ProjectName Asc, " + strSortColumn + " " + strSortOrder;
                         break;
                     case "USAGE":
-                        this.strParameter_Sort = "CommentRecordYN Desc, Usage Asc, " + str2 + " " + str3;
+                        this.strParameter_Sort = "CommentRecordYN Desc, Usage Asc, " + strSortColumn + " " + strSortOrder;
                         break;
                 }
             }
