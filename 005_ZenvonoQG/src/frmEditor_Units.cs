@@ -1082,10 +1082,10 @@ namespace Zenvono.QG
 				// remove all Synonyms of the recorded Units
 				if(objAL_DeleteSynonymsUnitIDs.Count > 0)
 				{
-					foreach(int i2 in objAL_DeleteSynonymsUnitIDs)
+					foreach(int iDeleteUnitID in objAL_DeleteSynonymsUnitIDs)
 					{
 						iUnitID = 0;
-						iUnitID = i2;
+						iUnitID = iDeleteUnitID;
 						
 						m_strSQL = "DELETE FROM tblUnitSynonyms WHERE ID = " + iUnitID;
 				
