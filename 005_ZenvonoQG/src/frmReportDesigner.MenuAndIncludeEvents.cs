@@ -532,17 +532,17 @@ namespace Zenvono.QG
                 // "Clear" empties the path.
                 if (btnBrowseExtFile.Text == "Browse")
                 {
-                    OpenFileDialog d1 = new OpenFileDialog();
-                    d1.Multiselect = false;
-                    d1.Title = "Select File";
+                    OpenFileDialog dlgFileOpen = new OpenFileDialog();
+                    dlgFileOpen.Multiselect = false;
+                    dlgFileOpen.Title = "Select File";
 
-                    d1.InitialDirectory = System.Windows.Forms.Application.StartupPath;
-                    d1.InitialDirectory = m_strPath_Data;
-                    d1.Filter = "Text (*.txt)|*.txt" + "|RichTextFormat (*.rtf)|*.rtf";
+                    dlgFileOpen.InitialDirectory = System.Windows.Forms.Application.StartupPath;
+                    dlgFileOpen.InitialDirectory = m_strPath_Data;
+                    dlgFileOpen.Filter = "Text (*.txt)|*.txt" + "|RichTextFormat (*.rtf)|*.rtf";
 
-                    if (d1.ShowDialog() == DialogResult.OK)
+                    if (dlgFileOpen.ShowDialog() == DialogResult.OK)
                     {
-                        myFile = d1.FileName;
+                        myFile = dlgFileOpen.FileName;
                         txtExtFile.Text = myFile;
                         btnBrowseExtFile.Text = "Clear";
                     }
@@ -552,7 +552,7 @@ namespace Zenvono.QG
                         // column 25 below, just as Clear does.
                         btnBrowseExtFile.Text = "Browse";
                     }
-                    d1.Dispose();
+                    dlgFileOpen.Dispose();
                 }
                 else
                 {
