@@ -28,19 +28,19 @@ namespace Zenvono.QG {
             string strFontAlign = "Left";
             string strOrderBy = "";
             DataRow[] foundRows;
-            DataTable dtReportLayout = null;
+            DataTable dtDisplayedRecords = null;
 
             try {
                 Cursor = Cursors.WaitCursor;
 
                 // copy of the table structure, filled with the displayed records only
-                dtReportLayout = objDataSet.Tables["tblReportWithRecords"].Clone();
+                dtDisplayedRecords = objDataSet.Tables["tblReportWithRecords"].Clone();
 
                 strExpr = "DisplayYN = True";
                 foundRows = objDataSet.Tables["tblReportWithRecords"].Select(strExpr);
                 foreach (DataRow dataRow in foundRows)
                 {
-                    dtReportLayout.ImportRow(dataRow);
+                    dtDisplayedRecords.ImportRow(dataRow);
                 }
 
 
@@ -76,7 +76,7 @@ namespace Zenvono.QG {
                 bool firstTime = true;
                 double running = 0;
 			
-                foreach (DataRow dataRow1 in dtReportLayout.Rows) {
+                foreach (DataRow recordRow in dtDisplayedRecords.Rows) {
 
                     string project;
                     string usage;
@@ -92,14 +92,14 @@ namespace Zenvono.QG {
                     PseudoRowName = "";
                     usage = "";
 
-                    project = dataRow1[0].ToString();
-                    PseudoRowName = dataRow1[10].ToString();    // 10=Category
-                    job = dataRow1[13].ToString();
+                    project = recordRow[0].ToString();
+                    PseudoRowName = recordRow[10].ToString();    // 10=Category
+                    job = recordRow[13].ToString();
                     // An empty or non-boolean value here throws. The catch then ends the layout
                     // for all remaining records, and the fields already added stay in the section.
-                    includePseudorows = Convert.ToBoolean(dataRow1[22].ToString());
-                    usage = dataRow1[48].ToString();
-                    rowType = dataRow1[52].ToString();
+                    includePseudorows = Convert.ToBoolean(recordRow[22].ToString());
+                    usage = recordRow[48].ToString();
+                    rowType = recordRow[52].ToString();
 
                     // Row height follows the caption size: 14 or more gives 325, exactly 12 gives
                     // 250, and anything else, including 10 and 13, gives 200.
@@ -149,7 +149,7 @@ namespace Zenvono.QG {
                             case @"GroupTotalPrice":
                                 if (checkIncludeSubtotals.Checked)
                                 {
-                                    double subTotalVar = (double) dataRow1[9];    // TotalPrice
+                                    double subTotalVar = (double) recordRow[9];    // TotalPrice
                                     // "#,###.00" drops the leading zero below one, so 1234.5
                                     // prints "$1,234.50" and 0.5 prints "$.50".
                                     colText = $"${subTotalVar:#,###.00}";
@@ -194,7 +194,7 @@ namespace Zenvono.QG {
                             
                                 colText = "";
 
-                                colText = dataRow1[2].ToString();
+                                colText = recordRow[2].ToString();
                                 
                                 colWidth = setMaxWidth(ReportID);
                                 colLeft = 0;
@@ -228,7 +228,7 @@ namespace Zenvono.QG {
 
                                 colText = "";
 
-                                colText = dataRow1[2].ToString();
+                                colText = recordRow[2].ToString();
                                 
                                 colWidth = setMaxWidth(ReportID);
                                 colLeft = 0;
@@ -251,7 +251,7 @@ namespace Zenvono.QG {
                         // foundRows still holds this report's included layout columns in Seq order
                         // from the Select above. Every normal record adds one field per column, so
                         // nothing may reassign foundRows inside the record loop.
-                        foreach (DataRow dataRow2 in foundRows) {
+                        foreach (DataRow layoutColumnRow in foundRows) {
                             string recordID;
                             string key_value;
                             double dblValue;
@@ -261,7 +261,7 @@ namespace Zenvono.QG {
                             colText = "";
                             dblValue = 0;
 
-                            recordID = dataRow2[1].ToString();
+                            recordID = layoutColumnRow[1].ToString();
 
                             // blnPriceYN is set in each case and read after the switch. CommentYN
                             // skips to the next column through continue. The default clears
@@ -271,25 +271,25 @@ namespace Zenvono.QG {
                     
                             case "Project Name":
                     
-                                    colText = dataRow1[0].ToString();   // ProjectName;
+                                    colText = recordRow[0].ToString();   // ProjectName;
                                     blnPriceYN = false;
                                 break;
 
                             case "Product Sku":
                     
-                                    colText = dataRow1[1].ToString();   // ProductSku;
+                                    colText = recordRow[1].ToString();   // ProductSku;
                                     blnPriceYN = false;
                                 break;
 
                             case "Product Name":
 
-                                    colText = dataRow1[2].ToString();   // ProductName;
+                                    colText = recordRow[2].ToString();   // ProductName;
                                     blnPriceYN = false;
                                 break;
 
                             case "Cost Price":
 
-                                    dblValue = (double)dataRow1[3];
+                                    dblValue = (double)recordRow[3];
                                     // The "0.00" formats used for the money columns have no
                                     // thousands separator, so 1234.5 shows "$1234.50", unlike the
                                     // group total.
@@ -299,33 +299,33 @@ namespace Zenvono.QG {
 
                             case "Margin":
 
-                                    colText = dataRow1[4].ToString();   // Margin
+                                    colText = recordRow[4].ToString();   // Margin
                                     blnPriceYN = false;
                                 break;
 
                             case "Markup":
 
-                                    colText = dataRow1[5].ToString();   // Markup
+                                    colText = recordRow[5].ToString();   // Markup
                                     blnPriceYN = false;
                                 break;
 
                             case "Retail Price":
 
-                                    dblValue = (double)dataRow1[6];
+                                    dblValue = (double)recordRow[6];
                                     colText = $"${dblValue:0.00}";    // RetailPrice
                                     blnPriceYN = true;
                                 break;
 
                             case "Unit":
 
-                                    colText = dataRow1[7].ToString();   // Unit
+                                    colText = recordRow[7].ToString();   // Unit
                                     blnPriceYN = false;
                                 break;
 
                             case "Quantity":
 
                                     //  RoundedQuantity
-                                    dblValue = (double)dataRow1[61];
+                                    dblValue = (double)recordRow[61];
                                     // Quantity shows at most two decimals with no trailing zeros:
                                     // 3.14159 shows 3.14 and 2.5 shows 2.5.
                                     colText = Math.Round(dblValue, 2).ToString();
@@ -334,34 +334,34 @@ namespace Zenvono.QG {
 
                             case "Total Price":
 
-                                    dblValue = (double)dataRow1[9];
+                                    dblValue = (double)recordRow[9];
                                     colText = $"${dblValue:0.00}";     // TotalPrice
                                     blnPriceYN = true;
                                 break;
 
                             case "Category":
 
-                                    colText = dataRow1[10]
+                                    colText = recordRow[10]
                                         .ToString();   // Category
                                     blnPriceYN = false;
                                 break;
 
                             case "Job":
 
-                                    colText = dataRow1[13].ToString();   // Job
+                                    colText = recordRow[13].ToString();   // Job
                                     blnPriceYN = false;
                                 break;
 
                             case "CPhase":
 
-                                    colText = dataRow1[21].ToString();
+                                    colText = recordRow[21].ToString();
                                     // CPhase
                                     blnPriceYN = false;
                                     break;
 
                             case "Note":
 
-                                    colText = dataRow1[24].ToString();     // Note
+                                    colText = recordRow[24].ToString();     // Note
 
                                     blnPriceYN = false;
                             
@@ -377,7 +377,7 @@ namespace Zenvono.QG {
                                     if (usage != "Exterior Doors" && usage != "Interior Doors") break;
 
                                     key_value = "";
-                                    key_value = dataRow1[44].ToString();    // ItemAppendNote
+                                    key_value = recordRow[44].ToString();    // ItemAppendNote
 
                                     if (string.IsNullOrEmpty(key_value)) break;
 
@@ -390,20 +390,20 @@ namespace Zenvono.QG {
 
                             case "MfgSku":
 
-                                    colText = dataRow1[31].ToString();   // MfgSku
+                                    colText = recordRow[31].ToString();   // MfgSku
                                     blnPriceYN = false;
                                 break;
 
                             case "Usage":
 
-                                    colText = dataRow1[48].ToString();
+                                    colText = recordRow[48].ToString();
                                     // Usage
                                     blnPriceYN = false;
                                     break;
 
                             case "Discount":
 
-                                    dblValue = (double)dataRow1[50];
+                                    dblValue = (double)recordRow[50];
                                     colText = $"${dblValue:0.00}";        // Discount
                                     blnPriceYN = false;
                                 break;
@@ -411,34 +411,34 @@ namespace Zenvono.QG {
                     
                             case "Mfg":
 
-                                    colText = dataRow1[30].ToString();    // Manufacturer
+                                    colText = recordRow[30].ToString();    // Manufacturer
                                     blnPriceYN = false;
                                 break;
 
                             case "ReplacementCost":
 
-                                    dblValue = (double)dataRow1[57];
+                                    dblValue = (double)recordRow[57];
                                     colText = $"${dblValue:0.00}";     // ReplacementCost
                                     blnPriceYN = true;
                                 break;
 
                             case "MarketCost":
 
-                                    dblValue = (double)dataRow1[58];
+                                    dblValue = (double)recordRow[58];
                                     colText = $"${dblValue:0.00}";            // MarketCost
                                     blnPriceYN = true;
                                 break;
 
                             case "ListPrice":
 
-                                    dblValue = (double)dataRow1[63];
+                                    dblValue = (double)recordRow[63];
                                     colText = $"${dblValue:0.00}";       // ListPrice
                                     blnPriceYN = true;
                                 break;
 
                             case "Weight":
 
-                                    dblValue = (double)dataRow1[66];
+                                    dblValue = (double)recordRow[66];
                                     colText = $"{dblValue:0.00}";        // Weight
                                     blnPriceYN = false;
                                 break;
@@ -447,8 +447,8 @@ namespace Zenvono.QG {
                             // from column 61, so 12.5 × 4 gives "$50.00".
                             case "ExtCost":
 
-                                    dblValue = (double)dataRow1[3];
-                                    dblQuantity = (double)dataRow1[61];
+                                    dblValue = (double)recordRow[3];
+                                    dblQuantity = (double)recordRow[61];
                                     colText = $"${dblValue * dblQuantity:0.00}";        // Extended Cost
                                     blnPriceYN = true;
                                 break;
@@ -467,10 +467,10 @@ namespace Zenvono.QG {
 
                             if (blnAddFieldsYN && recordID.Length > 0) {
                                 colLabel = recordID;
-                                strFontAlign = dataRow2[5].ToString();
-                                colWidth = (double)dataRow2[6];
+                                strFontAlign = layoutColumnRow[5].ToString();
+                                colWidth = (double)layoutColumnRow[6];
 
-                                colLeft = (double)dataRow2[10];
+                                colLeft = (double)layoutColumnRow[10];
 
                                 colTop = running;
 
@@ -593,7 +593,7 @@ namespace Zenvono.QG {
                 Cursor = Cursors.Default;
                 // The clone is disposed even after a failure, while the section keeps whatever
                 // fields were already added.
-                dtReportLayout?.Dispose();
+                dtDisplayedRecords?.Dispose();
             }
         }
 
