@@ -275,13 +275,13 @@ namespace Zenvono.QG
 					}
 				}
 
-				foreach (string str in arl_Skus) {
+				foreach (string strUniqueSku in arl_Skus) {
 					double dbQty = 0.0;
 					double dbPrice = 0.0;
 					string strDescription = "";
 					string strUnit = "";
 
-					strSku = str;
+					strSku = strUniqueSku;
 					// The code is passed through format_string before it goes into the filter
 					// text; the Select lookups below depend on that.
 					string strEditedSku = objMsg.format_string(strSku, 1);
