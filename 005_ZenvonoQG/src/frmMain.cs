@@ -1075,9 +1075,9 @@ namespace Zenvono.QG
 		{
 			try
 			{
-				foreach (string str in args)
+				foreach (string strArg in args)
 				{
-					arrLstCommandParameters.Add(str);
+					arrLstCommandParameters.Add(strArg);
 				}
 			}
 			catch (Exception ex)
