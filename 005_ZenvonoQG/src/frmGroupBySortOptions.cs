@@ -241,9 +241,7 @@ namespace Zenvono.QG
             this.cboGroupBy.BackColor = SystemColors.Control;
             this.cboGroupBy.DropDownStyle = ComboBoxStyle.DropDownList;
             this.cboGroupBy.FormattingEnabled = true;
-            ComboBox.ObjectCollection groupByItems = this.cboGroupBy.Items;
-            object[] objArray1 = new object[] { "NONE", "Category", "CPhase", "Project", "Usage" };
-            groupByItems.AddRange(objArray1);
+            this.cboGroupBy.Items.AddRange(new object[] { "NONE", "Category", "CPhase", "Project", "Usage" });
             this.cboGroupBy.Location = new Point(0x62, 12);
             this.cboGroupBy.Name = "cboGroupBy";
             this.cboGroupBy.Size = new Size(0x9c, 0x15);
