@@ -407,7 +407,7 @@ namespace Zenvono.QG
         {
             int iUID = 0;
             string strMsg = "";
-            string strR = "";
+            string strListingType = "";
             string strTable = "";
             string strEDIname = "";
             string strFinalListingsFile = "";
@@ -422,13 +422,13 @@ namespace Zenvono.QG
             {
                 objAL.Add("EDI");
                 objAL.Add("Report");
-                strR = objMsg.displayListbox("Select Listing Type", objAL);
-                if (string.IsNullOrEmpty(strR)) { return; }
+                strListingType = objMsg.displayListbox("Select Listing Type", objAL);
+                if (string.IsNullOrEmpty(strListingType)) { return; }
 
                 objAL.Clear();
                 objAL.TrimToSize();
 
-                if (strR == "EDI")
+                if (strListingType == "EDI")
                 {
                     strMsg = "Select EDI";
                     // Only import schemas with a positive ID that accept quote exports are
@@ -475,7 +475,7 @@ namespace Zenvono.QG
 
                 objDR = m_objDS.Tables[strTable].NewRow();
                 objDR[0] = iUID;
-                objDR[1] = strR;
+                objDR[1] = strListingType;
                 objDR[2] = strEDIname;
                 objDR[3] = true;
                 objDR[4] = strFinalListingsFile;
