@@ -342,19 +342,19 @@ namespace Zenvono.QG
                 if (strTemp.Contains("[") && strTemp.Contains("]"))
                 {
                   int index = -1;
-                  var strT = "";
+                  var strStyle = "";
                   index = strTemp.IndexOf("[");
                   if (index > -1)
                   {
-                    strT = strTemp.Substring(0, index);
-                    strT = strT.Trim();
+                    strStyle = strTemp.Substring(0, index);
+                    strStyle = strStyle.Trim();
                   }
                   index = -1;
-                  index = list.IndexOf(strT);
+                  index = list.IndexOf(strStyle);
                   // Each style is added once, however many rows carry it.
                   if (index == -1)
                   {
-                    list.Add(strT);
+                    list.Add(strStyle);
                   }
                 } // if special style exists
               } // end check for null value
