@@ -314,9 +314,9 @@ namespace Zenvono.QG
                     objReports.dsReports.Tables["tblGroupByFilter"].Rows.Add(gridRow);
                 }
 
-                int xx = this.c1GridGroupByFilter.Row;
+                int currentRow = this.c1GridGroupByFilter.Row;
                 this.c1GridGroupByFilter.Rebind(true);
-                this.c1GridGroupByFilter.Row = xx;
+                this.c1GridGroupByFilter.Row = currentRow;
 
                 optionsModifiedYN = true;
             }
@@ -350,9 +350,9 @@ namespace Zenvono.QG
                 //flush the deletes from the table
                 objReports.dsReports.Tables["tblGroupByFilter"].AcceptChanges();
 
-                int xx = this.c1GridGroupByFilter.Row;
+                int currentRow = this.c1GridGroupByFilter.Row;
                 this.c1GridGroupByFilter.Rebind(true);
-                this.c1GridGroupByFilter.Row = xx;
+                this.c1GridGroupByFilter.Row = currentRow;
 
                 optionsModifiedYN = true;
             }
@@ -495,9 +495,9 @@ namespace Zenvono.QG
                     dr0[3] = true;
                 }
 
-                int xx = this.c1GridDisplay.Row;
+                int currentRow = this.c1GridDisplay.Row;
                 this.c1GridDisplay.Rebind(true);
-                this.c1GridDisplay.Row = xx;
+                this.c1GridDisplay.Row = currentRow;
 
                 optionsModifiedYN = true;
             }
@@ -524,9 +524,9 @@ namespace Zenvono.QG
                     dr0[3] = true;
                 }
 
-                int xx = this.c1GridDisplay.Row;
+                int currentRow = this.c1GridDisplay.Row;
                 this.c1GridDisplay.Rebind(true);
-                this.c1GridDisplay.Row = xx;
+                this.c1GridDisplay.Row = currentRow;
 
                 optionsModifiedYN = true;
             }
