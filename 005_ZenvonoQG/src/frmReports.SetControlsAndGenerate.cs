@@ -651,7 +651,7 @@ namespace Zenvono.QG
                 {
                     maxCharLine = 70;
                 }
-                int iVar = 1;
+                int iBreakNo = 1;
 
                 // Strings no longer than the limit come back unbroken. At size 10 a 150-character
                 // string is checked for breaks at indexes 70 and 140.
@@ -662,7 +662,7 @@ namespace Zenvono.QG
                     // another, so the string keeps its length while the loop runs.
                     foreach (char oChar in strNewVal.ToCharArray())
                     {
-                        if (iPos == maxCharLine * iVar)
+                        if (iPos == maxCharLine * iBreakNo)
                         {
                             if (strNewVal[iPos] == ' ')
                             {
@@ -679,9 +679,9 @@ namespace Zenvono.QG
                                 int iVal = iPos - 1;
                                 while (!foundYN && iVal >= 0)
                                 {
-                                    int iVar2 = 0;
-                                    iVar2 = strNewVal.IndexOf(" ", iVal, 1);
-                                    if (iVar2 > -1)
+                                    int iSpacePos = 0;
+                                    iSpacePos = strNewVal.IndexOf(" ", iVal, 1);
+                                    if (iSpacePos > -1)
                                     {   //space found
                                         foundYN = true;
                                     }
@@ -702,7 +702,7 @@ namespace Zenvono.QG
                                 iPos = iVal;
                             }
 
-                            iVar++;
+                            iBreakNo++;
                         }
                         iPos++;  //index in to the string
                     }
