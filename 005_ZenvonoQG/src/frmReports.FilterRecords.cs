@@ -77,8 +77,7 @@ namespace Zenvono.QG
                 // with no case, such as 3, leave the list empty.
                 this.cboGroups2ndry.Items.Clear();
 
-                int iTemp = iID;
-                switch (iTemp)
+                switch (iID)
                 {
                     case 1:
                         //BOM-Parts Order, 2ndry Groups: Area, CPH, Mfg, Usage
