@@ -347,7 +347,7 @@ namespace Zenvono
             /// </summary>
             private void c1GridOrder_UnboundColumnFetch(System.Object sender, C1.Win.C1TrueDBGrid.UnboundColumnFetchEventArgs e)
             {
-                int strProcessNumber = 1;
+                int iProcessNumber = 1;
                 double value = 0;
                 string strTable = "tblOrder";
                 try
@@ -361,7 +361,7 @@ namespace Zenvono
 
                     // The process number in the error text is 1 if the failure came from the
                     // row-count check and 2 if it came from the column switch.
-                    strProcessNumber++;
+                    iProcessNumber++;
 
                     string strColumnName = c1GridOrder.Columns[e.Col].Caption;
 
@@ -575,7 +575,7 @@ namespace Zenvono
                 {
                     // The process number is appended so the message shows which stage of the fetch
                     // failed.
-                    strMsg = strMsg + ex.Message + "\nError on Process #" + strProcessNumber;
+                    strMsg = strMsg + ex.Message + "\nError on Process #" + iProcessNumber;
                     objMisc.displayMessage(strMsg, "F_Quote:c1G UCF", true, true);
                 }
             }
@@ -625,7 +625,7 @@ namespace Zenvono
                             int uniqueID = (int)objQuote.dsQuote.Tables["tblOrder"].Rows[currentGridRow][51];
                             int costColumn = (int)objQuote.dsQuote.Tables["tblOrder"].Rows[currentGridRow][59];
                             string tmpUm = objQuote.dsQuote.Tables["tblOrder"].Rows[currentGridRow][60].ToString();
-                            int newPiceType = 8; // 'price level'
+                            int newPriceType = 8; // 'price level'
 
                             // In the Sku column the list shows descriptions, so the stock Sku is
                             // looked up from the description. In the Description column the list
@@ -689,7 +689,7 @@ namespace Zenvono
                                     {
                                         // When the units already match, the line is repriced at
                                         // price type 8 with its original cost column and xQty.
-                                        objQuote.UpdateRecordPricing(uniqueID, newPiceType, costColumn, xQtyWas);
+                                        objQuote.UpdateRecordPricing(uniqueID, newPriceType, costColumn, xQtyWas);
                                     }
 
                                     MapSameQuoteRecords(query, mappedStockSku);
@@ -826,7 +826,7 @@ namespace Zenvono
                                 int uniqueID = (int)objQuote.dsQuote.Tables["tblOrder"].Rows[currentGridRow][51];
                                 int costColumn = (int)objQuote.dsQuote.Tables["tblOrder"].Rows[currentGridRow][59];
                                 string tmpUm = objQuote.dsQuote.Tables["tblOrder"].Rows[currentGridRow][60].ToString();
-                                int newPiceType = 8; // 'price level'
+                                int newPriceType = 8; // 'price level'
 
                                 // In the Sku column the list shows descriptions, so the stock Sku
                                 // is looked up from the description. In the Description column the
@@ -881,7 +881,7 @@ namespace Zenvono
                                             // When the units already match, the line is repriced
                                             // at price type 8 with its original cost column and
                                             // xQty.
-                                            objQuote.UpdateRecordPricing(uniqueID, newPiceType, costColumn, xQtyWas);
+                                            objQuote.UpdateRecordPricing(uniqueID, newPriceType, costColumn, xQtyWas);
                                         }
 
                                         MapSameQuoteRecords(strQuery, mappedStockSku);
