@@ -988,8 +988,8 @@ namespace Zenvono.QG
 					if (testDetailRows2.Length == 0)
 					{ // Add a record for them...
 						double iLeftInches = 0;
-						string iCoShortName = "";
-						string iCoLongName = "";
+						string strCoShortName = "";
+						string strCoLongName = "";
 
 						// Column 10 values: x from 1 to 18 gets (x - 1) * 500, x = 19 gets 0, and
 						// x from 20 to 24 gets (x - 2) * 500, so x = 24 gets 11000.
@@ -998,123 +998,123 @@ namespace Zenvono.QG
 							switch (x)
 							{
 								case 1: // Name (Product Name)
-									iCoShortName = "Product Name";
-									iCoLongName = "Description";
+									strCoShortName = "Product Name";
+									strCoLongName = "Description";
 									iLeftInches = 0;
 									break;
 								case 2: // SKU
-									iCoShortName = "Product Sku";
-									iCoLongName = "SKU";
+									strCoShortName = "Product Sku";
+									strCoLongName = "SKU";
 									iLeftInches = 500;
 									break;
 								case 3: // Cost Price
-									iCoShortName = "Cost Price";
-									iCoLongName = "Avg Cost";
+									strCoShortName = "Cost Price";
+									strCoLongName = "Avg Cost";
 									iLeftInches = 1000;
 									break;
 								case 4: // MARGIN
-									iCoShortName = "Margin";
-									iCoLongName = "Margin";
+									strCoShortName = "Margin";
+									strCoLongName = "Margin";
 									iLeftInches = 1500;
 									break;
 								case 5: // Markup (%)
-									iCoShortName = "Markup";
-									iCoLongName = "Markup";
+									strCoShortName = "Markup";
+									strCoLongName = "Markup";
 									iLeftInches = 2000;
 									break;
 								case 6: // Retail Price
-									iCoShortName = "Retail Price";
-									iCoLongName = "Retail";
+									strCoShortName = "Retail Price";
+									strCoLongName = "Retail";
 									iLeftInches = 2500;
 									break;
 								case 7: // Qty overall
-									iCoShortName = "Quantity";
-									iCoLongName = "Qty";
+									strCoShortName = "Quantity";
+									strCoLongName = "Qty";
 									iLeftInches = 3000;
 									break;
 								case 8: // Unit
-									iCoShortName = "Unit";
-									iCoLongName = "Unit";
+									strCoShortName = "Unit";
+									strCoLongName = "Unit";
 									iLeftInches = 3500;
 									break;
 								case 9: // Total Price
-									iCoShortName = "Total Price";
-									iCoLongName = "Total";
+									strCoShortName = "Total Price";
+									strCoLongName = "Total";
 									iLeftInches = 4000;
 									break;
 								case 10: // Job
-									iCoShortName = "Job";
-									iCoLongName = "Job";
+									strCoShortName = "Job";
+									strCoLongName = "Job";
 									iLeftInches = 4500;
 									break;
 								case 11: // Category
-									iCoShortName = "Category";
-									iCoLongName = "Category";
+									strCoShortName = "Category";
+									strCoLongName = "Category";
 									iLeftInches = 5000;
 									break;
 								case 12:	// Project Name
-									iCoShortName = "Project Name";
-									iCoLongName = "Import Source";
+									strCoShortName = "Project Name";
+									strCoLongName = "Import Source";
 									iLeftInches = 5500;
 									break;
 								case 13: // Construction Phase (CPhase)
-									iCoShortName = "CPhase";
-									iCoLongName = "CPhase";
+									strCoShortName = "CPhase";
+									strCoLongName = "CPhase";
 									iLeftInches = 6000;
 									break;
 								case 14: // Note
-									iCoShortName = "Note";
-									iCoLongName = "Note";
+									strCoShortName = "Note";
+									strCoLongName = "Note";
 									iLeftInches = 6500;
 									break;
 								case 15: //ManufacturerSku
-									iCoShortName = "MfgSku";
-									iCoLongName = "MfgSku";
+									strCoShortName = "MfgSku";
+									strCoLongName = "MfgSku";
 									iLeftInches = 7000;
 									break;
 								case 16: // Usage
-									iCoShortName = "Usage";
-									iCoLongName = "Usage";
+									strCoShortName = "Usage";
+									strCoLongName = "Usage";
 									iLeftInches = 7500;
 									break;
 								case 17: //Discount
-									iCoShortName = "Discount";
-									iCoLongName = "Discount";
+									strCoShortName = "Discount";
+									strCoLongName = "Discount";
 									iLeftInches = 8000;
 									break;
 								case 18: // Manufacturer
-									iCoShortName = "Mfg";
-									iCoLongName = "Mfg";
+									strCoShortName = "Mfg";
+									strCoLongName = "Mfg";
 									iLeftInches = 8500;
 									break;
 								case 19: // Comment
-									iCoShortName = "CommentYN";
-									iCoLongName = "CommentYN";
+									strCoShortName = "CommentYN";
+									strCoLongName = "CommentYN";
 									iLeftInches = 0;
 									break;
 								case 20: // Replacement Cost
-									iCoShortName = "ReplacementCost";
-									iCoLongName = "Replace Cost";
+									strCoShortName = "ReplacementCost";
+									strCoLongName = "Replace Cost";
 									iLeftInches = 9000;
 									break;
 								case 21: // Market Cost
-									iCoShortName = "MarketCost";
-									iCoLongName = "Market Cost";
+									strCoShortName = "MarketCost";
+									strCoLongName = "Market Cost";
 									iLeftInches = 9500;
 									break;
 								case 22: // Price/List Price
-									iCoShortName = "ListPrice";
-									iCoLongName = "List Price";
+									strCoShortName = "ListPrice";
+									strCoLongName = "List Price";
 									iLeftInches = 10000;
 									break;
 								case 23: //Weight
-									iCoShortName = "Weight";
-									iCoLongName = "Weight";
+									strCoShortName = "Weight";
+									strCoLongName = "Weight";
 									iLeftInches = 10500;
 									break;
 								case 24: // Total Cost
-									iCoShortName = "ExtCost";
-									iCoLongName = "Ext Cost";
+									strCoShortName = "ExtCost";
+									strCoLongName = "Ext Cost";
 									iLeftInches = 11000;
 									break;
 							}
@@ -1134,9 +1134,9 @@ namespace Zenvono.QG
 							//11:cSpecHeaderName;
 
 							gridRow[0] = ReportID; //1:reportID;
-							gridRow[1] = iCoShortName; //2:cString;
+							gridRow[1] = strCoShortName; //2:cString;
 							gridRow[2] = false; //3:bShowYN;
-							gridRow[3] = iCoLongName; //4:iAlignment;
+							gridRow[3] = strCoLongName; //4:iAlignment;
 							gridRow[4] = 0; //5:cHeader;
 							gridRow[5] = "Left"; //6:cTotalType;
 							gridRow[6] = 1000; //7:fWidthTw;
