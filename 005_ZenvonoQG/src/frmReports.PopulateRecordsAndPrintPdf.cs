@@ -58,7 +58,7 @@ namespace Zenvono.QG {
 			
                 C1.C1Report.Section objSection = rptCustomerReports.Sections[SectionTypeEnum.Detail];
                 objSection.Height = 0.0;
-                objSection.BackColor = Color.FromArgb((int)(255), (int)(255), (int)(255));
+                objSection.BackColor = Color.FromArgb(255, 255, 255);
                 objSection.Visible = true;
                 objSection.CanGrow = true;
                 objSection.CanShrink = true;
@@ -128,8 +128,8 @@ namespace Zenvono.QG {
                             currentField = objSection.Fields.Add(colLabel, colText, colLeft, colTop, colWidth, colHeight);
                             currentField.CanGrow = true;
                             currentField.CanShrink = true;
-                            currentField.ForeColor = Color.FromArgb((int)(255), (int)(255), (int)(255));
-                            currentField.BackColor = Color.FromArgb((int)(255), (int)(255), (int)(255));
+                            currentField.ForeColor = Color.FromArgb(255, 255, 255);
+                            currentField.BackColor = Color.FromArgb(255, 255, 255);
                         }
                             
                         running = running + colHeight;
@@ -205,7 +205,7 @@ namespace Zenvono.QG {
                                 currentField.CanShrink = true;
                                 currentField.Font.Name = strFont;
                                 currentField.Font.Size = (float)capHeight;
-                                currentField.ForeColor = Color.FromArgb((int)(0), (int)(0), (int)(0));
+                                currentField.ForeColor = Color.FromArgb(0, 0, 0);
                                 currentField.WordWrap = true;
                                 currentField.Align = FieldAlignEnum.LeftMiddle;
                                 String strGroupSelectedYN;
@@ -213,12 +213,12 @@ namespace Zenvono.QG {
                                 // With a primary grouping chosen, group headers get a grey band;
                                 // with "No Grouping" they stay white.
                                 if (strGroupSelectedYN == "No Grouping") {
-                                    currentField.BackColor = Color.FromArgb((int)(255)
-                                        , (int)(255), (int)(255));
+                                    currentField.BackColor = Color.FromArgb(255
+                                        , 255, 255);
                                 }
                                 else {
-                                    currentField.BackColor = Color.FromArgb((int)(192)
-                                        , (int)(192), (int)(192));
+                                    currentField.BackColor = Color.FromArgb(192
+                                        , 192, 192);
                                 }
                                 currentField.MarginLeft = 50;
 
@@ -239,7 +239,7 @@ namespace Zenvono.QG {
                                 currentField.CanShrink = true;
                                 currentField.Font.Name = strFont;
                                 currentField.Font.Size = (float)capHeight;
-                                currentField.ForeColor = Color.FromArgb((int)(0), (int)(0), (int)(0));
+                                currentField.ForeColor = Color.FromArgb(0, 0, 0);
                                 currentField.WordWrap = true;
                                 currentField.Align = FieldAlignEnum.LeftMiddle;
 
@@ -477,7 +477,7 @@ namespace Zenvono.QG {
                                 currentField = objSection.Fields.Add(colLabel, colText, colLeft, colTop, colWidth, colHeight);
                                 currentField.Font.Name = strFont;
                                 currentField.Font.Size = (float)capHeight;
-                                currentField.ForeColor = Color.FromArgb((int)(0), (int)(0), (int)(0));
+                                currentField.ForeColor = Color.FromArgb(0, 0, 0);
                                 currentField.CanGrow = true;
                                 currentField.WordWrap = true;
 						
@@ -636,7 +636,7 @@ namespace Zenvono.QG {
 
                 C1.C1Report.Section objSection = rptCustomerReports.Sections[SectionTypeEnum.Detail];
                 objSection.Height = 0.0;
-                objSection.BackColor = Color.FromArgb((int)(255), (int)(255), (int)(255));
+                objSection.BackColor = Color.FromArgb(255, 255, 255);
                 objSection.Visible = true;
                 objSection.CanGrow = true;
                 objSection.CanShrink = true;
@@ -800,8 +800,8 @@ namespace Zenvono.QG {
                 currentField.Calculated = true;
                 currentField.Align = FieldAlignEnum.LeftMiddle;
                 currentField.Font.Name = strFont;
-                currentField.BackColor = Color.FromArgb((int)(255)
-                    , (int)(255), (int)(255));
+                currentField.BackColor = Color.FromArgb(255
+                    , 255, 255);
                 currentField.MarginLeft = 100;
 			
 			switch(strFontStyle){
@@ -836,10 +836,10 @@ namespace Zenvono.QG {
                         currentField.Calculated = true;
                         currentField.Format = "Currency";
                         currentField.Font.Name = strFont;
-                        currentField.ForeColor = Color.FromArgb((int)(0), (int)(0), (int)(0));
+                        currentField.ForeColor = Color.FromArgb(0, 0, 0);
                         currentField.Align = FieldAlignEnum.RightMiddle;
-                        currentField.BackColor = Color.FromArgb((int)(255)
-                            , (int)(255), (int)(255));
+                        currentField.BackColor = Color.FromArgb(255
+                            , 255, 255);
 					
                         switch(strFontStyle){
 
@@ -908,7 +908,7 @@ namespace Zenvono.QG {
 			
                 C1.C1Report.Section objSection = rptCustomerReports.Sections[SectionTypeEnum.Detail];
                 objSection.Height = 0.0;
-                objSection.BackColor = Color.FromArgb((int)(255), (int)(255), (int)(255));
+                objSection.BackColor = Color.FromArgb(255, 255, 255);
                 objSection.Visible = true;
                 objSection.CanGrow = true;
                 objSection.CanShrink = true;
@@ -934,7 +934,7 @@ namespace Zenvono.QG {
                 currentField = objSection.Fields.Add(colLabel, colText, colLeft, colTop, colWidth, colHeight);
                 currentField.Font.Name = strFont;
                 currentField.Font.Size = (float)capHeight;
-                currentField.ForeColor = Color.FromArgb((int)(0), (int)(0), (int)(0));
+                currentField.ForeColor = Color.FromArgb(0, 0, 0);
 			
 			switch(strFontStyle){
 
@@ -975,7 +975,7 @@ namespace Zenvono.QG {
 						currentField.CanShrink = true;
                         currentField.Font.Name = strFont;
                         currentField.Font.Size = (float)capHeight;
-                        currentField.ForeColor = Color.FromArgb((int)(0), (int)(0), (int)(0));
+                        currentField.ForeColor = Color.FromArgb(0, 0, 0);
                         currentField.Format = "Currency";
                         currentField.Calculated = true;
 					
