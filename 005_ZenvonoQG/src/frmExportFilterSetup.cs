@@ -5,10 +5,6 @@ using C1.Win.C1TrueDBGrid;
 using C1.C1Excel;
 using System.Data;
 using System.Data.SqlServerCe;
-using System.Collections;
-using System.Windows.Forms;
-using C1.Win.C1TrueDBGrid;
-using System.ComponentModel;
 
 namespace Zenvono.QG
 {
