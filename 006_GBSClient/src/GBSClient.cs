@@ -174,9 +174,9 @@ namespace GBSClient
 		/// </summary>
 		private void changeFontSize()
 		{
-			float num = GBSClient.getFontSize();
-			this.Font = new Font(this.Font.Name, num);
-			Font font = new Font(this.Label5.Font.Name, num + 1.75f, FontStyle.Bold);
+			float fontSize = GBSClient.getFontSize();
+			this.Font = new Font(this.Font.Name, fontSize);
+			Font font = new Font(this.Label5.Font.Name, fontSize + 1.75f, FontStyle.Bold);
 			this.Label6.Font = font;
 			this.Label7.Font = font;
 			this.Label5.Font = font;
@@ -184,14 +184,14 @@ namespace GBSClient
 
 		public static float getFontSize()
 		{
-			float num = 8.25f;
+			float fontSize = 8.25f;
 			// The size comes from the first byte of the IconFont value. For example, a byte of 245
 			// gives 255 − 245 − 1.75 = 8.25.
 			Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Control Panel\\\\Desktop\\\\WindowMetrics");
 			byte[] value = (byte[])registryKey.GetValue("IconFont");
-			num = (255 - value[0]) - 1.75f;
+			fontSize = (255 - value[0]) - 1.75f;
 			registryKey.Close();
-			return num;
+			return fontSize;
 		}
 
 		public GBSClient()
@@ -1761,40 +1761,40 @@ namespace GBSClient
 		/// </summary>
 		private double fLengthFactor(string strLengthUnit, string strAreaUnit)
 		{
-			double num = 1.0;
+			double lengthFactor = 1.0;
 			if (Operators.CompareString(strLengthUnit, "Kilometers", false) == 0)
 			{
-				num = 1000.0;
+				lengthFactor = 1000.0;
 			}
 			else if (Operators.CompareString(strLengthUnit, "Meters", false) == 0)
 			{
-				num = 1.0;
+				lengthFactor = 1.0;
 			}
 			else if (Operators.CompareString(strLengthUnit, "Centimeters", false) == 0)
 			{
-				num = 0.01;
+				lengthFactor = 0.01;
 			}
 			else if (Operators.CompareString(strLengthUnit, "Millimeters", false) == 0)
 			{
-				num = 0.001;
+				lengthFactor = 0.001;
 			}
 			else if (Operators.CompareString(strLengthUnit, "Miles", false) == 0)
 			{
-				num = 1609.344;
+				lengthFactor = 1609.344;
 			}
 			else if (Operators.CompareString(strLengthUnit, "Yards", false) == 0)
 			{
-				num = 0.9144;
+				lengthFactor = 0.9144;
 			}
 			else if (Operators.CompareString(strLengthUnit, "Feet", false) == 0)
 			{
-				num = 0.3048;
+				lengthFactor = 0.3048;
 			}
 			else if (Operators.CompareString(strLengthUnit, "Inches", false) == 0)
 			{
-				num = 0.0254;
+				lengthFactor = 0.0254;
 			}
-			return num;
+			return lengthFactor;
 		}
 
 		private void btnSurfaces_Click(object sender, EventArgs e)

@@ -36,9 +36,9 @@ namespace GBSClient
 		public bool OpenOnStartup()
 		{
 			Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(REG_KEY);
-			bool flag = Conversions.ToBoolean(registryKey.GetValue("show_tips", "true"));
+			bool showTips = Conversions.ToBoolean(registryKey.GetValue("show_tips", "true"));
 			registryKey.Close();
-			return flag;
+			return showTips;
 		}
 
 		public void changeFontSize()
