@@ -76,17 +76,17 @@ namespace GBSClient
 			// keeps exactly one subscription. The other wrapped controls follow the same pattern.
 			set
 			{
-				EventHandler value2 = new EventHandler(this.btnResults_Click);
+				EventHandler handler = new EventHandler(this.btnResults_Click);
 				Button button = this._btnResults;
 				if (button != null)
 				{
-					button.Click -= value2;
+					button.Click -= handler;
 				}
 				this._btnResults = value;
 				button = this._btnResults;
 				if (button != null)
 				{
-					button.Click += value2;
+					button.Click += handler;
 				}
 			}
 		}
@@ -95,17 +95,17 @@ namespace GBSClient
 			get { return _btnExit; }
 			set
 			{
-				EventHandler value2 = new EventHandler(this.btnExit_Click);
+				EventHandler handler = new EventHandler(this.btnExit_Click);
 				Button button = this._btnExit;
 				if (button != null)
 				{
-					button.Click -= value2;
+					button.Click -= handler;
 				}
 				this._btnExit = value;
 				button = this._btnExit;
 				if (button != null)
 				{
-					button.Click += value2;
+					button.Click += handler;
 				}
 			}
 		}
@@ -141,17 +141,17 @@ namespace GBSClient
 			get { return _LinkLabel_SSO; }
 			set
 			{
-				LinkLabelLinkClickedEventHandler value2 = new LinkLabelLinkClickedEventHandler(this.LinkLabel_SSO_LinkClicked);
+				LinkLabelLinkClickedEventHandler handler = new LinkLabelLinkClickedEventHandler(this.LinkLabel_SSO_LinkClicked);
 				LinkLabel linkLabel = this._LinkLabel_SSO;
 				if (linkLabel != null)
 				{
-					linkLabel.LinkClicked -= value2;
+					linkLabel.LinkClicked -= handler;
 				}
 				this._LinkLabel_SSO = value;
 				linkLabel = this._LinkLabel_SSO;
 				if (linkLabel != null)
 				{
-					linkLabel.LinkClicked += value2;
+					linkLabel.LinkClicked += handler;
 				}
 			}
 		}
@@ -252,17 +252,17 @@ namespace GBSClient
 			}
 			set
 			{
-				KeyPressEventHandler value2 = new KeyPressEventHandler(this.txtPassword_KeyPress);
+				KeyPressEventHandler handler = new KeyPressEventHandler(this.txtPassword_KeyPress);
 				TextBox textBox = this._txtPassword;
 				if (textBox != null)
 				{
-					textBox.KeyPress -= value2;
+					textBox.KeyPress -= handler;
 				}
 				this._txtPassword = value;
 				textBox = this._txtPassword;
 				if (textBox != null)
 				{
-					textBox.KeyPress += value2;
+					textBox.KeyPress += handler;
 				}
 			}
 		}
@@ -287,17 +287,17 @@ namespace GBSClient
 			set
 			{
 				// The Sign In button is wired to btnLogin_Click.
-				EventHandler value2 = new EventHandler(this.btnLogin_Click);
+				EventHandler handler = new EventHandler(this.btnLogin_Click);
 				Button button = this._btnLogin;
 				if (button != null)
 				{
-					button.Click -= value2;
+					button.Click -= handler;
 				}
 				this._btnLogin = value;
 				button = this._btnLogin;
 				if (button != null)
 				{
-					button.Click += value2;
+					button.Click += handler;
 				}
 			}
 		}
@@ -309,17 +309,17 @@ namespace GBSClient
 			}
 			set
 			{
-				EventHandler value2 = new EventHandler(this.lstRuns_SelectedIndexChanged);
+				EventHandler handler = new EventHandler(this.lstRuns_SelectedIndexChanged);
 				ListBox listBox = this._lstRuns;
 				if (listBox != null)
 				{
-					listBox.SelectedIndexChanged -= value2;
+					listBox.SelectedIndexChanged -= handler;
 				}
 				this._lstRuns = value;
 				listBox = this._lstRuns;
 				if (listBox != null)
 				{
-					listBox.SelectedIndexChanged += value2;
+					listBox.SelectedIndexChanged += handler;
 				}
 			}
 		}
@@ -331,17 +331,17 @@ namespace GBSClient
 			}
 			set
 			{
-				EventHandler value2 = new EventHandler(this.cboProject_SelectedValueChanged);
+				EventHandler handler = new EventHandler(this.cboProject_SelectedValueChanged);
 				ComboBox comboBox = this._cboProject;
 				if (comboBox != null)
 				{
-					comboBox.SelectedValueChanged -= value2;
+					comboBox.SelectedValueChanged -= handler;
 				}
 				this._cboProject = value;
 				comboBox = this._cboProject;
 				if (comboBox != null)
 				{
-					comboBox.SelectedValueChanged += value2;
+					comboBox.SelectedValueChanged += handler;
 				}
 			}
 		}
@@ -350,17 +350,17 @@ namespace GBSClient
 			get { return _btnDefaultProject; }
 			set
 			{
-				EventHandler value2 = new EventHandler(this.btnDefaultProject_Click);
+				EventHandler handler = new EventHandler(this.btnDefaultProject_Click);
 				Button button = this._btnDefaultProject;
 				if (button != null)
 				{
-					button.Click -= value2;
+					button.Click -= handler;
 				}
 				this._btnDefaultProject = value;
 				button = this._btnDefaultProject;
 				if (button != null)
 				{
-					button.Click += value2;
+					button.Click += handler;
 				}
 			}
 		}
@@ -369,17 +369,17 @@ namespace GBSClient
 			get { return _btnViewRun; }
 			set
 			{
-				EventHandler value2 = new EventHandler(this.btnViewRun_Click);
+				EventHandler handler = new EventHandler(this.btnViewRun_Click);
 				Button button = this._btnViewRun;
 				if (button != null)
 				{
-					button.Click -= value2;
+					button.Click -= handler;
 				}
 				this._btnViewRun = value;
 				button = this._btnViewRun;
 				if (button != null)
 				{
-					button.Click += value2;
+					button.Click += handler;
 				}
 			}
 		}
@@ -393,17 +393,17 @@ namespace GBSClient
 			get { return _btnFile; }
 			set
 			{
-				EventHandler value2 = new EventHandler(this.btnFile_Click);
+				EventHandler handler = new EventHandler(this.btnFile_Click);
 				Button button = this._btnFile;
 				if (button != null)
 				{
-					button.Click -= value2;
+					button.Click -= handler;
 				}
 				this._btnFile = value;
 				button = this._btnFile;
 				if (button != null)
 				{
-					button.Click += value2;
+					button.Click += handler;
 				}
 			}
 		}
@@ -422,17 +422,17 @@ namespace GBSClient
 			get { return _Button1; }
 			set
 			{
-				EventHandler value2 = new EventHandler(this.Button1_Click);
+				EventHandler handler = new EventHandler(this.Button1_Click);
 				Button button = this._Button1;
 				if (button != null)
 				{
-					button.Click -= value2;
+					button.Click -= handler;
 				}
 				this._Button1 = value;
 				button = this._Button1;
 				if (button != null)
 				{
-					button.Click += value2;
+					button.Click += handler;
 				}
 			}
 		}
@@ -441,17 +441,17 @@ namespace GBSClient
 			get { return _btnProxy; }
 			set
 			{
-				EventHandler value2 = new EventHandler(this.btnProxy_Click);
+				EventHandler handler = new EventHandler(this.btnProxy_Click);
 				Button button = this._btnProxy;
 				if (button != null)
 				{
-					button.Click -= value2;
+					button.Click -= handler;
 				}
 				this._btnProxy = value;
 				button = this._btnProxy;
 				if (button != null)
 				{
-					button.Click += value2;
+					button.Click += handler;
 				}
 			}
 		}
@@ -465,17 +465,17 @@ namespace GBSClient
 			get { return _btnVRML; }
 			set
 			{
-				EventHandler value2 = new EventHandler(this.btnVRML_Click);
+				EventHandler handler = new EventHandler(this.btnVRML_Click);
 				Button button = this._btnVRML;
 				if (button != null)
 				{
-					button.Click -= value2;
+					button.Click -= handler;
 				}
 				this._btnVRML = value;
 				button = this._btnVRML;
 				if (button != null)
 				{
-					button.Click += value2;
+					button.Click += handler;
 				}
 			}
 		}
@@ -494,17 +494,17 @@ namespace GBSClient
 			get { return _btnRunList; }
 			set
 			{
-				EventHandler value2 = new EventHandler(this.btnRunList_Click);
+				EventHandler handler = new EventHandler(this.btnRunList_Click);
 				Button button = this._btnRunList;
 				if (button != null)
 				{
-					button.Click -= value2;
+					button.Click -= handler;
 				}
 				this._btnRunList = value;
 				button = this._btnRunList;
 				if (button != null)
 				{
-					button.Click += value2;
+					button.Click += handler;
 				}
 			}
 		}
