@@ -187,7 +187,7 @@ namespace LorvaFen
         /// </summary>
         public void writeMessageToFile(string Msg, string ClassFunctionName, bool errMsg)
         {
-            string text = "";
+            string strLine = "";
             try
             {
                 string dataPath = ReadRegistry("DataPath");
@@ -198,31 +198,31 @@ namespace LorvaFen
                 }
                 StreamWriter sw = new StreamWriter(dataPath + "\\" + LOG_FILE, true);
                 //add date
-                text = "Date: " + System.DateTime.Now.ToLongDateString();
-                sw.WriteLine(text);
+                strLine = "Date: " + System.DateTime.Now.ToLongDateString();
+                sw.WriteLine(strLine);
                 //add time
-                text = "Time: " + System.DateTime.Now.ToLongTimeString();
-                sw.WriteLine(text);
+                strLine = "Time: " + System.DateTime.Now.ToLongTimeString();
+                sw.WriteLine(strLine);
                 // ClassFunctionName is written only for errors; transaction entries record just
                 // Msg.
                 if (errMsg)
                 {
                     //add "ERROR: '
-                    text = "ERROR: " + ClassFunctionName;
-                    sw.WriteLine(text);
+                    strLine = "ERROR: " + ClassFunctionName;
+                    sw.WriteLine(strLine);
                     //add Msg
-                    text = "Details: " + Msg;
-                    sw.WriteLine(text);
+                    strLine = "Details: " + Msg;
+                    sw.WriteLine(strLine);
                 }
                 else // trasaction
                 {
                     //add "Transaction: '
-                    text = "Transaction: " + Msg;
-                    sw.WriteLine(text);
+                    strLine = "Transaction: " + Msg;
+                    sw.WriteLine(strLine);
                 }
                 //blank line
-                text = "";
-                sw.WriteLine(text);
+                strLine = "";
+                sw.WriteLine(strLine);
 
                 sw.Close();
             }
@@ -237,7 +237,7 @@ namespace LorvaFen
         /// </summary>
         public void writeMessageToFile(string Msg, string ClassFunctionName, bool errMsg, string strUser)
         {
-            string text = "";
+            string strLine = "";
             try
             {
                 string dataPath = ReadRegistry("DataPath");
@@ -248,32 +248,32 @@ namespace LorvaFen
                 }
                 StreamWriter sw = new StreamWriter(dataPath + "\\" + LOG_FILE, true);
                 //add date
-                text = "Date: " + System.DateTime.Now.ToLongDateString();
-                sw.WriteLine(text);
+                strLine = "Date: " + System.DateTime.Now.ToLongDateString();
+                sw.WriteLine(strLine);
                 //add time
-                text = "Time: " + System.DateTime.Now.ToLongTimeString();
-                sw.WriteLine(text);
+                strLine = "Time: " + System.DateTime.Now.ToLongTimeString();
+                sw.WriteLine(strLine);
                 //add user
-                text = "User: " + strUser;
-                sw.WriteLine(text);
+                strLine = "User: " + strUser;
+                sw.WriteLine(strLine);
                 if (errMsg)
                 {
                     //add "ERROR: '
-                    text = "ERROR: " + ClassFunctionName;
-                    sw.WriteLine(text);
+                    strLine = "ERROR: " + ClassFunctionName;
+                    sw.WriteLine(strLine);
                     //add Msg
-                    text = "Details: " + Msg;
-                    sw.WriteLine(text);
+                    strLine = "Details: " + Msg;
+                    sw.WriteLine(strLine);
                 }
                 else // trasaction
                 {
                     //add "Transaction: '
-                    text = "Transaction: " + Msg;
-                    sw.WriteLine(text);
+                    strLine = "Transaction: " + Msg;
+                    sw.WriteLine(strLine);
                 }
                 //blank line
-                text = "";
-                sw.WriteLine(text);
+                strLine = "";
+                sw.WriteLine(strLine);
 
                 sw.Close();
             }
