@@ -127,23 +127,23 @@ namespace ValvoRio
                             split = new char[1];
                             split[0] = '\'';
 
-                            foreach (string s2 in temp2.Split(split))
+                            foreach (string strPart in temp2.Split(split))
                             {
                                 if (temp2.Split(split).Length > 1)
                                 {
                                     if (i < temp2.Split(split).Length)
                                     {
-                                        temp += s2 + "''";
+                                        temp += strPart + "''";
                                         i++;
                                     }
                                     else
                                     {
-                                        temp += s2;
+                                        temp += strPart;
                                     }
                                 }
                                 else
                                 {
-                                    temp = s2;
+                                    temp = strPart;
                                 }
                             }
                             break;
@@ -154,23 +154,23 @@ namespace ValvoRio
                             split = new char[1];
                             split[0] = '"';
 
-                            foreach (string s2 in temp2.Split(split))
+                            foreach (string strPart in temp2.Split(split))
                             {
                                 if (temp2.Split(split).Length > 1)
                                 {
                                     if (i < temp2.Split(split).Length)
                                     {
-                                        temp += s2 + "\"";
+                                        temp += strPart + "\"";
                                         i++;
                                     }
                                     else
                                     {
-                                        temp += s2;
+                                        temp += strPart;
                                     }
                                 }
                                 else
                                 {
-                                    temp = s2;
+                                    temp = strPart;
                                 }
                             }
                             break;
@@ -181,23 +181,23 @@ namespace ValvoRio
                             split = new char[1];
                             split[0] = '"';
 
-                            foreach (string s2 in temp2.Split(split))
+                            foreach (string strPart in temp2.Split(split))
                             {
                                 if (temp2.Split(split).Length > 1)
                                 {
                                     if (i < temp2.Split(split).Length)
                                     {
-                                        temp += s2 + "\"";
+                                        temp += strPart + "\"";
                                         i++;
                                     }
                                     else
                                     {
-                                        temp += s2;
+                                        temp += strPart;
                                     }
                                 }
                                 else
                                 {
-                                    temp = s2;
+                                    temp = strPart;
                                 }
                             }
 
@@ -210,23 +210,23 @@ namespace ValvoRio
                             split = new char[1];
                             split[0] = '\'';
 
-                            foreach (string s2 in temp2.Split(split))
+                            foreach (string strPart in temp2.Split(split))
                             {
                                 if (temp2.Split(split).Length > 1)
                                 {
                                     if (i < temp2.Split(split).Length)
                                     {
-                                        temp += s2 + "''";
+                                        temp += strPart + "''";
                                         i++;
                                     }
                                     else
                                     {
-                                        temp += s2;
+                                        temp += strPart;
                                     }
                                 }
                                 else
                                 {
-                                    temp = s2;
+                                    temp = strPart;
                                 }
                             }
                             break;
