@@ -360,36 +360,36 @@ namespace LorvaFen
                         }
                         // tblProducts is filled by position and must have at least 24 columns (0
                         // to 0x17). Every reader in this class writes the same 24 positions.
-                        DataRow row2 = this.objData.Tables[tblName].NewRow();
-                        row2[0] = strSku;
-                        row2[1] = strDescription;
-                        row2[2] = strUnit;
-                        row2[3] = calcCost;
-                        row2[4] = calcPrice1;
-                        row2[5] = calcPrice2;
-                        row2[6] = calcPrice3;
-                        row2[7] = calcVendorCost;
-                        row2[8] = dblRetail5;
-                        row2[9] = strCategory;
+                        DataRow row = this.objData.Tables[tblName].NewRow();
+                        row[0] = strSku;
+                        row[1] = strDescription;
+                        row[2] = strUnit;
+                        row[3] = calcCost;
+                        row[4] = calcPrice1;
+                        row[5] = calcPrice2;
+                        row[6] = calcPrice3;
+                        row[7] = calcVendorCost;
+                        row[8] = dblRetail5;
+                        row[9] = strCategory;
                         // Columns 10 and 11 both take the cost value, so the row starts with these
                         // equal to column 3.
-                        row2[10] = calcCost;
-                        row2[11] = calcCost;
+                        row[10] = calcCost;
+                        row[11] = calcCost;
                         // Columns 12 to 0x17 start at zero, except 0x16, which is always true for
                         // imported rows.
-                        row2[12] = 0;
-                        row2[13] = 0;
-                        row2[14] = 0;
-                        row2[15] = 0;
-                        row2[0x10] = 0;
-                        row2[0x11] = 0;
-                        row2[0x12] = 0;
-                        row2[0x13] = 0;
-                        row2[20] = 0;
-                        row2[0x15] = 0;
-                        row2[0x16] = blnStock;
-                        row2[0x17] = 0;
-                        this.objData.Tables[tblName].Rows.Add(row2);
+                        row[12] = 0;
+                        row[13] = 0;
+                        row[14] = 0;
+                        row[15] = 0;
+                        row[0x10] = 0;
+                        row[0x11] = 0;
+                        row[0x12] = 0;
+                        row[0x13] = 0;
+                        row[20] = 0;
+                        row[0x15] = 0;
+                        row[0x16] = blnStock;
+                        row[0x17] = 0;
+                        this.objData.Tables[tblName].Rows.Add(row);
                     }
                     this.tbLabel2.Text = "Reading in Product record#: " + iRecCount;
                     this.statusStrip1.Refresh();
