@@ -55,16 +55,16 @@ namespace LorvaFen
                 }
  
                 System.IO.StreamWriter myStreamWriter = pr.StandardInput;
-                System.IO.StreamReader myStreamReader1= pr.StandardOutput;
-                System.IO.StreamReader myStreamReader2 = pr.StandardError;
+                System.IO.StreamReader myOutputReader= pr.StandardOutput;
+                System.IO.StreamReader myErrorReader = pr.StandardError;
                 myStreamWriter.Close();
                 
                 // Redirected output and error are drained to the end, so a child that fills a pipe
                 // buffer is not left blocked.
-                System.Threading.Thread errThread = new System.Threading.Thread(() => myStreamReader2.ReadToEnd());
+                System.Threading.Thread errThread = new System.Threading.Thread(() => myErrorReader.ReadToEnd());
                 errThread.IsBackground = true;
                 errThread.Start();
-                myStreamReader1.ReadToEnd();
+                myOutputReader.ReadToEnd();
                 errThread.Join();
                 pr.WaitForExit();
                 if (pr.ExitCode == 0)
