@@ -245,9 +245,9 @@ namespace ValvoRio
         {
             bool bContainsDataYN = true;
 
-            Int32 iIndex1 = -1;
-            Int32 iIndex2 = -1;
-            Int32 iIndex3 = -1;
+            Int32 iAmpIndex = -1;
+            Int32 iStartIndex = -1;
+            Int32 iEndIndex = -1;
 
             string strTakeoff = "";
             string strProjectName = "";
@@ -270,11 +270,11 @@ namespace ValvoRio
                 }
                 else
                 {
-                    iIndex2 = strData.IndexOf("<Customer>");
-                    iIndex3 = strData.IndexOf("</Customer>");
-                    if (iIndex2 > 0 && iIndex3 > 0)
+                    iStartIndex = strData.IndexOf("<Customer>");
+                    iEndIndex = strData.IndexOf("</Customer>");
+                    if (iStartIndex > 0 && iEndIndex > 0)
                     {
-                        strTakeoff = strData.Substring(iIndex2, iIndex3 - iIndex2);
+                        strTakeoff = strData.Substring(iStartIndex, iEndIndex - iStartIndex);
 
                         Int32 i = -1;
                         Int32 j = -1;
@@ -297,16 +297,16 @@ namespace ValvoRio
 
                     //************************************************
 
-                    iIndex2 = -1;
-                    iIndex3 = -1;
+                    iStartIndex = -1;
+                    iEndIndex = -1;
 
                     string strJob = "";
 
-                    iIndex2 = strData.IndexOf("<Job>");
-                    iIndex3 = strData.IndexOf("</Job>");
-                    if (iIndex2 > 0 && iIndex3 > 0)
+                    iStartIndex = strData.IndexOf("<Job>");
+                    iEndIndex = strData.IndexOf("</Job>");
+                    if (iStartIndex > 0 && iEndIndex > 0)
                     {
-                        strJob = strData.Substring(iIndex2, iIndex3 - iIndex2);
+                        strJob = strData.Substring(iStartIndex, iEndIndex - iStartIndex);
 
                         Int32 i = -1;
                         Int32 j = -1;
@@ -328,17 +328,17 @@ namespace ValvoRio
                         }
                     }
 
-                    iIndex1 = strProjectName.IndexOf("&amp;");
-                    if (iIndex1 > 0)
+                    iAmpIndex = strProjectName.IndexOf("&amp;");
+                    if (iAmpIndex > 0)
                     {
-                        strProjectName = strProjectName.Remove(iIndex1 + 1, 4);
+                        strProjectName = strProjectName.Remove(iAmpIndex + 1, 4);
                     }
 
-                    iIndex1 = -1;
-                    iIndex1 = strAddress.IndexOf("&amp;");
-                    if (iIndex1 > 0)
+                    iAmpIndex = -1;
+                    iAmpIndex = strAddress.IndexOf("&amp;");
+                    if (iAmpIndex > 0)
                     {
-                        strAddress = strAddress.Remove(iIndex1 + 1, 4);
+                        strAddress = strAddress.Remove(iAmpIndex + 1, 4);
                     }
 
                     strTakeoffFileName = ToFileName(strProjectName + "_" + strAddress + "_" + iTakeoffID);
@@ -374,9 +374,9 @@ namespace ValvoRio
 
         private bool CreateFileForQG(string strData, string strWebAcct_UserName, string strWebAcct_TakeoffName, string strWebAcct_AccountName, int iTakeoffID)
         {
-            Int32 iIndex1 = -1;
-            Int32 iIndex2 = -1;
-            Int32 iIndex3 = -1;
+            Int32 iAmpIndex = -1;
+            Int32 iStartIndex = -1;
+            Int32 iEndIndex = -1;
             string strTakeoff = "";
             string strProjectName = "";
             string strAddress = "";
@@ -397,11 +397,11 @@ namespace ValvoRio
                 }
                 else
                 {
-                    iIndex2 = strData.IndexOf("<Customer>");
-                    iIndex3 = strData.IndexOf("</Customer>");
-                    if (iIndex2 > 0 && iIndex3 > 0)
+                    iStartIndex = strData.IndexOf("<Customer>");
+                    iEndIndex = strData.IndexOf("</Customer>");
+                    if (iStartIndex > 0 && iEndIndex > 0)
                     {
-                        strTakeoff = strData.Substring(iIndex2, iIndex3 - iIndex2);
+                        strTakeoff = strData.Substring(iStartIndex, iEndIndex - iStartIndex);
 
                         Int32 i = -1;
                         Int32 j = -1;
@@ -423,16 +423,16 @@ namespace ValvoRio
                     }
                     //************************************************
 
-                    iIndex2 = -1;
-                    iIndex3 = -1;
+                    iStartIndex = -1;
+                    iEndIndex = -1;
 
                     string strJob = "";
 
-                    iIndex2 = strData.IndexOf("<Job>");
-                    iIndex3 = strData.IndexOf("</Job>");
-                    if (iIndex2 > 0 && iIndex3 > 0)
+                    iStartIndex = strData.IndexOf("<Job>");
+                    iEndIndex = strData.IndexOf("</Job>");
+                    if (iStartIndex > 0 && iEndIndex > 0)
                     {
-                        strJob = strData.Substring(iIndex2, iIndex3 - iIndex2);
+                        strJob = strData.Substring(iStartIndex, iEndIndex - iStartIndex);
 
                         Int32 i = -1;
                         Int32 j = -1;
@@ -454,17 +454,17 @@ namespace ValvoRio
                         }
                     }
 
-                    iIndex1 = strProjectName.IndexOf("&amp;");
-                    if (iIndex1 > 0)
+                    iAmpIndex = strProjectName.IndexOf("&amp;");
+                    if (iAmpIndex > 0)
                     {
-                        strProjectName = strProjectName.Remove(iIndex1 + 1, 4);
+                        strProjectName = strProjectName.Remove(iAmpIndex + 1, 4);
                     }
 
-                    iIndex1 = -1;
-                    iIndex1 = strAddress.IndexOf("&amp;");
-                    if (iIndex1 > 0)
+                    iAmpIndex = -1;
+                    iAmpIndex = strAddress.IndexOf("&amp;");
+                    if (iAmpIndex > 0)
                     {
-                        strAddress = strAddress.Remove(iIndex1 + 1, 4);
+                        strAddress = strAddress.Remove(iAmpIndex + 1, 4);
                     }
 
                     strTakeoffFileName = ToFileName(strProjectName + "_" + strAddress + "_" + iTakeoffID);
