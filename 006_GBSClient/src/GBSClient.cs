@@ -188,8 +188,8 @@ namespace GBSClient
 			// The size comes from the first byte of the IconFont value. For example, a byte of 245
 			// gives 255 − 245 − 1.75 = 8.25.
 			Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Control Panel\\\\Desktop\\\\WindowMetrics");
-			byte[] value = (byte[])registryKey.GetValue("IconFont");
-			fontSize = (255 - value[0]) - 1.75f;
+			byte[] iconFont = (byte[])registryKey.GetValue("IconFont");
+			fontSize = (255 - iconFont[0]) - 1.75f;
 			registryKey.Close();
 			return fontSize;
 		}
@@ -1678,7 +1678,7 @@ namespace GBSClient
 							xslTransform.Transform(xmlDocument, xsltArgumentList, stream, null);
 							stream.Position = 0L;
 							StreamReader streamReader = new StreamReader(stream);
-							string value = streamReader.ReadToEnd();
+							string vrmlText = streamReader.ReadToEnd();
 							// The output path is the model path with its last three characters
 							// replaced, e.g. "tower.xml" becomes "tower.vrml". This assumes a
 							// three-letter extension. Any existing output is deleted first.
@@ -1687,7 +1687,7 @@ namespace GBSClient
 								File.Delete(this.dlgFile.FileName.Substring(0, this.dlgFile.FileName.Length - 3) + "vrml");
 							}
 							StreamWriter streamWriter = File.CreateText(this.dlgFile.FileName.Substring(0, this.dlgFile.FileName.Length - 3) + "vrml");
-							streamWriter.WriteLine(value);
+							streamWriter.WriteLine(vrmlText);
 							streamWriter.Close();
 							streamWriter = null;
 							streamReader.Close();
@@ -1839,7 +1839,7 @@ namespace GBSClient
 							xslTransform.Transform(xmlDocument, xsltArgumentList, stream, null);
 							stream.Position = 0L;
 							StreamReader streamReader = new StreamReader(stream);
-							string value = streamReader.ReadToEnd();
+							string htmlText = streamReader.ReadToEnd();
 							if (File.Exists(this.dlgFile.FileName.Substring(0, this.dlgFile.FileName.Length - 3) + "htm"))
 							{
 								File.Delete(this.dlgFile.FileName.Substring(0, this.dlgFile.FileName.Length - 3) + "htm");
@@ -1847,7 +1847,7 @@ namespace GBSClient
 							// The output follows the same naming rule as the VRML file, with "htm"
 							// in place of "xml".
 							StreamWriter streamWriter = File.CreateText(this.dlgFile.FileName.Substring(0, this.dlgFile.FileName.Length - 3) + "htm");
-							streamWriter.WriteLine(value);
+							streamWriter.WriteLine(htmlText);
 							streamWriter.Close();
 							streamWriter = null;
 							streamReader.Close();
