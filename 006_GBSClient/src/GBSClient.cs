@@ -76,17 +76,17 @@ namespace GBSClient
 			// keeps exactly one subscription. The other wrapped controls follow the same pattern.
 			set
 			{
-				EventHandler value2 = new EventHandler(this.btnResults_Click);
+				EventHandler handler = new EventHandler(this.btnResults_Click);
 				Button button = this._btnResults;
 				if (button != null)
 				{
-					button.Click -= value2;
+					button.Click -= handler;
 				}
 				this._btnResults = value;
 				button = this._btnResults;
 				if (button != null)
 				{
-					button.Click += value2;
+					button.Click += handler;
 				}
 			}
 		}
@@ -95,17 +95,17 @@ namespace GBSClient
 			get { return _btnExit; }
 			set
 			{
-				EventHandler value2 = new EventHandler(this.btnExit_Click);
+				EventHandler handler = new EventHandler(this.btnExit_Click);
 				Button button = this._btnExit;
 				if (button != null)
 				{
-					button.Click -= value2;
+					button.Click -= handler;
 				}
 				this._btnExit = value;
 				button = this._btnExit;
 				if (button != null)
 				{
-					button.Click += value2;
+					button.Click += handler;
 				}
 			}
 		}
@@ -141,17 +141,17 @@ namespace GBSClient
 			get { return _LinkLabel_SSO; }
 			set
 			{
-				LinkLabelLinkClickedEventHandler value2 = new LinkLabelLinkClickedEventHandler(this.LinkLabel_SSO_LinkClicked);
+				LinkLabelLinkClickedEventHandler handler = new LinkLabelLinkClickedEventHandler(this.LinkLabel_SSO_LinkClicked);
 				LinkLabel linkLabel = this._LinkLabel_SSO;
 				if (linkLabel != null)
 				{
-					linkLabel.LinkClicked -= value2;
+					linkLabel.LinkClicked -= handler;
 				}
 				this._LinkLabel_SSO = value;
 				linkLabel = this._LinkLabel_SSO;
 				if (linkLabel != null)
 				{
-					linkLabel.LinkClicked += value2;
+					linkLabel.LinkClicked += handler;
 				}
 			}
 		}
@@ -174,9 +174,9 @@ namespace GBSClient
 		/// </summary>
 		private void changeFontSize()
 		{
-			float num = GBSClient.getFontSize();
-			this.Font = new Font(this.Font.Name, num);
-			Font font = new Font(this.Label5.Font.Name, num + 1.75f, FontStyle.Bold);
+			float fontSize = GBSClient.getFontSize();
+			this.Font = new Font(this.Font.Name, fontSize);
+			Font font = new Font(this.Label5.Font.Name, fontSize + 1.75f, FontStyle.Bold);
 			this.Label6.Font = font;
 			this.Label7.Font = font;
 			this.Label5.Font = font;
@@ -184,14 +184,14 @@ namespace GBSClient
 
 		public static float getFontSize()
 		{
-			float num = 8.25f;
+			float fontSize = 8.25f;
 			// The size comes from the first byte of the IconFont value. For example, a byte of 245
 			// gives 255 − 245 − 1.75 = 8.25.
 			Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Control Panel\\\\Desktop\\\\WindowMetrics");
-			byte[] value = (byte[])registryKey.GetValue("IconFont");
-			num = (255 - value[0]) - 1.75f;
+			byte[] iconFont = (byte[])registryKey.GetValue("IconFont");
+			fontSize = (255 - iconFont[0]) - 1.75f;
 			registryKey.Close();
-			return num;
+			return fontSize;
 		}
 
 		public GBSClient()
@@ -252,17 +252,17 @@ namespace GBSClient
 			}
 			set
 			{
-				KeyPressEventHandler value2 = new KeyPressEventHandler(this.txtPassword_KeyPress);
+				KeyPressEventHandler handler = new KeyPressEventHandler(this.txtPassword_KeyPress);
 				TextBox textBox = this._txtPassword;
 				if (textBox != null)
 				{
-					textBox.KeyPress -= value2;
+					textBox.KeyPress -= handler;
 				}
 				this._txtPassword = value;
 				textBox = this._txtPassword;
 				if (textBox != null)
 				{
-					textBox.KeyPress += value2;
+					textBox.KeyPress += handler;
 				}
 			}
 		}
@@ -287,17 +287,17 @@ namespace GBSClient
 			set
 			{
 				// The Sign In button is wired to btnLogin_Click.
-				EventHandler value2 = new EventHandler(this.btnLogin_Click);
+				EventHandler handler = new EventHandler(this.btnLogin_Click);
 				Button button = this._btnLogin;
 				if (button != null)
 				{
-					button.Click -= value2;
+					button.Click -= handler;
 				}
 				this._btnLogin = value;
 				button = this._btnLogin;
 				if (button != null)
 				{
-					button.Click += value2;
+					button.Click += handler;
 				}
 			}
 		}
@@ -309,17 +309,17 @@ namespace GBSClient
 			}
 			set
 			{
-				EventHandler value2 = new EventHandler(this.lstRuns_SelectedIndexChanged);
+				EventHandler handler = new EventHandler(this.lstRuns_SelectedIndexChanged);
 				ListBox listBox = this._lstRuns;
 				if (listBox != null)
 				{
-					listBox.SelectedIndexChanged -= value2;
+					listBox.SelectedIndexChanged -= handler;
 				}
 				this._lstRuns = value;
 				listBox = this._lstRuns;
 				if (listBox != null)
 				{
-					listBox.SelectedIndexChanged += value2;
+					listBox.SelectedIndexChanged += handler;
 				}
 			}
 		}
@@ -331,17 +331,17 @@ namespace GBSClient
 			}
 			set
 			{
-				EventHandler value2 = new EventHandler(this.cboProject_SelectedValueChanged);
+				EventHandler handler = new EventHandler(this.cboProject_SelectedValueChanged);
 				ComboBox comboBox = this._cboProject;
 				if (comboBox != null)
 				{
-					comboBox.SelectedValueChanged -= value2;
+					comboBox.SelectedValueChanged -= handler;
 				}
 				this._cboProject = value;
 				comboBox = this._cboProject;
 				if (comboBox != null)
 				{
-					comboBox.SelectedValueChanged += value2;
+					comboBox.SelectedValueChanged += handler;
 				}
 			}
 		}
@@ -350,17 +350,17 @@ namespace GBSClient
 			get { return _btnDefaultProject; }
 			set
 			{
-				EventHandler value2 = new EventHandler(this.btnDefaultProject_Click);
+				EventHandler handler = new EventHandler(this.btnDefaultProject_Click);
 				Button button = this._btnDefaultProject;
 				if (button != null)
 				{
-					button.Click -= value2;
+					button.Click -= handler;
 				}
 				this._btnDefaultProject = value;
 				button = this._btnDefaultProject;
 				if (button != null)
 				{
-					button.Click += value2;
+					button.Click += handler;
 				}
 			}
 		}
@@ -369,17 +369,17 @@ namespace GBSClient
 			get { return _btnViewRun; }
 			set
 			{
-				EventHandler value2 = new EventHandler(this.btnViewRun_Click);
+				EventHandler handler = new EventHandler(this.btnViewRun_Click);
 				Button button = this._btnViewRun;
 				if (button != null)
 				{
-					button.Click -= value2;
+					button.Click -= handler;
 				}
 				this._btnViewRun = value;
 				button = this._btnViewRun;
 				if (button != null)
 				{
-					button.Click += value2;
+					button.Click += handler;
 				}
 			}
 		}
@@ -393,17 +393,17 @@ namespace GBSClient
 			get { return _btnFile; }
 			set
 			{
-				EventHandler value2 = new EventHandler(this.btnFile_Click);
+				EventHandler handler = new EventHandler(this.btnFile_Click);
 				Button button = this._btnFile;
 				if (button != null)
 				{
-					button.Click -= value2;
+					button.Click -= handler;
 				}
 				this._btnFile = value;
 				button = this._btnFile;
 				if (button != null)
 				{
-					button.Click += value2;
+					button.Click += handler;
 				}
 			}
 		}
@@ -422,17 +422,17 @@ namespace GBSClient
 			get { return _Button1; }
 			set
 			{
-				EventHandler value2 = new EventHandler(this.Button1_Click);
+				EventHandler handler = new EventHandler(this.Button1_Click);
 				Button button = this._Button1;
 				if (button != null)
 				{
-					button.Click -= value2;
+					button.Click -= handler;
 				}
 				this._Button1 = value;
 				button = this._Button1;
 				if (button != null)
 				{
-					button.Click += value2;
+					button.Click += handler;
 				}
 			}
 		}
@@ -441,17 +441,17 @@ namespace GBSClient
 			get { return _btnProxy; }
 			set
 			{
-				EventHandler value2 = new EventHandler(this.btnProxy_Click);
+				EventHandler handler = new EventHandler(this.btnProxy_Click);
 				Button button = this._btnProxy;
 				if (button != null)
 				{
-					button.Click -= value2;
+					button.Click -= handler;
 				}
 				this._btnProxy = value;
 				button = this._btnProxy;
 				if (button != null)
 				{
-					button.Click += value2;
+					button.Click += handler;
 				}
 			}
 		}
@@ -465,17 +465,17 @@ namespace GBSClient
 			get { return _btnVRML; }
 			set
 			{
-				EventHandler value2 = new EventHandler(this.btnVRML_Click);
+				EventHandler handler = new EventHandler(this.btnVRML_Click);
 				Button button = this._btnVRML;
 				if (button != null)
 				{
-					button.Click -= value2;
+					button.Click -= handler;
 				}
 				this._btnVRML = value;
 				button = this._btnVRML;
 				if (button != null)
 				{
-					button.Click += value2;
+					button.Click += handler;
 				}
 			}
 		}
@@ -494,17 +494,17 @@ namespace GBSClient
 			get { return _btnRunList; }
 			set
 			{
-				EventHandler value2 = new EventHandler(this.btnRunList_Click);
+				EventHandler handler = new EventHandler(this.btnRunList_Click);
 				Button button = this._btnRunList;
 				if (button != null)
 				{
-					button.Click -= value2;
+					button.Click -= handler;
 				}
 				this._btnRunList = value;
 				button = this._btnRunList;
 				if (button != null)
 				{
-					button.Click += value2;
+					button.Click += handler;
 				}
 			}
 		}
@@ -1678,7 +1678,7 @@ namespace GBSClient
 							xslTransform.Transform(xmlDocument, xsltArgumentList, stream, null);
 							stream.Position = 0L;
 							StreamReader streamReader = new StreamReader(stream);
-							string value = streamReader.ReadToEnd();
+							string vrmlText = streamReader.ReadToEnd();
 							// The output path is the model path with its last three characters
 							// replaced, e.g. "tower.xml" becomes "tower.vrml". This assumes a
 							// three-letter extension. Any existing output is deleted first.
@@ -1687,7 +1687,7 @@ namespace GBSClient
 								File.Delete(this.dlgFile.FileName.Substring(0, this.dlgFile.FileName.Length - 3) + "vrml");
 							}
 							StreamWriter streamWriter = File.CreateText(this.dlgFile.FileName.Substring(0, this.dlgFile.FileName.Length - 3) + "vrml");
-							streamWriter.WriteLine(value);
+							streamWriter.WriteLine(vrmlText);
 							streamWriter.Close();
 							streamWriter = null;
 							streamReader.Close();
@@ -1761,40 +1761,40 @@ namespace GBSClient
 		/// </summary>
 		private double fLengthFactor(string strLengthUnit, string strAreaUnit)
 		{
-			double num = 1.0;
+			double lengthFactor = 1.0;
 			if (Operators.CompareString(strLengthUnit, "Kilometers", false) == 0)
 			{
-				num = 1000.0;
+				lengthFactor = 1000.0;
 			}
 			else if (Operators.CompareString(strLengthUnit, "Meters", false) == 0)
 			{
-				num = 1.0;
+				lengthFactor = 1.0;
 			}
 			else if (Operators.CompareString(strLengthUnit, "Centimeters", false) == 0)
 			{
-				num = 0.01;
+				lengthFactor = 0.01;
 			}
 			else if (Operators.CompareString(strLengthUnit, "Millimeters", false) == 0)
 			{
-				num = 0.001;
+				lengthFactor = 0.001;
 			}
 			else if (Operators.CompareString(strLengthUnit, "Miles", false) == 0)
 			{
-				num = 1609.344;
+				lengthFactor = 1609.344;
 			}
 			else if (Operators.CompareString(strLengthUnit, "Yards", false) == 0)
 			{
-				num = 0.9144;
+				lengthFactor = 0.9144;
 			}
 			else if (Operators.CompareString(strLengthUnit, "Feet", false) == 0)
 			{
-				num = 0.3048;
+				lengthFactor = 0.3048;
 			}
 			else if (Operators.CompareString(strLengthUnit, "Inches", false) == 0)
 			{
-				num = 0.0254;
+				lengthFactor = 0.0254;
 			}
-			return num;
+			return lengthFactor;
 		}
 
 		private void btnSurfaces_Click(object sender, EventArgs e)
@@ -1839,7 +1839,7 @@ namespace GBSClient
 							xslTransform.Transform(xmlDocument, xsltArgumentList, stream, null);
 							stream.Position = 0L;
 							StreamReader streamReader = new StreamReader(stream);
-							string value = streamReader.ReadToEnd();
+							string htmlText = streamReader.ReadToEnd();
 							if (File.Exists(this.dlgFile.FileName.Substring(0, this.dlgFile.FileName.Length - 3) + "htm"))
 							{
 								File.Delete(this.dlgFile.FileName.Substring(0, this.dlgFile.FileName.Length - 3) + "htm");
@@ -1847,7 +1847,7 @@ namespace GBSClient
 							// The output follows the same naming rule as the VRML file, with "htm"
 							// in place of "xml".
 							StreamWriter streamWriter = File.CreateText(this.dlgFile.FileName.Substring(0, this.dlgFile.FileName.Length - 3) + "htm");
-							streamWriter.WriteLine(value);
+							streamWriter.WriteLine(htmlText);
 							streamWriter.Close();
 							streamWriter = null;
 							streamReader.Close();
