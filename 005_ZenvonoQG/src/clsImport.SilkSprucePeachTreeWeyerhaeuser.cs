@@ -46,7 +46,7 @@ namespace Zenvono.QG
 				// parse error part way through leaves it empty or holding only the rows added
 				// before the exception.
 				objQuote.dsQuote.Tables["tblImportFile"].Rows.Clear();							//Initialize our tblImportFile for this operation
-				objFileStream = new FileStream(FileName, FileMode.Open);
+				objFileStream = new FileStream(FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 				objStreamReader = new StreamReader(objFileStream, Encoding.UTF8);
 				recNo = 1;
 				strRecord = objStreamReader.ReadLine();
@@ -382,7 +382,7 @@ namespace Zenvono.QG
 			try
 			{
 				objQuote.dsQuote.Tables["tblImportFile"].Rows.Clear();										//Initialize our tblImportFile for this operation
-				objFileStream = new FileStream(FileName, FileMode.Open);
+				objFileStream = new FileStream(FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 				objStreamReader = new StreamReader(objFileStream, Encoding.UTF8);
 				recNo = 1;
 				strRecord = objStreamReader.ReadLine();
@@ -686,7 +686,7 @@ namespace Zenvono.QG
 			try
 			{
 				objQuote.dsQuote.Tables["tblImportFile"].Rows.Clear();										//Initialize our tblImportFile for this operation															
-				objFileStream = new FileStream(FileName, FileMode.Open);
+				objFileStream = new FileStream(FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 				objStreamReader = new StreamReader(objFileStream, Encoding.UTF8);
 				strRecord = objStreamReader.ReadLine();
 
@@ -1019,7 +1019,7 @@ namespace Zenvono.QG
 				objQuote.QuoteFileName = objMisc.formatFileName(FileName, true, true);
 				AddCommentRecord_ProjectHeader("Weyerhaeuser");
 
-				objFileStream = new FileStream(FileName, FileMode.Open);
+				objFileStream = new FileStream(FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 				objStreamReader = new StreamReader(objFileStream, Encoding.UTF8);
 				recNo = 1;
 				// This first line is the column header. It is never split, because the recNo == 1
