@@ -748,19 +748,19 @@ namespace Zenvono.QG
                     switch (primaryGroup)
                     {
                         case "Category":
-                            strExpr = "CommentRecordYN = False AND DisabledYN = False AND ProductSku = '" + recProductSku + "' AND Status = '" + recStatus + "'";
+                            strExpr = "CommentRecordYN = False AND DisabledYN = False AND ProductSku = '" + EscapeFilterValue(recProductSku) + "' AND Status = '" + EscapeFilterValue(recStatus) + "'";
                             break;
                         case "CPhase":
-                            strExpr = "CommentRecordYN = False AND DisabledYN = False AND ProductSku = '" + recProductSku + "' AND CPhase = '" + recCPhase + "'";
+                            strExpr = "CommentRecordYN = False AND DisabledYN = False AND ProductSku = '" + EscapeFilterValue(recProductSku) + "' AND CPhase = '" + EscapeFilterValue(recCPhase) + "'";
                             break;
                         case "Manufacturer":
-                            strExpr = "CommentRecordYN = False AND DisabledYN = False AND ProductSku = '" + recProductSku + "' AND MfgID = '" + recMfgID + "'";
+                            strExpr = "CommentRecordYN = False AND DisabledYN = False AND ProductSku = '" + EscapeFilterValue(recProductSku) + "' AND MfgID = '" + EscapeFilterValue(recMfgID) + "'";
                             break;
                         case "Project":
-                            strExpr = "CommentRecordYN = False AND DisabledYN = False AND ProductSku = '" + recProductSku + "' AND ProjectName = '" + recProjectName + "'";
+                            strExpr = "CommentRecordYN = False AND DisabledYN = False AND ProductSku = '" + EscapeFilterValue(recProductSku) + "' AND ProjectName = '" + EscapeFilterValue(recProjectName) + "'";
                             break;
                         case "Usage":
-                            strExpr = "CommentRecordYN = False AND DisabledYN = False AND ProductSku = '" + recProductSku + "' AND Usage = '" + recUsage + "'";
+                            strExpr = "CommentRecordYN = False AND DisabledYN = False AND ProductSku = '" + EscapeFilterValue(recProductSku) + "' AND Usage = '" + EscapeFilterValue(recUsage) + "'";
                             break;
                         default:
                             break;
@@ -823,23 +823,23 @@ namespace Zenvono.QG
                             {
                                 case "Category":
                                     groupName = recStatus;
-                                    strExpr = "Sku = '" + recProductSku + "' AND GroupName = '" + recStatus +"'";
+                                    strExpr = "Sku = '" + EscapeFilterValue(recProductSku) + "' AND GroupName = '" + EscapeFilterValue(recStatus) + "'";
                                     break;
                                 case "CPhase":
                                     groupName = recCPhase;
-                                    strExpr = "Sku = '" + recProductSku + "' AND GroupName = '" + recCPhase + "'";
+                                    strExpr = "Sku = '" + EscapeFilterValue(recProductSku) + "' AND GroupName = '" + EscapeFilterValue(recCPhase) + "'";
                                     break;
                                 case "Manufacturer":
                                     groupName = recMfgID;
-                                    strExpr = "Sku = '" + recProductSku + "' AND GroupName = '" + recMfgID + "'";
+                                    strExpr = "Sku = '" + EscapeFilterValue(recProductSku) + "' AND GroupName = '" + EscapeFilterValue(recMfgID) + "'";
                                     break;
                                 case "Project":
                                     groupName = recProjectName;
-                                    strExpr = "Sku = '" + recProductSku + "' AND GroupName = '" + recProjectName + "'";
+                                    strExpr = "Sku = '" + EscapeFilterValue(recProductSku) + "' AND GroupName = '" + EscapeFilterValue(recProjectName) + "'";
                                     break;
                                 case "Usage":
                                     groupName = recUsage;
-                                    strExpr = "Sku = '" + recProductSku + "' AND GroupName = '" + recUsage + "'";
+                                    strExpr = "Sku = '" + EscapeFilterValue(recProductSku) + "' AND GroupName = '" + EscapeFilterValue(recUsage) + "'";
                                     break;
                                 default:
                                     break;
