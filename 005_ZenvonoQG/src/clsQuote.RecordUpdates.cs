@@ -160,7 +160,7 @@ namespace Zenvono.QG
                             }
                             if (ApplyPriceLevelToThisSku)
                             {
-                                bl = calculateNewRetail(newPriceLevel, mySku);
+                                bl = calculateNewRetail(newPriceLevel, row[1].ToString());
                                 if (bl)
                                 {
                                     // One zero-priced product is enough to add the higher-level
