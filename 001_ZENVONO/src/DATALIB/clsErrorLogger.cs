@@ -222,7 +222,9 @@ public class clsErrorHandler
             try
             {
                 // A missing file leaves the contents empty, so the first entry starts a new file.
-                sr = new StreamReader(Error_Log_Path);
+                // The text goes to the dated error log, not to the XML log at Error_Log_Path,
+                // which plain text would leave unreadable.
+                sr = new StreamReader(GetErrorLogPath(DateTime.Today));
                 strContents = sr.ReadToEnd();
                 sr.Close();
             }
@@ -231,7 +233,7 @@ public class clsErrorHandler
             }
 
             StreamWriter sw;
-            sw = new StreamWriter(Error_Log_Path, false);
+            sw = new StreamWriter(GetErrorLogPath(DateTime.Today), false);
 
             // The rule line separates entries; both the write time and the passed date are
             // written, so each entry carries two timestamps.

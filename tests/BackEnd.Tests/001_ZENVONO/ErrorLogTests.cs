@@ -87,6 +87,29 @@ namespace BackEnd.Tests.ZenvonoLib
 		}
 
 		[Fact]
+		public void LogErrorFromString_KeepsTheEarlierEntriesOfTheXmlLog()
+		{
+			string strSaved = clsErrorHandler.Error_Log_Path;
+			string strLog = Path.Combine(Path.GetTempPath(), "zv-errlog-" + Guid.NewGuid().ToString("N") + ".log");
+			string strTextLog = clsErrorHandler.GetErrorLogPath(DateTime.Today);
+			clsErrorHandler.Error_Log_Path = strLog;
+			try
+			{
+				clsErrorHandler.AddErrorItem(Thrown("first"));
+				BackEnd.Tests.LorvaFen.LF.Drive(() => new clsErrorHandler().LogErrorFromString("told by string"));
+				clsErrorHandler.AddErrorItem(Thrown("second"));
+				Assert.Equal(2, ReadLog(strLog).Rows.Count);
+				Assert.Contains("told by string", File.ReadAllText(strTextLog));
+			}
+			finally
+			{
+				clsErrorHandler.Error_Log_Path = strSaved;
+				File.Delete(strLog);
+				File.Delete(strTextLog);
+			}
+		}
+
+		[Fact]
 		public void GetErrorLineNumber_ReadsTheTrailingLineMarker_ElseZero()
 		{
 			Assert.Equal(42, clsErrorHandler.GetErrorLineNumber("at X.Y() in C:\\src\\a.cs:line 42"));
