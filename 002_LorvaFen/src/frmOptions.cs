@@ -54,6 +54,11 @@ namespace LorvaFen
 				// below is needed so that opening and closing the form does not trigger a save.
 				SetControls_ConnectionMethod(1);
 			}
+			else if (objOptions.Import_UseWebServicesYN)
+			{
+				rBtnWebService.Checked = true;
+				SetControls_ConnectionMethod(3);
+			}
 			else
 			{
 				rBtnRemoteServer.Checked = true;

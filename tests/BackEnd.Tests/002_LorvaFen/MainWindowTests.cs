@@ -70,6 +70,26 @@ namespace BackEnd.Tests.LorvaFen
         }
 
         [Fact]
+        public void TheWebServiceSourceIsShownAndKeptWhenOptionsAreEdited()
+        {
+            LF.NewDataPath();
+            var options = new global::LorvaFen.clsData();
+            options.strDefaultPOS = "BisTrack";
+            options.Import_UseLocalFolderYN = false;
+            options.Import_UseWebServicesYN = true;
+            options.Save();
+            var main = LF.Main();
+            bool shown = false;
+            LF.Drive(() => LF.Click(main, "btnOptions"), new Dictionary<string, Action<Form>>
+            {
+                { "frmOptions", f => { shown = ((RadioButton)LF.Get(f, "rBtnWebService")).Checked; ((TextBox)LF.Get(f, "txtPathOSE")).Text = "/tmp/LuxDB35.sdf"; f.Close(); } }
+            });
+            main.Close();
+            Assert.True(shown);
+            Assert.True(new global::LorvaFen.clsData().Import_UseWebServicesYN);
+        }
+
+        [Fact]
         public void TheLogIsShownAndCleared()
         {
             string dir = LF.NewDataPath();
