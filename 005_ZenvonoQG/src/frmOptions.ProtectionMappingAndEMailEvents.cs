@@ -332,9 +332,17 @@ namespace Zenvono.QG
 					checkPPYN_ReportDesigner.Checked = false;
 					checkPPYN_ReportDesigner.Enabled = false;
 
+					// An area whose current password was not entered stays checked, and master
+					// protection is not put over it.
+					if (checkPPYN_Mapping.Checked || checkPPYN_Groups.Checked || checkPPYN_ReportDesigner.Checked)
+					{
+						checkPPYN_Master.Checked = false;
+						return;
+					}
+
 					// If the editor returns an empty password, the master box is unchecked again.
-					// That re-enters this handler through the else branch, which clears all area
-					// passwords and unlocks the per-area boxes.
+					// That re-enters this handler through the else branch, which unlocks the
+					// per-area boxes.
 					string strPswrd = "";
 					frmPasswordEditor frmPE = new frmPasswordEditor("");
 					frmPE.ShowDialog();
@@ -360,13 +368,17 @@ namespace Zenvono.QG
 				else
 				{
 					// Turning master protection off clears every area password, so no area stays
-					// locked by the old master password.
-					objData.PswrdProtect_MasterYN = false;
-					objData.strPswrd_Master = "";
-					objData.strPswrd_Options = "";
-					objData.strPswrd_Mapping = "";
-					objData.strPswrd_Groups = "";
-					objData.strPswrd_ReportDesigner = "";
+					// locked by the old master password. When it was never turned on, each area
+					// keeps what its own box left.
+					if (objData.PswrdProtect_MasterYN)
+					{
+						objData.PswrdProtect_MasterYN = false;
+						objData.strPswrd_Master = "";
+						objData.strPswrd_Options = "";
+						objData.strPswrd_Mapping = "";
+						objData.strPswrd_Groups = "";
+						objData.strPswrd_ReportDesigner = "";
+					}
 					checkPPYN_Options.Enabled = true;
 					checkPPYN_Mapping.Enabled = true;
 					checkPPYN_Groups.Enabled = true;

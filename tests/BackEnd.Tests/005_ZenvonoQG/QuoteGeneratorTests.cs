@@ -558,6 +558,23 @@ namespace BackEnd.Tests.QuoteGenerator
             Assert.Equal("M2", Sql("SELECT group_concat(MfgSku) FROM tblMfgToSupplierSkus"));
         }
 
+        [Fact]
+        public void MasterPasswordKeepsAnAreaPasswordThatWasNotEntered()
+        {
+            StartMain();
+            main.objData.PswrdProtect_MappingYN = true;
+            main.objData.strPswrd_Mapping = "map";
+            answers["Enter Password"] = "wrong";
+            using (frmOptions options = new frmOptions(main))
+            {
+                options.Show();
+                ((CheckBox)Field(options, "checkPPYN_Master")).Checked = true;
+            }
+            Assert.True(main.objData.PswrdProtect_MappingYN);
+            Assert.Equal("map", main.objData.strPswrd_Mapping);
+            Assert.False(main.objData.PswrdProtect_MasterYN);
+        }
+
         private object Sql(string sql)
         {
             using (SqlCeConnection conn = new SqlCeConnection { ConnectionString = "Data Source = '" + data + "QG.sdf';" })
