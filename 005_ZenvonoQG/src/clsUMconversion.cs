@@ -134,9 +134,9 @@ namespace Zenvono.QG
 					}
 				}
 
-				// When neither unit resolves, both values are empty and compare equal, so two
-				// unknown units return true.
-				if (strTValue.ToUpper() == strPValue.ToUpper())
+				// A unit that does not resolve leaves its value empty, and two empty values are
+				// no match.
+				if (strTValue.Length > 0 && strTValue.ToUpper() == strPValue.ToUpper())
 				{
 					boolResult = true;
 				}

@@ -575,6 +575,25 @@ namespace BackEnd.Tests.QuoteGenerator
             Assert.False(main.objData.PswrdProtect_MasterYN);
         }
 
+        [Fact]
+        public void MapBetweenTwoUnitsThatTheUnitTablesDoNotKnowConvertsTheQuantity()
+        {
+            string design = data + "Zenvono DesignTools/LEEDECK.XML";
+            File.WriteAllText(design, File.ReadAllText(design).Replace("<UNITS>BOX</UNITS>", "<UNITS>CASE</UNITS>"));
+            Machine.MakeDatabase(data + "QG.sdf", "INSERT INTO tblProducts VALUES ('SCREW-PL','Deck Screws pail','PAIL','Hardware',2,4,4,4,4,4,'','','','',0,1,2,2,0,'PAIL',0,0.5,1,0,0,0,0,0,0,0,'','','');");
+            StartMain(DesignToolsCall);
+            object quote = Field(main, "objFrmQuote_V2");
+            DataTable order = main.objQuote.dsQuote.Tables["tblOrder"];
+            int row = order.Rows.IndexOf(order.Select("ProductSku = 'DT-SCREW-3'").Single());
+            ((DataGridView)Field(quote, "c1GridOrder")).Rows[row].Selected = true;
+            answers["Select Category"] = "Hardware";
+            answers["Select Product"] = "Deck Screws pail";
+            unitValue = 3;   // 1 CASE = 3 PAIL
+            Run(quote, "mnuMap_Click");
+            Assert.Equal("SCREW-PL", order.Rows[row]["ProductSku"]);
+            Assert.Equal(6.0, order.Rows[row]["PQty"]);   // 2 CASE as PAIL
+        }
+
         private object Sql(string sql)
         {
             using (SqlCeConnection conn = new SqlCeConnection { ConnectionString = "Data Source = '" + data + "QG.sdf';" })
