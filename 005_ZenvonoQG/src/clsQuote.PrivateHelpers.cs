@@ -603,9 +603,8 @@ namespace Zenvono.QG {
 			}
 		}
 		/// <summary>
-		/// Walks the rows from the highest RecordID down with a running counter. A row with ID 0
-		/// takes the counter value at its position in that order. Example: with IDs 5, 3, 0 the
-		/// counter reaches 3 at the zero row, so that row becomes 3 and duplicates the existing ID.
+		/// Walks the rows from the highest RecordID down. The rows with ID 0 are numbered on from
+		/// one past the highest ID. Example: with IDs 5, 3, 0, 0 the zero rows become 6 and 7.
 		/// </summary>
 		private void UpdateQuoteRecordIDs() {
 			int iRecordID = 1;
@@ -619,8 +618,11 @@ namespace Zenvono.QG {
 					int qRecordID = (int)dr[23];			// RecordID
 					if (qRecordID == 0) {
 						dr[23] = iRecordID;
+						iRecordID++;
 					}
-					iRecordID++;
+					else if (qRecordID >= iRecordID) {
+						iRecordID = qRecordID + 1;
+					}
 				}
 				CheckUniqueIDs();
 			}

@@ -644,5 +644,25 @@ namespace BackEnd.Tests.QuoteGenerator
             Machine.RestoreRegistry();
             try { Directory.Delete(data, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
         }
+
+        [Fact]
+        public void ALineImportedAfterADeleteGetsARecordIdOfItsOwn()
+        {
+            StartMain();
+            string line = "3*\t{0}\t{0} stud\tFraming\t12\tEA\t3.50\tnote\tWalls\n";
+            string file = data + "Imports/walls.txt";
+            File.WriteAllText(file, "*Envisioneer\nheader\n1*\tC100\n2*\tWalls\n" + string.Format(line, "STUD-8") + string.Format(line, "STUD-10") + string.Format(line, "STUD-12"));
+            main.objQuote.dsQuote.Tables["tblImports"].Rows.Add("ENVISIONEER", file, 0, "", 9);
+            Assert.True(main.objQuote.UpdateOrder("", "", true, ""));   // what File > Import does
+            DataTable order = main.objQuote.dsQuote.Tables["tblOrder"];
+            Assert.True(main.objQuote.ProductDelete(new ArrayList { order.Select("ProductSku = 'STUD-10'").Single()["UniqueID"] }));
+            file = data + "Imports/roof.txt";
+            File.WriteAllText(file, "*Envisioneer\nheader\n1*\tC100\n2*\tWalls\n" + string.Format(line, "RAFTER-14"));
+            main.objQuote.dsQuote.Tables["tblImports"].Rows.Add("ROOF", file, 0, "", 9);
+            Assert.True(main.objQuote.UpdateOrder("", "", true, ""));
+            int[] ids = order.Rows.Cast<DataRow>().Select(r => (int)r["RecordID"]).ToArray();
+            Assert.Equal(ids.Length, ids.Distinct().Count());
+            Assert.Empty(boxes);
+        }
     }
 }
