@@ -346,7 +346,7 @@ namespace Zenvono.QG
 						bool SkuModifiedYN = (bool)objRow[7];
 
 						if (PriceModifiedYN) {
-							strSku = objRow[1].ToString();
+							strSku = objRow[8].ToString();
 							double dbNewPrice = (double)objRow[5];
 							strEditedSku = objMsg.format_string(strSku, 1);
 							m_strExpr = "ProductSku = '" + strEditedSku + "'";

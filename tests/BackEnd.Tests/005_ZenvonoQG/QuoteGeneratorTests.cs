@@ -664,5 +664,29 @@ namespace BackEnd.Tests.QuoteGenerator
             Assert.Equal(ids.Length, ids.Distinct().Count());
             Assert.Empty(boxes);
         }
+
+        [Fact]
+        public void ConsolidatedPricesKeepTheNewPriceOfARenamedProduct()
+        {
+            StartMain();
+            Import();
+            DataTable order = main.objQuote.dsQuote.Tables["tblOrder"];
+            using (frmEditor_ConsolidatedProductPrices prices = new frmEditor_ConsolidatedProductPrices(order, main.objQuote))
+            {
+                prices.Show();
+                DataGridView grid = (DataGridView)Field(prices, "c1Grid");
+                int row = grid.Rows.Cast<DataGridViewRow>().Single(r => "STUD-8".Equals(r.Cells["Sku"].Value)).Index;
+                foreach (string[] edit in new[] { new[] { "Sku", "STUD-9" }, new[] { "Retail", "4.25" } })
+                {
+                    grid.CurrentCell = grid.Rows[row].Cells[edit[0]];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = edit[1];
+                    grid.EndEdit();
+                }
+                prices.Close();
+            }
+            Assert.Equal(4.25, order.Select("ProductSku = 'STUD-9'").Single()["RetailPrice"]);
+            Assert.Empty(boxes);
+        }
     }
 }
