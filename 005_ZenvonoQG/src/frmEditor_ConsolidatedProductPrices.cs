@@ -107,11 +107,13 @@ namespace Zenvono.QG
 						// The grid row index is used directly as the table row index; this holds
 						// because sorting and filtering are turned off on the grid and rows are
 						// added in order.
-						objDS.Tables[tableName].Rows[c1Grid.Row][7] = true;			// changed Sku flag
 						// Column 8 keeps the code the quote lines carry now, because
 						// UpdateQuoteRecords looks them up by this old code and not by the new
-						// one.
-						objDS.Tables[tableName].Rows[c1Grid.Row][8] = strOldValue;
+						// one. A second change of the same row leaves it as it is.
+						if (!(bool)objDS.Tables[tableName].Rows[c1Grid.Row][7]) {
+							objDS.Tables[tableName].Rows[c1Grid.Row][8] = strOldValue;
+						}
+						objDS.Tables[tableName].Rows[c1Grid.Row][7] = true;			// changed Sku flag
 						break;
 					case "Retail":
 						// The value just typed becomes the new retail price. Text that is not a

@@ -666,7 +666,7 @@ namespace BackEnd.Tests.QuoteGenerator
         }
 
         [Fact]
-        public void ConsolidatedPricesKeepTheNewPriceOfARenamedProduct()
+        public void ConsolidatedPricesKeepTheNewPriceAndTheLastCodeOfARenamedProduct()
         {
             StartMain();
             Import();
@@ -676,7 +676,7 @@ namespace BackEnd.Tests.QuoteGenerator
                 prices.Show();
                 DataGridView grid = (DataGridView)Field(prices, "c1Grid");
                 int row = grid.Rows.Cast<DataGridViewRow>().Single(r => "STUD-8".Equals(r.Cells["Sku"].Value)).Index;
-                foreach (string[] edit in new[] { new[] { "Sku", "STUD-9" }, new[] { "Retail", "4.25" } })
+                foreach (string[] edit in new[] { new[] { "Sku", "STUD-9" }, new[] { "Retail", "4.25" }, new[] { "Sku", "STUD-10" } })
                 {
                     grid.CurrentCell = grid.Rows[row].Cells[edit[0]];
                     grid.BeginEdit(true);
@@ -685,7 +685,7 @@ namespace BackEnd.Tests.QuoteGenerator
                 }
                 prices.Close();
             }
-            Assert.Equal(4.25, order.Select("ProductSku = 'STUD-9'").Single()["RetailPrice"]);
+            Assert.Equal(4.25, order.Select("ProductSku = 'STUD-10'").Single()["RetailPrice"]);
             Assert.Empty(boxes);
         }
     }
