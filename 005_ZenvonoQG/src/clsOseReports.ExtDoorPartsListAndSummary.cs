@@ -1041,7 +1041,7 @@ namespace Zenvono.QG
 				m_strExpr = "ProjectName = 'ZENVONOTAKEOFF' AND Usage = '" + strUsageName + "' AND CommentRecordYN = True";		
 				m_strSort = "ProductSku Asc";
 				objDataRow = objQuote.dsQuote.Tables["tblOrder"].Select(m_strExpr, m_strSort);
-				// col #    0:ProjectName, 1:TakeoffID, 2:ProductSku, ...44:CommentRecordYN
+				// col #    2:ProductName (the note), 22:CommentRecordYN, 44:MfgDescription (the comment's label)
 				foreach(DataRow objTempRow in objDataRow)
 				{
 					// Column 44 holds the comment kind, matched exactly against "General Note".
