@@ -66,6 +66,8 @@ namespace Zenvono.QG
 				}
 			
 				int iRecordCount = arrPageList.Count;
+				// Rows are sorted by PageID, so iPageID now holds the highest page.
+				objSection.Height = dblSectionHeight * iPageID;
 
 				foreach(object oTempPageID in arrPageList)
 				{
@@ -465,6 +467,8 @@ namespace Zenvono.QG
 				}
 			
 				iPageCount = arrPageList.Count;
+				// Rows are sorted by PageID, so iPageID now holds the highest page.
+				objSection.Height = dblSectionHeight * iPageID;
 
 				foreach(object oTempPageID in arrPageList)
 				{

@@ -85,6 +85,8 @@ namespace Zenvono.QG
 						alPgs.Add(iPage);
 					}
 				}
+				// Rows are sorted by PageID, so iPage now holds the highest page.
+				objSectDet.Height = dblMarginTop * iPage;
 				//
 				string strDoorStyle = "";
 				bool blSpecialOrderAlert = false;
