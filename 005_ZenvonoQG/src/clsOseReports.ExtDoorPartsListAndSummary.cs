@@ -66,6 +66,8 @@ namespace Zenvono.QG
 				}
 			
 				int iRecordCount = arrPageList.Count;
+				// Rows are sorted by PageID, so iPageID now holds the highest page.
+				objSection.Height = dblSectionHeight * iPageID;
 
 				foreach(object oTempPageID in arrPageList)
 				{
@@ -465,6 +467,8 @@ namespace Zenvono.QG
 				}
 			
 				iPageCount = arrPageList.Count;
+				// Rows are sorted by PageID, so iPageID now holds the highest page.
+				objSection.Height = dblSectionHeight * iPageID;
 
 				foreach(object oTempPageID in arrPageList)
 				{
@@ -1041,7 +1045,7 @@ namespace Zenvono.QG
 				m_strExpr = "ProjectName = 'ZENVONOTAKEOFF' AND Usage = '" + strUsageName + "' AND CommentRecordYN = True";		
 				m_strSort = "ProductSku Asc";
 				objDataRow = objQuote.dsQuote.Tables["tblOrder"].Select(m_strExpr, m_strSort);
-				// col #    0:ProjectName, 1:TakeoffID, 2:ProductSku, ...44:CommentRecordYN
+				// col #    2:ProductName (the note), 22:CommentRecordYN, 44:MfgDescription (the comment's label)
 				foreach(DataRow objTempRow in objDataRow)
 				{
 					// Column 44 holds the comment kind, matched exactly against "General Note".

@@ -680,5 +680,49 @@ namespace BackEnd.Tests.QuoteGenerator
             Machine.RestoreRegistry();
             try { Directory.Delete(data, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
         }
+
+        [Fact]
+        public void ALineImportedAfterADeleteGetsARecordIdOfItsOwn()
+        {
+            StartMain();
+            string line = "3*\t{0}\t{0} stud\tFraming\t12\tEA\t3.50\tnote\tWalls\n";
+            string file = data + "Imports/walls.txt";
+            File.WriteAllText(file, "*Envisioneer\nheader\n1*\tC100\n2*\tWalls\n" + string.Format(line, "STUD-8") + string.Format(line, "STUD-10") + string.Format(line, "STUD-12"));
+            main.objQuote.dsQuote.Tables["tblImports"].Rows.Add("ENVISIONEER", file, 0, "", 9);
+            Assert.True(main.objQuote.UpdateOrder("", "", true, ""));   // what File > Import does
+            DataTable order = main.objQuote.dsQuote.Tables["tblOrder"];
+            Assert.True(main.objQuote.ProductDelete(new ArrayList { order.Select("ProductSku = 'STUD-10'").Single()["UniqueID"] }));
+            file = data + "Imports/roof.txt";
+            File.WriteAllText(file, "*Envisioneer\nheader\n1*\tC100\n2*\tWalls\n" + string.Format(line, "RAFTER-14"));
+            main.objQuote.dsQuote.Tables["tblImports"].Rows.Add("ROOF", file, 0, "", 9);
+            Assert.True(main.objQuote.UpdateOrder("", "", true, ""));
+            int[] ids = order.Rows.Cast<DataRow>().Select(r => (int)r["RecordID"]).ToArray();
+            Assert.Equal(ids.Length, ids.Distinct().Count());
+            Assert.Empty(boxes);
+        }
+
+        [Fact]
+        public void ConsolidatedPricesKeepTheNewPriceAndTheLastCodeOfARenamedProduct()
+        {
+            StartMain();
+            Import();
+            DataTable order = main.objQuote.dsQuote.Tables["tblOrder"];
+            using (frmEditor_ConsolidatedProductPrices prices = new frmEditor_ConsolidatedProductPrices(order, main.objQuote))
+            {
+                prices.Show();
+                DataGridView grid = (DataGridView)Field(prices, "c1Grid");
+                int row = grid.Rows.Cast<DataGridViewRow>().Single(r => "STUD-8".Equals(r.Cells["Sku"].Value)).Index;
+                foreach (string[] edit in new[] { new[] { "Sku", "STUD-9" }, new[] { "Retail", "4.25" }, new[] { "Sku", "STUD-10" } })
+                {
+                    grid.CurrentCell = grid.Rows[row].Cells[edit[0]];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = edit[1];
+                    grid.EndEdit();
+                }
+                prices.Close();
+            }
+            Assert.Equal(4.25, order.Select("ProductSku = 'STUD-10'").Single()["RetailPrice"]);
+            Assert.Empty(boxes);
+        }
     }
 }
