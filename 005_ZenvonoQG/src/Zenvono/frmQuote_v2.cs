@@ -166,7 +166,7 @@ namespace Zenvono
                         }
 
                         // when the user uses the right key and position is in range
-                        if (e.KeyValue == (int)Keys.Right && ((currentCharacterPostion >= -1) && (currentCharacterPostion <= arrFilter.Count - 1)))
+                        if (e.KeyValue == (int)Keys.Right && ((currentCharacterPostion >= -1) && (currentCharacterPostion < arrFilter.Count - 1)))
                         {
                             currentCharacterPostion++;
                         }

@@ -323,6 +323,7 @@ namespace BackEnd.Tests.QuoteGenerator
             boxes.Clear();
             main.objData.dsData.Tables["tblMSkus"].Rows.Add("2X4-8");   // the product's row in the mapped-sku table
             Import();
+            main.objData.OptionEnableTypeAheadYN = true;   // Options > Enable type-ahead
             typeof(frmMain).GetMethod("setFocusToFormQuote", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { false });
             Application.DoEvents();
             object quote = Field(main, "objFrmQuote_V2");
@@ -643,6 +644,24 @@ namespace BackEnd.Tests.QuoteGenerator
             if (main != null) main.Dispose();
             Machine.RestoreRegistry();
             try { Directory.Delete(data, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
+        }
+
+        [Fact]
+        public void TypeAheadTakesTheCharacterTypedAfterRightOnTheLastOne()
+        {
+            AddProduct();
+            StartMain();
+            main.objData.OptionEnableTypeAheadYN = true;   // Options > Enable type-ahead
+            typeof(frmMain).GetMethod("setFocusToFormQuote", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { false });
+            Application.DoEvents();
+            object quote = Field(main, "objFrmQuote_V2");
+            C1.Win.C1TrueDBGrid.C1TrueDBGrid grid = (C1.Win.C1TrueDBGrid.C1TrueDBGrid)Field(quote, "c1GridOrder");
+            grid.Row = 0;   // the Sku cell of the empty new line
+            grid.Col = 0;
+            foreach (Keys key in new[] { Keys.D1, Keys.Right, Keys.D0 })
+                quote.GetType().GetMethod("c1GridOrder_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(quote, new object[] { grid, new KeyEventArgs(key) });
+            Assert.Equal("10", string.Concat(((ArrayList)Field(quote, "arrFilter")).ToArray()));
+            Assert.Empty(boxes);
         }
     }
 }
