@@ -1160,6 +1160,7 @@ namespace Zenvono.QG
                 // A single connection is used for all tables; the finally block closes it however
                 // Export ends.
                 objConn.Open();
+                objTran = objConn.BeginTransaction();
 
                 // Export tblCatalogs tables
                 strTableName = "tblCatalogs";
@@ -1990,6 +1991,7 @@ namespace Zenvono.QG
                     }
                 }
 
+                objTran.Commit();
                 return (true);
             }
             catch (Exception e)

@@ -663,5 +663,20 @@ namespace BackEnd.Tests.QuoteGenerator
             Assert.Equal("10", string.Concat(((ArrayList)Field(quote, "arrFilter")).ToArray()));
             Assert.Empty(boxes);
         }
+
+        [Fact]
+        public void DatabaseConversionThatFailsOnARowWritesNoneOfItsRows()
+        {
+            StartMain();
+            Type convert = typeof(frmMain).Assembly.GetType("Zenvono.QG.clsDB_Convert");
+            object db = Activator.CreateInstance(convert, true);
+            convert.GetMethod("CreateTables", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(db, null);
+            DataSet ds = (DataSet)Field(db, "dsData");
+            ds.Tables["tblCatalogs"].Rows.Add(7, "Oak line", false);
+            ds.Tables["tblCategories"].Rows.Add("DOORS", "Doors", DBNull.Value, true, false, true);   // a category without an order number
+            Assert.False((bool)convert.GetMethod("Export", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(db, null));
+            Assert.Equal(0, Convert.ToInt32(Sql("SELECT COUNT(*) FROM tblCatalogs WHERE ID = 7")));
+            Assert.Contains("Error on Process #2", boxes.Single());
+        }
     }
 }
