@@ -677,7 +677,7 @@ namespace Zenvono.QG
 					objDS.Tables[strTableName].Rows.Add( r );
 				}
 				objDS.Tables[strTableName].EndLoadData();
-				c1GridPartGroups.Rebind( true );
+				c1GridParts.Rebind( true );
 			}
 			catch ( System.Exception except )
 			{
