@@ -724,5 +724,38 @@ namespace BackEnd.Tests.QuoteGenerator
             Assert.Equal(4.25, order.Select("ProductSku = 'STUD-10'").Single()["RetailPrice"]);
             Assert.Empty(boxes);
         }
+
+        [Fact]
+        public void TypeAheadTakesTheCharacterTypedAfterRightOnTheLastOne()
+        {
+            AddProduct();
+            StartMain();
+            main.objData.OptionEnableTypeAheadYN = true;   // Options > Enable type-ahead
+            typeof(frmMain).GetMethod("setFocusToFormQuote", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { false });
+            Application.DoEvents();
+            object quote = Field(main, "objFrmQuote_V2");
+            C1.Win.C1TrueDBGrid.C1TrueDBGrid grid = (C1.Win.C1TrueDBGrid.C1TrueDBGrid)Field(quote, "c1GridOrder");
+            grid.Row = 0;   // the Sku cell of the empty new line
+            grid.Col = 0;
+            foreach (Keys key in new[] { Keys.D1, Keys.Right, Keys.D0 })
+                quote.GetType().GetMethod("c1GridOrder_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(quote, new object[] { grid, new KeyEventArgs(key) });
+            Assert.Equal("10", string.Concat(((ArrayList)Field(quote, "arrFilter")).ToArray()));
+            Assert.Empty(boxes);
+        }
+
+        [Fact]
+        public void DatabaseConversionThatFailsOnARowWritesNoneOfItsRows()
+        {
+            StartMain();
+            Type convert = typeof(frmMain).Assembly.GetType("Zenvono.QG.clsDB_Convert");
+            object db = Activator.CreateInstance(convert, true);
+            convert.GetMethod("CreateTables", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(db, null);
+            DataSet ds = (DataSet)Field(db, "dsData");
+            ds.Tables["tblCatalogs"].Rows.Add(7, "Oak line", false);
+            ds.Tables["tblCategories"].Rows.Add("DOORS", "Doors", DBNull.Value, true, false, true);   // a category without an order number
+            Assert.False((bool)convert.GetMethod("Export", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(db, null));
+            Assert.Equal(0, Convert.ToInt32(Sql("SELECT COUNT(*) FROM tblCatalogs WHERE ID = 7")));
+            Assert.Contains("Error on Process #2", boxes.Single());
+        }
     }
 }
