@@ -90,10 +90,10 @@ public class clsErrorHandler
     {
         try
         {
-            // This value is the default date, so the time shown is always midnight and does not
-            // come from the error.
-            DateTime dt = new DateTime();
-            MessageBox.Show(dt.TimeOfDay.ToString());
+            // The time of the call goes to the console, as ShowLogReport reports, so logging
+            // never waits on a dialog.
+            DateTime dt = DateTime.Now;
+            Console.WriteLine(dt.TimeOfDay.ToString());
             string sDate = DateTime.Now.ToLongDateString() + " " + DateTime.Now.ToLongTimeString();
             TranslateErr(sDate, strErr);
         }

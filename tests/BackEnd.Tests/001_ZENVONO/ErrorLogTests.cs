@@ -116,5 +116,21 @@ namespace BackEnd.Tests.ZenvonoLib
 			Assert.Equal(0, clsErrorHandler.GetErrorLineNumber("no marker in this text at all"));
 			Assert.Equal(0, clsErrorHandler.GetErrorLineNumber("short"));
 		}
+
+		[Fact]
+		public void LogErrorFromString_WritesTheLogWithoutADialog()
+		{
+			string strTextLog = clsErrorHandler.GetErrorLogPath(DateTime.Today);
+			try
+			{
+				var shown = BackEnd.Tests.LorvaFen.LF.Drive(() => new clsErrorHandler().LogErrorFromString("unattended"));
+				Assert.Empty(shown);
+				Assert.Contains("unattended", File.ReadAllText(strTextLog));
+			}
+			finally
+			{
+				File.Delete(strTextLog);
+			}
+		}
 	}
 }
