@@ -146,5 +146,17 @@ namespace BackEnd.Tests.LorvaFen
             Assert.Contains(shown, m => m.Contains("NO Product records were Imported"));
             Assert.Equal("Update NOT complete (see LOG).", ((ToolStripItem)LF.Get(main, "tbLabel2")).Text);
         }
+
+        [Fact]
+        public void ARegalPriceLevelLeftBlankGetsNoPriceOfTheColumnBefore()
+        {
+            string dir = LF.NewDataPath();
+            string file = Path.Combine(dir, "regal.txt");
+            File.WriteAllText(file, "Sku\tDesc\tx\tx\tx\tx\tUnit\tLast\tx\tx\tLEVEL A\tLEVEL B\n"
+                                  + "RG1\tRegal item\t\t\t\t\tEA\t3.00\t\t\t12.50\t\n");
+            DataTable products = RunLocal(dir, "Regal", file);
+            Assert.Equal(new[] { "LEVEL A|12.5", "LEVEL B|0" },
+                products.DataSet.Tables["tblProductPrices"].Rows.Cast<DataRow>().Select(r => r[0] + "|" + r[2]).ToArray());
+        }
     }
 }
