@@ -161,7 +161,9 @@ namespace RenviNix.Geometry
         // Bisects in the 2d plane of the centre. The result is then carried back onto the plane of
         // the three defining points, so the mid-point also holds for arcs that are not flat in XY.
         Point3d[] midPoints = { new Point3d(arcCentre.MovePolar(Radius, StartAngle.BisectTo(EndAngle))) };
-        Plane arcPlane = new Plane(_from, _to, _centre);
+        // A half-circle has its ends in line with the centre, which fixes no plane, so the
+        // horizontal plane through the centre is taken for it.
+        Plane arcPlane = (_from - _centre).IsParallelTo(_to - _centre) ? new Plane(_centre, Vector3d.ZAxis) : new Plane(_from, _to, _centre);
         // The 2d point is carried vertically onto the plane.
         Vector3d dispChange = Vector3d.ZAxis;
         Point3d[] projectedPoints;

@@ -102,5 +102,11 @@ namespace BackEnd.Tests.RenviNixGeometry
             p.TransformBy(new Plane(P(0, 0, 3), Vector3d.ZAxis).ForRotationToHorizontal());
             Same(P(1, 2, 3), p);
         }
+
+        [Fact]
+        public void ArcMidPoint_HalfCircle()
+        {
+            Same(P(10, 1, 5), new Arc(P(11, 0, 5), P(9, 0, 5), P(10, 0, 5)).MidPoint);
+        }
     }
 }
