@@ -436,11 +436,11 @@ namespace RenviNix.Geometry
 				return false;
 			}
 
-			// Otherwise we have an intersection point
+			// Otherwise the lines cross, and it is an intersection only where both segments reach
 			point = new Point2d((b1 * c2 - b2 * c1) / det, 
                 (c1 * a2 - c2 * a1) / det);
 
-			return true;
+			return segA.IsBetween(point) && segB.IsBetween(point);
 		}
 
 		
@@ -479,11 +479,11 @@ namespace RenviNix.Geometry
 				return false;
 			}
 
-			// Otherwise we have an intersection point
+			// Otherwise the lines cross, and it is an intersection only where the segment reaches
 			point = new Point2d((b1 * c2 - b2 * c1) / det, 
                 (c1 * a2 - c2 * a1) / det);
 
-			return true;
+			return segB.IsBetween(point);
 		}
 
 		#endregion

@@ -108,5 +108,16 @@ namespace BackEnd.Tests.RenviNixGeometry
         {
             Same(P(10, 1, 5), new Arc(P(11, 0, 5), P(9, 0, 5), P(10, 0, 5)).MidPoint);
         }
+
+        [Fact]
+        public void Segments2d_LinesCrossingOutsideDoNotIntersect()
+        {
+            Point2d hit;
+            LineSeg2d post = new LineSeg2d(new Point2d(2, 1), new Point2d(2, 3));
+            Assert.False(LineSeg2d.Intersects(new LineSeg2d(new Point2d(0, 0), new Point2d(1, 0)), post, out hit));
+            Assert.False(LineSeg2d.Intersects(Line2d.XAxis, post, out hit));
+            Assert.True(LineSeg2d.Intersects(new LineSeg2d(new Point2d(0, 2), new Point2d(4, 2)), post, out hit));
+            Assert.True(hit == new Point2d(2, 2), hit.ToString());
+        }
     }
 }
