@@ -1377,11 +1377,13 @@ namespace Zenvono.QG
 											strXMLData = x[44].ToString();
 
 											// For slabs, the SKU description must match and the
-											// door specs must compare equal. Cost and retail can
+											// door specs must compare equal. A difference found in
+											// a row read earlier is kept. Cost and retail can
 											// still clear the match after that.
 											if (strDoorStyle_SkuDescr_Slab == strData)
 											{
-												boolIsTheSame =CompareDoorSpecs(strCPhase, strTargetCPhases, strUsage);
+												if (!CompareDoorSpecs(strCPhase, strTargetCPhases, strUsage))
+													boolIsTheSame = false;
 											}
 											else
 											{

@@ -391,9 +391,8 @@ namespace Zenvono.QG
                                 {
                                     // A candidate starts as a match, and any single difference
                                     // clears the flag for good. No later check sets it back to
-                                    // true, except the slab and non-slab comparison calls, and
-                                    // those run only while it is still true or replace it
-                                    // directly.
+                                    // true: the non-slab comparison call runs only while it is
+                                    // still true.
                                     bool bSameYN = true;
                                     bool bSlabFound = false;
 
@@ -464,13 +463,16 @@ namespace Zenvono.QG
                                                 dRetail = (double)eRow[6];
                                                 int iSlabRecordID = (int)eRow[23];
 
-                                                // For a slab, the matching description check sends
-                                                // the decision to CompareDoorSpecs. The cost and
-                                                // retail checks that follow can still clear the
-                                                // result, but they cannot restore a match.
+                                                // For a slab with a matching description, a false
+                                                // CompareDoorSpecs clears the result. A difference
+                                                // found in a row read earlier is kept. The cost and
+                                                // retail checks that follow can clear it as well.
                                                 if (strSlabDescr == strEachSkuDescr)
                                                 {
-                                                    bSameYN = CompareDoorSpecs(strTempPhase, strSubPhase, strUsage);
+                                                    if (!CompareDoorSpecs(strTempPhase, strSubPhase, strUsage))
+                                                    {
+                                                        bSameYN = false;
+                                                    }
                                                 }
                                                 else
                                                 {

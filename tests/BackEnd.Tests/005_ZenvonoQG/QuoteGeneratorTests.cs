@@ -757,5 +757,34 @@ namespace BackEnd.Tests.QuoteGenerator
             Assert.Equal(0, Convert.ToInt32(Sql("SELECT COUNT(*) FROM tblCatalogs WHERE ID = 7")));
             Assert.Contains("Error on Process #2", boxes.Single());
         }
+
+        [Fact]
+        public void DoorConsolidationKeepsApartADoorWhoseJambDiffersAndIsReadBeforeItsSlab()
+        {
+            StartMain();
+            DataTable order = main.objQuote.dsQuote.Tables["tblOrder"];
+            // two estimator door takeoffs with the same slab; door D1's jamb, listed before its slab, is another
+            foreach (string[] part in new[] { new[] { "D2", "Slab", "SLAB-30" }, new[] { "D2", "Jambs", "JAMB-A" }, new[] { "D1", "Jambs", "JAMB-B" }, new[] { "D1", "Slab", "SLAB-30" } })
+            {
+                DataRow row = order.NewRow();
+                foreach (DataColumn c in order.Columns) row[c] = c.DataType == typeof(string) ? "" : Convert.ChangeType(0, c.DataType);
+                row["ProjectName"] = "ZENVONOTAKEOFF";
+                row["Job"] = "MVP";
+                row["Usage"] = "Interior Doors";
+                row["CPhase"] = part[0];
+                row["Status"] = part[1];
+                row["ProductSku"] = part[2];
+                row["ProductName"] = part[2] + " door part";
+                order.Rows.Add(row);
+            }
+            using (frmExportFilterSetup filter = new frmExportFilterSetup(order, "GENERIC", true))
+            {
+                filter.Show();
+                ((RadioButton)Field(filter, "rBtnOSE_DoorConsolidateByTakeoff")).Checked = true;
+                DataRow[] groups = filter.tblExportRecords.Select("CPhase = 'Consolidated Doors' AND CommentRecordYN = True", "ProductName");
+                Assert.Equal(new object[] { "D1", "D2" }, groups.Select(r => r["ProductName"]));
+            }
+            Assert.Empty(boxes);
+        }
     }
 }
