@@ -604,9 +604,9 @@ namespace Zenvono.QG
 		}//DisplayGroupTotalsONLY
 
 		/// <summary>
-		/// Removes any earlier grand total row. When DisplayYN is true it sets column 25 on all
-		/// rows, sums column 9 over the rows that pass the test below, and appends a single Grand
-		/// Total row.
+		/// Removes any earlier grand total row. When DisplayYN is true it sums column 9 over the
+		/// rows that pass the test below, then sets column 25 on all rows, and appends a single
+		/// Grand Total row.
 		/// </summary>
 		private void DisplayGrandTotal(bool DisplayYN)
 		{
@@ -629,14 +629,6 @@ namespace Zenvono.QG
 
 				if (DisplayYN)
 				{
-					//show all non-masked Rows (and Group Total Headers, Groups Footers)
-					foreach (DataRow row in tblExportRecords.Rows)
-					{
-						// Every row's column 25 is set true here, before the sum. The test below
-						// then skips every row and the grand total comes out as 0.
-						row[25] = true;
-					}
-
 					//Calculate grand total for use in Grand Total Line
 					foreach (DataRow row in tblExportRecords.Rows)
 					{
@@ -652,6 +644,14 @@ namespace Zenvono.QG
 							dblExtPrice = (Double)row[9];				//gridcol9
 							dblGrandTotal += dblExtPrice;
 						}
+					}
+
+					//show all non-masked Rows (and Group Total Headers, Groups Footers)
+					foreach (DataRow row in tblExportRecords.Rows)
+					{
+						// Every row's column 25 is set true only after the sum, so the sum above
+						// still skips just the rows that were disabled before.
+						row[25] = true;
 					}
 
 					//Add Total

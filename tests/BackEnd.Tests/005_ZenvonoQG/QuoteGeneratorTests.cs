@@ -757,5 +757,22 @@ namespace BackEnd.Tests.QuoteGenerator
             Assert.Equal(0, Convert.ToInt32(Sql("SELECT COUNT(*) FROM tblCatalogs WHERE ID = 7")));
             Assert.Contains("Error on Process #2", boxes.Single());
         }
+
+        [Fact]
+        public void ExportFilterGrandTotalOnlyShowsTheSumOfTheQuoteLines()
+        {
+            StartQuoteWithStockNonStockAndCommentLines();
+            DataTable order = main.objQuote.dsQuote.Tables["tblOrder"];
+            double total = order.Select("CommentRecordYN = False").Sum(r => (double)r["TotalPrice"]);
+            using (frmExportFilterSetup filter = new frmExportFilterSetup(order, "GENERIC", false))
+            {
+                filter.Show();
+                Application.DoEvents();
+                ((CheckBox)Field(filter, "checkGrandtotalOnly")).Checked = true;
+                Assert.True(total > 0);
+                Assert.Equal(total, (double)filter.tblExportRecords.Select("CommentType = 'Grand Total'").Single()["TotalPrice"], 6);
+            }
+            Assert.Empty(boxes);
+        }
     }
 }
