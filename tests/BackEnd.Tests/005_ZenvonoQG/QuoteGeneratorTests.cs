@@ -786,5 +786,22 @@ namespace BackEnd.Tests.QuoteGenerator
             }
             Assert.Empty(boxes);
         }
+
+        [Fact]
+        public void ExportFilterGrandTotalOnlyShowsTheSumOfTheQuoteLines()
+        {
+            StartQuoteWithStockNonStockAndCommentLines();
+            DataTable order = main.objQuote.dsQuote.Tables["tblOrder"];
+            double total = order.Select("CommentRecordYN = False").Sum(r => (double)r["TotalPrice"]);
+            using (frmExportFilterSetup filter = new frmExportFilterSetup(order, "GENERIC", false))
+            {
+                filter.Show();
+                Application.DoEvents();
+                ((CheckBox)Field(filter, "checkGrandtotalOnly")).Checked = true;
+                Assert.True(total > 0);
+                Assert.Equal(total, (double)filter.tblExportRecords.Select("CommentType = 'Grand Total'").Single()["TotalPrice"], 6);
+            }
+            Assert.Empty(boxes);
+        }
     }
 }
