@@ -507,8 +507,8 @@ namespace Zenvono.QG
                                 if(foundRows.Length > 0)
 								{
 									// The footer goes one place after the last row of its project.
-									// The shift starts at _maxPos, so that last row also moves
-									// down, which leaves the footer directly after it.
+									// The shift starts at that place, so the last row keeps its
+									// position and the footer lands directly after it.
 									_maxPos = ((int)foundRows[0][23]);
 									currPos = _maxPos + 1;
 								}
@@ -518,7 +518,7 @@ namespace Zenvono.QG
 									break;
 								}
 
-                                strExpr = "RecordID >= " + _maxPos;
+                                strExpr = "RecordID >= " + currPos;
                                 strSort = "RecordID Asc";
                                 foundRows = objTable.Select(strExpr, strSort);
 

@@ -757,5 +757,21 @@ namespace BackEnd.Tests.QuoteGenerator
             Assert.Equal(0, Convert.ToInt32(Sql("SELECT COUNT(*) FROM tblCatalogs WHERE ID = 7")));
             Assert.Contains("Error on Process #2", boxes.Single());
         }
+
+        [Fact]
+        public void GroupingByProjectPutsTheProjectFooterAfterTheProjectsLastLine()
+        {
+            StartMain();
+            Import();
+            DataTable order = main.objQuote.dsQuote.Tables["tblOrder"];
+            main.objQuote.CommentAdd("End of walls", "Project Footer", "ENVISIONEER", 0, "", "Walls", "NA", "None");
+            typeof(frmMain).GetMethod("setFocusToFormQuote", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { false });
+            object quote = Field(main, "objFrmQuote_V2");
+            // what Group/Sort does with Group By Project, sorted by Sku
+            quote.GetType().GetMethod("Sort", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(quote, new object[] { "CommentRecordYN Desc, ProjectName Asc, ProductSku Asc", "Project", "ProductSku Asc" });
+            Assert.Equal(new[] { "Stud 2x4 8ft", "End of walls" }, order.Rows.Cast<DataRow>().Select(r => r["ProductName"]));
+            Assert.True((int)order.Rows[0]["RecordID"] < (int)order.Rows[1]["RecordID"]);
+            Assert.Empty(boxes);
+        }
     }
 }
