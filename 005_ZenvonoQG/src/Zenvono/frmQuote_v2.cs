@@ -842,7 +842,7 @@ namespace Zenvono
                                 }
 
                                 // MAPPING considerations
-                                if (AllowMapping(original, strQuery, project))
+                                if (AllowMapping(mappedStockSku, strQuery, project))
                                 {
                                     if (objData.MapToUserSku(strQuery, mappedStockSku, strDescr, project, panel1))
                                     {

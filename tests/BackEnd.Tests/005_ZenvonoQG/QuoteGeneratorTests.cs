@@ -773,5 +773,28 @@ namespace BackEnd.Tests.QuoteGenerator
             Assert.True((int)order.Rows[0]["RecordID"] < (int)order.Rows[1]["RecordID"]);
             Assert.Empty(boxes);
         }
+
+        [Fact]
+        public void EnterOnATypeAheadDescriptionKeepsAProductMappedToAnotherSku()
+        {
+            AddProduct();
+            StartMain();
+            main.objData.dsData.Tables["tblMSkus"].Rows.Add("1001", "OTHER-9");   // 1001 is mapped to another Envisioneer sku
+            Import();
+            typeof(frmMain).GetMethod("setFocusToFormQuote", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { false });
+            object quote = Field(main, "objFrmQuote_V2");
+            DataTable order = main.objQuote.dsQuote.Tables["tblOrder"];
+            int row = order.Rows.IndexOf(order.Select("ProductSku = 'STUD-8'").Single());
+            // the Sku cell of the line, whose type-ahead list shows descriptions; Enter on "Joist hanger"
+            quote.GetType().GetField("currentGridRow", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(quote, row);
+            quote.GetType().GetField("currentGridCol", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(quote, 1);
+            ListBox list = (ListBox)Field(quote, "listTypeAhead");
+            list.Items.Add("Joist hanger");
+            list.SelectedIndex = 0;
+            quote.GetType().GetMethod("listTypeAhead_KeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(quote, new object[] { list, new KeyPressEventArgs('\r') });
+            Assert.Equal("STUD-8", order.Rows[row]["ProductSku"]);
+            Assert.Equal("OTHER-9", main.objData.dsData.Tables["tblMSkus"].Select("UserSku = '1001'").Single()["CadSoftSku"]);
+            Assert.Contains("Mapped to a different Product", boxes.Single());
+        }
     }
 }
