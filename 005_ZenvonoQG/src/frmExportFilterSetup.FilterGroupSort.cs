@@ -793,7 +793,7 @@ namespace Zenvono.QG
 
                                     if (iLastOrder > 0)
                                     {
-                                        strExpr = "RecordID >= " + iLastOrder;
+                                        strExpr = "RecordID >= " + iOrder;
                                         strSort = "RecordID Asc";
                                         xFoundRows = objTable_SortedRecords.Select(strExpr, strSort);
                                         foreach (DataRow rowShift in xFoundRows)

@@ -796,5 +796,24 @@ namespace BackEnd.Tests.QuoteGenerator
             Assert.Equal("OTHER-9", main.objData.dsData.Tables["tblMSkus"].Select("UserSku = '1001'").Single()["CadSoftSku"]);
             Assert.Contains("Mapped to a different Product", boxes.Single());
         }
+
+        [Fact]
+        public void ExportFilterGroupedByProjectPutsTheProjectFooterAfterTheProjectsLastLine()
+        {
+            StartMain();
+            Import();
+            DataTable order = main.objQuote.dsQuote.Tables["tblOrder"];
+            main.objQuote.CommentAdd("End of walls", "Project Footer", "ENVISIONEER", 0, "", "Walls", "NA", "None");
+            using (frmExportFilterSetup filter = new frmExportFilterSetup(order, "GENERIC", false))
+            {
+                filter.Show();
+                ((ComboBox)Field(filter, "cboPrimaryGrouping")).SelectedItem = "Project";
+                DataTable export = filter.tblExportRecords;
+                DataRow[] rows = export.Select("ProductName IN ('Stud 2x4 8ft', 'End of walls')", "RecordID");
+                Assert.Equal(new[] { "Stud 2x4 8ft", "End of walls" }, rows.Select(r => r["ProductName"]));
+                Assert.True((int)rows[0]["RecordID"] < (int)rows[1]["RecordID"]);
+            }
+            Assert.Empty(boxes);
+        }
     }
 }
