@@ -177,7 +177,7 @@ namespace Zenvono.QG
                                     }
                                     if (iParentRecordCount > 0)
                                     {
-                                        strExpr = "RecordID >= " + iParentRecordCount;
+                                        strExpr = "RecordID >= " + iRecordID;
                                         strSort = "RecordID Asc";
                                         foundRowsTemp = objDataTable_Temp.Select(strExpr, strSort);
                                         foreach (DataRow rowFtr in foundRowsTemp)
