@@ -803,5 +803,63 @@ namespace BackEnd.Tests.QuoteGenerator
             }
             Assert.Empty(boxes);
         }
+
+        [Fact]
+        public void GroupingByProjectPutsTheProjectFooterAfterTheProjectsLastLine()
+        {
+            StartMain();
+            Import();
+            DataTable order = main.objQuote.dsQuote.Tables["tblOrder"];
+            main.objQuote.CommentAdd("End of walls", "Project Footer", "ENVISIONEER", 0, "", "Walls", "NA", "None");
+            typeof(frmMain).GetMethod("setFocusToFormQuote", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { false });
+            object quote = Field(main, "objFrmQuote_V2");
+            // what Group/Sort does with Group By Project, sorted by Sku
+            quote.GetType().GetMethod("Sort", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(quote, new object[] { "CommentRecordYN Desc, ProjectName Asc, ProductSku Asc", "Project", "ProductSku Asc" });
+            Assert.Equal(new[] { "Stud 2x4 8ft", "End of walls" }, order.Rows.Cast<DataRow>().Select(r => r["ProductName"]));
+            Assert.True((int)order.Rows[0]["RecordID"] < (int)order.Rows[1]["RecordID"]);
+            Assert.Empty(boxes);
+        }
+
+        [Fact]
+        public void EnterOnATypeAheadDescriptionKeepsAProductMappedToAnotherSku()
+        {
+            AddProduct();
+            StartMain();
+            main.objData.dsData.Tables["tblMSkus"].Rows.Add("1001", "OTHER-9");   // 1001 is mapped to another Envisioneer sku
+            Import();
+            typeof(frmMain).GetMethod("setFocusToFormQuote", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { false });
+            object quote = Field(main, "objFrmQuote_V2");
+            DataTable order = main.objQuote.dsQuote.Tables["tblOrder"];
+            int row = order.Rows.IndexOf(order.Select("ProductSku = 'STUD-8'").Single());
+            // the Sku cell of the line, whose type-ahead list shows descriptions; Enter on "Joist hanger"
+            quote.GetType().GetField("currentGridRow", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(quote, row);
+            quote.GetType().GetField("currentGridCol", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(quote, 1);
+            ListBox list = (ListBox)Field(quote, "listTypeAhead");
+            list.Items.Add("Joist hanger");
+            list.SelectedIndex = 0;
+            quote.GetType().GetMethod("listTypeAhead_KeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(quote, new object[] { list, new KeyPressEventArgs('\r') });
+            Assert.Equal("STUD-8", order.Rows[row]["ProductSku"]);
+            Assert.Equal("OTHER-9", main.objData.dsData.Tables["tblMSkus"].Select("UserSku = '1001'").Single()["CadSoftSku"]);
+            Assert.Contains("Mapped to a different Product", boxes.Single());
+        }
+
+        [Fact]
+        public void ExportFilterGroupedByProjectPutsTheProjectFooterAfterTheProjectsLastLine()
+        {
+            StartMain();
+            Import();
+            DataTable order = main.objQuote.dsQuote.Tables["tblOrder"];
+            main.objQuote.CommentAdd("End of walls", "Project Footer", "ENVISIONEER", 0, "", "Walls", "NA", "None");
+            using (frmExportFilterSetup filter = new frmExportFilterSetup(order, "GENERIC", false))
+            {
+                filter.Show();
+                ((ComboBox)Field(filter, "cboPrimaryGrouping")).SelectedItem = "Project";
+                DataTable export = filter.tblExportRecords;
+                DataRow[] rows = export.Select("ProductName IN ('Stud 2x4 8ft', 'End of walls')", "RecordID");
+                Assert.Equal(new[] { "Stud 2x4 8ft", "End of walls" }, rows.Select(r => r["ProductName"]));
+                Assert.True((int)rows[0]["RecordID"] < (int)rows[1]["RecordID"]);
+            }
+            Assert.Empty(boxes);
+        }
     }
 }
