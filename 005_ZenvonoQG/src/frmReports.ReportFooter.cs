@@ -546,7 +546,7 @@ namespace Zenvono.QG
 						foreach (DataRow woodDr in foundRows)
 						{
 							int woodColumn = 1;
-							woodColumn = (int) woodDr[13];
+							woodColumn = System.Convert.ToInt32(woodDr[13]);
 
 							if (boolWoodFirstRow)
 							{

@@ -757,5 +757,21 @@ namespace BackEnd.Tests.QuoteGenerator
             Assert.Equal(0, Convert.ToInt32(Sql("SELECT COUNT(*) FROM tblCatalogs WHERE ID = 7")));
             Assert.Contains("Error on Process #2", boxes.Single());
         }
+
+        [Fact]
+        public void ReportFooterListsTheWoodAssignmentsOfTheDesign()
+        {
+            StartMain(DesignToolsCall);
+            using (frmReports reports = new frmReports(main))
+            {
+                reports.Show();
+                Application.DoEvents();
+                foreach (DataRow options in ((clsReports)Field(reports, "objReports")).dsReports.Tables["RD_tblReportDetailOptions"].Rows) options[17] = true;   // wood assignments shown
+                Run(reports, "btnGenerate_Click");
+                C1.C1Report.C1Report report = (C1.C1Report.C1Report)Field(reports, "rptCustomerReports");
+                Assert.Contains(report.Sections[C1.C1Report.SectionTypeEnum.Footer].Fields, f => f.Text == "Spruce-Pine-Fir");
+            }
+            Assert.Empty(boxes);
+        }
     }
 }
