@@ -426,22 +426,33 @@ namespace Zenvono.QG
 						currentField.BackColor = Color.FromArgb(192, 192, 192);
 						currentField.Align = C1.C1Report.FieldAlignEnum.LeftTop;
 
+						// Only the wood of the projects included in the report is shown. A wood row
+						// carries its project's job name (column 11), as the order lines do.
+						foreach (DataRow prjDr in objReports.dsReports.Tables["tblReportProjects"].Rows)
+						{
+							bool includeProject = System.Convert.ToBoolean(prjDr[1].ToString());
+							if (includeProject) 
+							{
+								al.Add(prjDr[2]);
+							}
+						}
+
 						// Determine Wood RecordRows Column Display
 						// Column 1 or Column 2
 						strExpr = "RecordType = 'WOOD'";
 						foundRows = objQuote.dsQuote.Tables["tblLPakDetails"].Select(strExpr);
-						// Roughly the first half of the WOOD rows go to column 1 and the rest to
-						// column 2. Integer division gives column 1 the smaller half. For example,
-						// 5 rows give woodRow 2: rows 1–2 go left and rows 3–5 go right. A single
-						// row gives woodRow 0, so it lands in the right column.
-						int woodRow = foundRows.Length / 2;
+						// Roughly the first half of the included WOOD rows go to column 1 and the
+						// rest to column 2. Integer division gives column 1 the smaller half. For
+						// example, 5 rows give woodRow 2: rows 1–2 go left and rows 3–5 go right. A
+						// single row gives woodRow 0, so it lands in the right column.
+						int woodRow = foundRows.Count(r => al.Contains(r[11])) / 2;
 						int woodCol = 1;
 
 						foreach (DataRow woodDr in objQuote.dsQuote.Tables["tblLPakDetails"].Rows)
 						{
 							string rt = "";
 							rt = woodDr[2].ToString();
-							if (rt.ToUpper() == "WOOD")
+							if (rt.ToUpper() == "WOOD" && al.Contains(woodDr[11]))
 							{
 								if (woodCol > woodRow)
 								{
@@ -530,18 +541,9 @@ namespace Zenvono.QG
 						currentField.BorderStyle = C1.C1Report.BorderStyleEnum.Solid;
 						currentField.BorderColor = Color.FromArgb(0, 0, 0);
 
-						foreach (DataRow prjDr in objReports.dsReports.Tables["tblReportProjects"].Rows)
-						{
-							bool includeProject = System.Convert.ToBoolean(prjDr[1].ToString());
-							if (includeProject) 
-							{
-								al.Add(prjDr[2]);
-							}
-						}
-
 						strExpr = "RecordType = 'WOOD'";
 						strSort = "ProjectName Asc";
-						foundRows = objQuote.dsQuote.Tables["tblLPakDetails"].Select(strExpr, strSort);
+						foundRows = objQuote.dsQuote.Tables["tblLPakDetails"].Select(strExpr, strSort).Where(r => al.Contains(r[11])).ToArray();
 						
 						foreach (DataRow woodDr in foundRows)
 						{

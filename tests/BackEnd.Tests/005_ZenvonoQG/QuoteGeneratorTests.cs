@@ -773,5 +773,25 @@ namespace BackEnd.Tests.QuoteGenerator
             }
             Assert.Empty(boxes);
         }
+
+        [Fact]
+        public void ReportFooterLeavesOutTheWoodOfAProjectThatIsNotIncluded()
+        {
+            StartMain(DesignToolsCall);
+            Import();
+            using (frmReports reports = new frmReports(main))
+            {
+                reports.Show();
+                Application.DoEvents();
+                DataSet ds = ((clsReports)Field(reports, "objReports")).dsReports;
+                foreach (DataRow options in ds.Tables["RD_tblReportDetailOptions"].Rows) options[17] = true;   // wood assignments shown
+                ds.Tables["tblReportProjects"].Select("ProjectName = 'Zenvono DesignTools'").Single()[1] = false;   // the design's project unchecked
+                Run(reports, "btnGenerate_Click");
+                C1.C1Report.C1Report report = (C1.C1Report.C1Report)Field(reports, "rptCustomerReports");
+                Assert.Contains(report.Sections[C1.C1Report.SectionTypeEnum.Footer].Fields, f => f.Text == "Wood Assignments");
+                Assert.DoesNotContain(report.Sections[C1.C1Report.SectionTypeEnum.Footer].Fields, f => f.Text == "Spruce-Pine-Fir");
+            }
+            Assert.Empty(boxes);
+        }
     }
 }
