@@ -82,14 +82,15 @@ namespace BackEnd.Tests.LorvaFen
         {
             string dir = LF.NewDataPath();
             string file = Path.Combine(dir, "regal.txt");
-            File.WriteAllText(file, "Sku\tDesc\tx\tx\tx\tx\tUnit\tLast\tx\tx\tLEVEL A\tLEVEL B\n"
-                                  + "RG1\tRegal item\t\t\t\t\tEA\t3.00\t\t\t12.50\t11.00\n");
+            File.WriteAllText(file, "Sku\tDesc\tx\tx\tx\tx\tUnit\tLast\tx\tx\tLEVEL A\tLEVEL B\tLEVEL C\n"
+                                  + "RG1\tRegal item\t\t\t\t\tEA\t3.00\t\t\t12.50\t11.00\t\n");
             DataTable products = RunLocal(dir, "Regal", file);
             DataSet data = products.DataSet;
             Assert.Equal("RG1", products.Rows[0]["Sku"]);
-            Assert.Equal(new[] { "LEVEL A|RG1|12.5", "LEVEL B|RG1|11" },
+            // a level left blank gets no price of the column before it
+            Assert.Equal(new[] { "LEVEL A|RG1|12.5", "LEVEL B|RG1|11", "LEVEL C|RG1|0" },
                 data.Tables["tblProductPrices"].Rows.Cast<DataRow>().Select(r => r[0] + "|" + r[1] + "|" + r[2]).ToArray());
-            Assert.Equal(new[] { "LEVEL A", "LEVEL B" }, data.Tables["tblPriceLevels"].Rows.Cast<DataRow>().Select(r => (string)r["Name"]).ToArray());
+            Assert.Equal(new[] { "LEVEL A", "LEVEL B", "LEVEL C" }, data.Tables["tblPriceLevels"].Rows.Cast<DataRow>().Select(r => (string)r["Name"]).ToArray());
         }
 
         [Fact]
@@ -145,18 +146,6 @@ namespace BackEnd.Tests.LorvaFen
             main.Close();
             Assert.Contains(shown, m => m.Contains("NO Product records were Imported"));
             Assert.Equal("Update NOT complete (see LOG).", ((ToolStripItem)LF.Get(main, "tbLabel2")).Text);
-        }
-
-        [Fact]
-        public void ARegalPriceLevelLeftBlankGetsNoPriceOfTheColumnBefore()
-        {
-            string dir = LF.NewDataPath();
-            string file = Path.Combine(dir, "regal.txt");
-            File.WriteAllText(file, "Sku\tDesc\tx\tx\tx\tx\tUnit\tLast\tx\tx\tLEVEL A\tLEVEL B\n"
-                                  + "RG1\tRegal item\t\t\t\t\tEA\t3.00\t\t\t12.50\t\n");
-            DataTable products = RunLocal(dir, "Regal", file);
-            Assert.Equal(new[] { "LEVEL A|12.5", "LEVEL B|0" },
-                products.DataSet.Tables["tblProductPrices"].Rows.Cast<DataRow>().Select(r => r[0] + "|" + r[2]).ToArray());
         }
     }
 }
