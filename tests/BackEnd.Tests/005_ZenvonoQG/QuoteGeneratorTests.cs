@@ -863,23 +863,7 @@ namespace BackEnd.Tests.QuoteGenerator
         }
 
         [Fact]
-        public void ReportFooterListsTheWoodAssignmentsOfTheDesign()
-        {
-            StartMain(DesignToolsCall);
-            using (frmReports reports = new frmReports(main))
-            {
-                reports.Show();
-                Application.DoEvents();
-                foreach (DataRow options in ((clsReports)Field(reports, "objReports")).dsReports.Tables["RD_tblReportDetailOptions"].Rows) options[17] = true;   // wood assignments shown
-                Run(reports, "btnGenerate_Click");
-                C1.C1Report.C1Report report = (C1.C1Report.C1Report)Field(reports, "rptCustomerReports");
-                Assert.Contains(report.Sections[C1.C1Report.SectionTypeEnum.Footer].Fields, f => f.Text == "Spruce-Pine-Fir");
-            }
-            Assert.Empty(boxes);
-        }
-
-        [Fact]
-        public void ReportFooterLeavesOutTheWoodOfAProjectThatIsNotIncluded()
+        public void ReportFooterListsTheWoodAssignmentsOfTheIncludedProjectsOnly()
         {
             StartMain(DesignToolsCall);
             Import();
@@ -889,9 +873,11 @@ namespace BackEnd.Tests.QuoteGenerator
                 Application.DoEvents();
                 DataSet ds = ((clsReports)Field(reports, "objReports")).dsReports;
                 foreach (DataRow options in ds.Tables["RD_tblReportDetailOptions"].Rows) options[17] = true;   // wood assignments shown
+                C1.C1Report.C1Report report = (C1.C1Report.C1Report)Field(reports, "rptCustomerReports");
+                Run(reports, "btnGenerate_Click");
+                Assert.Contains(report.Sections[C1.C1Report.SectionTypeEnum.Footer].Fields, f => f.Text == "Spruce-Pine-Fir");
                 ds.Tables["tblReportProjects"].Select("ProjectName = 'Zenvono DesignTools'").Single()[1] = false;   // the design's project unchecked
                 Run(reports, "btnGenerate_Click");
-                C1.C1Report.C1Report report = (C1.C1Report.C1Report)Field(reports, "rptCustomerReports");
                 Assert.Contains(report.Sections[C1.C1Report.SectionTypeEnum.Footer].Fields, f => f.Text == "Wood Assignments");
                 Assert.DoesNotContain(report.Sections[C1.C1Report.SectionTypeEnum.Footer].Fields, f => f.Text == "Spruce-Pine-Fir");
             }
