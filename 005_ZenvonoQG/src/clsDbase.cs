@@ -1543,13 +1543,13 @@ namespace Zenvono.QG
                     if (NewDBaseYN)
                     {
                         strSQL = "UPDATE tblSystem SET ";
-                        strSQL += "DBversion = " + m_dblDbVersion;
+                        strSQL += "DBversion = " + m_dblDbVersion.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     }
                     else
                     {
                         strSQL = "INSERT INTO tblSystem ";
                         strSQL += "VALUES (";
-                        strSQL += m_dblDbVersion;
+                        strSQL += m_dblDbVersion.ToString(System.Globalization.CultureInfo.InvariantCulture);
                         strSQL += ")";
                     }
                     //
