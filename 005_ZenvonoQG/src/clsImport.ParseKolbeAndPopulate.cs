@@ -397,9 +397,7 @@ namespace Zenvono.QG
 					item = item.Substring(0, intLocation2);
 					item = item.Trim();
 					item = objMisc.RemoveDoubleQuotes_BeginAndEnd(item);
-					// The country value is written to the zip field, so when both tags are present
-					// the country replaces the zip.
-					objQuote.QuoteSoldToZip = item.Trim();
+					objQuote.QuoteSoldToCountry = item.Trim();
 				}
 				intLocation = strData.IndexOf("<billphone", 0, StringComparison.CurrentCulture);
 				if (intLocation > -1)
@@ -505,9 +503,7 @@ namespace Zenvono.QG
 					item = item.Substring(0, intLocation2);
 					item = item.Trim();
 					item = objMisc.RemoveDoubleQuotes_BeginAndEnd(item);
-					// As for billing, the ship-to country is written to the zip field and replaces
-					// the zip.
-					objQuote.QuoteShipToZip = item.Trim();
+					objQuote.QuoteShipToCountry = item.Trim();
 				}
 				intLocation = strData.IndexOf("<shipphone", 0, StringComparison.CurrentCulture);
 				if (intLocation > -1)

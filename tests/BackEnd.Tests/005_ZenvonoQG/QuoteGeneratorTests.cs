@@ -883,5 +883,18 @@ namespace BackEnd.Tests.QuoteGenerator
             }
             Assert.Empty(boxes);
         }
+
+        [Fact]
+        public void KolbeQuoteKeepsTheZipBesideTheCountry()
+        {
+            StartMain();
+            string file = data + "Imports/kolbe.xml";
+            File.WriteAllText(file, "<kolbe><quote><clientinfo><billzip value=\"55416\"/><billcountry value=\"USA\"/>"
+                + "<shipzip value=\"55420\"/><shipcountry value=\"USA\"/></clientinfo></quote></kolbe>");
+            main.objQuote.dsQuote.Tables["tblImports"].Rows.Add("KOLBE", file, 0, "", 26);
+            Assert.True(main.objQuote.UpdateOrder("", "", false, ""));
+            Assert.Equal(new[] { "55416", "USA", "55420", "USA" }, new[] { main.objQuote.QuoteSoldToZip, main.objQuote.QuoteSoldToCountry, main.objQuote.QuoteShipToZip, main.objQuote.QuoteShipToCountry });
+            Assert.Empty(boxes);
+        }
     }
 }
