@@ -933,12 +933,13 @@ namespace Zenvono.QG
 					}
 				}
 
+				if (!boolShowTaxes && discount > 0) 
+				{
+					fieldtop += rowHeight;
+				}
+
 				if (boolShowTotal) 
 				{
-					if (!boolShowTaxes && discount > 0) 
-					{
-						fieldtop += rowHeight;
-					}
 					fieldtop = fieldtop + rowHeight + 25;
 					colTop = fieldtop;
 					colWidth = 2000;

@@ -883,5 +883,29 @@ namespace BackEnd.Tests.QuoteGenerator
             }
             Assert.Empty(boxes);
         }
+
+        [Fact]
+        public void ReportFooterPutsTheTotalCostBelowTheDiscountWhenTaxesAndTotalAreHidden()
+        {
+            StartMain();
+            Import();
+            main.objQuote.dsQuote.Tables["tblOrder"].Select("ProductSku = 'STUD-8'").Single()["RetailDiscount"] = 10.0;
+            using (frmReports reports = new frmReports(main))
+            {
+                reports.Show();
+                Application.DoEvents();
+                foreach (DataRow options in ((clsReports)Field(reports, "objReports")).dsReports.Tables["RD_tblReportDetailOptions"].Rows)
+                {
+                    options[4] = false;   // taxes hidden
+                    options[33] = false;  // total hidden
+                    options[40] = true;   // total cost shown
+                }
+                Run(reports, "btnGenerate_Click");
+                C1.C1Report.Fields fields = ((C1.C1Report.C1Report)Field(reports, "rptCustomerReports")).Sections[C1.C1Report.SectionTypeEnum.Footer].Fields;
+                C1.C1Report.Field discount = fields.Single(f => f.Text == "Discount");
+                Assert.True(fields.Single(f => f.Text == "Total Cost").Top >= discount.Top + discount.Height);
+            }
+            Assert.Empty(boxes);
+        }
     }
 }
