@@ -467,8 +467,8 @@ namespace Zenvono.QG
                     {
                         importID = (int)importFile[4];
                         importFileType = (int)importFile[2];
-                        // defaultQty starts at 1 for each file. Kit rows below can replace it with
-                        // the file's quantity.
+                        // defaultQty starts at 1 for each file and each row. Kit rows below
+                        // replace it with their own kit quantity.
                         defaultQty = 1;
                         dblXQuantity = 1;
                         string xfilename = importFile[1].ToString();
@@ -572,6 +572,7 @@ namespace Zenvono.QG
                                 gridRow[54] = 0;
 
                                 asQTY = (int)myGrid[42];
+                                defaultQty = 1;
 
                                 // In C#, && binds tighter than ||, so this reads as three
                                 // alternatives. For kit rows, column 65 is forced to 1 and the kit

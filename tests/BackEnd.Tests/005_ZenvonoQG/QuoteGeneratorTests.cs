@@ -883,5 +883,24 @@ namespace BackEnd.Tests.QuoteGenerator
             }
             Assert.Empty(boxes);
         }
+
+        [Fact]
+        public void ALineSortedAfterAKitOfTheDesignKeepsItsOwnQuantity()
+        {
+            AddProduct();
+            Sql("INSERT INTO tblKits (UID, Name, IdentifyingSku) VALUES (1, 'Stairs', 'DT-STAIR')");
+            Sql("INSERT INTO tblKitProducts (KitID, Sku, Qty) VALUES (1, '1001', 2)");
+            string design = data + "Zenvono DesignTools/LEEDECK.XML";
+            File.WriteAllText(design, File.ReadAllText(design).Replace("<WOOD_TYPE>", "<MATERIAL><CATEGORY>Stairs</CATEGORY><SKU>DT-STAIR</SKU><DESCRIPTION>Stairs</DESCRIPTION><COMPONENT_NAME>Stairs</COMPONENT_NAME>"
+                + "<QUANTITY>3</QUANTITY><CPHASE>Decking</CPHASE><MATERIAL_GROUP>Deck</MATERIAL_GROUP><UNITS>EA</UNITS><STANDARD_COST>0</STANDARD_COST><FUTURE_COST>0</FUTURE_COST><QUOTE_TYPE>1</QUOTE_TYPE>"
+                + "<SPECIAL_ORDER>false</SPECIAL_ORDER><WIDTH>0</WIDTH><LF_LENGTH>0</LF_LENGTH><LENGTH>0</LENGTH><METAL_QTY>0</METAL_QTY><CONVERTED_LF_LENGTH>0</CONVERTED_LF_LENGTH><METRIC_COST>0</METRIC_COST><SHEET_RATE>0</SHEET_RATE></MATERIAL><WOOD_TYPE>"));
+            StartMain(DesignToolsCall);   // the kit's lines (Decking, Kit #1) sort before the Framing joist
+            DataTable order = main.objQuote.dsQuote.Tables["tblOrder"];
+            Assert.Equal(3, order.Select("ProductSku = '1001'").Single()["QtyMultiplier"]);
+            DataRow joist = order.Select("ProductSku = 'DT-JOIST-2812'").Single();
+            Assert.Equal(1, joist["QtyMultiplier"]);
+            Assert.Equal(12.0, joist["xQty"]);
+            Assert.Empty(boxes);
+        }
     }
 }
