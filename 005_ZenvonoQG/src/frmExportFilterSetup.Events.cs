@@ -772,9 +772,8 @@ namespace Zenvono.QG
                         return;
                     }
 
-                    // Values are spliced straight into the Select expression. A Sku or group value
-                    // that contains a single quote changes or breaks the expression, and the
-                    // resulting exception is caught and shown by the handler below.
+                    // Single quotes in the Sku and group value are doubled, here and in pass two,
+                    // so a value such as O'Brien stays one literal in the Select expression.
                     foundRows = tblExportRecords.Select(strExpr);
                     // A Sku that appears only once in its group has nothing to combine with, so it
                     // is skipped.
@@ -894,19 +893,19 @@ namespace Zenvono.QG
                                 // not, so the rows summed here can be fewer than the rows compared
                                 // there. The Project case filters ProjectName, as the first pass
                                 // does.
-                                strExpr = "ProductSku = '" + loopSameSku + "' AND DisabledYN = False AND CommentRecordYN = False AND CommentType = '' AND Status = '" + loopGroupName + "'";
+                                strExpr = "ProductSku = '" + EscapeFilterValue(loopSameSku) + "' AND DisabledYN = False AND CommentRecordYN = False AND CommentType = '' AND Status = '" + EscapeFilterValue(loopGroupName) + "'";
                                 break;
                             case "CPhase":
-                                strExpr = "ProductSku = '" + loopSameSku + "' AND DisabledYN = False AND CommentRecordYN = False AND CommentType = '' AND CPhase = '" + loopGroupName + "'";
+                                strExpr = "ProductSku = '" + EscapeFilterValue(loopSameSku) + "' AND DisabledYN = False AND CommentRecordYN = False AND CommentType = '' AND CPhase = '" + EscapeFilterValue(loopGroupName) + "'";
                                 break;
                             case "Manufacturer":
-                                strExpr = "ProductSku = '" + loopSameSku + "' AND DisabledYN = False AND CommentRecordYN = False AND CommentType = '' AND MfgID = '" + loopGroupName + "'";
+                                strExpr = "ProductSku = '" + EscapeFilterValue(loopSameSku) + "' AND DisabledYN = False AND CommentRecordYN = False AND CommentType = '' AND MfgID = '" + EscapeFilterValue(loopGroupName) + "'";
                                 break;
                             case "Project":
-                                strExpr = "ProductSku = '" + loopSameSku + "' AND DisabledYN = False AND CommentRecordYN = False AND CommentType = '' AND ProjectName = '" + loopGroupName + "'";
+                                strExpr = "ProductSku = '" + EscapeFilterValue(loopSameSku) + "' AND DisabledYN = False AND CommentRecordYN = False AND CommentType = '' AND ProjectName = '" + EscapeFilterValue(loopGroupName) + "'";
                                 break;
                             case "Usage":
-                                strExpr = "ProductSku = '" + loopSameSku + "' AND DisabledYN = False AND CommentRecordYN = False AND CommentType = '' AND Usage = '" + loopGroupName + "'";
+                                strExpr = "ProductSku = '" + EscapeFilterValue(loopSameSku) + "' AND DisabledYN = False AND CommentRecordYN = False AND CommentType = '' AND Usage = '" + EscapeFilterValue(loopGroupName) + "'";
                                 break;
                             default:
                                 break;

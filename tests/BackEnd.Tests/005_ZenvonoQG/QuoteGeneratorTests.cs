@@ -883,5 +883,34 @@ namespace BackEnd.Tests.QuoteGenerator
             }
             Assert.Empty(boxes);
         }
+
+        [Fact]
+        public void ExportFilterCombinesTheSameSkuOfAProjectWithAQuoteInItsName()
+        {
+            StartMain();
+            DataTable order = main.objQuote.dsQuote.Tables["tblOrder"];
+            foreach (double qty in new[] { 12.0, 3.0 })
+            {
+                DataRow row = order.NewRow();
+                foreach (DataColumn c in order.Columns) row[c] = c.DataType == typeof(string) ? "" : Convert.ChangeType(0, c.DataType);
+                row["ProjectName"] = "O'Brien House";
+                row["ProductSku"] = "STUD-8";
+                row["ProductName"] = "Stud 2x4 8ft";
+                row["RetailPrice"] = 3.5;
+                row["Qty"] = qty;
+                row["PQty"] = qty;
+                row["UniqueID"] = order.Rows.Count + 1;
+                row["RecordID"] = order.Rows.Count + 1;
+                order.Rows.Add(row);
+            }
+            using (frmExportFilterSetup filter = new frmExportFilterSetup(order, "GENERIC", false))
+            {
+                filter.Show();
+                ((ComboBox)Field(filter, "cboPrimaryGrouping")).SelectedItem = "Project";
+                ((CheckBox)Field(filter, "checkCombine")).Checked = true;
+                Assert.Equal(15.0, (double)filter.tblExportRecords.Select("CommentType = 'Same Sku'").Single()["Qty"]);
+            }
+            Assert.Empty(boxes);
+        }
     }
 }
