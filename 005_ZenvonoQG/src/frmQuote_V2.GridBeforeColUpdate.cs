@@ -400,6 +400,7 @@ namespace Zenvono.QG
 							{
 								e.Cancel = false;
                                 c1GridOrder.Columns[strColCaption].Value = e.OldValue;
+								break;
 							}
 						}
 						

@@ -883,5 +883,31 @@ namespace BackEnd.Tests.QuoteGenerator
             }
             Assert.Empty(boxes);
         }
+
+        [Fact]
+        public void CostAboveRetailKeptAtNoLeavesTheLinesCost()
+        {
+            StartMain();
+            Import();
+            main.objData.iCostMsgID = 2;   // Options: a new cost applies to the current line only
+            typeof(frmMain).GetMethod("setFocusToFormQuote", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { false });
+            Run(main, "mnuMode2_Click");   // the mode that shows the cost columns
+            Application.DoEvents();
+            object quote = Field(main, "objFrmQuote_V2");
+            quote.GetType().GetField("GridHasFocusYN", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(quote, true);   // what entering the grid does
+            DataGridView grid = (DataGridView)Field(quote, "c1GridOrder");
+            DataRow line = main.objQuote.dsQuote.Tables["tblOrder"].Select("ProductSku = 'STUD-8'").Single();
+            object cost = line["CostPrice"];
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Text == "Modify Price").ToList()) f.DialogResult = DialogResult.No;   // keep the existing price
+            };
+            grid.CurrentCell = grid.Rows[main.objQuote.dsQuote.Tables["tblOrder"].Rows.IndexOf(line)].Cells["AvgCost"];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = ((double)line["RetailPrice"] + 10).ToString();
+            grid.EndEdit();
+            Assert.Equal(cost, line["CostPrice"]);
+            Assert.StartsWith("Modify Price: Warning !", boxes.Single());
+        }
     }
 }
