@@ -213,8 +213,8 @@ namespace Zenvono.QG
                 //-- POPULATE COMBO ARRAY
                 //--------------------------
                 clsDB_SQL objDB = new clsDB_SQL();
-                // strSQL here holds whatever query was last assigned to it in this form; a load
-                // failure is only reported and the list still gets the OTHER option added.
+                // A load failure is only reported and the list still gets the OTHER option added.
+                strSQL = "SELECT Name FROM tblCostSurcharge";
                 if (!objDB.PopulateArray1D(strSQL, arrCostSurcharge))
                 {
                     strMsg = "Error on Process #" + iTest;

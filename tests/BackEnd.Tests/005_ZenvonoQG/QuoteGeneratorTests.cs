@@ -909,5 +909,29 @@ namespace BackEnd.Tests.QuoteGenerator
             Assert.Equal(cost, line["CostPrice"]);
             Assert.StartsWith("Modify Price: Warning !", boxes.Single());
         }
+
+        [Fact]
+        public void CostSurchargeOffersTheSurchargesOfTheDatabase()
+        {
+            Sql("INSERT INTO tblCostSurcharge VALUES ('Freight', 10)");
+            StartMain();
+            Import();
+            typeof(frmMain).GetMethod("setFocusToFormQuote", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { false });
+            Application.DoEvents();
+            object quote = Field(main, "objFrmQuote_V2");
+            DataRow line = main.objQuote.dsQuote.Tables["tblOrder"].Select("ProductSku = 'STUD-8'").Single();
+            double cost = (double)line["CostPrice"];
+            closer.Tick += (s, e) =>
+            {
+                foreach (frmComboInput f in Application.OpenForms.OfType<frmComboInput>().ToList())
+                {
+                    ((ComboBox)Field(f, "cboInput")).SelectedItem = "Freight";
+                    ((Button)Field(f, "btnOK")).PerformClick();
+                }
+            };
+            Run(quote, "mnuCostSurcharge_Click");   // Apply Cost Surcharge, Freight picked
+            Assert.Equal(cost * 1.1, (double)line["CostPrice"], 6);
+            Assert.Equal(new[] { "Select an Upcharge option: frmComboInput" }, boxes);
+        }
     }
 }
