@@ -760,6 +760,7 @@ namespace Zenvono.QG
                         dQuantity = 0;
                         dPriceIn = 0;
                         dRetail = 0;
+                        dMarkup = 0;
                         dProdTot = 0;
                         dsSku = "";
                         pDesc = "";

@@ -1018,5 +1018,20 @@ namespace BackEnd.Tests.QuoteGenerator
             Assert.Equal(cost * 1.1, (double)line["CostPrice"], 6);
             Assert.Equal(new[] { "Select an Upcharge option: frmComboInput" }, boxes);
         }
+
+        [Fact]
+        public void AnEnvisioneerLineWithoutAPriceGetsNoMarkupFromTheLineBefore()
+        {
+            AddProduct();
+            StartMain();
+            main.objData.dsData.Tables["tblMSkus"].Rows.Add("1001", "HANGER");   // a catalogue product at cost 2, retail 4
+            string file = data + "Imports/walls.txt";
+            File.WriteAllText(file, "*Envisioneer\nheader\n1*\tC100\n2*\tWalls\n3*\tHANGER\tHanger\tFraming\t2\tEA\t0\tnote\tWalls\n3*\tNAIL-1\tNails\tFraming\t1\tEA\t0\tnote\tWalls\n");
+            main.objQuote.dsQuote.Tables["tblImports"].Rows.Add("ENVISIONEER", file, 0, "", 9);
+            Assert.True(main.objQuote.UpdateOrder("", "", false, ""));
+            DataTable order = main.objQuote.dsQuote.Tables["tblOrder"];
+            Assert.Equal(100.0, order.Select("ProductSku = '1001'").Single()["Markup"]);
+            Assert.Equal(0.0, order.Select("ProductSku = 'NAIL-1'").Single()["Markup"]);
+        }
     }
 }
